@@ -1,0 +1,316 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.IO.Compression;
+using System.Net;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace ObviRo
+{
+    public partial class frm_Updater : Form
+    {
+        DirectoryInfo d;
+        private DataTable dt = new DataTable("dt");
+        public bool Completed = false;
+        public frm_Updater()
+        {
+            InitializeComponent();
+        }
+
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            ZamknijNaszBank();
+            WelvaNex.PathOld = WelvaNex.DajWartoscZrejestru("SOFTWARE\\WOW6432Node\\Nasz Bank");
+            if (WelvaNex.PathOld == "")
+            {
+                WelvaNex.PathOld = Environment.ExpandEnvironmentVariables("%ProgramFiles(x86)%") + @"\NaszBank\";
+                WelvaNex.UtworzKatalog(WelvaNex.PathOld);
+            }
+
+            WelvaNex.PathNew = WelvaNex.PathOld + "Instalator";
+            lbl_NB_Path.Text = WelvaNex.PathOld;
+
+            WelvaNex.UsunWszystkozKatalogu(WelvaNex.PathNew);
+            WelvaNex.UsunWszystkozKatalogu(WelvaNex.PathNew + @"\core");
+            WelvaNex.UsunKatalog(WelvaNex.PathNew + @"\core");
+            WelvaNex.UtworzKatalog(WelvaNex.PathNew);
+
+            timer_sprawdzWersje.Start();
+
+            Text = "ObviRo - " + Application.ProductVersion;
+        }
+
+
+        private void cmd_Instaluj_Click(object sender, EventArgs e)
+        {
+            ZamknijNaszBank();
+            var kursorek = new Kursorek(Kursorek.E_Kursorki.IDC_WAIT, this);
+            lbl_Status.Text = "Trwa instalacja...";
+            this.Refresh();
+            kursorek.UstawKursor(Kursorek.E_Kursorki.IDC_WAIT, this);
+            PobierzPlikiZFTP();
+            kursorek.ZerujKursor(this);
+        }
+
+        public void PobierzPlikiZFTP()
+        {
+            lbl_Status.Text = "Pobieranie najnowszych plików z FTP...";
+            try
+            {
+                Completed = false;
+                cmd_Instaluj.Enabled = false;
+                string d = WelvaNex.PathNew + "\\NB.zip";
+                using (WebClient wc = new WebClient())
+                {
+                    wc.Headers.Add("Accept: text/html, application/xhtml+xml, */*");
+                    wc.Headers.Add("User-Agent: Mozilla/5.0 (compatible; MSIE 9.0; Windows NT 6.1; WOW64; Trident/5.0)");
+                    while (wc.IsBusy) Thread.Sleep(1000);
+
+                    wc.DownloadProgressChanged += new DownloadProgressChangedEventHandler(Wc_DownloadProgressChanged);
+                    wc.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(Wc_DownloadFileCompleted);
+                    wc.DownloadFileAsync(new Uri("https://updates.example/download/naszbank/NB.zip"), d);
+
+                    progressBar1.Visible = true;
+
+
+                }
+            }
+            catch (WebException wEx)
+            {
+                lbl_Status.Text = "Błąd w metodzie: PobierzPlikiZFTP() " + wEx.Message;
+            }
+
+            GC.Collect();
+
+            lbl_Status.Text = "";
+        }
+
+        public void PobierzEXE_Z_FTP()
+        {
+            lbl_Status.Text = "Pobieranie exe...";
+            try
+            {
+                Completed = false;
+                cmd_Instaluj.Enabled = false;
+                string d = WelvaNex.PathOld + "\\NaszBank.exe";
+                
+                using (WebClient wc = new WebClient())
+                {
+                    wc.Headers.Add("Accept: text/html, application/xhtml+xml, */*");
+                    wc.Headers.Add("User-Agent: Mozilla/5.0 (compatible; MSIE 9.0; Windows NT 6.1; WOW64; Trident/5.0)");
+                    while (wc.IsBusy) Thread.Sleep(1000);
+
+                    wc.DownloadFileAsync(new Uri("https://updates.example/download/naszbank/NaszBank.exe"), d);
+
+                    progressBar1.Visible = true;
+
+
+                }
+            }
+            catch (WebException wEx)
+            {
+                lbl_Status.Text = "Błąd w metodzie: PobierzEXE_Z_FTP() " + wEx.Message;
+            }
+
+            GC.Collect();
+
+            lbl_Status.Text = "";
+        }
+
+
+        private void Wc_DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
+        {
+            cmd_Instaluj.Enabled = true;
+            Completed = true;
+            WypakujZipa();
+            this.Refresh();
+            Instaluj();
+            progressBar1.Value = 0;
+            progressBar1.Visible = false;
+        }
+
+        private void Wc_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
+        {
+            if (e.ProgressPercentage < 96) progressBar1.Value = e.ProgressPercentage;
+        }
+
+        public void SprawdzAktulanosc_exe()
+        {
+            var kursorek = new Kursorek(Kursorek.E_Kursorki.IDC_WAIT, this);
+            kursorek.UstawKursor(Kursorek.E_Kursorki.IDC_WAIT, this);
+            lbl_Status.Text = "Sprawdzanie dostępności nowej wersji";
+            this.Refresh();
+            bool dzialanieZakonczone = false;
+            try
+            {
+                try
+                {
+                    WebClient wc2 = new WebClient();
+                    AutoResetEvent completed = new AutoResetEvent(false);
+
+                    wc2.Headers.Add("Accept: text/html, application/xhtml+xml, */*");
+                    wc2.Headers.Add("User-Agent: Mozilla/5.0 (compatible; MSIE 9.0; Windows NT 6.1; WOW64; Trident/5.0)");
+                    while (wc2.IsBusy) Thread.Sleep(1000);
+
+                    lbl_Status.Text = "Pobieranie pliku z MAP_file_version";
+                    this.Refresh();
+                    wc2.DownloadFile(new Uri("https://updates.example/download/naszbank/MAP_file_version.txt"), WelvaNex.PathNew + "\\MAP_file_version.txt");
+                    lbl_Status.Text = "Pobrano plik MAP_file_version";
+                    this.Refresh();
+
+                    wc2.DownloadProgressChanged += (s, e) =>
+                    {
+                        if (e.ProgressPercentage < 96) progressBar1.Value = e.ProgressPercentage;
+                    };
+                    wc2.DownloadFileCompleted += (s, e) =>
+                    {
+                        completed.Set();
+                    };
+
+
+                    try
+                    {
+                        FileVersionInfo AppNB = FileVersionInfo.GetVersionInfo(WelvaNex.PathOld + "\\NaszBank.exe");
+                        lbl_ver_zainstalowana.Text = AppNB.FileVersion;
+
+                        string text = File.ReadAllText(WelvaNex.PathNew + "\\MAP_file_version.txt");
+                        string[] lines = text.Split('\n');
+
+                        string word = lines[1];
+                        string[] words = word.Split('\t');
+                        string x = words[3];
+
+                        lbl_ver_aktualna.Text = x;
+
+                    }
+                    catch (Exception)
+                    {
+                    }
+
+
+
+                }
+
+
+
+                catch (Exception)
+                {
+                }
+
+            }
+            finally
+            {
+                lbl_Status.Text = "";
+                kursorek.ZerujKursor(this);
+            }
+            if (lbl_ver_zainstalowana.Text == lbl_ver_aktualna.Text)
+            {
+                lbl_ver_zainstalowana.BackColor = System.Drawing.Color.Green;
+                lbl_Status.Text = "Zainstalowana wersja jest aktualna.";
+            }
+            if (lbl_ver_zainstalowana.Text != lbl_ver_aktualna.Text)
+            {
+                lbl_ver_zainstalowana.BackColor = System.Drawing.Color.Red;
+                lbl_Status.Text = "Zainstalowana wersja jest nieaktualna!";
+                notifyIcon1.Icon = SystemIcons.Application;
+                notifyIcon1.BalloonTipTitle = "Nasz Bank wymaga aktualizacji";
+                notifyIcon1.BalloonTipText = "Aktualna wersja: " + lbl_ver_aktualna.Text;
+                notifyIcon1.BalloonTipIcon = ToolTipIcon.Error;
+                notifyIcon1.Visible = true;
+                notifyIcon1.ShowBalloonTip(30000);
+                Click += frm_Updater_Click;
+            }
+
+        }
+
+
+
+
+        public void Instaluj()
+        {
+            lbl_Status.Text = "Instalacja programu...";
+            string sExe = WelvaNex.PathNew + "\\setup.exe";
+            Process.Start(sExe);
+        }
+
+        public void WypakujZipa()
+        {
+            WelvaNex.UsunWszystkozKatalogu(WelvaNex.PathNew + @"\core");
+            WelvaNex.UsunKatalog(WelvaNex.PathNew + @"\core");
+            File.Delete(WelvaNex.PathNew + "\\NaszBank.exe");
+            File.Delete(WelvaNex.PathNew + "\\setup.exe");
+            lbl_Status.Text = "Wypakowywanie ZIP...";
+            ZipFile.ExtractToDirectory(WelvaNex.PathNew + "\\NB.zip", WelvaNex.PathNew);
+        }
+
+        private void lbl_NB_Path_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            Process.Start("explorer.exe", lbl_NB_Path.Text);
+        }
+
+        private void timer_sprawdzWersje_Tick(object sender, EventArgs e)
+        {
+            try
+            {
+                SprawdzAktulanosc_exe();
+            }
+            catch
+            {
+
+            }
+        }
+
+        private void cmd_SprawdzDostepnosc_Click(object sender, EventArgs e)
+        {
+            SprawdzAktulanosc_exe();
+        }
+
+
+        public void ZamknijNaszBank()
+        {
+            bool zamknij = false;
+            foreach (Process proc in Process.GetProcessesByName("NaszBank"))
+            {
+                zamknij = true;
+            }
+            if (zamknij)
+            {
+                DialogResult r = MessageBox.Show("Program Nasz Bank zostanie zamknięty w celu aktualizacji, kontynuować?",
+               "Aktualizacja - Nasz Bank", MessageBoxButtons.YesNo);
+                if (DialogResult.Yes == r)
+                {
+                    foreach (Process proc in Process.GetProcessesByName("NaszBank"))
+                    {
+                        proc.Kill();
+                    }
+                }
+                else
+                {
+                    foreach (Process proc in Process.GetProcessesByName("ObviRo"))
+                    {
+                        proc.Kill();
+                    }
+                }
+
+            }
+        }
+
+        private void lbl_NB_Path_LinkClicked_1(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            Process.Start("explorer.exe", lbl_NB_Path.Text);
+        }
+
+        private void cmd_PobierzExe_Click(object sender, EventArgs e)
+        {
+            PobierzEXE_Z_FTP();
+        }
+
+        private void frm_Updater_Click(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using Net.Pkcs11Interop.HighLevelAPI;
+
+namespace MIDEVAN_B2B_Card.Vasco
+{
+    interface IVascoSmartCardManager : IDisposable
+    {
+        List<VascoSmartCardSlot> FindVascoSlots();
+
+        VascoSmartCardSlot FindTheOnlyVascoSlot();
+    }
+
+    /// <summary>
+    /// Owns the loaded PKCS#11 library; slots and stores created from it are only usable until
+    /// Dispose.
+    /// </summary>
+    class VascoSmartCardManager : IDisposable, IVascoSmartCardManager
+    {
+        private String libraryPath;
+
+        private String midevanTokenLabel;
+
+        internal Pkcs11 pkcs11 = null;
+
+        public VascoSmartCardManager(String pksc11LibraryPath, String tokenLabel)
+        {
+            // Lowercased once so every token label comparison is case-insensitive.
+            midevanTokenLabel = tokenLabel.ToLower();
+
+            libraryPath = pksc11LibraryPath;
+
+            // Loads the native library at construction, so a wrong path fails here rather than at
+            // first use.
+            pkcs11 = new Net.Pkcs11Interop.HighLevelAPI.Pkcs11(libraryPath, true);
+        }
+
+        protected String LibraryPath
+        {
+            get { return libraryPath; }
+        }
+
+        /// <summary>
+        /// Exactly one matching token must be present; zero or several both throw, so the signer
+        /// never has to choose between cards.
+        /// </summary>
+        public VascoSmartCardSlot FindTheOnlyVascoSlot()
+        {
+            List<VascoSmartCardSlot> vascoSlots = FindVascoSlots();
+            switch (vascoSlots.Count)
+            {
+                case 0: { throw new Exception(String.Format("No Vasco slots found")); }
+                case 1:
+                    foreach (VascoSmartCardSlot s in vascoSlots)
+                    {
+                        return s;
+                    }
+                    break;
+            }
+            throw new Exception(String.Format("Too many Vasco slots found: {0}", vascoSlots.Count));
+        }
+
+        public List<VascoSmartCardSlot> FindVascoSlots()
+        {
+            List<VascoSmartCardSlot> vscSlots = new List<VascoSmartCardSlot>();
+
+            // Passing true lists only slots with a token inserted, so GetTokenInfo below has a
+            // token to read.
+            foreach (Net.Pkcs11Interop.HighLevelAPI.Slot slot in pkcs11.GetSlotList(true))
+            {
+                Net.Pkcs11Interop.HighLevelAPI.SlotInfo slotInfo = slot.GetSlotInfo();
+                Net.Pkcs11Interop.HighLevelAPI.TokenInfo tokenInfo = slot.GetTokenInfo();
+
+                // PKCS#11 labels are fixed-width and space-padded, which is why the label is
+                // trimmed before comparing.
+                if (!IsTokenLabelVasco(tokenInfo.Label)) { continue; }
+
+                VascoSmartCardSlot v = new VascoSmartCardSlot(this, slot);
+
+                vscSlots.Add(v);
+            }
+
+            return vscSlots;
+        }
+
+        private bool IsTokenLabelVasco(String tokenLabel)
+        {
+            if (tokenLabel == null) return false;
+            bool result = tokenLabel.Trim().ToLower().Equals(this.midevanTokenLabel);
+            return result;
+        }
+
+        private bool IsManufacturerIdVasco(String manId)
+        {
+            if (manId == null) return false;
+            bool result = manId.ToLower().Contains("vasco");
+            return result;
+        }
+
+        public void Dispose()
+        {
+            if (pkcs11 != null)
+            {
+                pkcs11.Dispose();
+            }
+        }
+    }
+}

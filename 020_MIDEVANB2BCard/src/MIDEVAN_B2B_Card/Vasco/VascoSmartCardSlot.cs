@@ -1,0 +1,39 @@
+using Net.Pkcs11Interop.HighLevelAPI;
+
+namespace MIDEVAN_B2B_Card.Vasco
+{
+    /// <summary>
+    /// Pairs a PKCS#11 slot with the manager whose library loaded it.
+    /// </summary>
+    class VascoSmartCardSlot
+    {
+        private VascoSmartCardManager vscManager;
+
+        private Net.Pkcs11Interop.HighLevelAPI.Slot slot = null;
+
+        internal VascoSmartCardSlot(VascoSmartCardManager vscManager, Net.Pkcs11Interop.HighLevelAPI.Slot slot)
+        {
+            this.vscManager = vscManager;
+            this.slot = slot;
+        }
+
+        public ulong SlotId
+        {
+            get { return slot.SlotId; }
+        }
+
+        /// <summary>
+        /// Each call opens a new session; the caller owns it and must dispose it.
+        /// </summary>
+        public Net.Pkcs11Interop.HighLevelAPI.Session OpenSession(bool bReadOnly)
+        {
+            return slot.OpenSession(bReadOnly);
+        }
+
+        public VascoSmartCardStore GetStore()
+        {
+            VascoSmartCardStore store = new VascoSmartCardStore(vscManager, this);
+            return store;
+        }
+    }
+}
