@@ -11,6 +11,7 @@ namespace ObviRo
         public static string PathOld;
         public static string PathNew;
         public static string sLog;
+        public static string AdresAktualizacji = System.Configuration.ConfigurationManager.AppSettings["AdresAktualizacji"];
         private static DirectoryInfo di;
         private static DirectoryInfo info;
 

@@ -26,7 +26,8 @@ namespace ObviRo
             WelvaNex.PathOld = WelvaNex.DajWartoscZrejestru("SOFTWARE\\WOW6432Node\\Nasz Bank");
             if (WelvaNex.PathOld == "")
             {
-                WelvaNex.PathOld = Environment.ExpandEnvironmentVariables("%ProgramFiles(x86)%") + @"\NaszBank\";
+                string programFiles = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86);
+                WelvaNex.PathOld = (programFiles == "" ? Application.StartupPath : Path.Combine(programFiles, "NaszBank")) + Path.DirectorySeparatorChar;
                 WelvaNex.UtworzKatalog(WelvaNex.PathOld);
             }
 
@@ -34,8 +35,8 @@ namespace ObviRo
             lbl_NB_Path.Text = WelvaNex.PathOld;
 
             WelvaNex.UsunWszystkozKatalogu(WelvaNex.PathNew);
-            WelvaNex.UsunWszystkozKatalogu(WelvaNex.PathNew + @"\core");
-            WelvaNex.UsunKatalog(WelvaNex.PathNew + @"\core");
+            WelvaNex.UsunWszystkozKatalogu(Path.Combine(WelvaNex.PathNew, "core"));
+            WelvaNex.UsunKatalog(Path.Combine(WelvaNex.PathNew, "core"));
             WelvaNex.UtworzKatalog(WelvaNex.PathNew);
 
             timer_sprawdzWersje.Start();
@@ -62,7 +63,7 @@ namespace ObviRo
             {
                 Completed = false;
                 cmd_Instaluj.Enabled = false;
-                string d = WelvaNex.PathNew + "\\NB.zip";
+                string d = Path.Combine(WelvaNex.PathNew, "NB.zip");
                 using (WebClient wc = new WebClient())
                 {
                     wc.Headers.Add("Accept: text/html, application/xhtml+xml, */*");
@@ -71,7 +72,7 @@ namespace ObviRo
 
                     wc.DownloadProgressChanged += new DownloadProgressChangedEventHandler(Wc_DownloadProgressChanged);
                     wc.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(Wc_DownloadFileCompleted);
-                    wc.DownloadFileAsync(new Uri("https://updates.example/download/naszbank/NB.zip"), d);
+                    wc.DownloadFileAsync(new Uri(WelvaNex.AdresAktualizacji + "NB.zip"), d);
 
                     progressBar1.Visible = true;
 
@@ -95,7 +96,7 @@ namespace ObviRo
             {
                 Completed = false;
                 cmd_Instaluj.Enabled = false;
-                string d = WelvaNex.PathOld + "\\NaszBank.exe";
+                string d = Path.Combine(WelvaNex.PathOld, "NaszBank.exe");
                 
                 using (WebClient wc = new WebClient())
                 {
@@ -103,7 +104,7 @@ namespace ObviRo
                     wc.Headers.Add("User-Agent: Mozilla/5.0 (compatible; MSIE 9.0; Windows NT 6.1; WOW64; Trident/5.0)");
                     while (wc.IsBusy) Thread.Sleep(1000);
 
-                    wc.DownloadFileAsync(new Uri("https://updates.example/download/naszbank/NaszBank.exe"), d);
+                    wc.DownloadFileAsync(new Uri(WelvaNex.AdresAktualizacji + "NaszBank.exe"), d);
 
                     progressBar1.Visible = true;
 
@@ -157,7 +158,7 @@ namespace ObviRo
 
                     lbl_Status.Text = "Pobieranie pliku z MAP_file_version";
                     this.Refresh();
-                    wc2.DownloadFile(new Uri("https://updates.example/download/naszbank/MAP_file_version.txt"), WelvaNex.PathNew + "\\MAP_file_version.txt");
+                    wc2.DownloadFile(new Uri(WelvaNex.AdresAktualizacji + "MAP_file_version.txt"), Path.Combine(WelvaNex.PathNew, "MAP_file_version.txt"));
                     lbl_Status.Text = "Pobrano plik MAP_file_version";
                     this.Refresh();
 
@@ -173,10 +174,10 @@ namespace ObviRo
 
                     try
                     {
-                        FileVersionInfo AppNB = FileVersionInfo.GetVersionInfo(WelvaNex.PathOld + "\\NaszBank.exe");
+                        FileVersionInfo AppNB = FileVersionInfo.GetVersionInfo(Path.Combine(WelvaNex.PathOld, "NaszBank.exe"));
                         lbl_ver_zainstalowana.Text = AppNB.FileVersion;
 
-                        string text = File.ReadAllText(WelvaNex.PathNew + "\\MAP_file_version.txt");
+                        string text = File.ReadAllText(Path.Combine(WelvaNex.PathNew, "MAP_file_version.txt"));
                         string[] lines = text.Split('\n');
 
                         string word = lines[1];
@@ -232,18 +233,18 @@ namespace ObviRo
         public void Instaluj()
         {
             lbl_Status.Text = "Instalacja programu...";
-            string sExe = WelvaNex.PathNew + "\\setup.exe";
+            string sExe = Path.Combine(WelvaNex.PathNew, "setup.exe");
             Process.Start(sExe);
         }
 
         public void WypakujZipa()
         {
-            WelvaNex.UsunWszystkozKatalogu(WelvaNex.PathNew + @"\core");
-            WelvaNex.UsunKatalog(WelvaNex.PathNew + @"\core");
-            File.Delete(WelvaNex.PathNew + "\\NaszBank.exe");
-            File.Delete(WelvaNex.PathNew + "\\setup.exe");
+            WelvaNex.UsunWszystkozKatalogu(Path.Combine(WelvaNex.PathNew, "core"));
+            WelvaNex.UsunKatalog(Path.Combine(WelvaNex.PathNew, "core"));
+            File.Delete(Path.Combine(WelvaNex.PathNew, "NaszBank.exe"));
+            File.Delete(Path.Combine(WelvaNex.PathNew, "setup.exe"));
             lbl_Status.Text = "Wypakowywanie ZIP...";
-            ZipFile.ExtractToDirectory(WelvaNex.PathNew + "\\NB.zip", WelvaNex.PathNew);
+            ZipFile.ExtractToDirectory(Path.Combine(WelvaNex.PathNew, "NB.zip"), WelvaNex.PathNew);
         }
 
         private void lbl_NB_Path_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
