@@ -163,7 +163,7 @@ namespace DocumentRepositoryConnectors
         {
             DocumentsRepositoryConnectors DRC;
 
-            DRC = new DocumentsRepositoryConnectors(@"dbserver.example\sql2016", "Sage Symfonia ERP Supernowa", "admin", "<password>", "SERP", "2019.a", null);
+            DRC = new DocumentsRepositoryConnectors(@"dbserver.example\sql2016", "Sage Symfonia ERP Supernowa", "admin", "<password>", "SERP", "2016.1.a", null);
 
             DataTable Dt = new DataTable();
 

@@ -10,6 +10,7 @@ using Xunit;
 namespace NaszBank.Tests
 {
     // 005's loader against a small plug-in that the test compiles into MapToSageConnectors/.
+    [Collection("MapToSageConnectors")]
     public class PluginLoaderTests
     {
         const string PluginSource = @"
