@@ -77,10 +77,31 @@ namespace VelriTro
 			m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)container;
 		}
 
+		~_ISDMObj2Events_EventProvider()
+		{
+			try { ReleaseSinks(); } catch (Exception) { }
+		}
+
 		public void Dispose()
 		{
-			Finalize();
+			ReleaseSinks();
 			GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point.
+		/// </summary>
+		private void ReleaseSinks()
+		{
+			lock (this)
+			{
+				if(m_ConnectionPoint == null)return;
+				foreach(_ISDMObj2Events_SinkHelper helper in m_aEventSinkHelpers)
+					m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+				System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+				m_ConnectionPoint = null;
+				m_aEventSinkHelpers = null;
+			}
 		}
 
 	}

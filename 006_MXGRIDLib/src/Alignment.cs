@@ -13,5 +13,12 @@ namespace MXGRIDLib
         faLeft = -1,
         faCenter = 0,
         faRight = 1,
+        /// <summary>
+        /// Names used by 009's frm_PlanKont, from another release of the control. Cells align
+        /// horizontally only, so both left names share faLeft's value.
+        /// </summary>
+        algnLeft = -1,
+        algnLeftBottomDefault = -1,
+        algnCenter = 0,
     }
 }

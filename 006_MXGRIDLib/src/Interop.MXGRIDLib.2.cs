@@ -191,6 +191,27 @@ namespace MXGRIDLib {
         [System.Runtime.CompilerServices.SpecialNameAttribute()]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void set_Field([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] string Name, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)] object p1);
+        
+        [DispId(1)]
+        public virtual extern short Height { get; set; }
+        
+        [DispId(2)]
+        public virtual extern bool locked { get; set; }
+        
+        [DispId(3)]
+        public virtual extern uint BackColor { get; set; }
+        
+        [DispId(4)]
+        public virtual extern object UserData { get; set; }
+        
+        [DispId(5)]
+        public virtual extern RowExpanded Expanded { get; set; }
+        
+        [DispId(6)]
+        public virtual extern bool Tagged { get; set; }
+        
+        [DispId(7)]
+        public virtual extern short Indent { get; }
     }
     
     [System.Runtime.InteropServices.ComImportAttribute()]
@@ -246,6 +267,69 @@ namespace MXGRIDLib {
         [System.Runtime.InteropServices.DispIdAttribute(18)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern short ShowCalend([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] string Value);
+        
+        [DispId(-512)]
+        public virtual extern stdole.StdFont Font { get; set; }
+        
+        [DispId(-513)]
+        public virtual extern uint ForeColor { get; set; }
+        
+        [DispId(-501)]
+        public virtual extern uint BackColor { get; set; }
+        
+        [DispId(1)]
+        public virtual extern uint UnderlineColor { get; set; }
+        
+        [DispId(2)]
+        public virtual extern string EmptyText { get; set; }
+        
+        [DispId(3)]
+        public virtual extern string ListValues { get; set; }
+        
+        [DispId(4)]
+        public virtual extern DropMode DropDown { get; set; }
+        
+        [DispId(5)]
+        public virtual extern FieldType Type { get; set; }
+        
+        [DispId(6)]
+        public virtual extern bool FocusFrame { get; set; }
+        
+        [DispId(7)]
+        public virtual extern bool AutoSelect { get; set; }
+        
+        [DispId(8)]
+        public virtual extern bool Changed { get; set; }
+        
+        [DispId(9)]
+        public virtual extern short Size { get; set; }
+        
+        [DispId(10)]
+        public virtual extern string Text { get; set; }
+        
+        [DispId(11)]
+        public virtual extern uint ErrorColor { get; set; }
+        
+        [DispId(12)]
+        public virtual extern Bitmap Bitmap { get; set; }
+        
+        [DispId(13)]
+        public virtual extern bool locked { get; set; }
+        
+        [DispId(14)]
+        public virtual extern string Tag { get; set; }
+        
+        [DispId(15)]
+        public virtual extern string Mask { get; set; }
+        
+        [DispId(-514)]
+        public virtual extern short Enabled { get; set; }
+        
+        [DispId(-520)]
+        public virtual extern short Appearance { get; set; }
+        
+        [DispId(-504)]
+        public virtual extern short BorderStyle { get; set; }
     }
     
     /// <summary>
@@ -287,6 +371,9 @@ namespace MXGRIDLib {
         [System.Runtime.InteropServices.DispIdAttribute(-552)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void AboutBox();
+        
+        [DispId(1)]
+        System.DateTime Value { get; set; }
     }
     
     [System.Runtime.InteropServices.ComImportAttribute()]
@@ -511,6 +598,12 @@ namespace MXGRIDLib {
         reNone = -1,
         reCollapsed = 0,
         reExpanded = 1,
+        
+        /// <summary>
+        /// Names used by 009's frm_PlanKont for the same two states.
+        /// </summary>
+        rowCollapsed = 0,
+        rowExpanded = 1,
     }
     
     [Guid("E52F2F78-7EA7-11D4-A1AF-A70C76625002")]

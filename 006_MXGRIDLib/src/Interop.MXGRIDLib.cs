@@ -444,6 +444,20 @@ namespace MXGRIDLib {
         EC_ROWTOTEXT = 62,
         
         EC_ROWTOTEXT_DISP = 63,
+        
+        /// <summary>
+        /// Commands 009's frm_PlanKont sends, named as in another release of the control. This type
+        /// library has no such entries, so they take values it leaves unused: select rows Param1..Param2,
+        /// remove all rows, set width Param1 of column Param2 (-1 fits the text), set the tree image
+        /// of row Param1 to bitmap Param2.
+        /// </summary>
+        excmdSelRow = 100,
+        
+        excmdRemoveAll = 101,
+        
+        excmdColWidth = 102,
+        
+        excmdChImage = 103,
     }
     
     
@@ -479,6 +493,15 @@ namespace MXGRIDLib {
         /// with a base type is not shown here.
         /// </summary>
         ftDrop = 128,
+        
+        /// <summary>
+        /// Names used by 009's frm_PlanKont for plain text, plain number and check-box fields.
+        /// </summary>
+        TextPlain = 0,
+        
+        NumericPlain = 1,
+        
+        ChCheckBox = 7,
     }
     
     
@@ -582,6 +605,22 @@ namespace MXGRIDLib {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(12)]
         void SetTextColor([ComAliasName("stdole.OLE_COLOR")] uint nNewValue);
+        
+        /// <summary>
+        /// Properties the decompiled interface dropped, restored from their callers (009's
+        /// frm_PlanKont). The type library is not here, so they take the DispIds below the methods'.
+        /// </summary>
+        [DispId(1)]
+        object Value { get; set; }
+        
+        [DispId(2)]
+        Alignment Alignment { get; set; }
+        
+        [DispId(3)]
+        int Bitmap { get; set; }
+        
+        [DispId(4)]
+        short Cover { get; set; }
     }
     
     
@@ -606,6 +645,16 @@ namespace MXGRIDLib {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(11)]
         void SetFont(short Font);
+        
+        /// <summary>
+        /// Properties the decompiled interface dropped, restored from their callers (009's
+        /// frm_PlanKont). The type library is not here, so they take the DispIds below the methods'.
+        /// </summary>
+        [DispId(1)]
+        short Width { get; set; }
+        
+        [DispId(2)]
+        bool Hidden { get; set; }
     }
     
     
@@ -676,6 +725,31 @@ namespace MXGRIDLib {
         [SpecialName()]
         [DispId(18)]
         void set_Field([MarshalAs(UnmanagedType.BStr)] string Name, [MarshalAs(UnmanagedType.Struct)] object p1);
+        
+        /// <summary>
+        /// Properties the decompiled interface dropped, restored from their callers (009's
+        /// frm_PlanKont). The type library is not here, so they take the DispIds below the methods'.
+        /// </summary>
+        [DispId(1)]
+        short Height { get; set; }
+        
+        [DispId(2)]
+        bool locked { get; set; }
+        
+        [DispId(3)]
+        uint BackColor { get; set; }
+        
+        [DispId(4)]
+        object UserData { get; set; }
+        
+        [DispId(5)]
+        RowExpanded Expanded { get; set; }
+        
+        [DispId(6)]
+        bool Tagged { get; set; }
+        
+        [DispId(7)]
+        short Indent { get; }
     }
     
     
@@ -716,6 +790,9 @@ namespace MXGRIDLib {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(-552)]
         public virtual extern void AboutBox();
+        
+        [DispId(1)]
+        public virtual extern System.DateTime Value { get; set; }
     }
     
     [ComImport()]
@@ -758,6 +835,18 @@ namespace MXGRIDLib {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(12)]
         public virtual extern void SetTextColor([ComAliasName("stdole.OLE_COLOR")] uint nNewValue);
+        
+        [DispId(1)]
+        public virtual extern object Value { get; set; }
+        
+        [DispId(2)]
+        public virtual extern Alignment Alignment { get; set; }
+        
+        [DispId(3)]
+        public virtual extern int Bitmap { get; set; }
+        
+        [DispId(4)]
+        public virtual extern short Cover { get; set; }
     }
     
     [Guid("E52F2F7A-7EA7-11D4-A1AF-A70C76625940")]
@@ -777,6 +866,12 @@ namespace MXGRIDLib {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(11)]
         public virtual extern void SetFont(short Font);
+        
+        [DispId(1)]
+        public virtual extern short Width { get; set; }
+        
+        [DispId(2)]
+        public virtual extern bool Hidden { get; set; }
     }
     
     [Guid("7A152D08-9D11-11D4-A1AF-917E2624095D")]

@@ -33,5 +33,71 @@ namespace MXGRIDLib
         [DispId(18)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         short ShowCalend([In][MarshalAs(UnmanagedType.BStr)] string Value);
+
+        /// <summary>
+        /// Properties the decompiled interface dropped; DispIds and types as AxMxEdit (004) wraps them.
+        /// </summary>
+        [DispId(-512)]
+        stdole.StdFont Font { get; set; }
+
+        [DispId(-513)]
+        uint ForeColor { get; set; }
+
+        [DispId(-501)]
+        uint BackColor { get; set; }
+
+        [DispId(1)]
+        uint UnderlineColor { get; set; }
+
+        [DispId(2)]
+        string EmptyText { get; set; }
+
+        [DispId(3)]
+        string ListValues { get; set; }
+
+        [DispId(4)]
+        DropMode DropDown { get; set; }
+
+        [DispId(5)]
+        FieldType Type { get; set; }
+
+        [DispId(6)]
+        bool FocusFrame { get; set; }
+
+        [DispId(7)]
+        bool AutoSelect { get; set; }
+
+        [DispId(8)]
+        bool Changed { get; set; }
+
+        [DispId(9)]
+        short Size { get; set; }
+
+        [DispId(10)]
+        string Text { get; set; }
+
+        [DispId(11)]
+        uint ErrorColor { get; set; }
+
+        [DispId(12)]
+        Bitmap Bitmap { get; set; }
+
+        [DispId(13)]
+        bool locked { get; set; }
+
+        [DispId(14)]
+        string Tag { get; set; }
+
+        [DispId(15)]
+        string Mask { get; set; }
+
+        [DispId(-514)]
+        short Enabled { get; set; }
+
+        [DispId(-520)]
+        short Appearance { get; set; }
+
+        [DispId(-504)]
+        short BorderStyle { get; set; }
     }
 }
