@@ -89,7 +89,7 @@ namespace MelvaLixBP
 
         // Dostępne działania:
 
-        public override GetAccountBalanceResponse GetAccountBalance(ItemChoiceType ItemChoiceType, string AccountNo)
+        public GetAccountBalanceResponse GetAccountBalance(ItemChoiceType ItemChoiceType, string AccountNo)
         {
             log.Log("GetAccountBalance()", "", "", cnnNB.ConnectionString, "PKOBP");
             log.Log("konto" + AccountNo, "", "", cnnNB.ConnectionString, "PKOBP");
@@ -127,13 +127,13 @@ namespace MelvaLixBP
             return s;
         }
 
-        public override CancelTransactionResponse CancelTransaction(long PrtryRef)
+        public CancelTransactionResponse CancelTransaction(long PrtryRef)
         {
             // Cancelling a transfer always throws for this bank.
             throw new NotImplementedException("MIDEVAN nie obsługuje operacji anulowania przelewu");
         }
 
-        public override GetAccountReportResponse GetAccountReport(string RachunekIBAN, DateTime startDate, DateTime endDate)
+        public GetAccountReportResponse GetAccountReport(string RachunekIBAN, DateTime startDate, DateTime endDate)
         {
             log.Log("GetAccountReport()", "", "", cnnNB.ConnectionString, "PKOBP");
             GetAccountReportResponse getAccountReportResponse = new GetAccountReportResponse();
@@ -159,7 +159,7 @@ namespace MelvaLixBP
                     ReportTaskResult reportTaskResult1 = this.O_client.checkGetAccountHistoryResult(this.context, reportTaskId);
                     // Only the first report of the task result is read.
                     byte[] content = reportTaskResult1?.reports[0]?.content;
-                    File.WriteAllBytes("C:\\test.txt", content);
+                    System.IO.File.WriteAllBytes("C:\\test.txt", content);
                     // History XML is decoded as ISO-8859-2, code page 28592.
                     string historyRaport = Encoding.GetEncoding(28592).GetString(content);
                     XmlDocument document = new XmlDocument();
@@ -229,7 +229,7 @@ namespace MelvaLixBP
             {
             }
         }
-        public override GetPaymentStatusReportResponse GetPaymentStatusReport(string OrgMessageId)
+        public GetPaymentStatusReportResponse GetPaymentStatusReport(string OrgMessageId)
         {
             return null;
         }
@@ -239,12 +239,12 @@ namespace MelvaLixBP
         /// <summary>
         /// Zagraniczny przelew MT103
         /// </summary>
-        public override GetPaymentStatusReportResponse ForeignTransfer(PaymentMethod3Code paymentMethod, DateTime MadeDate, string InicajtorZlecenia, string InicajtorId, string ZleceniodawcaNazwa, string ZleceniodawcaKraj, string[] ZleceniodawcaAdres, string ZleceniodawcaRachunekIBAN, string ZleceniodawcaRachunekBIC, string InformacjaDodatkowa, string EndToEndId, decimal Amount, string KontrahentNazwa, string KontrahentKraj, string[] KontrahentAdres, string KontrahentKraj_OfRes, string KontrahentNrRachunku, string TytulPrzelewu, Priority2Code1 Priority, ChargeBearerType1Code2 RozliczenieOplat, string BankKontrahentNazwa, string BankKontrahentKraj, string[] BankKontrahentAdres, string KodTypuPlatnosci, string Waluta, string OsobaDoKontaktu, string OsobaDoKontaktuEmail, string InformacjeDlaBankuZleceniodawcy, string KH_SWIFT)
+        public GetPaymentStatusReportResponse ForeignTransfer(PaymentMethod3Code paymentMethod, DateTime MadeDate, string InicajtorZlecenia, string InicajtorId, string ZleceniodawcaNazwa, string ZleceniodawcaKraj, string[] ZleceniodawcaAdres, string ZleceniodawcaRachunekIBAN, string ZleceniodawcaRachunekBIC, string InformacjaDodatkowa, string EndToEndId, decimal Amount, string KontrahentNazwa, string KontrahentKraj, string[] KontrahentAdres, string KontrahentKraj_OfRes, string KontrahentNrRachunku, string TytulPrzelewu, Priority2Code1 Priority, ChargeBearerType1Code2 RozliczenieOplat, string BankKontrahentNazwa, string BankKontrahentKraj, string[] BankKontrahentAdres, string KodTypuPlatnosci, string Waluta, string OsobaDoKontaktu, string OsobaDoKontaktuEmail, string InformacjeDlaBankuZleceniodawcy, string KH_SWIFT)
         {
             return null;
         }
 
-        public override GetPaymentStatusReportResponse DomesticTransfer(PaymentMethod3Code paymentMethod, DateTime MadeDate, string InicajtorZlecenia, string InicajtorId, string ZleceniodawcaNazwa, string ZleceniodawcaKraj, string[] ZleceniodawcaAdres, string ZleceniodawcaRachunekIBAN, string ZleceniodawcaRachunekClrSysId, string ZleceniodawcaRachunekMmbid, string InformacjaDodatkowa, string EndToEndId, decimal Amount, string ClearingSystemIdentification, string ClearingSystemMemberIdentification, string KontrahentNazwa, string KontrahentKraj, string[] KontrahentAdres, string KontrahentKraj_OfRes, string KontrahentNrRachunku, string TytulPrzelewu, string Waluta, bool SplitPayment, string VAT, string NIP, string NrFaktury, bool Podpis)
+        public GetPaymentStatusReportResponse DomesticTransfer(PaymentMethod3Code paymentMethod, DateTime MadeDate, string InicajtorZlecenia, string InicajtorId, string ZleceniodawcaNazwa, string ZleceniodawcaKraj, string[] ZleceniodawcaAdres, string ZleceniodawcaRachunekIBAN, string ZleceniodawcaRachunekClrSysId, string ZleceniodawcaRachunekMmbid, string InformacjaDodatkowa, string EndToEndId, decimal Amount, string ClearingSystemIdentification, string ClearingSystemMemberIdentification, string KontrahentNazwa, string KontrahentKraj, string[] KontrahentAdres, string KontrahentKraj_OfRes, string KontrahentNrRachunku, string TytulPrzelewu, string Waluta, bool SplitPayment, string VAT, string NIP, string NrFaktury, bool Podpis)
         {
             string q = "\"";
             SHA1 sha1 = SHA1.Create();
@@ -306,7 +306,7 @@ namespace MelvaLixBP
             }
             return wynik;
         }
-        public override GetPFXPaymentStatusResponse DomesticTransferPFX(PaymentMethod3Code paymentMethod, DateTime MadeDate, string InicajtorZlecenia, string InicajtorId, string ZleceniodawcaNazwa, string ZleceniodawcaKraj, string[] ZleceniodawcaAdres, string ZleceniodawcaRachunekIBAN, string ZleceniodawcaRachunekClrSysId, string ZleceniodawcaRachunekMmbid, string InformacjaDodatkowa, string EndToEndId, decimal Amount, string ClearingSystemIdentification, string ClearingSystemMemberIdentification, string KontrahentNazwa, string KontrahentKraj, string[] KontrahentAdres, string KontrahentKraj_OfRes, string KontrahentNrRachunku, string TytulPrzelewu, string Waluta, bool SplitPayment, string VAT, string NIP, string NrFaktury, bool Podpis)
+        public GetPFXPaymentStatusResponse DomesticTransferPFX(PaymentMethod3Code paymentMethod, DateTime MadeDate, string InicajtorZlecenia, string InicajtorId, string ZleceniodawcaNazwa, string ZleceniodawcaKraj, string[] ZleceniodawcaAdres, string ZleceniodawcaRachunekIBAN, string ZleceniodawcaRachunekClrSysId, string ZleceniodawcaRachunekMmbid, string InformacjaDodatkowa, string EndToEndId, decimal Amount, string ClearingSystemIdentification, string ClearingSystemMemberIdentification, string KontrahentNazwa, string KontrahentKraj, string[] KontrahentAdres, string KontrahentKraj_OfRes, string KontrahentNrRachunku, string TytulPrzelewu, string Waluta, bool SplitPayment, string VAT, string NIP, string NrFaktury, bool Podpis)
         {
             return null;
         }
@@ -408,12 +408,12 @@ namespace MelvaLixBP
             }
         }
 
-        public override GetPaymentStatusReportResponse ZUSTransfer(PaymentMethod3Code paymentMethod, DateTime MadeDate, string InicajtorZlecenia, string InicajtorId, string ZleceniodawcaNazwa, string ZleceniodawcaKraj, string[] ZleceniodawcaAdres, string ZleceniodawcaRachunekIBAN, string ZleceniodawcaRachunekClrSysId, string ZleceniodawcaRachunekMmbid, string InformacjaDodatkowa, string EndToEndId, decimal Amount, string ClearingSystemIdentification, string ClearingSystemMemberIdentification, string KontrahentNazwa, string KontrahentKraj, string[] KontrahentAdres, string KontrahentKraj_OfRes, string KontrahentNrRachunku, string CategoryPurpose, string TaxId, string RegnId, string Tp, string AddtlInf)
+        public GetPaymentStatusReportResponse ZUSTransfer(PaymentMethod3Code paymentMethod, DateTime MadeDate, string InicajtorZlecenia, string InicajtorId, string ZleceniodawcaNazwa, string ZleceniodawcaKraj, string[] ZleceniodawcaAdres, string ZleceniodawcaRachunekIBAN, string ZleceniodawcaRachunekClrSysId, string ZleceniodawcaRachunekMmbid, string InformacjaDodatkowa, string EndToEndId, decimal Amount, string ClearingSystemIdentification, string ClearingSystemMemberIdentification, string KontrahentNazwa, string KontrahentKraj, string[] KontrahentAdres, string KontrahentKraj_OfRes, string KontrahentNrRachunku, string CategoryPurpose, string TaxId, string RegnId, string Tp, string AddtlInf)
         {
             return null;
         }
 
-        public override GetPaymentStatusReportResponse USTransfer(PaymentMethod3Code paymentMethod, DateTime MadeDate, string InicajtorZlecenia, string InicajtorId, string ZleceniodawcaNazwa, string ZleceniodawcaKraj, string[] ZleceniodawcaAdres, string ZleceniodawcaRachunekIBAN, string ZleceniodawcaRachunekClrSysId, string ZleceniodawcaRachunekMmbid, string InformacjaDodatkowa, string EndToEndId, decimal Amount, string ClearingSystemIdentification, string ClearingSystemMemberIdentification, string KontrahentNazwa, string KontrahentKraj, string[] KontrahentAdres, string KontrahentKraj_OfRes, string KontrahentNrRachunku, string CategoryPurpose, string TaxId, string RegnId, string FrmsCd, string Tp, string AddtlInf)
+        public GetPaymentStatusReportResponse USTransfer(PaymentMethod3Code paymentMethod, DateTime MadeDate, string InicajtorZlecenia, string InicajtorId, string ZleceniodawcaNazwa, string ZleceniodawcaKraj, string[] ZleceniodawcaAdres, string ZleceniodawcaRachunekIBAN, string ZleceniodawcaRachunekClrSysId, string ZleceniodawcaRachunekMmbid, string InformacjaDodatkowa, string EndToEndId, decimal Amount, string ClearingSystemIdentification, string ClearingSystemMemberIdentification, string KontrahentNazwa, string KontrahentKraj, string[] KontrahentAdres, string KontrahentKraj_OfRes, string KontrahentNrRachunku, string CategoryPurpose, string TaxId, string RegnId, string FrmsCd, string Tp, string AddtlInf)
         {
             return null;
         }
@@ -422,7 +422,7 @@ namespace MelvaLixBP
         {
         }
 
-        public override GetStatementResponse GetStatement(string RachunekIBAN, DateTime DataWyciagu)
+        public GetStatementResponse GetStatement(string RachunekIBAN, DateTime DataWyciagu)
         {
             try
             {
@@ -478,7 +478,7 @@ namespace MelvaLixBP
                     log.Log("Próba zapisania wyciągu C:\\dane\\service\\dane.txt", "", "", cnnNB.ConnectionString, "PKOBP");
                     // The saved copy is optional. A failure here, including a missing result, is
                     // only logged.
-                    File.WriteAllBytes(@"C:\dane\service\dane.txt", reportTaskResult1.reports[0].content);
+                    System.IO.File.WriteAllBytes(@"C:\dane\service\dane.txt", reportTaskResult1.reports[0].content);
                     log.Log("Zapisano", "", "", cnnNB.ConnectionString, "PKOBP");
                 }
                 catch (Exception ex)
@@ -529,7 +529,7 @@ namespace MelvaLixBP
             }
         }
 
-        public override List<GetStatementResponse> GetStatementByPeriod(string RachunekIBAN, DateTime DataOd, DateTime DataDo)
+        public List<GetStatementResponse> GetStatementByPeriod(string RachunekIBAN, DateTime DataOd, DateTime DataDo)
         {
             List<GetStatementResponse> wynik = new List<GetStatementResponse>();
             foreach (DateTime day in EachDay(DataOd, DataDo))
@@ -615,7 +615,7 @@ namespace MelvaLixBP
             return result;
         }
 
-        public override void Rozlacz()
+        public void Rozlacz()
         {
 
         }

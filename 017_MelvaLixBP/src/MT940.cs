@@ -6,7 +6,7 @@ using System.IO;
 
 namespace MelvaLixBP
 {
-    class MT940
+    public class MT940
     {
 
 

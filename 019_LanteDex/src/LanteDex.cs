@@ -1,4 +1,3 @@
-using Janus.Windows.GridEX.EditControls;
 using System;
 using System.Xml;
 using System.Security.Cryptography;
@@ -252,7 +251,18 @@ namespace LanteDex
             Domestic,
             ZUS,
             US,
-            Foreign
+            Foreign,
+            DomesticTransfer,
+            JednostkaPozabudzetowa,
+            Standard,
+            US_Transfer,
+            Krajowy,
+            Zagraniczny,
+            Internal,
+            Hidden,
+            Basic,
+            TransferInternational,
+            TransferZUS
         }
 
     }

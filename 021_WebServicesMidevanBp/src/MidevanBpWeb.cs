@@ -47,9 +47,9 @@ namespace WebServices.MidevanBp
                 string Name_File = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 string Complete_name = Path.Combine(Name_File, "Dane_PKOBP.txt");
 
-                if (!File.Exists(Complete_name)) File.Create(Complete_name).Dispose();
+                if (!System.IO.File.Exists(Complete_name)) System.IO.File.Create(Complete_name).Dispose();
                
-                using (StreamWriter SW = File.AppendText(Complete_name))
+                using (StreamWriter SW = System.IO.File.AppendText(Complete_name))
                 {                  
                     SW.WriteLine(s);
                 }

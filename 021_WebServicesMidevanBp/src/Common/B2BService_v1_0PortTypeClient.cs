@@ -54,10 +54,10 @@ namespace WebServices.MidevanBp.Common {
             {
                 string exeDir = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                 var outputFile = Path.Combine(exeDir, "Dane_PKOBP.txt");
-                if (!File.Exists(outputFile))
-                    File.Create(outputFile).Dispose();
+                if (!System.IO.File.Exists(outputFile))
+                    System.IO.File.Create(outputFile).Dispose();
 
-                using (var stream = File.AppendText(outputFile))
+                using (var stream = System.IO.File.AppendText(outputFile))
                 {
                     stream.WriteLine(s);
                 }

@@ -1,5 +1,6 @@
 using System.Security.Cryptography.X509Certificates;
 using Net.Pkcs11Interop.HighLevelAPI;
+using ObjectHandle = Net.Pkcs11Interop.HighLevelAPI.IObjectHandle;
 
 namespace MIDEVAN_B2B_Card.Vasco
 {

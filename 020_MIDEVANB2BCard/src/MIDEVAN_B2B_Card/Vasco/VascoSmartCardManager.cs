@@ -21,7 +21,7 @@ namespace MIDEVAN_B2B_Card.Vasco
 
         private String midevanTokenLabel;
 
-        internal Pkcs11 pkcs11 = null;
+        internal IPkcs11Library pkcs11 = null;
 
         public VascoSmartCardManager(String pksc11LibraryPath, String tokenLabel)
         {
@@ -32,7 +32,7 @@ namespace MIDEVAN_B2B_Card.Vasco
 
             // Loads the native library at construction, so a wrong path fails here rather than at
             // first use.
-            pkcs11 = new Net.Pkcs11Interop.HighLevelAPI.Pkcs11(libraryPath, true);
+            pkcs11 = new Pkcs11InteropFactories().Pkcs11LibraryFactory.LoadPkcs11Library(new Pkcs11InteropFactories(), libraryPath, Net.Pkcs11Interop.Common.AppType.MultiThreaded);
         }
 
         protected String LibraryPath
@@ -66,10 +66,10 @@ namespace MIDEVAN_B2B_Card.Vasco
 
             // Passing true lists only slots with a token inserted, so GetTokenInfo below has a
             // token to read.
-            foreach (Net.Pkcs11Interop.HighLevelAPI.Slot slot in pkcs11.GetSlotList(true))
+            foreach (Net.Pkcs11Interop.HighLevelAPI.ISlot slot in pkcs11.GetSlotList(Net.Pkcs11Interop.Common.SlotsType.WithTokenPresent))
             {
-                Net.Pkcs11Interop.HighLevelAPI.SlotInfo slotInfo = slot.GetSlotInfo();
-                Net.Pkcs11Interop.HighLevelAPI.TokenInfo tokenInfo = slot.GetTokenInfo();
+                Net.Pkcs11Interop.HighLevelAPI.ISlotInfo slotInfo = slot.GetSlotInfo();
+                Net.Pkcs11Interop.HighLevelAPI.ITokenInfo tokenInfo = slot.GetTokenInfo();
 
                 // PKCS#11 labels are fixed-width and space-padded, which is why the label is
                 // trimmed before comparing.

@@ -1,4 +1,5 @@
 using Net.Pkcs11Interop.HighLevelAPI;
+using ObjectHandle = Net.Pkcs11Interop.HighLevelAPI.IObjectHandle;
 
 namespace MIDEVAN_B2B_Card.Vasco
 {

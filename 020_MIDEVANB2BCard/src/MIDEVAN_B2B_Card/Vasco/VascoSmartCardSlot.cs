@@ -9,9 +9,9 @@ namespace MIDEVAN_B2B_Card.Vasco
     {
         private VascoSmartCardManager vscManager;
 
-        private Net.Pkcs11Interop.HighLevelAPI.Slot slot = null;
+        private Net.Pkcs11Interop.HighLevelAPI.ISlot slot = null;
 
-        internal VascoSmartCardSlot(VascoSmartCardManager vscManager, Net.Pkcs11Interop.HighLevelAPI.Slot slot)
+        internal VascoSmartCardSlot(VascoSmartCardManager vscManager, Net.Pkcs11Interop.HighLevelAPI.ISlot slot)
         {
             this.vscManager = vscManager;
             this.slot = slot;
@@ -25,9 +25,9 @@ namespace MIDEVAN_B2B_Card.Vasco
         /// <summary>
         /// Each call opens a new session; the caller owns it and must dispose it.
         /// </summary>
-        public Net.Pkcs11Interop.HighLevelAPI.Session OpenSession(bool bReadOnly)
+        public Net.Pkcs11Interop.HighLevelAPI.ISession OpenSession(bool bReadOnly)
         {
-            return slot.OpenSession(bReadOnly);
+            return slot.OpenSession(bReadOnly ? Net.Pkcs11Interop.Common.SessionType.ReadOnly : Net.Pkcs11Interop.Common.SessionType.ReadWrite);
         }
 
         public VascoSmartCardStore GetStore()

@@ -2,6 +2,10 @@ using System;
 using System.Collections.Generic;
 using Net.Pkcs11Interop.Common;
 using Net.Pkcs11Interop.HighLevelAPI;
+using ObjectHandle = Net.Pkcs11Interop.HighLevelAPI.IObjectHandle;
+using ObjectAttribute = Net.Pkcs11Interop.HighLevelAPI.IObjectAttribute;
+using Session = Net.Pkcs11Interop.HighLevelAPI.ISession;
+using Mechanism = Net.Pkcs11Interop.HighLevelAPI.IMechanism;
 
 namespace MIDEVAN_B2B_Card.Vasco
 {
@@ -42,7 +46,7 @@ namespace MIDEVAN_B2B_Card.Vasco
             AssertSession(pin);
             // CKM_SHA256_RSA_PKCS hashes msg with SHA-256 on the token and then applies PKCS#1
             // v1.5 padding, so msg must be the raw data, not a digest.
-            Mechanism mechanism = new Mechanism(CKM.CKM_SHA256_RSA_PKCS);
+            Mechanism mechanism = session.Factories.MechanismFactory.Create(CKM.CKM_SHA256_RSA_PKCS);
             ObjectHandle privateKey = FindCorrespondingPrivateKey(certificate);
             byte[] signedData = session.Sign(mechanism, privateKey, msg);
             return signedData;
@@ -64,11 +68,11 @@ namespace MIDEVAN_B2B_Card.Vasco
         {
             List<ObjectAttribute> searchTemplate = new List<ObjectAttribute>();
 
-            searchTemplate.Add(new ObjectAttribute(CKA.CKA_ID, id));
+            searchTemplate.Add(session.Factories.ObjectAttributeFactory.Create(CKA.CKA_ID, id));
 
             // Restricting the class keeps the certificate and public key that share the same ID
             // out of the result.
-            searchTemplate.Add(new ObjectAttribute(CKA.CKA_CLASS, (UInt64)CKO.CKO_PRIVATE_KEY));
+            searchTemplate.Add(session.Factories.ObjectAttributeFactory.Create(CKA.CKA_CLASS, (UInt64)CKO.CKO_PRIVATE_KEY));
 
             List<ObjectHandle> foundObjects = session.FindAllObjects(searchTemplate);
 
@@ -104,8 +108,8 @@ namespace MIDEVAN_B2B_Card.Vasco
 
             List<ObjectAttribute> searchTemplate = new List<ObjectAttribute>();
             // Only persistent token objects are listed, not session objects.
-            searchTemplate.Add(new ObjectAttribute(CKA.CKA_TOKEN, true));
-            searchTemplate.Add(new ObjectAttribute(CKA.CKA_CLASS, (UInt64)CKO.CKO_CERTIFICATE));
+            searchTemplate.Add(session.Factories.ObjectAttributeFactory.Create(CKA.CKA_TOKEN, true));
+            searchTemplate.Add(session.Factories.ObjectAttributeFactory.Create(CKA.CKA_CLASS, (UInt64)CKO.CKO_CERTIFICATE));
 
             foundObjects = session.FindAllObjects(searchTemplate);
 
