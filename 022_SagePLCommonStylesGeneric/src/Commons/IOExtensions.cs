@@ -21,7 +21,7 @@ namespace Sage.PL.Common.Styles.Generic.Commons
 		/// <param name="filePath">File to check</param>
 		/// <param name="accessRight">Operation to check</param>
 		/// <returns>true if file exists and user has privilege</returns>
-		public static bool CheckFilePermissions(string filePath, FileSystemRights accessRight)
+		public static bool CheckFilePermissions(this string filePath, FileSystemRights accessRight)
 		{
 			try
 			{

@@ -67,7 +67,7 @@ namespace Sage.PL.Common.Styles.Generic.Commons
 		/// <returns></returns>
 		/// <exception cref="ArgumentException">when argument is not a member property</exception>
 		public static PropertyInfo GetPropertyInfo<TSource, TProperty>
-						(TSource source, Expression<Func<TSource, TProperty>> propertyLambda)
+						(this TSource source, Expression<Func<TSource, TProperty>> propertyLambda)
 		{
 			Type type = typeof(TSource);
 			// Only a direct member access, such as x => x.Name, is accepted. Method calls and

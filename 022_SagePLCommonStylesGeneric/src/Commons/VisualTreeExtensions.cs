@@ -29,7 +29,7 @@ namespace Sage.PL.Common.Styles.Generic.Commons
 		/// <param name="condition">Condition to work on, if null there's no check condition, will search the tree towards the root</param>
 		/// <param name="checkCurrent">Checks the start node</param>
 		/// <returns></returns>
-		public static R WalkUp<T, R>(DependencyObject start, bool checkCurrent, Func<T, R> condition)
+		public static R WalkUp<T, R>(this DependencyObject start, bool checkCurrent, Func<T, R> condition)
 					where T : DependencyObject
 					where R : DependencyObject
 		{
@@ -67,7 +67,7 @@ namespace Sage.PL.Common.Styles.Generic.Commons
 		/// <param name="condition">Condition to work on, if null there's no check condition, will search the tree towards the root</param>
 		/// <param name="checkCurrent">Checks the start node</param>
 		/// <returns></returns>
-		public static T WalkUp<T>(DependencyObject start, bool checkCurrent, Func<T, bool> condition)
+		public static T WalkUp<T>(this DependencyObject start, bool checkCurrent, Func<T, bool> condition)
 					where T : DependencyObject
 		{
 			// The bool condition is adapted so that a match returns the node itself and a miss
@@ -82,7 +82,7 @@ namespace Sage.PL.Common.Styles.Generic.Commons
 		/// <param name="start">Object from which to start searching</param>
 		/// <param name="checkCurrent">Checks the start node</param>
 		/// <returns></returns>
-		public static T WalkUp<T>(DependencyObject start, bool checkCurrent) where T : DependencyObject
+		public static T WalkUp<T>(this DependencyObject start, bool checkCurrent) where T : DependencyObject
 		{
 			return WalkUp<T>(start, checkCurrent, v => true);
 		}
@@ -94,7 +94,7 @@ namespace Sage.PL.Common.Styles.Generic.Commons
 		/// <param name="includeStart">Should check the start node or not</param>
 		/// <param name="condition">Condition to work on</param>
 		/// <returns>First object which meets the condition (depth first search)</returns>
-		public static DependencyObject WalkDown(DependencyObject start, bool includeStart, Func<DependencyObject, bool> condition)
+		public static DependencyObject WalkDown(this DependencyObject start, bool includeStart, Func<DependencyObject, bool> condition)
 		{
 			// Only the first child for which condition is true stops the search. A start node that
 			// matches returns itself without visiting children.
@@ -110,7 +110,7 @@ namespace Sage.PL.Common.Styles.Generic.Commons
 		/// <param name="start">Object from which to start searching</param>
 		/// <param name="includeStart">Should call the action on start node</param>
 		/// <param name="action">Action which would be called then on node related</param>
-		public static void WalkDown(DependencyObject start, bool includeStart, Action<DependencyObject> action)
+		public static void WalkDown(this DependencyObject start, bool includeStart, Action<DependencyObject> action)
 		{
 			// The condition always returns false, so no node stops the search, and action runs on
 			// every node the walk visits.
@@ -128,7 +128,7 @@ namespace Sage.PL.Common.Styles.Generic.Commons
 		/// <param name="parent">Parent to check</param>
 		/// <param name="child">Child to find</param>
 		/// <returns>true if connected</returns>
-		public static bool IsParent(DependencyObject parent, DependencyObject child)
+		public static bool IsParent(this DependencyObject parent, DependencyObject child)
 		{
 			// The child itself is not checked, so a node is never its own parent here.
 			return WalkUp<Visual>(child, false, v => parent == v) != null;
@@ -140,7 +140,7 @@ namespace Sage.PL.Common.Styles.Generic.Commons
 		/// <typeparam name="T">Type to search (Behavior)</typeparam>
 		/// <param name="start">Object from which to start searching</param>
 		/// <returns>Found behavior or null</returns>
-		public static T FindBehaviorUp<T>(DependencyObject start) where T : Behavior
+		public static T FindBehaviorUp<T>(this DependencyObject start) where T : Behavior
 		{
 			return WalkUp<DependencyObject, T>(start, true, (d) => FindBehavior<T>(d));
 		}
@@ -151,7 +151,7 @@ namespace Sage.PL.Common.Styles.Generic.Commons
 		/// <typeparam name="T">Type to search (Behavior)</typeparam>
 		/// <param name="start">Object from which to start searching</param>
 		/// <returns>Found behavior or null</returns>
-		public static T FindBehaviorDown<T>(DependencyObject start) where T : Behavior
+		public static T FindBehaviorDown<T>(this DependencyObject start) where T : Behavior
 		{
 			Behavior b = default(T);
 			WalkDown(start, true, (d) =>
@@ -171,7 +171,7 @@ namespace Sage.PL.Common.Styles.Generic.Commons
 		/// <typeparam name="T">Type to search (Behavior)</typeparam>
 		/// <param name="obj">Object on which to search</param>
 		/// <returns>Found behavior or null</returns>
-		public static T FindBehavior<T>(DependencyObject obj) where T : Behavior
+		public static T FindBehavior<T>(this DependencyObject obj) where T : Behavior
 		{
 			var bc = Interaction.GetBehaviors(obj);
 
@@ -187,7 +187,7 @@ namespace Sage.PL.Common.Styles.Generic.Commons
 		/// <param name="start">Start point in visual tree</param>
 		/// <param name="property">Property float</param>
 		/// <returns></returns>
-		public static T FindAttachedPropertyValueDown<T>(DependencyObject start, DependencyProperty property) where T : class
+		public static T FindAttachedPropertyValueDown<T>(this DependencyObject start, DependencyProperty property) where T : class
 		{
 			var result = default(T);
 
@@ -226,7 +226,7 @@ namespace Sage.PL.Common.Styles.Generic.Commons
 		/// <param name="start">Start point in visual tree</param>
 		/// <param name="property">Property float</param>
 		/// <returns></returns>
-		public static T FindAttachedPropertyValueUp<T>(DependencyObject start, DependencyProperty property) where T : class
+		public static T FindAttachedPropertyValueUp<T>(this DependencyObject start, DependencyProperty property) where T : class
 		{
 			var result = default(T);
 
