@@ -1,7 +1,6 @@
 #region Using Directives
 
 using Janus.Windows.GridEX;
-using SAGELib;
 using System.Runtime.Remoting;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.AccessControl;
@@ -17,11 +16,8 @@ using System.Net.NetworkInformation;
 using Janus.Windows.GridEX.EditControls;
 using System.Net.Http;
 using System.Security.Cryptography;
-using LicenseServerConnector;
 using System.IO.Pipes;
-using Janus.Windows.UI.Tab;
 using System.Resources;
-using Microsoft.Build.Utilities;
 
 #endregion Using Directives
 
@@ -33,7 +29,7 @@ namespace TalveTec
         /// One shared resource manager for the project's resources. Since this is a public
         /// non-readonly field, reassigning it changes every later lookup made through it.
         /// </summary>
-        public static ResourceManager rm = NaszBank.Properties.Resources.ResourceManager;
+        public static ResourceManager rm = Properties.Resources.ResourceManager;
     }
 
 }

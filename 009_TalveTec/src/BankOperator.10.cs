@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
-using BPH;
 using System.Diagnostics.Eventing.Reader;
 using System.Linq;
 using System.Diagnostics.Eventing;

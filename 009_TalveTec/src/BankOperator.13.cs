@@ -8,7 +8,6 @@ using System.Data;
 using System.Data.SqlTypes;
 using System.IO;
 using System.Diagnostics;
-using BelsariaSharedWinUtils;
 
 namespace TalveTec
 {

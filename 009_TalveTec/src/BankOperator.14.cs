@@ -7,7 +7,6 @@ using System.Linq;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using static Janus.Windows.GridEX.TemplatePosition;
 
 namespace TalveTec
 {

@@ -1,4 +1,3 @@
-using TalveTec.Models;
 using System;
 using System.CodeDom.Compiler;
 using System.Data;
@@ -10,14 +9,10 @@ using System.Net.Http.Headers;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using static TalveTec.WelvaNex;
-using TalveTec.Forms;
-using TalveTec.Global;
 using System.Xml.Serialization;
 using System.IO.Ports;
 using System.ServiceModel.Security;
-using TalveTec.Bankowosc_On_Line;
 using DocumentRepositoryConnectors;
-using NaszBankConnectorsInterface;
 using SageProxy;
 
 namespace TalveTec

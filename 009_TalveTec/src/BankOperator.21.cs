@@ -10,11 +10,8 @@ using System.Security;
 using System.Text;
 using System.Data.OleDb;
 using System.Xml;
-using DE_Connector;
 using Newtonsoft.Json;
-using NaszBank.KlasyOperacji;
 
-using NaszBankConectorCITI.Models;
 
 namespace TalveTec
 {

@@ -1,6 +1,4 @@
-using EasyDocumentGeneration;
 using Janus.Windows.GridEX;
-using KonfiguracjaGlobalna;
 using LanteDex;
 using LanteDex.DataStructures;
 using Newtonsoft.Json;

@@ -7,8 +7,6 @@ using System.Security.Cryptography;
 using System.ServiceModel;
 using System.Windows.Forms;
 using NaszBank.KodowanieRSAService;
-using NaszBank.WCFContract.BPH;
-using NaszBank.Bgz;
 using System.Xml;
 
 namespace TalveTec
@@ -99,19 +97,19 @@ namespace TalveTec
                 }
                 // The connector is created once and kept in WelvaNex. Later calls reuse it with
                 // the values from the first call.
-                if (WelvaNex.DRC == null)
+                if (WelvaNex.DocumentRepositoryConnector == null)
                 {
-                    WelvaNex.DRC = new DocumentRepositoryConnectors.DocumentsRepositoryConnectors(WelvaNex.ServerFK,firma, WelvaNex.UserFK, WelvaNex.HasloFK, user, wersja, null);
+                    WelvaNex.DocumentRepositoryConnector = new DocumentRepositoryConnectors.DocumentsRepositoryConnectors(WelvaNex.ServerFK,firma, WelvaNex.UserFK, WelvaNex.HasloFK, user, wersja, null);
                 }
 
                 try
                 {
                     // This call reads the plugin before classifying. If that fails, classification
                     // is skipped as well, and any error is swallowed.
-                    WelvaNex.DRC.GetSagePlugin.ToString();
+                    WelvaNex.DocumentRepositoryConnector.GetSagePlugin.ToString();
 
 
-                    WelvaNex.DRC.Klasyfikuj(dtGuidy);
+                    WelvaNex.DocumentRepositoryConnector.Klasyfikuj(dtGuidy);
                 }
                 
                 catch

@@ -4,7 +4,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Globalization;
-using NaszBank.WydrukiSimple;
 using NaszBankConnectors;
 
 #endregion

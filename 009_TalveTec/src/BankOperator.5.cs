@@ -15,12 +15,8 @@ namespace TalveTec
         /// the #sm table and builds import files for a payment package (lIdPaczki). Each file is
         /// built as a single string and returned as a one-element array.
         /// </summary>
-        internal class CityDirect
+        internal partial class CityDirect
         {
-            const string sFileName = "CD";
-            string sKatalog;
-            string sWaluta;
-            long   lIdPaczki;
 
             /// <summary>
             /// Metoda wczytujaca wyciag dzienny do SS, parametry:
@@ -28,7 +24,6 @@ namespace TalveTec
             /// sPlik  - nazwa pliku
             /// iStatus - status wczytywanych pozycji
             /// </summary>
-            string sPlik = "";
             /// <summary>
             /// Returns 2 if the file does not exist, 1 if any step fails (the message is sent
             /// through del with level 1), and 0 on success. del is called by reflection with two
@@ -693,7 +688,7 @@ namespace TalveTec
         /// Videotel format. In export, each value is wrapped in double quotes and followed by a
         /// space, and several lines of one value are joined with '#'. Import reverses this.
         /// </summary>
-        internal class Videotel
+        internal partial class Videotel
         {
             const string sFileName = "VL";
             const string sFileExtPLN = "imp";

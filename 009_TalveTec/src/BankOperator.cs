@@ -1,4 +1,3 @@
-using TalveTec.WebServer;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -9,7 +8,7 @@ using System.Windows.Forms;
 
 namespace TalveTec
 {
-   class BankOperator
+   partial class BankOperator
        
    {
         private const int _iCmd_TimeOut = 12000;

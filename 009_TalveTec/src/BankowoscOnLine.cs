@@ -8,13 +8,10 @@ using System.Windows.Forms;
 
 namespace TalveTec
 {
-	internal class BankOperator
+	internal partial class BankOperator
 	{
-		internal class BankowoscOnLine
+		internal partial class BankowoscOnLine
 		{
-			private string sWaluta;
-
-			private long lIdPaczki;
 
 			/// <summary>
 			/// The return value is false when any item fails, when the last response reports

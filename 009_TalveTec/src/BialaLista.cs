@@ -40,7 +40,7 @@ namespace TalveTec
         /// </summary>
         public frm_BialaLista(object[] paramArray)
         {
-            WelvaNex.ZapiszUchwytOkna(TalveTec.WelvaNex.WindowId.BialaLista, this);
+            WelvaNex.ZapiszUchwytOkna(TalveTec.WelvaNex.E_Okna.BialaLista, this);
             DataTable dt = null;
             if (paramArray.Length == 1) dt = (DataTable)paramArray[0];
             InitializeComponent();
@@ -254,7 +254,7 @@ namespace TalveTec
         /// </summary>
         private void frm_ApiWykazPodatnikow_FormClosing(object sender, FormClosingEventArgs e)
         {
-            WelvaNex.UsunOkno(WelvaNex.WindowId.BialaLista);
+            WelvaNex.UsunOkno(WelvaNex.E_Okna.BialaLista);
         }
 
         protected override void Dispose(bool disposing)

@@ -14,14 +14,20 @@ namespace TalveTec
   public class FileOperator
   {  
     //dll do wyciagniecia nazwy pliku TMP
-    [DllImport("kernel32.dll", SetLastError = true)]
-    static extern uint GetTempFileName
+    // managed stand-in of kernel32's GetTempFileName (missing under Mono), same naming and file creation
+    static uint GetTempFileName
     (
       string lpPathName,
       string lpPrefixString,
       uint uUnique,
       [Out] StringBuilder lpTempFileName
-    );
+    )
+    {
+      string s = Path.Combine(lpPathName, lpPrefixString + (uUnique == 0 ? Guid.NewGuid().ToString("N").Substring(0, 8) : uUnique.ToString("X4")) + ".tmp");
+      if (uUnique == 0) File.Create(s).Dispose();
+      lpTempFileName.Append(s);
+      return 1;
+    }
 
     public FileOperator()
     {

@@ -26,7 +26,7 @@ namespace TalveTec
             InitializeComponent();
             // Registers this window under Odlaczanie; Dispose removes the registration even when
             // called without disposing.
-            WelvaNex.ZapiszUchwytOkna(WelvaNex.WindowId.Odlaczanie, this);
+            WelvaNex.ZapiszUchwytOkna(WelvaNex.E_Okna.Odlaczanie, this);
             WpiszZarejestorwaneBazy();
         }
 
@@ -39,7 +39,7 @@ namespace TalveTec
                     components.Dispose();
                 }
             }
-            WelvaNex.UsunOkno(WelvaNex.WindowId.Odlaczanie);
+            WelvaNex.UsunOkno(WelvaNex.E_Okna.Odlaczanie);
             base.Dispose(disposing);
         }
 
@@ -167,7 +167,7 @@ namespace TalveTec
                     // Repaints this form and the control panel after the modal dialog closes,
                     // before the blocking SQL calls.
                     Refresh();
-                    WelvaNex.DajOkno(WelvaNex.WindowId.PanelSterownia).Refresh();
+                    WelvaNex.DajOkno(WelvaNex.E_Okna.PanelSterownia).Refresh();
                     SqlConnection polaczenie = new SqlConnection(s_CNNSTR);
                     SqlCommand polecenie = null;
                     // Brackets with any "]" doubled keep the name a single identifier, e.g. a]b

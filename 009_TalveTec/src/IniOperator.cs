@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Text;
 using System.Runtime.InteropServices;
@@ -8,13 +9,77 @@ namespace TalveTec
 {
     public class IniOperator
     {
-        [DllImport("kernel32.dll", EntryPoint = "GetPrivateProfileString", SetLastError = true)]
-        public static extern UInt32 GetPrivateProfileString(String lpApplicationName, String lpKeyName, String lpDefault, StringBuilder lpReturnedString, UInt32 nSize, String lpFileName);
-        [DllImport("kernel32.dll", EntryPoint = "WritePrivateProfileString", SetLastError = true)]
-        public static extern uint WritePrivateProfileString(string lpApplicationName, string lpKeyName, string lpValue, string lpFileName);
+        // Managed reader and writer of the ini format in place of kernel32's (missing under Mono):
+        // [section] lines, key=value lines, ';' comments, names matched without case, and a Windows
+        // path's '\\' read as the folder separator. iOstatniBlad plays the Win32 last error: 0 after
+        // a success, 2 when the file is missing, the exception's HResult when a write fails.
+        static int iOstatniBlad;
 
-        [DllImport("kernel32.dll", EntryPoint = "GetComputerName")]
-        public static extern uint GetComputerNameA(StringBuilder lpReturnedString, ref Int32 nSize);
+        static string Sciezka(string plik) { return plik.Replace('\\', Path.DirectorySeparatorChar); }
+
+        static bool CzyKlucz(string linia, string klucz) { return linia.IndexOf('=') > 0 && string.Equals(linia.Substring(0, linia.IndexOf('=')).Trim(), klucz, StringComparison.OrdinalIgnoreCase); }
+
+        static string CzySekcja(string linia) { linia = linia.Trim(); return linia.StartsWith("[") && linia.EndsWith("]") ? linia.Substring(1, linia.Length - 2).Trim() : null; }
+
+        public static UInt32 GetPrivateProfileString(String lpApplicationName, String lpKeyName, String lpDefault, StringBuilder lpReturnedString, UInt32 nSize, String lpFileName)
+        {
+            string wartosc = lpDefault ?? "", sekcja = null, plik = Sciezka(lpFileName);
+            iOstatniBlad = File.Exists(plik) ? 0 : 2;
+            if (iOstatniBlad == 0)
+                foreach (string linia in File.ReadAllLines(plik, Encoding.Default))
+                {
+                    if (CzySekcja(linia) != null) sekcja = CzySekcja(linia);
+                    else if (!linia.TrimStart().StartsWith(";") && string.Equals(sekcja, lpApplicationName, StringComparison.OrdinalIgnoreCase) && CzyKlucz(linia, lpKeyName))
+                    {
+                        wartosc = linia.Substring(linia.IndexOf('=') + 1).Trim();
+                        if (wartosc.Length > 1 && (wartosc[0] == '"' || wartosc[0] == '\'') && wartosc[wartosc.Length - 1] == wartosc[0]) wartosc = wartosc.Substring(1, wartosc.Length - 2);
+                        break;
+                    }
+                }
+            if (wartosc.Length >= nSize) wartosc = wartosc.Substring(0, (int)nSize - 1);
+            lpReturnedString.Clear().Append(wartosc);
+            return (UInt32)wartosc.Length;
+        }
+
+        public static uint WritePrivateProfileString(string lpApplicationName, string lpKeyName, string lpValue, string lpFileName)
+        {
+            try
+            {
+                string plik = Sciezka(lpFileName);
+                var linie = File.Exists(plik) ? File.ReadAllLines(plik, Encoding.Default).ToList() : new System.Collections.Generic.List<string>();
+                int poczatek = -1, koniec = linie.Count, klucz = -1;
+                for (int i = 0; i < linie.Count; i++)
+                {
+                    if (CzySekcja(linie[i]) != null)
+                    {
+                        if (poczatek >= 0) { koniec = i; break; }
+                        if (string.Equals(CzySekcja(linie[i]), lpApplicationName, StringComparison.OrdinalIgnoreCase)) poczatek = i;
+                    }
+                    else if (poczatek >= 0 && klucz < 0 && lpKeyName != null && CzyKlucz(linie[i], lpKeyName)) klucz = i;
+                }
+                while (koniec > poczatek + 1 && linie[koniec - 1].Trim() == "") koniec--;
+                if (lpKeyName == null) { if (poczatek >= 0) linie.RemoveRange(poczatek, koniec - poczatek); }
+                else if (lpValue == null) { if (klucz >= 0) linie.RemoveAt(klucz); }
+                else if (klucz >= 0) linie[klucz] = lpKeyName + "=" + lpValue;
+                else if (poczatek >= 0) linie.Insert(koniec, lpKeyName + "=" + lpValue);
+                else linie.AddRange(new[] { "[" + lpApplicationName + "]", lpKeyName + "=" + lpValue });
+                File.WriteAllLines(plik, linie, Encoding.Default);
+                iOstatniBlad = 0;
+                return 1;
+            }
+            catch (Exception ex)
+            {
+                iOstatniBlad = ex.HResult;
+                return 0;
+            }
+        }
+
+        public static uint GetComputerNameA(StringBuilder lpReturnedString, ref Int32 nSize)
+        {
+            lpReturnedString.Append(Environment.MachineName);
+            nSize = lpReturnedString.Length;
+            return 1;
+        }
 
         public static String CzytajIni(String plik, String sekcja, String klucz)
         {
@@ -23,8 +88,7 @@ namespace TalveTec
             UInt32 ini_out = GetPrivateProfileString(sekcja, klucz, "", sb, 20055, plik);
             if (ini_out == 0)
             {
-                Exception ex = Marshal.GetExceptionForHR(Marshal.GetHRForLastWin32Error());
-                if (ex.Message.Contains("Operacja ukończona pomyślnie"))
+                if (iOstatniBlad == 0)
                 {
                     return sb.ToString();
                 }
@@ -37,8 +101,7 @@ namespace TalveTec
             uint ini_out = WritePrivateProfileString(sekcja, klucz, wartosc, plik);
             if (ini_out == 0)
             {
-                Exception ex = Marshal.GetExceptionForHR(Marshal.GetHRForLastWin32Error());
-                if (ex.Message.Contains("Operacja ukończona pomyślnie"))
+                if (iOstatniBlad == 0)
                 {
                     return ini_out;
                 }

@@ -3,10 +3,6 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 
 using Interop.MXDokFK;
-using Interop.MXDefinicje;
-using Interop.MXPodmioty;
-using Interop.MXCRM;
-using Interop.VelriTro;
 
 using System.IO.Compression;
 
@@ -21,7 +17,6 @@ using System.Net.Http.Headers;
 using System.ServiceModel;
 
 using Janus.Windows.GridEX;
-using EasyHomeWm.SzyfrujKasz;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography;
 using DocumentRepositoryConnectors;

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 
 using Newtonsoft.Json;
 using TalveTec.Properties;
-using MXKSTFBP;
 
 using System.Data.SqlClient;
 

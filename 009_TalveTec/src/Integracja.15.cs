@@ -8,7 +8,6 @@ using Janus.Windows.GridEX;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using MXDokFKForte;
-using Janus.Windows.UI.CommandBars.Design;
 using System.Dynamic;
 using System.Net.Http;
 using System.Net.Http.Headers;

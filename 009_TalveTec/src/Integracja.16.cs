@@ -6,14 +6,10 @@ using System.Net.Http.Headers;
 
 using System.Windows.Forms;
 
-using Common;
 using TalveTec;
-using Easybank;
 using System.Linq.Expressions;
 using System.Dynamic;
 using System.Diagnostics.CodeAnalysis;
-using Kontrolki;
-using NaszBankConnector;
 
 namespace TalveTec
 {

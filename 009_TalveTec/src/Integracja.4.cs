@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.Reflection;
-using NaszBank;
 using System.Data.SqlClient;
 
 namespace TalveTec

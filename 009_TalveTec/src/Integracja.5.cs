@@ -1,4 +1,3 @@
-using Janus;
 using System;
 using System.Text;
 using System.Data;

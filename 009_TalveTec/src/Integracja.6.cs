@@ -48,7 +48,7 @@ namespace TalveTec
                 #region Integracja
 
 
-                comObjectType = this.GetIntegracjaType();
+                comObjectType = GetIntegracjaType();
                 if (comObjectType == null)
                     return false;
                 

@@ -1,14 +1,9 @@
 using System;
 using System.Windows.Forms;
-using Interop.GTCEKpEx;
-using Interop.MXKsiegi;
 using Microsoft.CSharp.RuntimeBinder;
-using Interop.MXReferent;
-using Interop.MXKsiegiWew;
 using System.Net.Http;
 using System.Runtime;
 using Interop.MXDokFK;
-using Interop.MXGrupyKadr;
 
 namespace TalveTec
 {

@@ -41,7 +41,7 @@ namespace TalveTec
 			// table filled here.
 			WpiszRozliczeniaHBank(ref dt);
 			var BtDatabase = (MXDokFKForte.BtDatabase)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("3F708029-4714-4733-97EE-9E1B591F6DE0")));
-			var Rozrachunki = (Rozrachunki)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("3F708038-4714-4733-97EE-9E1B591F6DE0")));
+			var Rozrachunki = (MXDokFKForte.Rozrachunki)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("3F708038-4714-4733-97EE-9E1B591F6DE0")));
 			Rozrachunki.ClearParams();
 			Kursor.ZerujKursor(this);
 			// When FD returns false the wait cursor was already reset, so the method leaves

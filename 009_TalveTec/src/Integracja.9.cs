@@ -73,11 +73,11 @@ namespace TalveTec
             if(WelvaNex.o_FKF_Database != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(WelvaNex.o_FKF_Database);
             if (FKF_Dok != null) { System.Runtime.InteropServices.Marshal.ReleaseComObject(FKF_Dok); }
             WelvaNex.o_FKF_Database = null;
-            // Clears all ten cached ITO slots, indexes 0 to 9, so nothing points at the released
+            // Clears all ten cached IntegrationObjects slots, indexes 0 to 9, so nothing points at the released
             // connection.
             for (int i = 0; i <= 9; i++)
             {
-                WelvaNex.ITO[i] = null;
+                WelvaNex.IntegrationObjects[i] = null;
             }
 
 

@@ -9,14 +9,15 @@ using System.Data.SqlClient;
 
 namespace TalveTec
 {
-    public class Integracja
+    public partial class Integracja
 {
         int IdSlownika;
         private long IdSzablonu;
         private int Przycisk;
         private static int iItgWersja;
         private static string s_FKx;
-        object FKF_Database, FKF_Dok, Dispatch;
+        dynamic FKF_Database;
+        object FKF_Dok, Dispatch;
 
         [System.Runtime.InteropServices.DllImport("user32.dll")]
         private static extern bool SetProcessDPIAware();
@@ -917,7 +918,7 @@ namespace TalveTec
                             // are not copied.
                             object[] pp = (object[])dd;
                             WelvaNex.ParametrArray = pp;
-                            WelvaNex.WywolajOkno(WelvaNex.WindowId.UzgadnianieKont);
+                            WelvaNex.WywolajOkno(WelvaNex.E_Okna.UzgadnianieKont);
                         }
                         iResult = Convert.ToInt32(gg2.InvokeMember("GetNext", BindingFlags.InvokeMethod, null, Disp2, null));
                     }

@@ -28,8 +28,7 @@ namespace TalveTec
         private Janus.Windows.EditControls.UIButton cmd_Zapisz;
         private Janus.Windows.EditControls.UIButton cmd_Usun;
         private Janus.Windows.EditControls.UIButton cmd_Dodaj;
-        [DllImport("User32.dll")]
-        public static extern Boolean LockWindowUpdate(IntPtr hWndLock);
+        public static Boolean LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
         DataSet Ds = new DataSet();
         private System.ComponentModel.IContainer components = null;
 
@@ -449,8 +448,7 @@ namespace TalveTec
         private Janus.Windows.EditControls.UIButton cmd_Zamknij;
         private Janus.Windows.GridEX.GridEX gridEX1;
 
-        [DllImport("User32.dll")]
-        public static extern Boolean LockWindowUpdate(IntPtr hWndLock);
+        public static Boolean LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
         private System.ComponentModel.IContainer components = null;
 
         DataSet Ds = new DataSet();

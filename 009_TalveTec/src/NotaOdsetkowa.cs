@@ -18,7 +18,7 @@ namespace TalveTec
             // pending at a time.
             idTransakcji = listaIdTransakcji;
             Waluta = waluta;
-            WelvaNex.WywolajOkno(WelvaNex.WindowId.NotaOdsetkowa);
+            WelvaNex.WywolajOkno(WelvaNex.E_Okna.NotaOdsetkowa);
 		}
 
         /// <summary>

@@ -6,7 +6,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Drawing.Printing;
 using System.Net.Mail;
-using LicenseServerConnector;
 
 namespace TalveTec
 {

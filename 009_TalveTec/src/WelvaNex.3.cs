@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using System.Net.Http;
+using Okna = TalveTec;
 
 namespace TalveTec
 {

@@ -347,7 +347,7 @@ namespace TalveTec {
         /// 20004 gives mask 4; uprawnienie 6 (binary 110) passes and uprawnienie 3 (binary 011)
         /// does not.
         /// </summary>
-        public static bool ZwrocUprawnienie(E_Uprawnienia en, long uprawnienie, bool komunikat) {
+        public static bool ZwrocUprawnienie(E_Uprawnienia en, long uprawnienie, bool komunikat = false) {
             // The mask is an int and uprawnienie is a long, so only masks that fit in an int can
             // be tested. A mask of 0 (enum value 20000) is never granted.
             bool bUprawniony = ((uprawnienie & ((int)en - 20000)) > 0);

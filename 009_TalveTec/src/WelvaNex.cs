@@ -14,23 +14,7 @@ using System.Windows.Forms;
 using System.Xml;
 
 
-using TalveTec.Helpers;
-using TalveTec.Infobank_SOAP;
-using TalveTec.Integracje;
-using TalveTec.Integracje.Sage;
-using TalveTec.Providers;
-using TalveTec.Tools.DbUpdate;
-using Utils;
 using Janus.Windows.GridEX;
-using NaszBank;
-using NaszBank.AktualizacjaV;
-using NaszBank.Logowanie;
-using NaszBank.MailSend;
-using NaszBank.MailSend.Enum;
-using NaszBank.Sage;
-using NaszBank.StaleSQL;
-using NaszBank.Tools;
-using NaszBank.Tools.Adorators;
 using NaszBankConnectorALIOR;
 using NaszBankConnectorBGZ_BNPP;
 using NaszBankConnectorBPH;
@@ -176,14 +160,19 @@ namespace TalveTec
 
 		internal static int StanWczytywania;
 
-		[DllImport("user32.dll", EntryPoint = "ShowWindow", SetLastError = true)]
-		public static extern uint ShowWindow(IntPtr hWnd, uint nCmdShow);
+		// Managed stand-ins of user32's ShowWindow and advapi32's GetUserName, which Mono lacks:
+		// 5 shows the window as it is, 1 and 9 show it restored.
+		public static uint ShowWindow(IntPtr hWnd, uint nCmdShow)
+		{
+			Form okno = (Form)Control.FromHandle(hWnd);
+			if (nCmdShow != 5) okno.WindowState = FormWindowState.Normal;
+			okno.Show();
+			return 1;
+		}
 
-		[DllImport("advapi32.dll", EntryPoint = "GetUserName", CharSet = CharSet.Auto)]
-		private static extern int GetUserNameA(StringBuilder lpReturnedString, ref int nSize);
+		private static int GetUserNameA(StringBuilder lpReturnedString, ref int nSize) { lpReturnedString.Append(Environment.UserName); return 1; }
 
-		[DllImport("user32.dll", EntryPoint = "LockWindowUpdate", CharSet = CharSet.Unicode, ExactSpelling = true)]
-		public static extern bool LockWindowUpdate(IntPtr hWndLock);
+		public static bool LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
 
 		/// <summary>
 		/// Builds the connector for a banking system, limited to active accounts the logged-in user
@@ -564,16 +553,16 @@ namespace TalveTec
 			rownolegleAutomatyczne = false;
 			bZLFK = false;
 			bazaFKFCnnStr = "";
-			ITO[0] = null;
-			ITO[1] = null;
-			ITO[2] = null;
-			ITO[3] = null;
-			ITO[4] = null;
-			ITO[5] = null;
-			ITO[6] = null;
-			ITO[7] = null;
-			ITO[8] = null;
-			ITO[9] = null;
+			IntegrationObjects[0] = null;
+			IntegrationObjects[1] = null;
+			IntegrationObjects[2] = null;
+			IntegrationObjects[3] = null;
+			IntegrationObjects[4] = null;
+			IntegrationObjects[5] = null;
+			IntegrationObjects[6] = null;
+			IntegrationObjects[7] = null;
+			IntegrationObjects[8] = null;
+			IntegrationObjects[9] = null;
 			o_FKF_Database = null; //Obiekt FKF_Database
 			// Forces a collection so that the released FKF database object is finalised now, not
 			// at some later point. The wait is capped at 1000 ms.

@@ -8,8 +8,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Collections.Generic;
-using NaszBank;
-using NaszBank.Helpers.LocalSettings;
 
 namespace TalveTec
 {
@@ -17,7 +15,7 @@ namespace TalveTec
     {
         /// <summary>
         /// Applies one schema upgrade step. Runs only when the database is exactly one version
-        /// behind Wersja and no earlier step failed; otherwise returns the current ret unchanged.
+        /// behind Wersja and no earlier step failed; otherwise returns the current returnCode unchanged.
         /// Returns 0 on success and -2 on failure, with messages collected in BledyKonwersji.
         /// </summary>
         public static int Konwersja(int Wersja, string sql)
@@ -32,16 +30,16 @@ namespace TalveTec
             // Once any step has failed, every later step is refused with -2, so a chain of
             // upgrades stops at the first error and later scripts never run against a
             // half-upgraded schema.
-            if (ret != 0)
+            if (returnCode != 0)
             {
-                ret = -2;
-                return ret;
+                returnCode = -2;
+                return returnCode;
             }
 
             // Steps must be applied in order: step 5 runs only when iWersjaBazy is 4. A step whose
             // version is already reached, or lies further ahead, is skipped silently and returns
-            // ret unchanged.
-            if ((iWersjaBazy == (Wersja - 1)) & (ret == 0))
+            // returnCode unchanged.
+            if ((iWersjaBazy == (Wersja - 1)) & (returnCode == 0))
             {
                 var Cnn = new SqlConnection(CurrCnnStr);
                 var Cmd = default(SqlCommand);
@@ -54,11 +52,11 @@ namespace TalveTec
                 catch (Exception ex)
                 {
                     BledyKonwersji.Add(ex.Message);
-                    ret = -2;
+                    returnCode = -2;
                 }
 
                 // If opening failed, Cmd is still null here and the NullReferenceException is
-                // caught and recorded as a second error; ret is already -2 either way.
+                // caught and recorded as a second error; returnCode is already -2 either way.
                 try
                 {
                     Cmd.CommandText = sql;
@@ -67,14 +65,14 @@ namespace TalveTec
                 catch (Exception ex)
                 {
                     BledyKonwersji.Add(ex.Message);
-                    ret = -2;
+                    returnCode = -2;
                 }
 
                 try
                 {
                     // The version row is bumped only after the script succeeded, so a failed
                     // script leaves the stored version at Wersja - 1.
-                    if (ret == 0)
+                    if (returnCode == 0)
                     {
                         Cmd.CommandText = "update tbl_Wersja set wersja = " + Wersja.ToString();
                         Cmd.ExecuteNonQuery();
@@ -88,7 +86,7 @@ namespace TalveTec
                     // passes against iWersjaBazy.
                     iWersjaBazy = Wersja;
                     BledyKonwersji.Add(ex.Message);
-                    ret = -2;
+                    returnCode = -2;
                 }
                 finally
                 {
@@ -98,7 +96,7 @@ namespace TalveTec
                 }
             }
 
-            return ret;
+            return returnCode;
         }
 
         public static int ParametrWywolania

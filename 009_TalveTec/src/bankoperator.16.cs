@@ -9,16 +9,7 @@ using Newtonsoft.Json;
 using System.Data.SqlTypes;
 using DataTable = System.Data.DataTable;
 using System.Net.Http;
-using static NaszBankConnectors.IngCallbacks;
-using static NaszBankConnectors.BgzBnppCallbacks;
-using static NaszBankConnectors.MillCallbacks;
-using static NaszBankConnectors.AliorCallbacks;
-using static NaszBankConnectors.PKOBPCallbacks;
-using static Stropki.FindFormTextBox;
 using MelvaLix;
-using MelvaLix.Json;
-using Stropki;
-using TalveTec.Forms.FilterForm;
 
 namespace TalveTec
 {

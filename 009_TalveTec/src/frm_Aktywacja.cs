@@ -29,7 +29,7 @@ namespace TalveTec
         {
             InitializeComponent();
             //
-            WelvaNex.ZapiszUchwytOkna(WelvaNex.WindowId.Aktywacja, this);
+            WelvaNex.ZapiszUchwytOkna(WelvaNex.E_Okna.Aktywacja, this);
             // All buttons start enabled and the checks below only ever disable them, so any single
             // failing condition wins regardless of order.
             cmd_aktywacja.Enabled = true;
@@ -77,13 +77,13 @@ namespace TalveTec
         {
             // Once the licence window is done, its registration is removed and the data is
             // redisplayed, because the key may have changed.
-            WelvaNex.WywolajOkno(WelvaNex.WindowId.ZmianaLicencji, true);
-            WelvaNex.UsunOkno(WelvaNex.WindowId.ZmianaLicencji);
+            WelvaNex.WywolajOkno(WelvaNex.E_Okna.ZmianaLicencji, true);
+            WelvaNex.UsunOkno(WelvaNex.E_Okna.ZmianaLicencji);
             WpiszDaneAktywacji();
             // The main window's status is refreshed only after login.
             if (WelvaNex.StatusZalogowania)
             {
-                frm_MainWindow f = (frm_MainWindow)WelvaNex.DajOkno(WelvaNex.WindowId.PanelSterownia);
+                frm_MainWindow f = (frm_MainWindow)WelvaNex.DajOkno(WelvaNex.E_Okna.PanelSterownia);
                 f.WriteProgramStatus();
                 f = null;
             }
@@ -127,12 +127,12 @@ namespace TalveTec
         {
             // This follows the same flow as the licence change: redisplay the data, refresh the
             // main window status, then recompute the button states.
-            WelvaNex.WywolajOkno(WelvaNex.WindowId.ZmianaFirmy, true);
-            WelvaNex.UsunOkno(WelvaNex.WindowId.ZmianaFirmy);
+            WelvaNex.WywolajOkno(WelvaNex.E_Okna.ZmianaFirmy, true);
+            WelvaNex.UsunOkno(WelvaNex.E_Okna.ZmianaFirmy);
             WpiszDaneAktywacji();
             if (WelvaNex.StatusZalogowania)
             {
-                frm_MainWindow f = (frm_MainWindow)WelvaNex.DajOkno(WelvaNex.WindowId.PanelSterownia);
+                frm_MainWindow f = (frm_MainWindow)WelvaNex.DajOkno(WelvaNex.E_Okna.PanelSterownia);
                 f.WriteProgramStatus();
                 f = null;
             }
@@ -233,8 +233,8 @@ namespace TalveTec
             {
                 // The single-company path goes straight to the activation code window, and this
                 // window closes afterwards.
-                WelvaNex.WywolajOkno(WelvaNex.WindowId.AktywacjaKoncowa,true);
-                WelvaNex.UsunOkno(WelvaNex.WindowId.AktywacjaKoncowa);
+                WelvaNex.WywolajOkno(WelvaNex.E_Okna.AktywacjaKoncowa,true);
+                WelvaNex.UsunOkno(WelvaNex.E_Okna.AktywacjaKoncowa);
 				Close();
             }
         }
@@ -248,8 +248,8 @@ namespace TalveTec
         void tsmiAktywacjaBazyGlownej_Click(object sender, EventArgs e)
         {
             // This matches the single-company activation path.
-            WelvaNex.WywolajOkno(WelvaNex.WindowId.AktywacjaKoncowa, true);
-            WelvaNex.UsunOkno(WelvaNex.WindowId.AktywacjaKoncowa);
+            WelvaNex.WywolajOkno(WelvaNex.E_Okna.AktywacjaKoncowa, true);
+            WelvaNex.UsunOkno(WelvaNex.E_Okna.AktywacjaKoncowa);
             Close();
         }
         #endregion

@@ -29,7 +29,7 @@ namespace TalveTec
         {
             InitializeComponent();
             // zapisz uchwyt do okna na kontener
-            WelvaNex.ZapiszUchwytOkna(WelvaNex.WindowId.AktywacjaKoncowa, this);
+            WelvaNex.ZapiszUchwytOkna(WelvaNex.E_Okna.AktywacjaKoncowa, this);
             // wpisz dane aktywacji
             WpiszDaneAktywacji();
         }
@@ -89,7 +89,7 @@ namespace TalveTec
                     Aktywacja.KluczKoniec = 0;
                     // The cast assumes the window registered as PanelSterownia is a
                     // frm_MainWindow.
-                    frm_MainWindow f = (frm_MainWindow)WelvaNex.DajOkno(WelvaNex.WindowId.PanelSterownia);
+                    frm_MainWindow f = (frm_MainWindow)WelvaNex.DajOkno(WelvaNex.E_Okna.PanelSterownia);
                     f.WriteProgramStatus();
                     f = null;
                     // Close does not end the handler, so the cleanup below still runs afterwards.

@@ -50,8 +50,7 @@ namespace TalveTec
         private MyCheckBox chk_uprawnienia;
         private Label lbl_uprawnienia;
 
-        [DllImport("user32.dll", EntryPoint = "LockWindowUpdate")]
-        public static extern bool LockWindowUpdate(IntPtr hWndLock);
+        public static bool LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
 
         /// <summary>
         /// Adapter for the "Systemy" table: active systems joined to their active mappings. Zapis

@@ -44,8 +44,7 @@ namespace TalveTec
         private Label Lab_IdSzablonFK;
         private UIButton cmd_szczegolyFK;
 
-        [DllImport("user32.dll", EntryPoint = "LockWindowUpdate")]
-        public static extern bool LockWindowUpdate(IntPtr hWndLock);
+        public static bool LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
 
         private DataSet Ds = new DataSet();
 

@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Net.NetworkInformation;
-using ETC.Components;
 
 namespace TalveTec
 {

@@ -10,8 +10,6 @@ using System.Runtime.InteropServices;
 using Janus.Windows.EditControls;
 using Janus.Windows.GridEX.EditControls;
 using Janus.Windows.UI.Dock;
-using TalveTec.Proxy;
-using TalveTec.Wspolne;
 
 namespace TalveTec
 {
@@ -202,8 +200,7 @@ namespace TalveTec
 
 
 
-        [DllImport("user32.dll")]
-        public static extern bool LockWindowUpdate(IntPtr hWndLock);
+        public static bool LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
 
         public frm_KursWaluty(object[] param, String StatusInfo)
         {

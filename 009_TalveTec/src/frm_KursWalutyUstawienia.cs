@@ -11,8 +11,7 @@ namespace TalveTec
         /// </summary>
         /// <param name="hWndLock">The hwnd lock.</param>
         /// <returns></returns>
-        [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        public static extern bool LockWindowUpdate(IntPtr hWndLock);
+        public static bool LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
 
         /// <summary>
         /// Initializes a new instance of the <see cref="frm_KursWalutyUstawienia"/> class.

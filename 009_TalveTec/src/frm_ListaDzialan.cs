@@ -16,8 +16,7 @@ namespace TalveTec
         private System.Windows.Forms.SplitContainer Splitter_Glowny;
         private Janus.Windows.GridEX.GridEX gridEX1;
         private Janus.Windows.EditControls.UIButton cmd_Usun;
-        [DllImport("user32.dll")]
-        public static extern bool LockWindowUpdate(IntPtr hWndLock);
+        public static bool LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
         private DataSet Ds = new DataSet();
         private bool CzyTrnasakcje = false;
         private bool CzyNoty = false;

@@ -12,7 +12,6 @@ namespace TalveTec
 	using Janus.Windows.EditControls;
 	using Janus.Windows.CalendarCombo;
 	using Janus.Windows.UI.StatusBar;
-	using Janus.Windows.UI.Tab;
 
 
 	public class frm_ListaZatwierdzen : System.Windows.Forms.Form
@@ -50,8 +49,7 @@ namespace TalveTec
 		[DllImport("user32.dll")]
 		static extern bool GetCursorPos(ref Point pt);
 
-		[DllImport("user32.dll")]
-		public static extern bool LockWindowUpdate(IntPtr hWndLock);
+		public static bool LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
 
 		// UTWORZENIE DataSetu
 		DataSet Ds = new DataSet();

@@ -6,11 +6,9 @@ using System.Data;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using TalveTec.Classy;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
 using System.Linq;
-using NaszBank;
 using System.Threading;
 using System.Globalization;
 
@@ -35,8 +33,7 @@ namespace TalveTec
 
         private System.ComponentModel.IContainer components;
 
-        [DllImport("user32.dll")]
-        public static extern short GetKeyState(int nVirtKey); 
+        public static short GetKeyState(int nVirtKey) { return (short)(nVirtKey == 0x10 && (Control.ModifierKeys & Keys.Shift) != 0 ? -0x8000 : 0); } // user32's, for Shift only
 
         public frm_Logowanie()
         {

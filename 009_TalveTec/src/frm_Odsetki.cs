@@ -22,8 +22,7 @@ namespace TalveTec
 		private System.ComponentModel.IContainer components = null;
 		private System.Data.DataSet Ds = new DataSet();
 
-		[DllImport("user32.dll", EntryPoint = "LockWindowUpdate")]
-		public static extern bool LockWindowUpdate(IntPtr hWndLock);
+		public static bool LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
 
    
 		public frm_Odsetki()

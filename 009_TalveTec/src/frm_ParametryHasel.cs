@@ -91,21 +91,21 @@ namespace TalveTec
                     // and no message is shown.
                     if (rst.Read())
                     {
-                        this.chk_DlugoscHasla.Checked = rst.GetSqlBoolean(rst.GetOrdinal("DlugoscHasla"));
-                        this.int_MinDlugoscHasla.Value = rst.GetSqlInt32(rst.GetOrdinal("DlugoscHaslaMin$"));
-                        this.int_MaxDlugoscHasla.Value = rst.GetSqlInt32(rst.GetOrdinal("DlugoscHaslaMax$"));
-                        this.chk_PoziomZlozonosci.Checked = rst.GetSqlBoolean(rst.GetOrdinal("PoziomZlozonosci"));
-                        this.chk_WymagajCyfr.Checked = rst.GetSqlBoolean(rst.GetOrdinal("PoziomZlozonosciWymagajCyfr$"));
-                        this.chk_WymagajLiter.Checked = rst.GetSqlBoolean(rst.GetOrdinal("PoziomZlozonosciWymagajLiter$"));
-                        this.chk_WymagajSpecjalnych.Checked = rst.GetSqlBoolean(rst.GetOrdinal("PoziomZlozonosciWymagajZS$"));
-                        this.chk_WymagajDuzeMaleLitery.Checked = rst.GetSqlBoolean(rst.GetOrdinal("PoziomZlozonosciWymagajWMLiter$"));
-                        this.chk_WiekHasla.Checked = rst.GetSqlBoolean(rst.GetOrdinal("WiekHasla"));
+                        this.chk_DlugoscHasla.Checked = rst.GetSqlBoolean(rst.GetOrdinal("DlugoscHasla")).Value;
+                        this.int_MinDlugoscHasla.Value = rst.GetSqlInt32(rst.GetOrdinal("DlugoscHaslaMin$")).Value;
+                        this.int_MaxDlugoscHasla.Value = rst.GetSqlInt32(rst.GetOrdinal("DlugoscHaslaMax$")).Value;
+                        this.chk_PoziomZlozonosci.Checked = rst.GetSqlBoolean(rst.GetOrdinal("PoziomZlozonosci")).Value;
+                        this.chk_WymagajCyfr.Checked = rst.GetSqlBoolean(rst.GetOrdinal("PoziomZlozonosciWymagajCyfr$")).Value;
+                        this.chk_WymagajLiter.Checked = rst.GetSqlBoolean(rst.GetOrdinal("PoziomZlozonosciWymagajLiter$")).Value;
+                        this.chk_WymagajSpecjalnych.Checked = rst.GetSqlBoolean(rst.GetOrdinal("PoziomZlozonosciWymagajZS$")).Value;
+                        this.chk_WymagajDuzeMaleLitery.Checked = rst.GetSqlBoolean(rst.GetOrdinal("PoziomZlozonosciWymagajWMLiter$")).Value;
+                        this.chk_WiekHasla.Checked = rst.GetSqlBoolean(rst.GetOrdinal("WiekHasla")).Value;
 
-                        this.int_MaxWiekHasla.Value = rst.GetSqlInt32(rst.GetOrdinal("WiekHaslaMax$"));
-                        this.chk_OstatnieHasla.Checked = rst.GetSqlBoolean(rst.GetOrdinal("OstatnieHasla"));
-                        this.int_IloscZabonionychHasel.Value = rst.GetSqlInt32(rst.GetOrdinal("OstatnieHaslaIlosc$"));
-                        this.chk_ZblizajacyTermin.Checked = rst.GetSqlBoolean(rst.GetOrdinal("UtrataWaznosciHasla"));
-                        this.int_IloscCzasuDoOstrzezenia.Value = rst.GetSqlInt32(rst.GetOrdinal("UtrataWaznosciHaslaDni$"));
+                        this.int_MaxWiekHasla.Value = rst.GetSqlInt32(rst.GetOrdinal("WiekHaslaMax$")).Value;
+                        this.chk_OstatnieHasla.Checked = rst.GetSqlBoolean(rst.GetOrdinal("OstatnieHasla")).Value;
+                        this.int_IloscZabonionychHasel.Value = rst.GetSqlInt32(rst.GetOrdinal("OstatnieHaslaIlosc$")).Value;
+                        this.chk_ZblizajacyTermin.Checked = rst.GetSqlBoolean(rst.GetOrdinal("UtrataWaznosciHasla")).Value;
+                        this.int_IloscCzasuDoOstrzezenia.Value = rst.GetSqlInt32(rst.GetOrdinal("UtrataWaznosciHaslaDni$")).Value;
                     }
                     rst.Close();
                     cmd.Dispose();

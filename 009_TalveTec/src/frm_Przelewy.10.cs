@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using Easy_Client_Functions;
 using System.Data;
 using Janus.Windows.GridEX;
 using TalveTec;
@@ -396,8 +395,8 @@ namespace TalveTec
 			}
 			//-------------------------------------------
 			// Zapis do pliku
-			Easy_Client_Functions.Kursorek2 WaitMouse;
-			WaitMouse = new Easy_Client_Functions.Kursorek2(Easy_Client_Functions.Kursorek2.E_Kursorki.IDC_WAIT, this);
+			Kursorek2 WaitMouse;
+			WaitMouse = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
 			this.Refresh();
 			WelvaNex.DajOkno(WelvaNex.E_Okna.PanelSterownia).Refresh();
 			Janus.Windows.GridEX.GridEXSelectedItemCollection selItems;
@@ -405,7 +404,7 @@ namespace TalveTec
 			System.Data.SqlClient.SqlConnection cnn = new System.Data.SqlClient.SqlConnection(WelvaNex.CurrCnnStr);
 			System.Data.DataSet Ds;
 			Ds = new DataSet();
-			NaszBank.BankOperator bankop;
+			BankOperator bankop;
 			DataTable dtw;
 			string sKr;
 			try
@@ -491,7 +490,7 @@ namespace TalveTec
 				WaitMouse.ZerujKursor(this);
 				System.Windows.Forms.MessageBox.Show("Wykonanie operacji pobrania danych systemów bankowych nie powiodło się!", "Przelewy...", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 			}
-			bankop = new NaszBank.BankOperator();
+			bankop = new BankOperator();
 			dtw = Ds.Tables["Paczki"];
 			bankop.ZapiszPrzelewy(ref dtw, ref cnn, false);
 			bankop = null;
@@ -501,7 +500,7 @@ namespace TalveTec
 			WaitMouse.ZerujKursor(this);
 			WaitMouse = null;
 			// sKr is read but not used in this method.
-			sKr = NaszBank.IniOperator.CzytajIni(WelvaNex.GlbalIni, "Podstawowe", "PominLadowanieListyPoZapisiePaczki");
+			sKr = IniOperator.CzytajIni(WelvaNex.GlbalIni, "Podstawowe", "PominLadowanieListyPoZapisiePaczki");
 			// Reopening the current panel reloads its list after the save.
 			if(E_LastPanel == frm_Przelewy.E_Przelacznik.Paczki)
 				UstawWidocznyPanel(frm_Przelewy.E_Przelacznik.Paczki);
@@ -546,8 +545,8 @@ namespace TalveTec
 		/// </summary>
 		public void AktualizujWaluty()
 		{
-			Easy_Client_Functions.Kursorek2 WaitMouse;
-			WaitMouse = new Easy_Client_Functions.Kursorek2(Easy_Client_Functions.Kursorek2.E_Kursorki.IDC_WAIT, this);
+			Kursorek2 WaitMouse;
+			WaitMouse = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
 			ZaczytajDane();
 			WaitMouse.ZerujKursor(this);
 			WaitMouse = null;

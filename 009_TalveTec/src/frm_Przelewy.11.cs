@@ -2,14 +2,11 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using Janus.Windows;
 using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
-using Janus.Windows.UI.CommandBars;
 using Janus.Windows.UI.Dock;
 using Janus.Windows.EditControls;
 using TalveTec.Properties;
-using TalveTec.Utils;
 
 
 namespace TalveTec

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Runtime.Serialization.Json;
 using System.Windows.Forms;
-using XLoader;
 
 namespace TalveTec
 {

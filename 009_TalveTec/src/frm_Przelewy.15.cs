@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using Newtonsoft.Json;
 using TalveTec.Properties;
-using SWIFT;
 
 namespace TalveTec
 {

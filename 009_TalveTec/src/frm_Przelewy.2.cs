@@ -5,11 +5,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using Janus.Windows.CalendarCombo;
-using Janus.Windows.CalendarCombo.Metadata;
 using Janus.Windows.EditControls;
 using System.Data.SqlClient;
 using System.Runtime.InteropServices;
-using LicenseServerConnector;
 using System.Net.Http;
 using LanteDex;
 
@@ -17,9 +15,6 @@ namespace TalveTec
 {
     public partial class frm_Przelewy : Form
     {
-        [DllImport("user32.dll")]
-        public static extern bool LockWindowUpdate(IntPtr hWnd);
-
         // ustawianie bindowanie do tabeli przelewow
         private void BindControls()
         {

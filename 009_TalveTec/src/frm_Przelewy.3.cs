@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
 
-using NaszBank.Data;
 
 namespace TalveTec
 {

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using TalveTec.Properties;
-using Janus.Data;
 using Janus.Windows.CalendarCombo;
 using Janus.Windows.EditControls;
 using Janus.Windows.ExplorerBar;

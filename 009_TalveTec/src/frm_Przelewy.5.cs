@@ -4,15 +4,8 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 
 using Janus.Windows.GridEX;
-using FormatConverter;
 using Janus.Windows.GridEX.EditControls;
-using AndersKonwersja;
-using System.Deployment.Application;
-using CITI;
-using CommonTypes;
 using System.Runtime.Versioning;
-using static TalveTec.OnlineBank;
-using System.Web.Services.Description;
 using System.ServiceModel.Channels;
 
 namespace TalveTec
@@ -50,7 +43,7 @@ namespace TalveTec
 			{
 				case "K":
 					if (!Integracja.SprawdzCzyIntegracjaJestOK()) break;
-                    if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.DaneSlownikowe, WelvaNex.User.Uprawnienia))
+                    if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.DaneSlownikowe, DaneUsera.Uprawnienia))
                     {
                         MessageBox.Show($"Brak wystarczających uprawnień ({WelvaNex.E_Uprawnienia.DaneSlownikowe})", "Przelewy:", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         break;
@@ -61,7 +54,7 @@ namespace TalveTec
 					break;
 				case "P":
 					if (!Integracja.SprawdzCzyIntegracjaJestOK()) break;
-                    if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.DaneSlownikowe, WelvaNex.User.Uprawnienia))
+                    if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.DaneSlownikowe, DaneUsera.Uprawnienia))
                     {
                         MessageBox.Show($"Brak wystarczających uprawnień ({WelvaNex.E_Uprawnienia.DaneSlownikowe})", "Przelewy:", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         break;
@@ -72,7 +65,7 @@ namespace TalveTec
 					break;
 				case "U":
 					if (!Integracja.SprawdzCzyIntegracjaJestOK()) break;
-                    if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.DaneSlownikowe, WelvaNex.User.Uprawnienia))
+                    if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.DaneSlownikowe, DaneUsera.Uprawnienia))
                     {
                         MessageBox.Show($"Brak wystarczających uprawnień ({WelvaNex.E_Uprawnienia.DaneSlownikowe})", "Przelewy:", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         break;
@@ -86,7 +79,7 @@ namespace TalveTec
 					Lab_IDFKPozycje.Text = "0";
 					break;
 				case "D":
-					if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.PełneUprawnienie, WelvaNex.User.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.DefiniowaniePozycjiPrzelewow, WelvaNex.User.Uprawnienia))
+					if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.PełneUprawnienie, DaneUsera.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.DefiniowaniePozycjiPrzelewow, DaneUsera.Uprawnienia))
 					{
 						MessageBox.Show($"Brak wystarczających uprawnień ({WelvaNex.E_Uprawnienia.DefiniowaniePozycjiPrzelewow} lub {WelvaNex.E_Uprawnienia.PełneUprawnienie})", "Dodawanie pozycji przelewu...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						break;
@@ -113,7 +106,7 @@ namespace TalveTec
 					Kursor.ZerujKursor(this);
 					break;
 				case "US":
-					if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.PełneUprawnienie, WelvaNex.User.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.DefiniowaniePozycjiPrzelewow, WelvaNex.User.Uprawnienia))
+					if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.PełneUprawnienie, DaneUsera.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.DefiniowaniePozycjiPrzelewow, DaneUsera.Uprawnienia))
 					{
 						MessageBox.Show($"Brak wystarczających uprawnień ({WelvaNex.E_Uprawnienia.DefiniowaniePozycjiPrzelewow} lub {WelvaNex.E_Uprawnienia.PełneUprawnienie})", "Usuwanie pozycji przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						break;
@@ -126,7 +119,7 @@ namespace TalveTec
 						MessageBox.Show("Posiadana licencja nie zezwala na przeprowadzenie importu", "Aktywacja..", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						break;
 					}
-					if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.PełneUprawnienie, WelvaNex.User.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.ImportPolecen, WelvaNex.User.Uprawnienia))
+					if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.PełneUprawnienie, DaneUsera.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.ImportPolecen, DaneUsera.Uprawnienia))
 					{
 						MessageBox.Show("Brak wystarczających uprawnień", "Import zleceń...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						break;
@@ -170,17 +163,17 @@ namespace TalveTec
 						MessageBox.Show("Posiadana licencja nie zezwala na przeprowadzenie importu", "Aktywacja..", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						break;
 					}
-					if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.PełneUprawnienie, WelvaNex.User.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.ImportPolecen, WelvaNex.User.Uprawnienia))
+					if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.PełneUprawnienie, DaneUsera.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.ImportPolecen, DaneUsera.Uprawnienia))
 					{
 						MessageBox.Show("Brak uprawnień do importu zleceń....", "Import zleceń...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						break;
 					}
-					if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.PełneUprawnienie, WelvaNex.User.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.TworzeniePaczekPrzelewow, WelvaNex.User.Uprawnienia))
+					if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.PełneUprawnienie, DaneUsera.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.TworzeniePaczekPrzelewow, DaneUsera.Uprawnienia))
 					{
 						MessageBox.Show("Brak uprawnień do generowania przelewów....", "Import zleceń...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						break;
 					}
-					if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.PełneUprawnienie, WelvaNex.User.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.ZatwierdzaniePrzelewow, WelvaNex.User.Uprawnienia))
+					if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.PełneUprawnienie, DaneUsera.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.ZatwierdzaniePrzelewow, DaneUsera.Uprawnienia))
 					{
 						MessageBox.Show("Brak uprawnień do zatwierdzania przelewów", "Import zleceń...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						break;
@@ -298,7 +291,7 @@ namespace TalveTec
 								SqlCmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Nazwa", SqlDbType.VarChar, 200, "Nazwa"));
 								SqlCmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Utworzyl", SqlDbType.Int, 4, "Utworzyl"));
 								SqlCmd.Parameters["@Nazwa"].Value = sTest;
-								SqlCmd.Parameters["@Utworzyl"].Value = WelvaNex.User.Id;
+								SqlCmd.Parameters["@Utworzyl"].Value = DaneUsera.Id;
 								// The procedure's scalar result is taken as the new batch id. Zero
 								// or a failed call skips the bank file step, yet the outer code
 								// still commits whatever was done before.
@@ -385,7 +378,7 @@ namespace TalveTec
 				case "IM":  //import innych plików
 
 					if (!WelvaNex.WersjaForte) break;
-					if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.PełneUprawnienie, WelvaNex.User.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.ImportPolecen, WelvaNex.User.Uprawnienia))
+					if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.PełneUprawnienie, DaneUsera.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.ImportPolecen, DaneUsera.Uprawnienia))
 					{
 						MessageBox.Show("Brak wystarczających uprawnień", "Import zelceń...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						break;
@@ -461,7 +454,7 @@ namespace TalveTec
 					{
 						break;
 					}
-					if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.PełneUprawnienie, WelvaNex.User.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.TworzeniePaczekPrzelewow, WelvaNex.User.Uprawnienia))
+					if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.PełneUprawnienie, DaneUsera.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.TworzeniePaczekPrzelewow, DaneUsera.Uprawnienia))
 					{
 						MessageBox.Show("Brak wystarczających uprawnień", "Grupowanie pozycji w paczki...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						break;
@@ -633,7 +626,7 @@ namespace TalveTec
 						CmdConfig.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Nazwa", SqlDbType.VarChar, 200, "Nazwa"));
 						CmdConfig.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Utworzyl", SqlDbType.Int, 4, "Utworzyl"));
 						CmdConfig.Parameters["@Nazwa"].Value = sTest;
-						CmdConfig.Parameters["@Utworzyl"].Value = WelvaNex.User.Id;
+						CmdConfig.Parameters["@Utworzyl"].Value = DaneUsera.Id;
 						m_batchID = (int)CmdConfig.ExecuteScalar();
 						CmdConfig.Dispose();
 					}
@@ -666,7 +659,7 @@ namespace TalveTec
 						break;
 					}
 					if (!Integracja.SprawdzCzyIntegracjaJestOK()) break;
-					if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.PełneUprawnienie, WelvaNex.User.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.DefiniowaniePozycjiPrzelewow, WelvaNex.User.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.DostepDoRozrachunkow, WelvaNex.User.Uprawnienia))
+					if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.PełneUprawnienie, DaneUsera.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.DefiniowaniePozycjiPrzelewow, DaneUsera.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.DostepDoRozrachunkow, DaneUsera.Uprawnienia))
 					{
 						MessageBox.Show("Brak wystarczających uprawnień", "Definiowanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						break;
@@ -697,7 +690,7 @@ namespace TalveTec
 						break;
 					}
 					if (!Integracja.SprawdzCzyIntegracjaJestOK()) break;
-					if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.PełneUprawnienie, WelvaNex.User.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.DefiniowaniePozycjiPrzelewow, WelvaNex.User.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.DostepDoRozrachunkow, WelvaNex.User.Uprawnienia))
+					if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.PełneUprawnienie, DaneUsera.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.DefiniowaniePozycjiPrzelewow, DaneUsera.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.DostepDoRozrachunkow, DaneUsera.Uprawnienia))
 					{
 						MessageBox.Show("Brak wystarczających uprawnień", "Definiowanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						break;
@@ -720,7 +713,7 @@ namespace TalveTec
 					{
 						break;
 					}
-					if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.PełneUprawnienie, WelvaNex.User.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.TworzeniePaczekPrzelewow, WelvaNex.User.Uprawnienia))
+					if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.PełneUprawnienie, DaneUsera.Uprawnienia) & !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.TworzeniePaczekPrzelewow, DaneUsera.Uprawnienia))
 					{
 						MessageBox.Show("Brak wystarczających uprawnień....", "Zapis pozycji na dysk...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						break;
@@ -852,7 +845,7 @@ namespace TalveTec
 						CmdConfig.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Nazwa", SqlDbType.VarChar, 200, "Nazwa"));
 						CmdConfig.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Utworzyl", SqlDbType.Int, 4, "Utworzyl"));
 						CmdConfig.Parameters["@Nazwa"].Value = sTest;
-						CmdConfig.Parameters["@Utworzyl"].Value = WelvaNex.User.Id;
+						CmdConfig.Parameters["@Utworzyl"].Value = DaneUsera.Id;
 						m_batchID = (int)CmdConfig.ExecuteScalar();
 						CmdConfig.Dispose();
 					}

@@ -11,7 +11,6 @@ using Janus.Windows.GridEX;
 using Janus.Windows.ExplorerBar;
 using Janus.Windows.UI.Dock;
 
-using Janus.Data;
 using Janus.Windows.CalendarCombo;
 
 using System.Security.Policy;

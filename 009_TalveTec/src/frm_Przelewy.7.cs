@@ -1,7 +1,6 @@
 namespace TalveTec
 {
     using Janus.Windows.GridEX;
-    using NaszBank;
     using System;
     using System.Data;
     using System.Data.SqlClient;

@@ -5,7 +5,6 @@ using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
 using Janus.Windows.UI.Dock;
 using Janus.Windows.UI.StatusBar;
-using Log_DorveBex;
 using Newtonsoft.Json;
 using System;
 using System.Collections;

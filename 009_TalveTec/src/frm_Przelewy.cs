@@ -138,8 +138,7 @@ namespace TalveTec
 		/// GetKeyState returns a short whose high bit is set while the key is down and whose low
 		/// bit reflects the toggle state.
 		/// </summary>
-		[System.Runtime.InteropServices.DllImport("user32.dll")]
-		public static extern short GetKeyState(int nVirtKey);
+		public static short GetKeyState(int nVirtKey) { return (short)(nVirtKey == 0x10 && (Control.ModifierKeys & Keys.Shift) != 0 ? -0x8000 : 0); } // user32's, for Shift only
 		#endregion
 
 		#region "Pozostałe zmienne"
@@ -149,8 +148,7 @@ namespace TalveTec
         /// LockWindowUpdate allows only one locked window at a time. Passing IntPtr.Zero unlocks
         /// it, so each lock must be paired with that call, or the window stops repainting.
         /// </summary>
-        [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "LockWindowUpdate")]
-        public static extern bool LockWindowUpdate(IntPtr hWndLock);
+        public static bool LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
 		#endregion
 		#endregion
 

@@ -40,6 +40,10 @@ namespace TalveTec
             Cursor.Current = Cursors.Default;
         }
 
+        public frm_Raportowanie(E_Raporty er, SqlConnection cnn) : this(new object[] { er, cnn })
+        {
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)

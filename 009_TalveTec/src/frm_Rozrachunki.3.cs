@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
 using Newtonsoft.Json;
-using FennovioDisp;
 using System.Data.SqlClient;
 namespace TalveTec
 {

@@ -8,8 +8,6 @@ using System.Reflection;
 using System.Resources;
 using System.IO;
 using Janus.Windows.GridEX;
-using TalveTec.Kontrolki;
-using NaszaBankJSON;
 
 namespace TalveTec
 {

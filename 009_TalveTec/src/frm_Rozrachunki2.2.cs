@@ -4,14 +4,13 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using Janus.Windows.UI.CommandBars;
 using System.Linq;
 
 namespace TalveTec
 {
     public partial class frm_Rozrachunki2 : System.Windows.Forms.Form
     {
-		private void WpiszTransakcjeFKF(int myRodzaj, ref DataSet Ds, string sWhereString, string sWhereStringLORLARIA)
+		private void WpiszTransakcjeFKF(int myRodzaj, ref DataSet Ds, string sWhereString = "", string sWhereStringLORLARIA = "")
         {
             int tp = Convert.ToInt32(MAPCzyNazwaKontrahenta());
             Kursorek2 kursor = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);

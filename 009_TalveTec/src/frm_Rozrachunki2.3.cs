@@ -1,10 +1,8 @@
-using Brokers.Logger;
 using TalveTec.LORLARIA;
 using System;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
-using D = LanteDex.D;
 
 
 
@@ -19,11 +17,6 @@ namespace TalveTec
             // is pressed. Wait until the node is actually selected.
             if (!Drzewko.SelectedNode.Equals(e.Node)) return;
             DrzewkoRun(e.Node);
-        }
-
-        private static string SqlTekst(string wartosc)
-        {
-            return wartosc?.Replace("'", "''");
         }
 
         public void PrzepiszZEOD()

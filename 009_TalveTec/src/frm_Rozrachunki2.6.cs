@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.Linq;
-using namespace_Baza;
 using System.Data.SqlClient;
 using Janus.Windows.GridEX;
 using System.Net.Http;

@@ -7,7 +7,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Reflection.Emit;
 using LanteDex;
-using TalveTec.Controls;
 namespace TalveTec
 {
     public partial class frm_Rozrachunki2 : Form

@@ -25,8 +25,7 @@ namespace TalveTec
         private System.ComponentModel.IContainer components = null;
 
         #region Deklaracja funkcji z bibliotek DLL
-        [DllImport("user32.dll")]
-        public static extern bool LockWindowUpdate(IntPtr hWndLock);
+        public static bool LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
         #endregion Deklaracja funkcji z bibliotek DLL
 
         public frm_SWIFTDefinicje()

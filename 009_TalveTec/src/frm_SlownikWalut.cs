@@ -18,8 +18,7 @@ using Janus.Windows.GridEX;
 /// </summary>
 public class frm_SlownikWalut : Form
 {
-    [DllImport("user32.dll", CharSet = CharSet.Auto)]
-    public static extern bool LockWindowUpdate(IntPtr hWndLock);
+    public static bool LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
 
     private GridEX gridEX1;
     private Panel P_Przyciski;

@@ -12,9 +12,7 @@ namespace TalveTec
 {
     public class frm_Tagi : System.Windows.Forms.Form
     {
-        [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        [return: MarshalAs(UnmanagedType.Bool)]
-        public static extern bool LockWindowUpdate(IntPtr hWndLock);
+        public static bool LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
 
         private DataSet Ds = new DataSet();
         private Panel P_Czysty;

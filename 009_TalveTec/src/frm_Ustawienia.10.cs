@@ -1,10 +1,4 @@
-using TalveTec.Const;
-using TalveTec.ZapytaniaFK;
-using TalveTec.ZapytaniaFK.Objects;
-using LicenseServerConnector;
-using log;
 using Microsoft.CSharp;
-using NaszBank;
 using Newtonsoft.Json;
 using System;
 using System.CodeDom.Compiler;
@@ -308,7 +302,7 @@ namespace TalveTec
             }
             catch (Exception Exce)
             {
-                log.log.Log(Exce.Message, "", "", "WpiszUstawieniaAplikacji", 13960);
+                log.Log(Exce.Message, "", "", "WpiszUstawieniaAplikacji", 13960);
             }
         }
 
@@ -681,7 +675,7 @@ namespace TalveTec
 
         private void cmd_Log_Click(object sender, EventArgs e)
         {
-            frm_LOG LOG = new frm_LOG(log.log.temp_LOG);
+            frm_LOG LOG = new frm_LOG(log.temp_LOG);
             if(frm_LOG.PokazOkno) LOG.Show();
         }
        

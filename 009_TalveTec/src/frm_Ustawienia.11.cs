@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using LanteDex;
-using LicenseServerConnector;
 
 namespace TalveTec
 {

@@ -9,7 +9,6 @@ using System.Xml.Xsl;
 using System.Net.Sockets;
 using System.Drawing;
 
-using LicenseManager;
 
 using Microsoft.Reporting.WinForms;
 

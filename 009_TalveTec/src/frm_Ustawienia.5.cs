@@ -7,7 +7,6 @@ using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
 using Janus.Windows.ExplorerBar;
 using Janus.Windows.EditControls;
-using Contractors;
 using System.Net.NetworkInformation;
 using System.Security.Principal;
 using LanteDex;

@@ -9,10 +9,6 @@ using System.Xml.Serialization;
 using System.Net.Http;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
-using TalveTec.Bank;
-using TalveTec.Wspolne;
-using KB.wspolne;
-using LicenseServerConnector;
 using Newtonsoft.Json;
 
 
@@ -458,8 +454,7 @@ namespace TalveTec
         /// only one locked window at a time, and passing IntPtr.Zero releases the lock, so every
         /// lock must be followed by an unlock call or the window stays frozen on screen.
         /// </summary>
-        [DllImport("user32.dll")]
-        public static extern bool LockWindowUpdate(IntPtr hWndLock);
+        public static bool LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
 
         [DllImport("user32.dll")]
         public static extern long ClientToScreen(IntPtr hWnd, Point lpPoint);
@@ -469,8 +464,7 @@ namespace TalveTec
         /// relative to the client area of hWnd. This is why the point is passed by ref: the result
         /// comes back in the same variable.
         /// </summary>
-        [DllImport("user32.dll")]
-        public static extern long ScreenToClient(IntPtr hWnd, ref Point lpPoint);
+        public static long ScreenToClient(IntPtr hWnd, ref Point lpPoint) { lpPoint = Control.FromHandle(hWnd).PointToClient(lpPoint); return 1; }
 
 
         /// <summary>
@@ -478,8 +472,7 @@ namespace TalveTec
         /// Pass it through ScreenToClient before comparing it with control bounds, which are
         /// client-relative.
         /// </summary>
-        [DllImport("user32.dll")]
-        private static extern bool GetCursorPos(ref Point lpPoint); 
+        private static bool GetCursorPos(ref Point lpPoint) { lpPoint = Cursor.Position; return true; }
         #endregion
     }
 }

@@ -5,7 +5,6 @@ using System.Data;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using LanteDex;
-using Janus.Windows.Common;
 using Newtonsoft.Json;
 using Janus.Windows.GridEX;
 

@@ -12,8 +12,7 @@ namespace TalveTec
 {
     public partial class frm_Uzgodnienia : Form
     {
-        [System.Runtime.InteropServices.DllImport("user32.dll")]
-        public static extern bool LockWindowUpdate(IntPtr hWndLock);
+        public static bool LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
         private DataSet Ds = new DataSet();
 
         private bool DoubleClickk = false;

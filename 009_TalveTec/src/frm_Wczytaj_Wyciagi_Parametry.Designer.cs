@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
 
-using NaszBank;
 using Janus.Windows.GridEX.Export;
 using System.Data.SqlClient;
 using Newtonsoft.Json;

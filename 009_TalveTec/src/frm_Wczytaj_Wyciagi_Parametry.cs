@@ -14,7 +14,6 @@ using System.ComponentModel;
 using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.Export;
 
-using NaszBank;
 
 #endregion
 namespace TalveTec

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
 using System.IO;
-using Hotfix;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -115,8 +115,7 @@ namespace TalveTec
         private Janus.Windows.EditControls.UIComboBox cmb_Rodzaj;
         private Label label3;
 
-        [DllImport("user32.dll", EntryPoint = "LockWindowUpdate")]
-        public static extern bool LockWindowUpdate(IntPtr hWndLock);
+        public static bool LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
 
         private DataSet Ds = new DataSet();
         private string sSqlDane = "set dateformat ymd select 0 ";

@@ -9,9 +9,7 @@ using System.Data.SqlClient;
 using System.Drawing.Printing;
 using System.Security.Cryptography;
 using Janus.Windows.EditControls;
-using Janus.Windows.Common.Dialogs;
 
-using Znak;
 
 namespace TalveTec
 {

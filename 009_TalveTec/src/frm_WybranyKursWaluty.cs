@@ -23,11 +23,7 @@ namespace TalveTec
         private RadioButton rb_dzis;
         private RadioButton rb_datawyciagu;
 
-        [DllImport("user32.dll", EntryPoint = "LockWindowUpdate")]
-
-        public static extern bool LockWindowUpdate(
-            IntPtr hWndLock
-        );
+        public static bool LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
         /// <summary>
         /// Wymagana zmienna projektanta.
         /// </summary>

@@ -11,8 +11,7 @@ namespace TalveTec
 {
     public class frm_Wyjatki : Form
     {
-        [DllImport("user32.dll", EntryPoint = "LockWindowUpdate")]
-        public static extern bool LockWindowUpdate(System.IntPtr hWndLock); 
+        public static bool LockWindowUpdate(System.IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono 
         
         DataSet Ds = new DataSet();
         

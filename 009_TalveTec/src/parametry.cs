@@ -20,7 +20,7 @@ namespace TalveTec
 		/// <summary>
 		///  Jaki rodzaj poleceń ma być wyświetlany w grid-dzie głównym
 		/// </summary>
-		 public enum WindowId:int
+		 public enum E_Okna:int
 			{
                 PanelSterownia = 10000,
 				Logowanie = 10001,

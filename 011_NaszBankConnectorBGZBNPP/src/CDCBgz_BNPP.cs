@@ -8,8 +8,15 @@ using LanteDex;
 using NaszBankConnectors;
 using System.ServiceModel;
 using LanteDex.DataStructures;
-using NaszBankConnectorING;
-using NaszBankConnectorBGZ_BNPP.CALREBEXBankConnector;
+using NaszBankConnectorING = MelvaLixBP;
+using MelvaLixBP;
+using MelvaLix.CALREBEXBankConnector;
+using CALREBEXBankConnector = MelvaLix.CALREBEXBankConnector;
+using GetAccountBalanceResponse = LanteDex.DataStructures.GetAccountBalanceResponse;
+using GetAccountReportResponse = LanteDex.DataStructures.GetAccountReportResponse;
+using GetPaymentStatusReportResponse = LanteDex.DataStructures.GetPaymentStatusReportResponse;
+using GetStatementResponse = LanteDex.DataStructures.GetStatementResponse;
+using PartyIdentification324 = MelvaLix.CALREBEXBankConnector.PartyIdentification325;
 
 namespace NaszBankConnectorBGZ_BNPP
 {
@@ -305,7 +312,7 @@ namespace NaszBankConnectorBGZ_BNPP
         public GetPaymentStatusReportResponse GetPaymentStatusReport(string OrgMessageId)
         {
             GetPaymentStatusReportRequestType gmrt = new GetPaymentStatusReportRequestType();
-            gmrt.Document = new Document17();
+            gmrt.Document = new Document12();
             gmrt.Document.GetPayStsRpt = new GetPaymentStatusReport();
             gmrt.Document.GetPayStsRpt.OrgnlGrpInfAndSts = new OriginalGrpInfoAndStatus();
             gmrt.Document.GetPayStsRpt.OrgnlGrpInfAndSts.OrgnlMsgId = OrgMessageId;
@@ -386,7 +393,7 @@ namespace NaszBankConnectorBGZ_BNPP
             // service enum throws.
             transfer.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].PmtTpInf.InstrPrty = (CALREBEXBankConnector.Priority2Code1)Enum.Parse(typeof(CALREBEXBankConnector.Priority2Code1), Priority.ToString());
             // Charges are always sent as SHAR.
-            transfer.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].ChrgBr = NaszBankConnectorBGZ_BNPP.CALREBEXBankConnector.ChargeBearerType1Code2.SHAR;
+            transfer.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].ChrgBr = CALREBEXBankConnector.ChargeBearerType1Code2.SHAR;
             transfer.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].ChrgBrSpecified = true; ;
             transfer.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].PmtTpInf.SvcLvl = new ServiceLevel8Choice1();
             transfer.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].PmtTpInf.SvcLvl.ItemElementName = ItemChoiceType50.Cd; ;
@@ -603,7 +610,7 @@ namespace NaszBankConnectorBGZ_BNPP
         /// Reads the answer to a transfer request. The returned message id is the group message id,
         /// and only the first payment block and transaction are read.
         /// </summary>
-        private GetPaymentStatusReportResponse ParsePaymentStatusReportResponse(Document18 Document)
+        private GetPaymentStatusReportResponse ParsePaymentStatusReportResponse(Document13 Document)
         {
             GetPaymentStatusReportResponse res = new GetPaymentStatusReportResponse();
             int iRefTrans = Convert.ToInt32(Document.CstmrPmtStsRpt.OrgnlGrpInfAndSts.OrgnlNbOfTxs);
@@ -651,7 +658,7 @@ namespace NaszBankConnectorBGZ_BNPP
                 throw new Exception("Adres Kontrahenta może zawierać od 1 do 2 elementów");
 
             TransferRequestType trr = new TransferRequestType();
-            trr.Document = new Document21();
+            trr.Document = new Document17();
             trr.Document.CstmrCdtTrfInitn = new CustomerCreditTransferInitiationV03();
 
             trr.Document.CstmrCdtTrfInitn.GrpHdr = new GroupHeader32();

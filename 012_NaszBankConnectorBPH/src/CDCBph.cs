@@ -7,6 +7,7 @@ using System.ServiceModel.Description;
 using System.ServiceModel.Security;
 using NaszBankConnectorBPH.CALREBEXBankConnector;
 using LanteDex;
+using DataStructures = LanteDex.DataStructures;
 using System.Security.Cryptography.X509Certificates;
 
 namespace NaszBankConnectorBPH

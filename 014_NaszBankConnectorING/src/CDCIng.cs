@@ -13,10 +13,13 @@ using System.Net;
 
 using LanteDex;
 using LanteDex.DataStructures;
+using MelvaLixBP;
 
 
 namespace NaszBankConnectorING
 {
+    // The cdc.ws.001.01 proxy is shared with 011, 016 and 018: NaszBankConnectorING.CALREBEXBankConnector names MelvaLix.CALREBEXBankConnector.
+    using NaszBankConnectorING = MelvaLix;
     public class CDCIng : CDCInterface
     {
         private NaszBankConnectorING.CALREBEXBankConnector.cdcws00101PortClient CALREBEXClient;
@@ -611,7 +614,7 @@ namespace NaszBankConnectorING
             }
 
             NaszBankConnectorING.CALREBEXBankConnector.TransferRequestType request = new NaszBankConnectorING.CALREBEXBankConnector.TransferRequestType();
-            request.Document = new NaszBankConnectorING.CALREBEXBankConnector.Document16();
+            request.Document = new NaszBankConnectorING.CALREBEXBankConnector.Document17();
             request.Document.CstmrCdtTrfInitn = new NaszBankConnectorING.CALREBEXBankConnector.CustomerCreditTransferInitiationV03();
             request.Document.CstmrCdtTrfInitn.GrpHdr = new NaszBankConnectorING.CALREBEXBankConnector.GroupHeader32();
             // The GUID text is cut to its first 20 characters because the field allows at most 20.
@@ -622,7 +625,7 @@ namespace NaszBankConnectorING
             // The message always holds exactly one payment instruction with one transaction. The
             // callers and the response parsers read only index [0].
             request.Document.CstmrCdtTrfInitn.GrpHdr.NbOfTxs = "1";
-            request.Document.CstmrCdtTrfInitn.GrpHdr.InitgPty = new NaszBankConnectorING.CALREBEXBankConnector.PartyIdentification324();
+            request.Document.CstmrCdtTrfInitn.GrpHdr.InitgPty = new NaszBankConnectorING.CALREBEXBankConnector.PartyIdentification325();
             request.Document.CstmrCdtTrfInitn.GrpHdr.InitgPty.Nm = InicajtorZlecenia;
             request.Document.CstmrCdtTrfInitn.GrpHdr.InitgPty.Id = new NaszBankConnectorING.CALREBEXBankConnector.Party6Choice3();
             var InitgPty = new NaszBankConnectorING.CALREBEXBankConnector.OrganisationIdentification43();
@@ -637,7 +640,7 @@ namespace NaszBankConnectorING
             PmntInstr.PmtInfId = DateTime.Now.ToString();
             PmntInstr.PmtMtd = (NaszBankConnectorING.CALREBEXBankConnector.PaymentMethod3Code)Enum.Parse(typeof(NaszBankConnectorING.CALREBEXBankConnector.PaymentMethod3Code), paymentMethod.ToString());
             PmntInstr.ReqdExctnDt = MadeDate;
-            PmntInstr.Dbtr = new NaszBankConnectorING.CALREBEXBankConnector.PartyIdentification324();
+            PmntInstr.Dbtr = new NaszBankConnectorING.CALREBEXBankConnector.PartyIdentification325();
             PmntInstr.Dbtr.Nm = ZleceniodawcaNazwa;
             PmntInstr.Dbtr.PstlAdr = new NaszBankConnectorING.CALREBEXBankConnector.PostalAddress63();
             PmntInstr.Dbtr.PstlAdr.Ctry = ZleceniodawcaKraj;
@@ -687,7 +690,7 @@ namespace NaszBankConnectorING
             {
                 PmntInstr.CdtTrfTxInf[0].Purp.Item = "PLKR";
             }
-            PmntInstr.CdtTrfTxInf[0].Cdtr = new NaszBankConnectorING.CALREBEXBankConnector.PartyIdentification324();
+            PmntInstr.CdtTrfTxInf[0].Cdtr = new NaszBankConnectorING.CALREBEXBankConnector.PartyIdentification325();
             PmntInstr.CdtTrfTxInf[0].Cdtr.Nm = KontrahentNazwa;
             // Tax-office transfers (TransferType.US) send no creditor postal address or country of
             // residence, and below they send no remittance information, so the title and
@@ -722,7 +725,7 @@ namespace NaszBankConnectorING
                     // payment requires a VAT value.
                     PmntInstr.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt.TaxAmt.Value = Convert.ToDecimal(VAT);
                     PmntInstr.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt.TaxAmt.Ccy = "PLN";
-                    PmntInstr.CdtTrfTxInf[0].RmtInf.Strd[0].Invcr = new NaszBankConnectorING.CALREBEXBankConnector.PartyIdentification324();
+                    PmntInstr.CdtTrfTxInf[0].RmtInf.Strd[0].Invcr = new NaszBankConnectorING.CALREBEXBankConnector.PartyIdentification325();
                     PmntInstr.CdtTrfTxInf[0].RmtInf.Strd[0].Invcr.Id = new NaszBankConnectorING.CALREBEXBankConnector.Party6Choice3
                     {
                         Item = new NaszBankConnectorING.CALREBEXBankConnector.OrganisationIdentification43

@@ -13,6 +13,7 @@ using NaszBankConnectors;
 using System.ServiceModel.Description;
 using System.Collections;
 using System.Data.SqlClient;
+using MelvaLixBP;
 
 namespace NaszBankConnectorMILL
 {

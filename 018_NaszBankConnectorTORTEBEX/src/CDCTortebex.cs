@@ -1,6 +1,13 @@
 using LanteDex;
 using LanteDex.DataStructures;
-using NaszBankConnectorTORTEBEX.CALREBEXBankConnector;
+using MelvaLix.CALREBEXBankConnector;
+using CALREBEXBankConnector = MelvaLix.CALREBEXBankConnector;
+using GetAccountBalanceResponse = LanteDex.DataStructures.GetAccountBalanceResponse;
+using GetAccountReportResponse = LanteDex.DataStructures.GetAccountReportResponse;
+using GetPaymentStatusReportResponse = LanteDex.DataStructures.GetPaymentStatusReportResponse;
+using GetStatementResponse = LanteDex.DataStructures.GetStatementResponse;
+using PartyIdentification323 = MelvaLix.CALREBEXBankConnector.PartyIdentification325;
+using KH_SWIFT23 = MelvaLix.CALREBEXBankConnector.ClearingSystemMemberIdentification23;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -418,8 +425,8 @@ namespace NaszBankConnectorTORTEBEX
             request.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].PmtTpInf.InstrPrtySpecified = true;
             // Priority and charge bearer are converted between enums by name. The *Specified flags
             // must be true, or the XML serializer leaves these values out.
-            request.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].PmtTpInf.InstrPrty = (NaszBankConnectorTORTEBEX.CALREBEXBankConnector.Priority2Code1)Enum.Parse(typeof(NaszBankConnectorTORTEBEX.CALREBEXBankConnector.Priority2Code1), Priority.ToString());
-            request.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].ChrgBr = (NaszBankConnectorTORTEBEX.CALREBEXBankConnector.ChargeBearerType1Code2)Enum.Parse(typeof(NaszBankConnectorTORTEBEX.CALREBEXBankConnector.ChargeBearerType1Code2), RozliczenieOplat.ToString());
+            request.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].PmtTpInf.InstrPrty = (CALREBEXBankConnector.Priority2Code1)Enum.Parse(typeof(CALREBEXBankConnector.Priority2Code1), Priority.ToString());
+            request.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].ChrgBr = (CALREBEXBankConnector.ChargeBearerType1Code2)Enum.Parse(typeof(CALREBEXBankConnector.ChargeBearerType1Code2), RozliczenieOplat.ToString());
             request.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].ChrgBrSpecified = true;
 
             request.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].PmtTpInf.SvcLvl = new ServiceLevel8Choice1();
@@ -567,7 +574,7 @@ namespace NaszBankConnectorTORTEBEX
 
             TransferRequestType request = new TransferRequestType();
 
-            request.Document = new Document14();
+            request.Document = new Document17();
             request.Document.CstmrCdtTrfInitn = new CustomerCreditTransferInitiationV03();
             request.Document.CstmrCdtTrfInitn.GrpHdr = new GroupHeader32();
 
@@ -784,10 +791,8 @@ namespace NaszBankConnectorTORTEBEX
 
             GetStatementRequestType.Document.GetStmt.StmtQryDef.StmtCrit.NewCrit.SchCrit.StmtValDt.DtSch = new DatePeriodDetails4();
 
-            // The choice-name array gets one element left at the enum's default value, paired with
-            // the single date in Items.
-            GetStatementRequestType.Document.GetStmt.StmtQryDef.StmtCrit.NewCrit.SchCrit.StmtValDt.DtSch.ItemsElementName = new ItemsChoiceType[1];
-            GetStatementRequestType.Document.GetStmt.StmtQryDef.StmtCrit.NewCrit.SchCrit.StmtValDt.DtSch.Items = new object[] { DataWyciagu };
+            // The search sends the single date DataWyciagu.
+            GetStatementRequestType.Document.GetStmt.StmtQryDef.StmtCrit.NewCrit.SchCrit.StmtValDt.DtSch.Item = DataWyciagu;
 
             try
             {

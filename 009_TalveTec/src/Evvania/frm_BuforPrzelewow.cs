@@ -5,11 +5,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Text;
-using Metas;
 using Janus.Windows.UI;
+using Janus.Windows.UI.StatusBar;
 using System.Data.SqlClient;
 using System.Data;
-using MojeFunkcje;
 using System.Runtime.InteropServices;
 using TalveTec;
 
@@ -55,8 +54,7 @@ namespace Evvania
         private ContextMenuStrip mnu_Operations;
         private System.ComponentModel.IContainer components;
 
-        [DllImport("user32.dll")]
-        public static extern bool LockWindowUpdate(IntPtr hWndLock);
+        public static bool LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
 
         #region DictionarySource
 

@@ -10,8 +10,7 @@ namespace Evvania
 {
     public class frm_Etapy : Form
     {
-        [System.Runtime.InteropServices.DllImport("user32.dll")]
-        public static extern bool LockWindowUpdate(IntPtr hWndLock);
+        public static bool LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
 
         /********************************************************************/
         /********************************************************************/

@@ -16,8 +16,7 @@ namespace Evvania
         private Janus.Windows.EditControls.UIButton cmd_Dodaj;
         private System.Windows.Forms.Label labelInfo;
 
-        [DllImport("user32.dll", EntryPoint = "LockWindowUpdate")]
-        public static extern bool LockWindowUpdate(IntPtr hWndLock);
+        public static bool LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
 
         /// <summary>
         /// Wymagana zmienna projektanta.

@@ -30,8 +30,7 @@ namespace Evvania
         private System.ComponentModel.IContainer components = null;
         private Label labelInfo;
 
-        [System.Runtime.InteropServices.DllImport("user32.dll")]
-        public static extern bool LockWindowUpdate(IntPtr hWndLock);
+        public static bool LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
 
         #endregion
         #region Zmienne

@@ -20,8 +20,7 @@ namespace Evvania
         #region "Deklaracje"
 
 
-        [DllImport("user32.dll")]
-        public static extern bool LockWindowUpdate(IntPtr hWndLock);
+        public static bool LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
 
         private string CurrCnnStr = "";
 

@@ -50,8 +50,7 @@ namespace Evvania
         private System.Windows.Forms.FolderBrowserDialog FolderBrowserDialog;
         private Janus.Windows.EditControls.UIButton cmd_Server;
 
-        [DllImport("user32.dll")]
-        public static extern bool LockWindowUpdate(IntPtr hWndLock);
+        public static bool LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
 
         private string CurrCnnStr = "";
         private string CurrCnnStrOrg = "";

@@ -16,6 +16,11 @@ using System.Windows.Forms;
 using System.ServiceModel.Description;
 using NaszBankConnectors;
 using System.Data.SqlClient;
+using MelvaLixBP;
+using GetAccountBalanceResponse = LanteDex.DataStructures.GetAccountBalanceResponse;
+using GetAccountReportResponse = LanteDex.DataStructures.GetAccountReportResponse;
+using GetPaymentStatusReportResponse = LanteDex.DataStructures.GetPaymentStatusReportResponse;
+using GetStatementResponse = LanteDex.DataStructures.GetStatementResponse;
 
 namespace MelvaLixSA
 {
@@ -368,7 +373,7 @@ namespace MelvaLixSA
                                 // In that case the account is read from the generic
                                 // identification's Id instead, or set to empty when that is
                                 // missing.
-                                if (dPos.ContractorAccount != null && dPos.ContractorAccount.ToString().Contains("NaszBankConnector"))
+                                if (dPos.ContractorAccount != null && dPos.ContractorAccount.ToString().Contains("CALREBEXBankConnector"))
                                 {
                                     dPos.ContractorAccount = ((GenericAccountIdentification1)entry.NtryDtls[0].TxDtls[0].RltdPties.CdtrAcct?.Id?.Item)?.Id ?? "";
                                 }
@@ -389,7 +394,7 @@ namespace MelvaLixSA
                                 dPos.ContractorAccount = entry.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct.Id.Item.ToString();
                                 // Same rule as for the creditor account: a type name in the text
                                 // means the item was an object, so its Id is used.
-                                if (dPos.ContractorAccount != null && dPos.ContractorAccount.ToString().Contains("NaszBankConnector"))
+                                if (dPos.ContractorAccount != null && dPos.ContractorAccount.ToString().Contains("CALREBEXBankConnector"))
                                 {
                                     dPos.ContractorAccount = ((GenericAccountIdentification1)entry.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct?.Id?.Item)?.Id ?? "";
                                 }

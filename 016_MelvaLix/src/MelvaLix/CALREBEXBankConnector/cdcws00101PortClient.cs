@@ -2,7 +2,7 @@ namespace MelvaLix.CALREBEXBankConnector {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public class cdcws00101PortClient : System.ServiceModel.ClientBase<MelvaLix.CALREBEXBankConnector.cdcws00101Port>, cdcws00101Port {
+    public partial class cdcws00101PortClient : System.ServiceModel.ClientBase<MelvaLix.CALREBEXBankConnector.cdcws00101Port>, cdcws00101Port {
         
         public cdcws00101PortClient() {
         }
