@@ -1,0 +1,238 @@
+using System;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.ServiceModel.Description;
+using System.ServiceModel.Dispatcher;
+using System.Text;
+using System.Threading.Tasks;
+using System.Xml.Linq;
+using LanteDex.DataStructures;
+using Xunit;
+
+namespace NaszBank.Tests
+{
+    // The bank connectors 010-018 without a bank: a request is caught by an endpoint behavior before it leaves
+    // (so the https address below is never reached), and an answer comes from a listener on 127.0.0.1.
+    public class ConnectorTests
+    {
+        const string NoBank = "https://127.0.0.1:9/cdc";
+        static readonly string Pfx = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "connector-test.pfx");
+        static readonly XNamespace Pain001 = "urn:iso:std:iso:20022:tech:xsd:pain.001.001.03";
+        static readonly string[] FirmaAdres = { "ul. Prosta 1", "00-001 Warszawa" }, KhAdres = { "ul. Krzywa 2", "30-001 Krakow" };
+
+        sealed class Capture : IEndpointBehavior, IClientMessageInspector
+        {
+            public XDocument Request;
+            public void AddBindingParameters(ServiceEndpoint endpoint, BindingParameterCollection parameters) { }
+            public void ApplyClientBehavior(ServiceEndpoint endpoint, ClientRuntime runtime) { runtime.MessageInspectors.Add(this); }
+            public void ApplyDispatchBehavior(ServiceEndpoint endpoint, EndpointDispatcher dispatcher) { }
+            public void Validate(ServiceEndpoint endpoint) { }
+            public void AfterReceiveReply(ref Message reply, object state) { }
+            public object BeforeSendRequest(ref Message request, IClientChannel channel)
+            {
+                Request = XDocument.Parse(request.CreateBufferedCopy(int.MaxValue).CreateMessage().ToString());
+                throw new OperationCanceledException("request caught");
+            }
+        }
+
+        static object Field(object connector, string name) =>
+            connector.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(connector);
+
+        static Capture CaptureOn(object client)
+        {
+            var capture = new Capture();
+            ((ServiceEndpoint)client.GetType().GetProperty("Endpoint").GetValue(client)).EndpointBehaviors.Add(capture);
+            return capture;
+        }
+
+        // The element at the end of a path of local names, each step searched below the one before.
+        static XElement At(XContainer node, string path)
+        {
+            foreach (var name in path.Split('/'))
+                node = node.Descendants().FirstOrDefault(e => e.Name.LocalName == name) ?? throw new Xunit.Sdk.XunitException("no " + path);
+            return (XElement)node;
+        }
+
+        static GetPaymentStatusReportResponse Domestic(LanteDex.CDCInterface connector, bool split = false, string waluta = "PLN") =>
+            connector.DomesticTransfer(PaymentMethod3Code.TRF, new DateTime(2024, 5, 6), "INIT", "INITID", "Firma", "PL", FirmaAdres,
+                "61109010140000071219812874", "CLR1", "MMB1", "info", "E2E-1", 1234.5m, "CLR2", "MMB2", "Kontrahent", "PL", KhAdres, "PL",
+                "27114020040000300201355387", "Zaplata za FV/1", waluta, split, "23.45", "1234567890", "FV/2024/1", false);
+
+        [Fact]
+        public void Ing_DomesticTransfer_SendsPain001WithTheCcsHeader()
+        {
+            var ing = new NaszBankConnectorING.CDCIng(NoBank, "test", Pfx, "FIN1", "PART1", "PASS1", "", "ING");
+            var capture = CaptureOn(Field(ing, "CALREBEXClient"));
+
+            Assert.Throws<OperationCanceledException>(() => Domestic(ing));
+
+            var r = capture.Request;
+            Assert.Equal("FIN1", At(r, "Header/CcsHeader/FinInstID").Value);
+            Assert.Equal("PASS1", At(r, "Header/CcsHeader/PassID").Value);
+            Assert.Equal(Pain001, At(r, "Body/DomesticTransfer/Document").Name.Namespace);
+            Assert.Equal("INITID", At(r, "GrpHdr/InitgPty/Id/OrgId/Othr/Id").Value);
+            Assert.Equal("2024-05-06", At(r, "PmtInf/ReqdExctnDt").Value);
+            var tx = At(r, "CdtTrfTxInf");
+            Assert.Equal("PLN", At(tx, "Amt/InstdAmt").Attribute("Ccy").Value);
+            Assert.Equal(1234.5m, decimal.Parse(At(tx, "Amt/InstdAmt").Value, System.Globalization.CultureInfo.InvariantCulture));
+            Assert.Equal("27114020040000300201355387", At(tx, "CdtrAcct/Id/Othr/Id").Value);
+            Assert.Equal("PLKR", At(tx, "Purp/Prtry").Value);
+            Assert.Equal("Zaplata za FV/1", At(tx, "RmtInf/Ustrd").Value);
+        }
+
+        [Fact]
+        public void Tortebex_SplitPayment_CarriesInvoiceVatAndTaggedTitle()
+        {
+            var bank = new NaszBankConnectorTORTEBEX.CDCTortebex(NoBank, "test", Pfx, "", "TORTEBEX");
+            var capture = CaptureOn(Field(bank, "CALREBEXClient"));
+
+            Assert.Throws<OperationCanceledException>(() => Domestic(bank, split: true));
+
+            var tx = At(capture.Request, "CdtTrfTxInf");
+            Assert.Equal("SPLI", At(tx, "PmtTpInf/CtgyPurp/Cd").Value);
+            Assert.Empty(At(tx, "Purp").Elements());
+            Assert.Equal("FV/2024/1", At(tx, "RmtInf/Strd/RfrdDocInf/Nb").Value);
+            Assert.Equal("1234567890", At(tx, "RmtInf/Strd/Invcr/Id/OrgId/Othr/Id").Value);
+            Assert.Equal("/VAT/23,45/IDC/1234567890/INV/FV/2024/1/TXT/Zaplata za FV/1", At(tx, "RmtInf/Ustrd").Value);
+        }
+
+        [Fact]
+        public void Bgz_GetStatement_SkipsWeekendsAndAsksForTheDaysPdf()
+        {
+            var bank = new NaszBankConnectorBGZ_BNPP.CDCBgz_BNPP(NoBank, "test", Pfx, "", "BGZ BNP Paribas", new SqlConnection());
+            var capture = CaptureOn(Field(bank, "CALREBEXClient"));
+
+            Assert.Null(bank.GetStatement("PL27114020040000300201355387", new DateTime(2024, 5, 4)));
+            Assert.Null(capture.Request);
+
+            Assert.Throws<OperationCanceledException>(() => bank.GetStatement("PL27114020040000300201355387", new DateTime(2024, 5, 6)));
+            var crit = At(capture.Request, "Body/GetStatement/Document/GetStmt/StmtQryDef/StmtCrit/NewCrit/SchCrit");
+            Assert.Equal("PL27114020040000300201355387", At(crit, "AcctId/EQ/IBAN").Value);
+            Assert.Equal("2024-05-06", At(crit, "StmtValDt/DtSch/Dt").Value);
+            Assert.Equal("PDF", At(crit, "StmtFrmt").Value);
+        }
+
+        [Fact]
+        public void MelvaLix_GetPaymentStatusReport_ReadsTheBanksStatusReport()
+        {
+            const string reply = @"<s:Envelope xmlns:s='http://schemas.xmlsoap.org/soap/envelope/'><s:Body>
+<GetPaymentStatusReportResponse xmlns='urn:ca:std:cdc:tech:xsd:cdc.001.01'><Document xmlns='urn:iso:std:iso:20022:tech:xsd:pain.002.001.03'><CstmrPmtStsRpt>
+<OrgnlGrpInfAndSts><OrgnlMsgId>MSG-1</OrgnlMsgId><OrgnlNbOfTxs>1</OrgnlNbOfTxs></OrgnlGrpInfAndSts>
+<OrgnlPmtInfAndSts><OrgnlPmtInfId>PI-1</OrgnlPmtInfId><TxInfAndSts><OrgnlInstrId>INSTR-1</OrgnlInstrId><OrgnlEndToEndId>E2E-1</OrgnlEndToEndId>
+<TxSts>RJCT</TxSts><StsRsnInf><AddtlInf>Brak srodkow</AddtlInf></StsRsnInf></TxInfAndSts></OrgnlPmtInfAndSts>
+</CstmrPmtStsRpt></Document></GetPaymentStatusReportResponse></s:Body></s:Envelope>";
+            int port;
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start(); port = ((IPEndPoint)probe.LocalEndpoint).Port; probe.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+            listener.Start();
+            try
+            {
+                var served = Task.Run(() =>
+                {
+                    var ctx = listener.GetContext();
+                    string request = new StreamReader(ctx.Request.InputStream).ReadToEnd();
+                    var body = Encoding.UTF8.GetBytes(reply);
+                    ctx.Response.ContentType = "text/xml; charset=utf-8";
+                    ctx.Response.OutputStream.Write(body, 0, body.Length);
+                    ctx.Response.Close();
+                    return request;
+                });
+                // The constructor logs to SQL Server, which can't be had here: the connector gets its client directly.
+                var bank = (MelvaLixSA.CDCMidevanSa)FormatterServices.GetUninitializedObject(typeof(MelvaLixSA.CDCMidevanSa));
+                typeof(MelvaLixSA.CDCMidevanSa).GetField("CALREBEXClient", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bank,
+                    new MelvaLix.CALREBEXBankConnector.cdcws00101PortClient(new BasicHttpBinding(), new EndpointAddress($"http://127.0.0.1:{port}/")));
+
+                var status = bank.GetPaymentStatusReport("ORG-1");
+
+                Assert.Equal("ORG-1", At(XDocument.Parse(served.Result), "GetPayStsRpt/OrgnlGrpInfAndSts/OrgnlMsgId").Value);
+                Assert.Equal(TransactionIndividualStatus3Code.RJCT, status.Status);
+                Assert.Equal("PI-1", status.OrgMessageId);
+                Assert.Equal("INSTR-1", status.PrtryRef);
+                Assert.Equal("E2E-1", status.ClientRef);
+                Assert.Equal("Brak srodkow", status.Description);
+            }
+            finally { listener.Close(); }
+        }
+
+        [Fact]
+        public void Alior_DomesticTransfer_SendsThePain001DocumentAsTheBody()
+        {
+            var alior = new NaszBankConnectorALIOR.CDC_Alior(NoBank, "test", Pfx, "", "Alior Bank");
+            var capture = CaptureOn(NaszBankConnectorALIOR.CDC_Alior.CALREBEX_Client);
+
+            Assert.Throws<OperationCanceledException>(() => Domestic(alior));
+
+            var doc = At(capture.Request, "Body/Document");
+            Assert.Equal(Pain001, doc.Name.Namespace);
+            Assert.Equal("Firma", At(doc, "GrpHdr/InitgPty/Nm").Value);
+            Assert.Equal("INITID", At(doc, "GrpHdr/InitgPty/Id/PrvtId/Othr/Id").Value);
+            Assert.Equal("PLKNR", At(doc, "DbtrAgt/FinInstnId/ClrSysMmbId/ClrSysId/Cd").Value);
+            Assert.Equal("MMB1", At(doc, "DbtrAgt/FinInstnId/ClrSysMmbId/MmbId").Value);
+            Assert.Equal("PLKNR", At(doc, "CdtTrfTxInf/Purp/Prtry").Value);
+            Assert.Equal("MMB2", At(doc, "CdtTrfTxInf/CdtrAgt/FinInstnId/ClrSysMmbId/MmbId").Value);
+        }
+
+        [Fact]
+        public void Bph_DomesticTransfer_WrapsThePain001Document()
+        {
+            var bph = new NaszBankConnectorBPH.CDCBph(NoBank, "test", Pfx, "", "BPH");
+            var capture = CaptureOn(Field(bph, "CALREBEXClient"));
+
+            Assert.Throws<OperationCanceledException>(() => Domestic(bph));
+
+            var doc = At(capture.Request, "Body/DomesticTransfer/Document");
+            Assert.Equal(Pain001, doc.Name.Namespace);
+            Assert.Equal("CLR1", At(doc, "DbtrAgt/FinInstnId/ClrSysMmbId/ClrSysId/Cd").Value);
+            Assert.Equal("MMB1", At(doc, "DbtrAgt/FinInstnId/ClrSysMmbId/MmbId").Value);
+            Assert.Equal(KhAdres, At(doc, "CdtTrfTxInf/Cdtr/PstlAdr").Elements().Where(e => e.Name.LocalName == "AdrLine").Select(e => e.Value));
+            Assert.Equal("Zaplata za FV/1", At(doc, "CdtTrfTxInf/RmtInf/Ustrd").Value);
+        }
+
+        [Fact]
+        public void Mill_DomesticTransfer_SendsPlnStandardTransferFromThePlAccount()
+        {
+            // The constructor logs to SQL Server, which can't be had here: the connector gets its client directly.
+            var mill = (NaszBankConnectorMILL.CDCMILL)FormatterServices.GetUninitializedObject(typeof(NaszBankConnectorMILL.CDCMILL));
+            var client = new NaszBankConnectorMILL.Payments.PaymentsClient(new BasicHttpBinding(), new EndpointAddress("http://127.0.0.1:9/"));
+            typeof(NaszBankConnectorMILL.CDCMILL).GetField("paymentsClient", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mill, client);
+            var capture = CaptureOn(client);
+
+            var result = Domestic(mill, waluta: "EUR");
+
+            Assert.NotEmpty(result.BLEDY);
+            var t = At(capture.Request, "Body/CstmrCdtTrfInitn");
+            Assert.Equal(Pain001, t.Name.Namespace);
+            Assert.Equal("PL61109010140000071219812874", At(t, "DbtrAcct/Id/IBAN").Value);
+            Assert.Equal("STAN", At(t, "CdtTrfTxInf/PmtTpInf/SvcLvl/Cd").Value);
+            Assert.Equal("PLN", At(t, "CdtTrfTxInf/Amt/InstdAmt").Attribute("Ccy").Value);
+            Assert.Equal("PLKR", At(t, "CdtTrfTxInf/Purp/Prtry").Value);
+        }
+
+        [Fact]
+        public void Citi_DomesticXml_SplitsTheCleanedTitleInto35CharacterLines()
+        {
+            string title = "Zapłata za fakturę nr 12/2024 - usługi transportowe; zlecenie ąęść XYZ 1234567890";
+            string path = NaszBankConnectorCITI.Przelewy_XML.GenerujXML_Krajowy(PaymentMethod3Code.TRF, new DateTime(2024, 5, 6), "ZLEC-1", "INITID",
+                "Firma", "PL", FirmaAdres, "61 1090 1014 0000 0712 1981 2874", "CITIPLPX", "10301508", "info", "REF-1", 1234.567m,
+                "PKOPPLPW", "10201026", "Kontrahent", "PL", KhAdres, "PL", "27 1140 2004 0000 3002 0135 5387", title, "PLN", false, "", "", "");
+
+            var doc = XDocument.Load(path);
+            Assert.Equal(Pain001, doc.Root.Name.Namespace);
+            Assert.Equal("PL61109010140000071219812874", At(doc, "DbtrAcct/Id/IBAN").Value);
+            Assert.Equal("PL27114020040000300201355387", At(doc, "CdtrAcct/Id/IBAN").Value);
+            Assert.Equal("1234.57", At(doc, "InstdAmt").Value);
+            string cleaned = "Zaplata za fakture nr 122024  uslugi transportowe zlecenie aesc XYZ 1234567890";
+            Assert.Equal(new[] { cleaned.Substring(0, 35), cleaned.Substring(35, 35), cleaned.Substring(70) },
+                At(doc, "RmtInf").Elements().Select(e => e.Value));
+        }
+    }
+}
