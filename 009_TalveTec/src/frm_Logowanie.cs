@@ -100,7 +100,8 @@ namespace TalveTec
             this.cmb_bazy = new Janus.Windows.EditControls.UIComboBox();
             this.cmd_loguj = new Janus.Windows.EditControls.UIButton();
             this.cmd_anuluj = new Janus.Windows.EditControls.UIButton();
-            this.oleDbConnection1 = new System.Data.OleDb.OleDbConnection();
+            // Never used; Mono has no OleDb, whose constructor throws there.
+            // this.oleDbConnection1 = new System.Data.OleDb.OleDbConnection();
             this.lab_wersja = new System.Windows.Forms.Label();
             this.checkBox1 = new System.Windows.Forms.CheckBox();
             this.SuspendLayout();

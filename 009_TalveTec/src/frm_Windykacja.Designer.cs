@@ -1,3 +1,8 @@
+using System.Windows.Forms;
+using Janus.Windows.EditControls;
+using Janus.Windows.GridEX;
+using Janus.Windows.UI.StatusBar;
+
 namespace TalveTec
 {
     // The lost designer half of frm_Windykacja: its controls created and laid out in the plainest working form

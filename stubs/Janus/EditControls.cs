@@ -233,6 +233,15 @@ namespace Janus.Windows.EditControls
         public bool NotInList => FindStringExact(Text) < 0;
 
         public event EventHandler SelectedItemChanged;
+        public event CancelEventHandler DroppingDown;
+
+        protected override void OnDropDown(EventArgs e)
+        {
+            CancelEventArgs a = new CancelEventArgs();
+            DroppingDown?.Invoke(this, a);
+            if (a.Cancel) BeginInvoke(new Action(() => DroppedDown = false));
+            base.OnDropDown(e);
+        }
 
         protected override void OnSelectedIndexChanged(EventArgs e)
         {

@@ -28,6 +28,7 @@ namespace Janus.Windows.GridEX
         object dataSource;
         string dataMember = "";
         DataView sourceView, view, childView;
+        DataRow shownParent, addingAsked;
         string filterExpr = "";
         bool useCheckBoxes, initializing, building;
         int lastRowCount = -1;
@@ -71,7 +72,7 @@ namespace Janus.Windows.GridEX
             };
             Dgv.ColumnWidthChanged += (s, e) => SyncStripWidths();
             Dgv.Scroll += (s, e) => { foreach (DataGridView g in new[] { filterDgv, totalDgv }) SyncScroll(g); };
-            Dgv.CurrentCellChanged += (s, e) => ShowChildRows();
+            Dgv.CurrentCellChanged += (s, e) => ShowChildRows(false);
             Dgv.DataBindingComplete += (s, e) => CheckRowCount();
             Dgv.RowsAdded += (s, e) => CheckRowCount();
             Dgv.RowsRemoved += (s, e) => CheckRowCount();
@@ -113,10 +114,16 @@ namespace Janus.Windows.GridEX
                 if (c != null) ColumnHeaderClick?.Invoke(this, new ColumnActionEventArgs(c));
             };
             g.SelectionChanged += (s, e) => { if (!building) SelectionChanged?.Invoke(this, EventArgs.Empty); };
-            g.RowValidating += (s, e) =>
+            g.CurrentCellChanged += (s, e) => { if (!building) CurrentCellChanged?.Invoke(this, EventArgs.Empty); };
+            g.CellEndEdit += (s, e) =>
             {
-                DataRowView d = g.Rows[e.RowIndex].DataBoundItem as DataRowView;
-                if (d != null && d.IsNew && !RaiseAddingRecord()) e.Cancel = true;
+                GridEXColumn c = g.Columns[e.ColumnIndex].Tag as GridEXColumn;
+                if (c != null) CellEdited?.Invoke(this, new ColumnActionEventArgs(c));
+            };
+            g.RowLeave += (s, e) =>
+            {
+                DataRowView d = e.RowIndex < g.Rows.Count ? g.Rows[e.RowIndex].DataBoundItem as DataRowView : null;
+                if (d != null && d.IsNew && !AcceptNew(d)) d.CancelEdit();
             };
             g.UserDeletingRow += (s, e) =>
             {
@@ -130,7 +137,14 @@ namespace Janus.Windows.GridEX
             {
                 // A column's button (the layouts that placed them are lost) is pressed with F4.
                 GridEXColumn c = CurrentColumn;
+                if (e.KeyCode == Keys.Insert && g == Dgv && RootTable.AddsNew) { EnterNewRow(c); e.Handled = true; }
                 if (e.KeyCode == Keys.F4 && c != null && ColumnButtonClick != null) { ColumnButtonClick(this, new ColumnActionEventArgs(c)); e.Handled = true; }
+                if (e.KeyCode == Keys.Delete && g.AllowUserToDeleteRows && !g.IsCurrentCellInEditMode && DeletingRecords != null)
+                {
+                    CancelEventArgs a = new CancelEventArgs();
+                    DeletingRecords(this, a);
+                    e.Handled = a.Cancel;
+                }
                 if (!e.Handled) OnKeyDown(e);
             };
             g.KeyUp += (s, e) => OnKeyUp(e);
@@ -295,7 +309,8 @@ namespace Janus.Windows.GridEX
 
         internal DataView BoundView => view;
 
-        public int RowCount => view == null ? 0 : view.Count;
+        /// <summary>The number of root rows, without a new row that is still being entered.</summary>
+        public int RowCount => view == null ? 0 : view.Count > 0 && view[view.Count - 1].IsNew ? view.Count - 1 : view.Count;
 
         /// <summary>The position of the current root row; -1 moves to the new row when adding is allowed.</summary>
         public int Row
@@ -303,7 +318,7 @@ namespace Janus.Windows.GridEX
             get { return CurrentIndex(Dgv); }
             set
             {
-                if (value == -1 && Dgv.AllowUserToAddRows) MoveTo(Dgv, Dgv.NewRowIndex);
+                if (value == -1) EnterNewRow(CurrentColumn);
                 else MoveTo(Dgv, value);
             }
         }
@@ -361,10 +376,15 @@ namespace Janus.Windows.GridEX
 
         public event ColumnActionEventHandler CellValueChanged;
         public event ColumnActionEventHandler CellUpdated;
+        public event ColumnActionEventHandler CellEdited;
         public event ColumnActionEventHandler ColumnButtonClick;
         public event ColumnActionEventHandler ColumnHeaderClick;
         public event CancelEventHandler AddingRecord;
         public event RowActionCancelEventHandler DeletingRecord;
+        public event CancelEventHandler DeletingRecords;
+        public event RowActionCancelEventHandler ExpandingRow;
+        public event RowCheckStateChangeEventHandler RowCheckStateChanged;
+        public event EventHandler CurrentCellChanged;
         public event RowActionEventHandler RowDoubleClick;
         public event RowLoadEventHandler FormattingRow;
         public event EditingCellEventHandler EditingCell;
@@ -488,7 +508,7 @@ namespace Janus.Windows.GridEX
             {
                 building = false;
             }
-            ShowChildRows();
+            ShowChildRows(true);
             MirrorStrips();
             CheckRowCount();
         }
@@ -516,10 +536,9 @@ namespace Janus.Windows.GridEX
         /// <summary>Applies the add, edit and delete settings of the grid, its tables and columns.</summary>
         internal void ApplyEditFlags()
         {
-            Dgv.AllowUserToAddRows = view != null && RootTable.AddsNew;
+            // New rows are added to the view by the grid itself (Row = -1, Insert), not through the DataGridView's new-row line.
+            Dgv.AllowUserToAddRows = childDgv.AllowUserToAddRows = false;
             Dgv.AllowUserToDeleteRows = childDgv.AllowUserToDeleteRows = allowDelete == InheritableBoolean.True;
-            GridEXTable child = ShownChildTable;
-            childDgv.AllowUserToAddRows = childView != null && child != null && child.AddsNew;
             foreach (DataGridView g in new[] { Dgv, childDgv })
                 foreach (DataGridViewColumn c in g.Columns)
                 {
@@ -528,19 +547,29 @@ namespace Janus.Windows.GridEX
                 }
         }
 
-        void ShowChildRows()
+        /// <summary>Shows the child rows of the current root row, raising ExpandingRow first (its handler may load them).</summary>
+        void ShowChildRows(bool force)
         {
             GridEXTable child = ShownChildTable;
+            int i = CurrentIndex(Dgv);
+            DataRowView parent = child != null && view != null && i >= 0 && i < view.Count && !view[i].IsNew ? view[i] : null;
+            if (!force && parent?.Row == shownParent) return;
+            shownParent = parent?.Row;
             DataView cv = null;
-            if (child != null)
+            if (parent != null)
             {
-                int i = CurrentIndex(Dgv);
-                if (view != null && i >= 0 && i < view.Count) cv = view[i].CreateChildView(child.Relation);
+                RowState state = StateOf(parent);
+                RowActionCancelEventArgs a = new RowActionCancelEventArgs(MakeRow(Dgv, i));
+                if (!state.Expanded) ExpandingRow?.Invoke(this, a);
+                if (!a.Cancel)
+                {
+                    cv = parent.CreateChildView(child.Relation);
+                    state.Expanded = true;
+                }
             }
             if (cv == null && childView == null) return;
             childView = cv;
             childDgv.DataSource = cv;
-            childDgv.AllowUserToAddRows = cv != null && child.AddsNew;
         }
 
         void CheckRowCount()
@@ -588,9 +617,7 @@ namespace Janus.Windows.GridEX
             DataView list = g == Dgv ? view : childView;
             GridEXTable table = TableOf(g);
             if (list == null || table == null || index < 0) return null;
-            if (index < list.Count) return new GridEXRow(this, table, list[index], index, g);
-            if (index < g.Rows.Count && g.Rows[index].IsNewRow) return new GridEXRow(this, table, g.Rows[index].DataBoundItem as DataRowView, index, g);
-            return null;
+            return index < list.Count ? new GridEXRow(this, table, list[index], index, g) : null;
         }
 
         static int CurrentIndex(DataGridView g) => g.CurrentCell != null ? g.CurrentCell.RowIndex : -1;
@@ -611,12 +638,12 @@ namespace Janus.Windows.GridEX
             return rows.ToArray();
         }
 
-        public object GetValue(string columnKey) => GetRow()?.Cells[columnKey].Value;
+        public object GetValue(string columnKey) => GetRow()?.Cells[columnKey]?.Value;
 
         public void SetValue(string columnKey, object value)
         {
-            GridEXRow r = GetRow();
-            if (r != null) r.Cells[columnKey].Value = value;
+            GridEXCell cell = GetRow()?.Cells[columnKey];
+            if (cell != null) cell.Value = value;
         }
 
         internal GridEXRow ParentRowOf(GridEXRow child)
@@ -639,14 +666,21 @@ namespace Janus.Windows.GridEX
                 CurrencyManager cm = g.BindingContext[g.DataSource] as CurrencyManager;
                 if (cm == null || cm.Position < 0 || cm.Position >= cm.Count) continue;
                 DataRowView d = cm.Current as DataRowView;
-                if (d != null && d.IsNew && !RaiseAddingRecord()) cm.CancelCurrentEdit();
+                if (d != null && d.IsNew && !AcceptNew(d)) cm.CancelCurrentEdit();
                 else cm.EndCurrentEdit();
+            }
+            if (view != null && view.Count > 0 && view[view.Count - 1].IsNew)
+            {
+                DataRowView d = view[view.Count - 1];
+                if (AcceptNew(d)) d.EndEdit(); else d.CancelEdit();
             }
         }
 
-        bool RaiseAddingRecord()
+        /// <summary>Asks AddingRecord, once for each new row, whether the row is added.</summary>
+        bool AcceptNew(DataRowView d)
         {
-            if (AddingRecord == null) return true;
+            if (d.Row == addingAsked || AddingRecord == null) return true;
+            addingAsked = d.Row;
             CancelEventArgs a = new CancelEventArgs();
             AddingRecord(this, a);
             return !a.Cancel;
@@ -660,7 +694,7 @@ namespace Janus.Windows.GridEX
             if (col == null) return;
             g.CurrentCell = g.Rows[index].Cells[col.Index];
             active = g;
-            if (g == Dgv) ShowChildRows();
+            if (g == Dgv) ShowChildRows(false);
         }
 
         internal void MakeCurrent(GridEXRow row, GridEXColumn column)
@@ -668,6 +702,18 @@ namespace Janus.Windows.GridEX
             if (row.view == null) return;
             MoveTo(row.view, row.Position);
             SetCurrentColumn(row.view, column);
+        }
+
+        /// <summary>Adds a new row to the view (once) and makes it current.</summary>
+        void EnterNewRow(GridEXColumn c)
+        {
+            if (view == null || !RootTable.AddsNew) return;
+            if (view.Count == 0 || !view[view.Count - 1].IsNew) view.AddNew();
+            int i = view.Count - 1;
+            DataGridViewColumn col = c?.View != null && c.View.Visible && c.View.DataGridView == Dgv ? c.View : Dgv.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+            if (col == null || i >= Dgv.Rows.Count) return;
+            Dgv.CurrentCell = Dgv.Rows[i].Cells[col.Index];
+            active = Dgv;
         }
 
         void SetCurrentColumn(DataGridView g, GridEXColumn c)
@@ -848,8 +894,13 @@ namespace Janus.Windows.GridEX
         {
             UseCheckBoxes();
             if (drv == null) return;
-            if (value) checkedRows.Add(drv.Row); else checkedRows.Remove(drv.Row);
+            bool changed = value ? checkedRows.Add(drv.Row) : checkedRows.Remove(drv.Row);
             Dgv.Invalidate();
+            if (changed && RowCheckStateChanged != null)
+            {
+                int i = view == null ? -1 : ((System.Collections.IList)view).IndexOf(drv);
+                RowCheckStateChanged(this, new RowCheckStateChangeEventArgs(MakeRow(Dgv, i) ?? new GridEXRow(this, RootTable, drv, -1, null)));
+            }
         }
 
         public GridEXRow[] GetCheckedRows()
@@ -956,7 +1007,11 @@ namespace Janus.Windows.GridEX
         {
             DataGridView g = (DataGridView)sender;
             GridEXColumn column = g.Columns[e.ColumnIndex].Tag as GridEXColumn;
-            if (column == null) return;
+            if (column == null) { e.Cancel = true; return; }
+            // A new row takes values while adding is allowed; rows already there only where the table allows editing.
+            GridEXRow row = MakeRow(g, e.RowIndex);
+            bool isNew = row != null && row.RowType == RowType.NewRecord;
+            if (!isNew && !column.Table.Editable) { e.Cancel = true; return; }
             if (EditingCell != null)
             {
                 EditingCellEventArgs a = new EditingCellEventArgs(column, g.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);

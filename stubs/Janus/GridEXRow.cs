@@ -133,7 +133,15 @@ namespace Janus.Windows.GridEX
 
         public int Count => row.Table.Columns.Count;
         public GridEXCell this[int index] => new GridEXCell(row, row.Table.Columns[index]);
-        public GridEXCell this[string key] => new GridEXCell(row, row.Table.Columns[key]);
+        /// <summary>The cell of the column with this key, or null when the table has no such column.</summary>
+        public GridEXCell this[string key]
+        {
+            get
+            {
+                GridEXColumn column = row.Table.Columns.Find(key);
+                return column == null ? null : new GridEXCell(row, column);
+            }
+        }
         public GridEXCell this[GridEXColumn column] => new GridEXCell(row, column);
 
         public IEnumerator<GridEXCell> GetEnumerator()
@@ -317,4 +325,5 @@ namespace Janus.Windows.GridEX
     public delegate void RowActionCancelEventHandler(object sender, RowActionCancelEventArgs e);
     public delegate void ColumnActionEventHandler(object sender, ColumnActionEventArgs e);
     public delegate void EditingCellEventHandler(object sender, EditingCellEventArgs e);
+    public delegate void RowCheckStateChangeEventHandler(object sender, RowCheckStateChangeEventArgs e);
 }

@@ -178,7 +178,13 @@ namespace Janus.Windows.GridEX
         public bool Visible
         {
             get { return visible; }
-            set { visible = value; if (View != null) View.Visible = value; Table.GridEX.MirrorStrips(); }
+            set
+            {
+                if (visible == value) return;
+                visible = value;
+                if (View != null) View.Visible = value;
+                Table.GridEX.MirrorStrips();
+            }
         }
 
         public int Width
@@ -219,7 +225,7 @@ namespace Janus.Windows.GridEX
 
         public GridEXValueListItemCollection ValueList => valueList ?? (valueList = new GridEXValueListItemCollection(this));
 
-        internal bool ReadOnly => editType == EditType.NoEdit || !selectable || !Table.Editable;
+        internal bool ReadOnly => editType == EditType.NoEdit || !selectable;
 
         internal DataColumn DataColumn
         {
@@ -273,15 +279,22 @@ namespace Janus.Windows.GridEX
         {
             get
             {
-                foreach (GridEXColumn c in items)
-                    if (string.Equals(c.Key, key, StringComparison.OrdinalIgnoreCase)) return c;
-                foreach (GridEXColumn c in items)
-                    if (string.Equals(c.DataMember, key, StringComparison.OrdinalIgnoreCase)) return c;
+                GridEXColumn found = Find(key);
+                if (found != null) return found;
                 GridEXColumn column = new GridEXColumn(table, key);
                 AddColumn(column);
                 table.GridEX.OnStructureChanged();
                 return column;
             }
+        }
+
+        internal GridEXColumn Find(string key)
+        {
+            foreach (GridEXColumn c in items)
+                if (string.Equals(c.Key, key, StringComparison.OrdinalIgnoreCase)) return c;
+            foreach (GridEXColumn c in items)
+                if (string.Equals(c.DataMember, key, StringComparison.OrdinalIgnoreCase)) return c;
+            return null;
         }
 
         public int IndexOf(GridEXColumn column) => items.IndexOf(column);

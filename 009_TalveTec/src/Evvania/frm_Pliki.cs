@@ -110,8 +110,8 @@ namespace Evvania
                 {
                     if (MessageBox.Show("Brak definicji dostępu do bazy wspólnej! Czy otworzyć okno konfiguracji", "Okno operacji....", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.Yes)
                     {
-                        frm_Dolaczanie_surowa f;
-                        f = new frm_Dolaczanie_surowa(CurrCnnStrOrg);
+                        TalveTec.frm_Dolaczanie_surowa f;
+                        f = new TalveTec.frm_Dolaczanie_surowa(CurrCnnStrOrg);
                         f.ShowDialog();
                         f = null;
                     }
@@ -548,8 +548,8 @@ namespace Evvania
 
         private void cmd_Server_Click(object sender, EventArgs e)
         {
-            frm_Dolaczanie_surowa f;
-            f = new frm_Dolaczanie_surowa(CurrCnnStrOrg);
+            TalveTec.frm_Dolaczanie_surowa f;
+            f = new TalveTec.frm_Dolaczanie_surowa(CurrCnnStrOrg);
             f.ShowDialog();
             f = null;
 
