@@ -279,6 +279,18 @@ namespace TalveTec
             // 
             this.DrzewkoPozycje.Name = "DrzewkoPozycje";
             this.DrzewkoPozycje.Size = new System.Drawing.Size(240, 260);
+            this.DrzewkoPozycje.Nodes.Add("Wszystko", "Wszystkie przelewy").Tag = "APZ";
+            this.DrzewkoPozycje.Nodes.Add("Kontrahenci", "Kontrahenci").Tag = "KPZ";
+            this.DrzewkoPozycje.Nodes.Add("Rachunki", "Rachunki bankowe").Tag = "RHZ";
+            this.DrzewkoPozycje.Nodes.Add("Waluty", "Waluty").Tag = "WPZ";
+            this.DrzewkoPozycje.Nodes.Add("Data", "Data").Tag = "DPZ";
+            this.DrzewkoPozycje.Nodes.Add("Wprowadzajacy", "Wprowadzający").Tag = "UPZ";
+            this.DrzewkoPozycje.Nodes.Add("Zlozony", "Wyszukiwanie złożone").Tag = "ZPZ";
+            TreeNode pochodzenie = this.DrzewkoPozycje.Nodes.Add("Pochodzenie", "Pochodzenie");
+            pochodzenie.Nodes.Add("Szablon", "Z szablonu").Tag = "FPZ";
+            pochodzenie.Nodes.Add("System", "Z innego systemu").Tag = "PPZ";
+            pochodzenie.Nodes.Add("Import", "Z importu").Tag = "IPZ";
+            pochodzenie.Nodes.Add("Podzielone", "Płatności podzielone").Tag = "SPZ";
             this.P_Uklad.Controls.Add(this.DrzewkoPozycje);
             // 
             // Obrazki
@@ -1184,6 +1196,15 @@ namespace TalveTec
             this.DrzewkoArchiwum.Name = "DrzewkoArchiwum";
             this.DrzewkoArchiwum.Size = new System.Drawing.Size(240, 260);
             this.P_Uklad.Controls.Add(this.DrzewkoArchiwum);
+            foreach (TreeView drzewko in new[] { this.DrzewkoPaczki, this.DrzewkoArchiwum })
+            {
+                drzewko.Nodes.Add("Wszystko", "Wszystkie paczki").Tag = "APC";
+                drzewko.Nodes.Add("Rachunki", "Rachunki bankowe").Tag = "RHC";
+                drzewko.Nodes.Add("Waluty", "Waluty").Tag = "WPC";
+                drzewko.Nodes.Add("Data", "Data").Tag = "DPC";
+                drzewko.Nodes.Add("Wprowadzajacy", "Wprowadzający").Tag = "KPC";
+                drzewko.Nodes.Add("Systemy", "Systemy bankowe").Tag = "SPC";
+            }
             // 
             // mnu_OperacjeArchiwum
             // 

@@ -43,6 +43,14 @@ namespace Janus.Windows.EditControls
         public int DisabledImageIndex { get; set; } = -1;
         public StateStyles StateStyles { get; } = new StateStyles();
 
+        /// <summary>Mono lays out a button's text with TextBoxControl (GDI+ LineLimit), which drops a line taller than
+        /// its text area, e.g. 9.75-pt text on a 24-px button: that bit is cleared where Mono has it.</summary>
+        public UIButton()
+        {
+            var flags = typeof(ButtonBase).GetField("text_format_flags", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            flags?.SetValue(this, (TextFormatFlags)flags.GetValue(this) & ~TextFormatFlags.TextBoxControl);
+        }
+
         public string ToolTipText
         {
             get { return toolTipText; }
@@ -89,9 +97,11 @@ namespace Janus.Windows.EditControls
         public VisualStyle VisualStyle { get; set; }
     }
 
-    public class UIGroupBox : GroupBox
+    public class UIGroupBox : GroupBox, ISupportInitialize
     {
         public Janus.Windows.UI.Dock.PanelVisualStyle VisualStyle { get; set; }
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
     public class UIProgressBar : ProgressBar

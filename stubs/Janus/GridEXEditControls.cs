@@ -178,7 +178,7 @@ namespace Janus.Windows.GridEX.EditControls
 
     /// <summary>A combo box over a list of rows that shows every column of a row; DropDownList is a grid over the same rows
     /// whose selection follows the combo.</summary>
-    public class MultiColumnCombo : ComboBox
+    public class MultiColumnCombo : ComboBox, ISupportInitialize
     {
         object dataSource;
         string dataMember = "";
@@ -192,6 +192,8 @@ namespace Janus.Windows.GridEX.EditControls
         }
 
         public GridEX DropDownList { get; }
+        public void BeginInit() { }
+        public void EndInit() { }
         public GridEXLayout DesignTimeLayout { get; set; }
         public VisualStyle VisualStyle { get; set; }
         public ComboStyle ComboStyle { get; set; }

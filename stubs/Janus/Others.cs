@@ -49,6 +49,13 @@ namespace Janus.Windows.CalendarCombo
             }
         }
 
+        /// <summary>Setting the text parses any date text, as .NET's picker does (Mono's takes only its display format).</summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set { Value = string.IsNullOrEmpty(value) ? DateTime.Now : DateTime.Parse(value); }
+        }
+
         protected override void OnValueChanged(EventArgs e)
         {
             if (isNullDate && !showingNull) IsNullDate = false;
