@@ -154,6 +154,11 @@ namespace TalveTec
             return pozycja;
         }
 
+        /// <summary>
+        /// The menu holds the windows that WelvaNex.WywolajOkno opens, but not those that the code opens only
+        /// behind a licence check of their caller: Rozrachunki, Rozrachunki2 and DokumentyZatwierdzanie (transfers,
+        /// FK), Przypisanie_FK and Przypisanie_BTR (settings), and the windows opened from the debt-collection window.
+        /// </summary>
         private void InitializeComponent()
         {
             this.menuStrip1 = new MenuStrip();
@@ -179,11 +184,8 @@ namespace TalveTec
 
             m = Menu("P&rzelewy");
             Pozycja(m, "&Przelewy", WelvaNex.E_Okna.Przelewy);
-            Pozycja(m, "&Rozrachunki", WelvaNex.E_Okna.Rozrachunki, () => new object[] { null, false });
-            Pozycja(m, "Rozrachunki &FK", WelvaNex.E_Okna.Rozrachunki2, () => new object[] { null, false });
             Pozycja(m, "&Zestawienie przelewów", WelvaNex.E_Okna.ZestawieniePrzelewow);
             Pozycja(m, "&E-przelewy", WelvaNex.E_Okna.EPrzelewy, () => new object[] { null });
-            Pozycja(m, "Dokumenty do &zatwierdzenia", WelvaNex.E_Okna.DokumentyZatwierdzanie, () => new object[0]);
             Pozycja(m, "&Biała lista VAT", WelvaNex.E_Okna.BialaLista, () => new object[0]);
             Pozycja(m, "&Historia", WelvaNex.E_Okna.Historia);
 
@@ -200,13 +202,8 @@ namespace TalveTec
 
             m = Menu("W&indykacja");
             Pozycja(m, "&Windykacja", WelvaNex.E_Okna.Windykacja);
-            Pozycja(m, "&Lista działań", WelvaNex.E_Okna.ListaDzialan, () => new object[] { false });
-            Pozycja(m, "&Działanie", WelvaNex.E_Okna.Dzialanie, () => new object[] { "", "", null, 0 });
-            Pozycja(m, "&Alerty", WelvaNex.E_Okna.Alerty, () => new object[] { "A" });
             Pozycja(m, "&Pisma", WelvaNex.E_Okna.Pisma, () => new object[] { "" });
-            Pozycja(m, "Pisma &HTML", WelvaNex.E_Okna.Pisma_html, () => new object[] { "", "", null, null });
             Pozycja(m, "&Nota odsetkowa", WelvaNex.E_Okna.NotaOdsetkowa);
-            Pozycja(m, "D&efiniowanie odsetek", WelvaNex.E_Okna.DefiniowanieOdsetek, () => new object[] { "T", 0 });
             Pozycja(m, "&Słownik odsetek", WelvaNex.E_Okna.SlownikOdsetek);
             Pozycja(m, "Definicja &zadania", WelvaNex.E_Okna.DefinicjaZadania);
 
@@ -221,8 +218,6 @@ namespace TalveTec
             m = Menu("&Ustawienia");
             Pozycja(m, "&Ustawienia", WelvaNex.E_Okna.Ustawienia);
             Pozycja(m, "&Polityka haseł", WelvaNex.E_Okna.PolitykaHasel);
-            Pozycja(m, "Przypisanie bazy &FK", WelvaNex.E_Okna.Przypisanie_FK, () => new object[] { WelvaNex.ServerFK, WelvaNex.InitialCatalogFK, WelvaNex.UserFK, WelvaNex.HasloFK });
-            Pozycja(m, "Przypisanie bazy &BTR", WelvaNex.E_Okna.Przypisanie_BTR, () => new object[] { WelvaNex.BazaFK ?? "", WelvaNex.UserFK ?? "", WelvaNex.HasloFK ?? "" });
 
             m = Menu("&Licencja");
             Pozycja(m, "&Dane licencji", WelvaNex.E_Okna.DaneLicencji, null, false, false);
