@@ -47,6 +47,8 @@ namespace TalveTec
         public frm_Rozrachunki(object[] paramArray)
         {
             InitializeComponent();
+            CreateDateTable();
+            BindControls();
             WelvaNex.ZapiszUchwytOkna(WelvaNex.E_Okna.Rozrachunki, this);
             Drzewko.Nodes.Add("Rozrachunki").Nodes.AddRange(new[] { "Nie rozliczone przet.", "Nie rozliczone term.", "Nie rozliczone wszystkie",
                 "Kontrahent", "Pracownik", "Urząd Skarbowy", "Konto", "Znacznik", "Złożone", "Zapamiętane" }.Select(t => new TreeNode(t)).ToArray());

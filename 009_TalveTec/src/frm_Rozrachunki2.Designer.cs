@@ -55,6 +55,8 @@ namespace TalveTec
         public frm_Rozrachunki2(object[] paramArray)
         {
             InitializeComponent();
+            CreateDateTable();
+            BindControls();
             WelvaNex.ZapiszUchwytOkna(WelvaNex.E_Okna.Rozrachunki2, this);
             Drzewko.Nodes.Add("Rozrachunki").Nodes.AddRange(new[] { "Nie rozliczone przet.", "Nie rozliczone term.", "Nie rozliczone wszystkie",
                 "Kontrahent", "Pracownik", "Urząd skarbowy", "Pozostałe konta", "LORLARIA", "Złożone", "Wyszukiwanie po znaczniku", "Zbiorczy MPP",
