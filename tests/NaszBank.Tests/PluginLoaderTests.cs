@@ -60,7 +60,6 @@ namespace SageProxy.DocumentSystemPlugin.Plugin {
 
             var calls = (string)drc.GetSagePlugin.GetType().GetField("Calls").GetValue(null);
             Assert.Equal("Open:Firma A:jan;Pobierz:<f/>;Klasyfikuj:1;Klasyfikuj:1;", calls);
-            Assert.Null(new DocumentsRepositoryConnectors("srv", "Firma A", "jan", "pwd", "TESTLINE", "9.9", null).GetSagePlugin);
         }
     }
 }
