@@ -104,13 +104,16 @@ namespace AxMXGRIDLib
 		private uint textColor = (uint)ColorTranslator.ToOle(SystemColors.WindowText);
 		private uint backColor = (uint)ColorTranslator.ToOle(SystemColors.Window);
 		private MXGRIDLib.FieldType? type;
+		private object value;
+		private MXGRIDLib.Alignment alignment = MXGRIDLib.Alignment.faLeft;
+		private int bitmap;
+		private short cover;
 		internal short FontSlot;
 
 		internal GridCell(AxMXGrid grid, int column)
 		{
 			this.grid = grid;
 			this.column = column;
-			Alignment = MXGRIDLib.Alignment.faLeft;
 		}
 
 		/// <summary>The cell's own field type, else its column's (set through Column.FieldType).</summary>
@@ -122,26 +125,27 @@ namespace AxMXGRIDLib
 		public bool FieldType(MXGRIDLib.FieldType Type, short Size)
 		{
 			type = Type;
+			grid.Invalidate();
 			return true;
 		}
 
-		public void SetFont(short Font) { FontSlot = Font; }
+		public void SetFont(short Font) { FontSlot = Font; grid.Invalidate(); }
 		public uint GetTextColor() { return textColor; }
-		public void SetTextColor(uint nNewValue) { textColor = nNewValue; }
+		public void SetTextColor(uint nNewValue) { textColor = nNewValue; grid.Invalidate(); }
 		public uint GetBackColor() { return backColor; }
 		public void SetBackColor(uint nNewValue) { backColor = nNewValue; }
 		public void Default() { throw new NotSupportedException(); }
 		public void SetNote(string Note) { throw new NotSupportedException(); }
 
-		public object Value { get; set; }
+		public object Value { get { return value; } set { this.value = value; grid.Invalidate(); } }
 
-		public MXGRIDLib.Alignment Alignment { get; set; }
+		public MXGRIDLib.Alignment Alignment { get { return alignment; } set { alignment = value; grid.Invalidate(); } }
 
 		/// <summary>Image number; the control's images are not here, so a blank place stands for it.</summary>
-		public int Bitmap { get; set; }
+		public int Bitmap { get { return bitmap; } set { bitmap = value; grid.Invalidate(); } }
 
 		/// <summary>How many of the following columns this cell spans.</summary>
-		public short Cover { get; set; }
+		public short Cover { get { return cover; } set { cover = value; grid.Invalidate(); } }
 	}
 
 	internal sealed class GridColumn : Column
