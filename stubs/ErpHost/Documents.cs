@@ -1,8 +1,8 @@
 // Stand-in for the ERP host program's document repository and its bank-transfer document provider
 // (Sage.PL.Documents*, Sage.PL.DocumentsRepository*, Sage.PL.BankTransfer.Service*, Sage.PL.DocumentsSystem.*,
 // Symfonia.Common.StructTree, Symfonia.Common.DAL.Functions), which the plug-in 002 calls. The host program
-// can't be had here: the provider reads the documents of the open company held in memory, which its user
-// (the tests) puts into CCompanyDatabase.Documents.
+// can't be had here: the provider reads the documents of the open company held in memory, which the data file
+// ErpHost.data.xml (read in Host.cs) or its user (the tests) puts into CCompanyDatabase.Documents.
 using System;
 using System.Collections;
 using System.Collections.Generic;

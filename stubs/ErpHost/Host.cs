@@ -1,17 +1,24 @@
 // Stand-in for the ERP host program's loader, application, company and database-list services
 // (Symfonia.Common.Application/Users/Subjects/DAL, Sage.PL.CommonDocuments.Loader, Sage.PL.Forte.*, Sage.PL.Tools,
 // Sage.PL.Defs), which the plug-in 002 calls to open a company. The host program can't be had here: these
-// classes keep the host's state in memory. The companies it lists are added by its user (the tests) to
-// FDALPlugin.ConfiguredDatabases; it lists none by itself.
+// classes keep the host's state in memory. The companies it lists, with their bank-transfer documents, are read on
+// first use from the data file ErpHost.data.xml beside ErpHost.dll (none when there is no file); its user (the tests)
+// may add more to FDALPlugin.ConfiguredDatabases.
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
+using System.Xml.Linq;
+using Sage.PL.BankTransfer.Service.BankDocumentsHierarchy.Dictionaries;
+using Sage.PL.BankTransfer.Service.BankDocumentsHierarchy.Dimensions;
 using Sage.PL.DocumentsRepository;
+using Sage.PL.DocumentsRepository.Definitions;
 using Symfonia.Common.Application;
 using Symfonia.Common.DAL;
 using Symfonia.Common.DAL.Specializations;
 using Symfonia.Common.Defs;
+using Symfonia.Common.StructTree;
 using Symfonia.Common.StructTree.Struct;
 using Symfonia.Common.Users;
 
@@ -119,8 +126,37 @@ namespace Symfonia.Common.DAL
 
     public static class FDALPlugin
     {
-        /// <summary>The company databases of this host; filled by whoever uses the stand-in.</summary>
-        public static readonly List<CCompanyDatabase> ConfiguredDatabases = new List<CCompanyDatabase>();
+        /// <summary>The company databases of this host: those of the data file, then whatever the stand-in's user adds.</summary>
+        public static readonly List<CCompanyDatabase> ConfiguredDatabases = ReadDataFile();
+
+        /// <summary>Reads the companies and their bank transfers from ErpHost.data.xml beside ErpHost.dll, if it is there.</summary>
+        static List<CCompanyDatabase> ReadDataFile()
+        {
+            var companies = new List<CCompanyDatabase>();
+            string path = Path.Combine(Path.GetDirectoryName(typeof(FDALPlugin).Assembly.Location), "ErpHost.data.xml");
+            if (!File.Exists(path))
+                return companies;
+            foreach (var c in XDocument.Load(path).Root.Elements("company"))
+            {
+                var company = new CCompanyDatabase((string)c.Attribute("server"), (string)c.Attribute("database"), (string)c.Attribute("firm"));
+                foreach (var t in c.Elements("transfer"))
+                {
+                    var status = (DictElement)(typeof(Statuses.Elements).GetField((string)t.Attribute("status"))
+                        ?? throw new InvalidDataException(path + ": nieznany status przelewu " + (string)t.Attribute("status"))).GetValue(null);
+                    // Feature 20 is the status, as the plug-in reads it; 5 to 19 stand for the host's other features.
+                    var features = Enumerable.Range(0, 21).Select(i => new CFeature(Guid.NewGuid(), "F" + i, "")).ToList();
+                    features[0] = new CFeature(RecipientName.Guid, "RecipientName", (string)t.Attribute("recipient"));
+                    features[1] = new CFeature(Guid.NewGuid(), "RecipientAccount", (string)t.Attribute("account"));
+                    features[2] = new CFeature(RealizationDate.Guid, "RealizationDate", (DateTime)t.Attribute("date"));
+                    features[3] = new CFeature(Amount.Guid, "Amount", (decimal)t.Attribute("amount"));
+                    features[4] = new CFeature(Guid.NewGuid(), "Currency", (string)t.Attribute("currency"));
+                    features[20] = new CFeature(Guid.NewGuid(), "StatusId", new CIdentifier(status.Guid.ToString()));
+                    company.Documents.Add(new CDocument(new CIdentifier(Guid.NewGuid().ToString()), new CDocumentsType((string)t.Attribute("type")), features));
+                }
+                companies.Add(company);
+            }
+            return companies;
+        }
 
         public static IResult GetMainPluginConfiguredDatabasesInfos(out IList<IConfiguredDatabaseInfo> info)
         {
