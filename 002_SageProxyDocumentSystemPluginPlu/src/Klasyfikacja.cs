@@ -107,8 +107,8 @@ namespace SageProxy.DocumentSystemPlugin.Plugin
 
         public void KlasyfikujPrzelewy(DataTable GuidyDoKlasyfikacji)
         {
-            // All exceptions are swallowed, so a failure leaves some or no transfers classified
-            // with no signal to the caller.
+            // Exceptions are passed on, so a failure that leaves some or no transfers classified
+            // is signalled to the caller.
             try
             {
                 // Each row's first column must hold a GUID string for a bank transfer document.
@@ -133,7 +133,9 @@ namespace SageProxy.DocumentSystemPlugin.Plugin
                 FClasifications.GetRecords(new CIdentifier("f7baeaca-6e1e-45b8-98f5-4b42ae952b71"), dimensions, ref classifications);
             }
             catch (Exception Ex)
-            { }
+            {
+                throw;
+            }
         }
     }
 }
