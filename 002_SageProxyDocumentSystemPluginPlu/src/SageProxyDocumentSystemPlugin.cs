@@ -223,8 +223,7 @@ namespace SageProxy.DocumentSystemPlugin.Plugin
                 var plugin = new ForteApplicationLinePlugin();
                 string applicationInstanceId = ApplicationLineResourcesManager.GetClientId(ApplicationFuncionality.Forte, plugin);
 
-                // When the loader does not start, the method returns without opening any company
-                // or reporting it.
+                // When the loader does not start, the method throws without opening any company.
                 if (LoaderService.Start(plugin, applicationInstanceId, useUI, false, true, true))
                 {
                     IList<IConfiguredDatabaseInfo> info;
@@ -241,6 +240,8 @@ namespace SageProxy.DocumentSystemPlugin.Plugin
 
                     SCTUtility.Verify(FCompany.OpenCompany(ci.ServerName, ci.DatabaseName, null, userLogin, userIntegratedLogin, new CUserPassword(password)));
                 }
+                else
+                    throw new Exception("Loader service failed to start");
 
             #endregion
         }
