@@ -13,6 +13,8 @@ namespace DocumentRepositoryConnectors
 
         private ISageProxyDocumentSystemPlugin SagePlugin = null;
 
+        private Exception BladOtwarcia = null;
+
         /// <summary>
         /// Slownik zawiera zarejestrowane sageProxy
         /// </summary>
@@ -100,6 +102,7 @@ namespace DocumentRepositoryConnectors
                     }
                     catch (Exception ex)
                     {
+                        BladOtwarcia = ex;
                         SagePlugin = null;
                     }
                 }
@@ -186,6 +189,7 @@ namespace DocumentRepositoryConnectors
 
         public DataTable PobierzPrzelewy(DataTable GuidyDoUsuniecia, string FiltrXml, string[] WartosciXml)
         {
+            SprawdzPlugin();
             return SagePlugin.PobierzPrzelewy(GuidyDoUsuniecia, FiltrXml, WartosciXml);
         }
 
@@ -194,6 +198,7 @@ namespace DocumentRepositoryConnectors
         /// </summary> 
         public void Klasyfikuj(DataTable GuidyDoKlasyfikacji)
         {
+            SprawdzPlugin();
             SagePlugin.KlasyfikujPrzelewy(GuidyDoKlasyfikacji);
         }
 
@@ -202,7 +207,14 @@ namespace DocumentRepositoryConnectors
         /// </summary> 
         public void UstawStatus(DataTable Guidy)
         {
+            SprawdzPlugin();
             SagePlugin.KlasyfikujPrzelewy(Guidy);
+        }
+
+        private void SprawdzPlugin()
+        {
+            if (SagePlugin == null && BladOtwarcia != null)
+                throw new InvalidOperationException("Nie udało się otworzyć firmy.", BladOtwarcia);
         }
 
 
