@@ -70,7 +70,7 @@ namespace ObviRo
             if (!File.Exists(s))
             {
                 NadajUprawnienia(s);
-                File.Create(s);
+                File.Create(s).Dispose();
             }
         }
 
@@ -80,7 +80,7 @@ namespace ObviRo
             {
                 NadajUprawnienia(s);
                 UsunWszystkozKatalogu(s);
-                Directory.Delete(s);
+                Directory.Delete(s, true);
             }
         }
 

@@ -63,5 +63,21 @@ namespace NaszBank.Tests
             Assert.True(File.Exists(Path.Combine(WelvaNex.PathNew, "core", "a.txt")));
             Assert.False(File.Exists(Path.Combine(WelvaNex.PathNew, "core", "stary.txt")));
         }
+
+        [Fact]
+        public void Unpack_RemovesAnOldInstallerCoreWithSubfolders()
+        {
+            NowyKatalog();
+            Directory.CreateDirectory(Path.Combine(WelvaNex.PathNew, "core", "pl"));
+            File.WriteAllText(Path.Combine(WelvaNex.PathNew, "core", "pl", "stary.txt"), "stary");
+            using (var zip = ZipFile.Open(Path.Combine(WelvaNex.PathNew, "NB.zip"), ZipArchiveMode.Create))
+                using (var w = new StreamWriter(zip.CreateEntry("core/pl/a.txt").Open())) w.Write("a");
+
+            using (var frm = new frm_Updater())
+                frm.WypakujZipa();
+
+            Assert.True(File.Exists(Path.Combine(WelvaNex.PathNew, "core", "pl", "a.txt")));
+            Assert.False(File.Exists(Path.Combine(WelvaNex.PathNew, "core", "pl", "stary.txt")));
+        }
     }
 }
