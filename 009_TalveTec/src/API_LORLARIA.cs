@@ -107,15 +107,17 @@ namespace TalveTec
                     {
 
                         WelvaNex.DajWartosc("insert into tbl_lorlaria_rozliczenia (Data,GuidDokLorlaria,KwotaRozl) values (getdate(),'" + idRozliczanySql + "'," + kw + ")");
+                        bool zgloszono = false;
+                        try
+                        {
 
                         string sumyKwot = WelvaNex.DajWartosc("select sum(kwotaRozl) from tbl_LORLARIA_Rozliczenia where GuidDokLorlaria = '" + idRozliczanySql + "'");
 
 
 
-                        // The SQL sum comes back with a dot and is switched to a comma, which
-                        // assumes a comma-decimal culture. On a dot-decimal culture, 1234.56 would
-                        // parse as 123456.
-                        decimal KwSum = Convert.ToDecimal(sumyKwot.Replace(".", ","));
+                        // The SQL sum is read with a dot and the invariant culture, whatever the
+                        // current culture.
+                        decimal KwSum = Convert.ToDecimal(sumyKwot.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
 
                         bool czyRozliczonyCałkowicie = false;
                         // The total paid so far is compared with the gross amount. For example,
@@ -128,7 +130,21 @@ namespace TalveTec
 
                         if (resp2.Success)
                         {
+                            zgloszono = true;
                             log.Log("", "", "","LORLARIA_PobierzRozliczenia",97);
+                        }
+                        }
+                        finally
+                        {
+                            if (!zgloszono)
+                                using (var cnn = new System.Data.SqlClient.SqlConnection(WelvaNex.CurrCnnStr))
+                                using (var cmd = new System.Data.SqlClient.SqlCommand("delete from tbl_lorlaria_rozliczenia where GuidDokLorlaria = @Guid and KwotaRozl = @Kwota", cnn))
+                                {
+                                    cmd.Parameters.AddWithValue("@Guid", idRozliczany);
+                                    cmd.Parameters.AddWithValue("@Kwota", RozKwota);
+                                    cnn.Open();
+                                    cmd.ExecuteNonQuery();
+                                }
                         }
 
 
