@@ -161,20 +161,20 @@ namespace TalveTec
                         {
                             
                             czyPierwszyRekord = true;
-                            // Both branches build the same string. The date sits at offsets 6 to
-                            // 11 as yymmdd, so ":60:C230131PLN" gives "2023-01-31" and currency
-                            // "PLN" from offset 12.
-                            if (MySubstring(Line[i], 6, 3) != "201")
+                            // Both branches build the same string. The date sits at offsets 5 to
+                            // 10 as yymmdd, so ":60:C230131PLN" gives "2023-01-31" and currency
+                            // "PLN" from offset 11.
+                            if (MySubstring(Line[i], 5, 3) != "201")
                             {
-                                DacKsi = "20" + MySubstring(Line[i], 6, 2) + "-" + MySubstring(Line[i], 8, 2) + "-" +
-                                    MySubstring(Line[i], 10, 2);
+                                DacKsi = "20" + MySubstring(Line[i], 5, 2) + "-" + MySubstring(Line[i], 7, 2) + "-" +
+                                    MySubstring(Line[i], 9, 2);
                             }
                             else
                             {
-                                DacKsi = "20" + MySubstring(Line[i], 6, 2) + "-" + MySubstring(Line[i], 8, 2) + "-" +
-                                        MySubstring(Line[i], 10, 2);
+                                DacKsi = "20" + MySubstring(Line[i], 5, 2) + "-" + MySubstring(Line[i], 7, 2) + "-" +
+                                        MySubstring(Line[i], 9, 2);
                             }
-                            Wal = MySubstring(Line[i], 12, 3);
+                            Wal = MySubstring(Line[i], 11, 3);
                         }
                         if (MySubstring(Line[i], 0, 5) == ":60F:") // Pozycja poczatkowa
                         {
@@ -230,7 +230,8 @@ namespace TalveTec
                             cmd.ExecuteNonQuery();
 
                             //polecenie sterowania indeksami pozycji 
-                            LastPartIndex = zl + nzl; 
+                            cmd.CommandText = "select isnull(max(id), 0) from #sm";
+                            LastPartIndex = Convert.ToInt32(cmd.ExecuteScalar());
                         }
                         if (MySubstring(Line[i], 0, 4) == ":64:")
                         {
@@ -299,9 +300,10 @@ namespace TalveTec
                             String WstDl = MySubstring(Line[i], 14, 2).Replace("N", MySubstring(Line[i], 14, 1));
                            
                             KontoFirmy = "";
+                            KontoKont = "";
                             // The line after :61: is kept as a provisional title. A :86: block
                             // overwrites it.
-                            Szczegol = Line[i + 1];
+                            Szczegol = i + 1 < Line.Length ? Line[i + 1] : "";
                             // Resets the per-booking values. A booking whose :86: sets none of the
                             // counterparty or title markers keeps these defaults.
                             CntPozAll = 0;
@@ -525,7 +527,13 @@ namespace TalveTec
                             // Skips the title line and any further lines up to the next tag. For
                             // example, with a :86: two lines below, i ends on that :86:.
                             i++;
-                            while (MySubstring(Line[i],0,1) != ":") i++;
+                            while (i < Line.Length && MySubstring(Line[i],0,1) != ":") i++;
+                            // A tag other than :61: or :86: is left for the outer loop.
+                            if (i == Line.Length || (MySubstring(Line[i], 0, 4) != ":61:" && MySubstring(Line[i], 0, 4) != ":86:"))
+                            {
+                                i--;
+                                break;
+                            }
 
                         }
                         // Details line for the pending booking. Its handling ends with the insert
@@ -909,13 +917,13 @@ namespace TalveTec
 
                             }
 
-                            iy = Linia.ToUpper().IndexOf("Nadawca");
+                            iy = Linia.ToUpper().IndexOf("NADAWCA");
                             if (iy > -1)
                             {
                                 // The counterparty is taken 38 characters after the label, up to "
                                 // Tre" or the end.
                                 iy = iy + 38;
-                                Int32 jy = Linia.ToUpper().IndexOf(" Tre", iy);
+                                Int32 jy = Linia.ToUpper().IndexOf(" TRE", Math.Min(iy, Linia.Length));
                                 if (jy > iy)
                                 {
                                     KontoFirmy = MySubstring(Linia, iy, jy - iy);
@@ -928,11 +936,11 @@ namespace TalveTec
                                 KontoFirmy = KontoFirmy.Replace(" Tre", "").Trim();
                             }
 
-                            iy = Linia.ToUpper().IndexOf("Adresat");
+                            iy = Linia.ToUpper().IndexOf("ADRESAT");
                             if (iy > -1)
                             {
                                 iy = iy + 38;
-                                Int32 jy = Linia.ToUpper().IndexOf(" Tre", iy);
+                                Int32 jy = Linia.ToUpper().IndexOf(" TRE", Math.Min(iy, Linia.Length));
                                 if (jy > iy)
                                 {
                                     KontoFirmy = MySubstring(Linia, iy, jy - iy);
@@ -1100,12 +1108,12 @@ namespace TalveTec
                             }
                             // A 26-character account is read from 8 characters after the label. A
                             // later Nabywca match overwrites it.
-                            iy = Linia.ToUpper().IndexOf("Adresat");
+                            iy = Linia.ToUpper().IndexOf("ADRESAT");
                             if (iy >= 0)
                             {
                                 KontoKont = MySubstring(Linia, iy + 8, 26);
                             }
-                            iy = Linia.ToUpper().IndexOf("Nabywca");
+                            iy = Linia.ToUpper().IndexOf("NABYWCA");
                             if (iy >= 0)
                             {
                                 KontoKont = MySubstring(Linia, iy + 8, 26);
