@@ -158,6 +158,7 @@ namespace TalveTec {
                     NordStrg += nztBrk + "BRAK DANYCH";
                     NordStrg += nztBrk + ":59:/" + KontoKontr;
                     NordStrg += nztBrk + BankOperator.conwert26(Convert.ToString(oRowZapytanie["Kontrahent1"])).ToUpper();
+                    NordStrg += nztBrk + BankOperator.conwert26(Convert.ToString(oRowZapytanie["Kontrahent2"])).ToUpper();
                     NordStrg += nztBrk + BankOperator.conwert26(Convert.ToString(oRowZapytanie["Kontrahent3"])).ToUpper();
                     NordStrg += nztBrk + BankOperator.conwert26(Convert.ToString(oRowZapytanie["Kontrahent4"])).ToUpper();
                     NordStrg += nztBrk + ":70:" + BankOperator.conwert26(Convert.ToString(oRowZapytanie["Szczegol1"])).ToUpper();
