@@ -158,17 +158,17 @@ namespace TalveTec
                         if (MySubstring(fileDataArr[x], 0, 4) == ":60:")
                         {
                             bodstep = true;
-                            // Both branches build the same yy-mm-dd date from positions 6 to 11 of
-                            // the line. Position 12 onward holds the currency code.
-                            if (MySubstring(fileDataArr[x], 6, 3) != "201")
+                            // Both branches build the same yy-mm-dd date from positions 5 to 10 of
+                            // the line. Position 11 onward holds the currency code.
+                            if (MySubstring(fileDataArr[x], 5, 3) != "201")
                             {
-                                data = "20" + MySubstring(fileDataArr[x], 6, 2) + "-" + MySubstring(fileDataArr[x], 8, 2) + "-" + MySubstring(fileDataArr[x], 10, 2);
+                                data = "20" + MySubstring(fileDataArr[x], 5, 2) + "-" + MySubstring(fileDataArr[x], 7, 2) + "-" + MySubstring(fileDataArr[x], 9, 2);
                             }
                             else
                             {
-                                data = "20" + MySubstring(fileDataArr[x], 6, 2) + "-" + MySubstring(fileDataArr[x], 8, 2) + "-" + MySubstring(fileDataArr[x], 10, 2);
+                                data = "20" + MySubstring(fileDataArr[x], 5, 2) + "-" + MySubstring(fileDataArr[x], 7, 2) + "-" + MySubstring(fileDataArr[x], 9, 2);
                             }
-                            waluta = MySubstring(fileDataArr[x], 12, 3);
+                            waluta = MySubstring(fileDataArr[x], 11, 3);
                         }
 
                         if (MySubstring(fileDataArr[x], 0, 5) == ":60F:")
@@ -234,8 +234,7 @@ namespace TalveTec
                             if (bDodajKonwersje == false)
                             {
                                 // Sets the closing date on every row inserted since the previous
-                                // :62F:. This assumes the ids in #sm follow the running count ile1
-                                // + ile2.
+                                // :62F:.
                                 cmd_Txt = "set dateformat ymd update #sm set DataWyc = @DataWyc where id > @Id";
                                 cmd.Parameters.Clear();
                                 cmd.Parameters.AddWithValue("@DataWyc", data);
@@ -244,9 +243,10 @@ namespace TalveTec
                                 cmd.ExecuteNonQuery();
                             }
 
-                            // Remembers how many items have been counted so far. The next :62F:
-                            // only touches rows after this point.
-                            idOstatni = ile1 + ile2;
+                            // Remembers the highest id in #sm so far. The next :62F: only
+                            // touches rows after this point.
+                            cmd.CommandText = "select isnull(max(id), 0) from #sm";
+                            idOstatni = Convert.ToInt32(cmd.ExecuteScalar());
                         }
 
                         if (MySubstring(fileDataArr[x], 0, 4) == ":64:")
@@ -310,9 +310,10 @@ namespace TalveTec
                             // read as "DD".
                             string litera = MySubstring(fileDataArr[x], 14, 2).Replace("N", MySubstring(fileDataArr[x], 14,1));
                             Kontrahent = "";
+                            KontoKontrahenta = "";
                             // The line after :61: becomes the provisional description. A following
                             // :86: block replaces it.
-                            sSzczegol = fileDataArr[x + 1];
+                            sSzczegol = x + 1 < fileDataArr.Length ? fileDataArr[x + 1] : "";
                             idkon = 0;
                             bniepusty = true;
                             bzlana = false;
@@ -350,7 +351,7 @@ namespace TalveTec
                                 {
                                     if (fileDataArr[x].IndexOf(",", 15) == -1)
                                     {
-                                        kwota = MySubstring(fileDataArr[x], 15, fileDataArr[x].IndexOf(",", 15) - 12);
+                                        kwota = MySubstring(fileDataArr[x], 15, fileDataArr[x].IndexOf(".", 15) - 12);
                                         kwota = kwota.Replace(".", ",");
                                     }
                                     else
@@ -396,7 +397,7 @@ namespace TalveTec
                                     {
                                         if (fileDataArr[x].IndexOf(",", 15) == -1)
                                         {
-                                            kwota = MySubstring(fileDataArr[x], 15, fileDataArr[x].IndexOf(",", 15) - 12);
+                                            kwota = MySubstring(fileDataArr[x], 15, fileDataArr[x].IndexOf(".", 15) - 12);
                                             kwota = kwota.Replace(".", ",");
                                         }
                                         else
@@ -586,8 +587,14 @@ namespace TalveTec
                             // tag line. That line is handled in this same pass by the :86: check
                             // below.
                             x++;
-                            while (MySubstring(fileDataArr[x], 0, 1) != ":")
+                            while (x < fileDataArr.Length && MySubstring(fileDataArr[x], 0, 1) != ":")
                                 x++;
+                            // A tag other than :61: or :86: is left for the outer loop.
+                            if (x == fileDataArr.Length || (MySubstring(fileDataArr[x], 0, 4) != ":61:" && MySubstring(fileDataArr[x], 0, 4) != ":86:"))
+                            {
+                                x--;
+                                break;
+                            }
 
                         }
 
@@ -1182,13 +1189,13 @@ namespace TalveTec
                                     KontoKontrahenta = KontoKontrahenta.Replace("/", "");
                                 }
 
-                                tyt = sSzczegolTmp.ToUpper().IndexOf("Adresat");
+                                tyt = sSzczegolTmp.ToUpper().IndexOf("ADRESAT");
                                 if (tyt >= 0)
                                 {
                                     KontoKontrahenta = MySubstring(sSzczegolTmp, tyt + 8, 26);
                                 }
 
-                                tyt = sSzczegolTmp.ToUpper().IndexOf("Nabywca");
+                                tyt = sSzczegolTmp.ToUpper().IndexOf("NABYWCA");
                                 if (tyt >= 0)
                                 {
                                     KontoKontrahenta = MySubstring(sSzczegolTmp, tyt + 8, 26);
