@@ -73,7 +73,7 @@ namespace TalveTec
                     sText = sText + "110,";
                     sText = sText + Convert.ToDateTime(row["Termin"]).ToString("yyyyMMdd") + ",";
                     // The amount is written in hundredths, so 12.34 becomes 1234.
-                    double dKwota = Convert.ToDouble(row["Kwota"]) * 100;
+                    double dKwota = Math.Round(Convert.ToDouble(row["Kwota"]) * 100);
                     sText = sText + Convert.ToString(dKwota) + ",";
                     // Characters 3 to 10 of the company account hold the bank's sorting number,
                     // skipping the two check digits that lead an NRB.
@@ -216,7 +216,7 @@ namespace TalveTec
 
                 sNazwaPliku = ZnajdzPlik("USD");
 
-                int lpoz = sNazwaPliku.IndexOf("");
+                int lpoz = sNazwaPliku.IndexOf(DateTime.Now.ToString("yyyy_MM_dd_"));
                 sNazwaPliku = sNazwaPliku.Substring(lpoz);
 
                 SqlDataAdapter cda = new SqlDataAdapter();
@@ -410,6 +410,7 @@ namespace TalveTec
 
                     sText = sText + sNastepnaLinia + ":59:/" + sRKontoNadawcy;
                     sText = sText + sNastepnaLinia + conwert26(Convert.ToString(row["Kontrahent1"])).ToUpper();
+                    sText = sText + sNastepnaLinia + conwert26(Convert.ToString(row["Kontrahent2"])).ToUpper();
                     sText = sText + sNastepnaLinia + conwert26(Convert.ToString(row["Kontrahent3"])).ToUpper();
                     sText = sText + sNastepnaLinia + conwert26(Convert.ToString(row["Kontrahent4"])).ToUpper();
 
@@ -584,14 +585,15 @@ namespace TalveTec
                     sText = sText + sNastepnaLinia + Convert.ToString(row["Firma4"]);
                     sText = sText + sNastepnaLinia + ":52A:/A/" + Convert.ToString(row["KontoFirma"]);
                     sText = sText + sNastepnaLinia + Convert.ToString(row["SWIFTFirma"]);
-                    // When SWIFTFirma is empty, :57A: is padded with spaces instead of the
+                    // When SWIFTKontrahent is empty, :57A: is padded with spaces instead of the
                     // recipient's BIC.
-                    if (Convert.ToString(row["SWIFTFirma"]) == "")
+                    if (Convert.ToString(row["SWIFTKontrahent"]) == "")
                         sText = sText + sNastepnaLinia + ":57A:           ";
                     else
                         sText = sText + sNastepnaLinia + ":57A:" + Convert.ToString(row["SWIFTKontrahent"]);
                     sText = sText + sNastepnaLinia + ":59:" + sKontonadawcy;
                     sText = sText + sNastepnaLinia + conwert26(Convert.ToString(row["Kontrahent1"])).ToUpper();
+                    sText = sText + sNastepnaLinia + conwert26(Convert.ToString(row["Kontrahent2"])).ToUpper();
                     sText = sText + sNastepnaLinia + conwert26(Convert.ToString(row["Kontrahent3"])).ToUpper();
                     sText = sText + sNastepnaLinia + conwert26(Convert.ToString(row["Kontrahent4"])).ToUpper();
 
