@@ -230,17 +230,17 @@ namespace TalveTec
                             // from the :61: booking date (see 327). It stays at the balance date
                             // until a :62F: or a value-date rule replaces it.
                             bSaldoPoczatkowe = true;
-                            if (MySubstring(arrLinia[i], 6, 3) != "201")
+                            if (MySubstring(arrLinia[i], 5, 3) != "201")
                             {
-                                // The six digits from offset 6 are read as YYMMDD and turned into
-                                // "20YY-MM-DD". The currency is read from offset 12.
-                                dataOpt = "20" + MySubstring(arrLinia[i], 6, 2) + "-" + MySubstring(arrLinia[i], 8, 2) + "-" + MySubstring(arrLinia[i], 10, 2);
+                                // The six digits from offset 5 are read as YYMMDD and turned into
+                                // "20YY-MM-DD". The currency is read from offset 11.
+                                dataOpt = "20" + MySubstring(arrLinia[i], 5, 2) + "-" + MySubstring(arrLinia[i], 7, 2) + "-" + MySubstring(arrLinia[i], 9, 2);
                             }
                             else
                             {
-                                dataOpt = "20" + MySubstring(arrLinia[i], 6, 2) + "-" + MySubstring(arrLinia[i], 8, 2) + "-" + MySubstring(arrLinia[i], 10, 2);
+                                dataOpt = "20" + MySubstring(arrLinia[i], 5, 2) + "-" + MySubstring(arrLinia[i], 7, 2) + "-" + MySubstring(arrLinia[i], 9, 2);
                             }
-                            Waluta_tmp = MySubstring(arrLinia[i], 12, 3);
+                            Waluta_tmp = MySubstring(arrLinia[i], 11, 3);
                         }
                         #endregion
 
@@ -319,10 +319,11 @@ namespace TalveTec
                                 cmm.ExecuteNonQuery();
                             }
                             #endregion
-                            // Nr is the number of positions counted so far. The next closing
-                            // balance then updates only the #sm rows whose id is above the count
-                            // taken at the previous :62F:.
-                            Nr = i_PLN + i_Doluzy;
+                            // Nr is the highest id in #sm so far. The next closing balance then
+                            // updates only the #sm rows whose id is above the value taken at the
+                            // previous :62F:.
+                            cmm.CommandText = "select isnull(max(id), 0) from #sm";
+                            Nr = Convert.ToInt32(cmm.ExecuteScalar());
                         }
                         #endregion
 
@@ -397,7 +398,7 @@ namespace TalveTec
                                 Tresc = "";
                                 // i_DalszeTlo is set by a :64: line or by a zero amount. It
                                 // suppresses the insert, but the position is still counted in
-                                // i_PLN or i_Doluzy. Those counts also feed Nr at 260.
+                                // i_PLN or i_Doluzy. Those counts are reported at the end.
                                 if (!i_DalszeTlo)
                                 {
                                     if (kwota != "") cmm.ExecuteNonQuery();
@@ -473,7 +474,7 @@ namespace TalveTec
                                     // the length 18 - 12 = 6 gives "123,45".
                                     if (arrLinia[i].IndexOf(",", 15) == -1)
                                     {
-                                        kwota = MySubstring(arrLinia[i], 15, arrLinia[i].IndexOf(",", 15) - 12);
+                                        kwota = MySubstring(arrLinia[i], 15, arrLinia[i].IndexOf(".", 15) - 12);
                                         kwota = kwota.Replace(".", ",");
                                     }
                                     else
@@ -520,7 +521,7 @@ namespace TalveTec
                                     {
                                         if (arrLinia[i].IndexOf(",", 15) == -1)
                                         {
-                                            kwota = MySubstring(arrLinia[i], 15, arrLinia[i].IndexOf(",", 15) - 12);
+                                            kwota = MySubstring(arrLinia[i], 15, arrLinia[i].IndexOf(".", 15) - 12);
                                             kwota = kwota.Replace(".", ",");
                                         }
                                         else
@@ -721,13 +722,19 @@ namespace TalveTec
                             }
                             #endregion
                             // Following untagged lines are appended to Tresc. The loop stops with
-                            // i on the next line starting with ":", so the :86: test below sees
-                            // that line in the same pass.
+                            // i on the next line starting with ":", or on the last entry, so the
+                            // :86: test below sees that line in the same pass.
                             i++;
-                            while (MySubstring(arrLinia[i], 0, 1) != ":")
+                            while (i < arrLinia.Length - 1 && MySubstring(arrLinia[i], 0, 1) != ":")
                             {
                                 i++;
                                 Tresc += arrLinia[i];
+                            }
+                            // A tag other than :61: or :86: is left for the outer loop.
+                            if (i == arrLinia.Length || (MySubstring(arrLinia[i], 0, 1) == ":" && MySubstring(arrLinia[i], 0, 4) != ":61:" && MySubstring(arrLinia[i], 0, 4) != ":86:"))
+                            {
+                                i--;
+                                break;
                             }
                         }
                         #endregion
@@ -1384,14 +1391,12 @@ namespace TalveTec
                                 }
                                 kontoFirmy = kontoFirmy.Replace("/", "");
                             }
-                            // The text is searched after ToUpper, so only the uppercase spelling
-                            // of the word could match.
-                            iTemp = trGet86.ToUpper().IndexOf("Adresat");
+                            iTemp = trGet86.ToUpper().IndexOf("ADRESAT");
                             if (iTemp >= 0)
                             {
                                 kontoFirmy = MySubstring(trGet86, iTemp + 8, 26);
                             }
-                            iTemp = trGet86.ToUpper().IndexOf("Nabywca");
+                            iTemp = trGet86.ToUpper().IndexOf("NABYWCA");
                             if (iTemp >= 0)
                             {
                                 // The account is read as the 26 characters starting 8 past the
