@@ -155,7 +155,7 @@ namespace TalveTec
                     //Data realizacji aktualna data
                     sDanePliku = sDanePliku + System.Convert.ToDateTime(dr["Termin"]).ToString("yyyyMMdd") + sSeparator;
                     //kwota przelewu w groszach
-                    double amount = System.Convert.ToDouble(dr["Kwota"]) * 100;
+                    double amount = Math.Round(System.Convert.ToDouble(dr["Kwota"]) * 100);
                     // The amount is written in grosze. For example, 123.45 * 100 gives 12345.
                     sDanePliku = sDanePliku + System.Convert.ToString(amount) + sSeparator;
                     //,PL, nie wiem co to
@@ -287,7 +287,7 @@ namespace TalveTec
                     // The last field defaults to an empty quoted value. If both NIP settings are
                     // "1", the MBank form is used because it is assigned last.
                     if (WelvaNex.CzytajINI("NipWPrzelewie_IB") == "1")
-                        sOstatnieDodatkoweDane = sylaszczka + sNIP + sylaszczka + "\r\n";
+                        sOstatnieDodatkoweDane = sylaszczka + sNIP + sylaszczka;
 
                     if (WelvaNex.CzytajINI("NipWPrzelewie_MBank") == "1")
                         sOstatnieDodatkoweDane = sylaszczka + "REF:/WL!/IDC/" + sNIP + "/" + sylaszczka;
@@ -485,15 +485,16 @@ namespace TalveTec
                     sDanePliku = sDanePliku + CR_LF + ":52A:/A/" + System.Convert.ToString(dr["KontoFirma"]);
                     sDanePliku = sDanePliku + CR_LF + System.Convert.ToString(dr["SWIFTFirma"]);
 
-                    // The beneficiary bank in :57A: is written only when the company SWIFT is
+                    // The beneficiary bank in :57A: is written only when the counterparty SWIFT is
                     // present. Otherwise the tag is followed by 11 spaces.
-                    if (System.Convert.ToString(dr["SWIFTFirma"]) == "")
+                    if (System.Convert.ToString(dr["SWIFTKontrahent"]) == "")
                         sDanePliku = sDanePliku + CR_LF + ":57A:           ";
                     else
                         sDanePliku = sDanePliku + CR_LF + ":57A:" + System.Convert.ToString(dr["SWIFTKontrahent"]);
 
                     sDanePliku = sDanePliku + CR_LF + ":59:" + ks;
                     sDanePliku = sDanePliku + CR_LF + conwert26(System.Convert.ToString(dr["Kontrahent1"])).ToUpper();
+                    sDanePliku = sDanePliku + CR_LF + conwert26(System.Convert.ToString(dr["Kontrahent2"])).ToUpper();
                     sDanePliku = sDanePliku + CR_LF + conwert26(System.Convert.ToString(dr["Kontrahent3"])).ToUpper();
                     sDanePliku = sDanePliku + CR_LF + conwert26(System.Convert.ToString(dr["Kontrahent4"])).ToUpper();
 
@@ -599,7 +600,7 @@ namespace TalveTec
                     sDanePliku = sDanePliku + System.Convert.ToDateTime(dr["Termin"]).ToString("yyyyMMdd") + sSeparator;
 
                     //kwota przelewu w groszach
-                    double amount = System.Convert.ToDouble(dr["Kwota"]) * 100;
+                    double amount = Math.Round(System.Convert.ToDouble(dr["Kwota"]) * 100);
                     sDanePliku = sDanePliku + System.Convert.ToString(amount) + sSeparator;
 
                     //,PL, nie wiem co to
@@ -709,7 +710,7 @@ namespace TalveTec
                     string sOstatnieDodatkoweDane = sylaszczka + sylaszczka;
 
                     if (WelvaNex.CzytajINI("NipWPrzelewie_IB") == "1")
-                        sOstatnieDodatkoweDane = sylaszczka + sNIP + sylaszczka + "\r\n";
+                        sOstatnieDodatkoweDane = sylaszczka + sNIP + sylaszczka;
 
                     if (WelvaNex.CzytajINI("NipWPrzelewie_MBank") == "1")
                         sOstatnieDodatkoweDane = sylaszczka + "REF:/WL!/IDC/" + sNIP + "/" + sylaszczka;
@@ -756,7 +757,7 @@ namespace TalveTec
                     sDanePliku = sDanePliku + System.Convert.ToDateTime(dr["Termin"]).ToString("yyyyMMdd") + sSeparator;
 
                     //kwota przelewu w groszach
-                    double amount = System.Convert.ToDouble(dr["Kwota"]) * 100;
+                    double amount = Math.Round(System.Convert.ToDouble(dr["Kwota"]) * 100);
                     sDanePliku = sDanePliku + System.Convert.ToString(amount) + sSeparator;
 
                     //,PL, nie wiem co to
