@@ -73,7 +73,7 @@ namespace TalveTec
 				}
 
 				// skracam o ostatni enter
-				sLinia = sLinia.Substring(0, sLinia.Length - 2);
+				if (sLinia.Length >= 2) sLinia = sLinia.Substring(0, sLinia.Length - 2);
 
 				ds2.Dispose(); dad2.Dispose();
 
@@ -247,7 +247,7 @@ namespace TalveTec
 					}
 				}
 
-				payments += _str + pomNip2 + " " + pomNip2;
+				payments += _str + pomNip2 + " " + sNip;
 
 
 				// bank kontrahenta
@@ -345,7 +345,7 @@ namespace TalveTec
 				}
 
 				// skracam o ostatni enter
-				sLinia = sLinia.Substring(0, sLinia.Length - 2);
+				if (sLinia.Length >= 2) sLinia = sLinia.Substring(0, sLinia.Length - 2);
 
 				ds2.Dispose(); dad2.Dispose();
 
@@ -837,7 +837,7 @@ namespace TalveTec
 					DateTime tTime = System.Convert.ToDateTime(rw["Termin"]);
 					sLinia += tTime.ToString("yyyyMMdd") + @",";
 					// kwota
-					double nrTabela = Convert.ToDouble(rw["Kwota"]) * 100;
+					double nrTabela = Math.Round(Convert.ToDouble(rw["Kwota"]) * 100);
 					sLinia += Convert.ToString(nrTabela) + @",";
 					// numer rozliczeniowy banku firmy
 					sLinia += BankOperator.MySubstring(Convert.ToString(rw["KontoFirma"]).Replace(" ", ""), 2, 8) + @",";
