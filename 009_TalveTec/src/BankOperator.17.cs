@@ -103,20 +103,20 @@ namespace TalveTec
 						if (BankOperator.MySubstring(L[i], 0, 4) == ":60:")
 						{
 							dwyc = true;
-							// Both branches build the same value. The date is YYMMDD at offset 6,
+							// Both branches build the same value. The date is YYMMDD at offset 5,
 							// so 240131 becomes "2024-01-31", and the currency is the 3 characters
 							// that follow.
-							if (BankOperator.MySubstring(L[i], 6, 3) != "201")
+							if (BankOperator.MySubstring(L[i], 5, 3) != "201")
 							{
-								dt1 = "20" + BankOperator.MySubstring(L[i], 6, 2) + "-" + BankOperator.MySubstring(L[i], 8, 2)
-									+ "-" + BankOperator.MySubstring(L[i], 10, 2);
+								dt1 = "20" + BankOperator.MySubstring(L[i], 5, 2) + "-" + BankOperator.MySubstring(L[i], 7, 2)
+									+ "-" + BankOperator.MySubstring(L[i], 9, 2);
 							}
 							else
 							{
-								dt1 = "20" + BankOperator.MySubstring(L[i], 6, 2) + "-" + BankOperator.MySubstring(L[i], 8, 2)
-									+ "-" + BankOperator.MySubstring(L[i], 10, 2);
+								dt1 = "20" + BankOperator.MySubstring(L[i], 5, 2) + "-" + BankOperator.MySubstring(L[i], 7, 2)
+									+ "-" + BankOperator.MySubstring(L[i], 9, 2);
 							}
-							Waluta = BankOperator.MySubstring(L[i], 12, 3);
+							Waluta = BankOperator.MySubstring(L[i], 11, 3);
 						}
 						if (BankOperator.MySubstring(L[i], 0, 5) == ":60F:")
 						{
@@ -159,7 +159,8 @@ namespace TalveTec
 							cmd.Parameters.Clear();
 							cmd.Parameters.AddWithValue("@DataWyc", dt1);
 							cmd.CommandText = str; cmd.ExecuteNonQuery();
-							DataWyc = pozPLN + pozWAL;
+							cmd.CommandText = "select isnull(max(id), 0) from #sm";
+							DataWyc = Convert.ToInt32(cmd.ExecuteScalar());
 						}
 						if (BankOperator.MySubstring(L[i], 0, 4) == ":64:")
 						{
@@ -167,8 +168,8 @@ namespace TalveTec
 						}
 						// This is a loop, not a branch. Each pass stores the previous position
 						// still pending and reads a new :61: line. It then skips to the next line
-						// starting with ':', which may be another :61:. L[i+1] and that skip run
-						// past the array if the file ends right after a :61: line.
+						// starting with ':', which may be another :61:. If the file ends first, it
+						// stops at the last line and leaves the loop.
 						while (BankOperator.MySubstring(L[i], 0, 4) == ":61:")
 						{
 							if (czyOperacja)
@@ -200,7 +201,7 @@ namespace TalveTec
 							// block runs only when no earlier one matched (czytajKwote is false).
 							// In this first try an 'N' is replaced by the character at offset 14.
 							string t = BankOperator.MySubstring(L[i], 14, 2).Replace("N", BankOperator.MySubstring(L[i], 14, 1));
-							em = ""; tytul = L[i + 1]; iDo = 0; czyOperacja = true; is63 = false;
+							em = ""; kontoKontr = ""; tytul = i + 1 < L.Length ? L[i + 1] : ""; iDo = 0; czyOperacja = true; is63 = false;
 							Boolean czytajKwote = false;
 							string wstawStatus = "";
 							if (BankOperator.MySubstring(t, 0, 1) == "D") wstawStatus = "1"; else wstawStatus = "B";
@@ -365,7 +366,9 @@ namespace TalveTec
 							}
 							// Moves past the :61: line and its continuation lines to the next tag.
 							i++;
-							while (BankOperator.MySubstring(L[i], 0, 1) != ":") i++;
+							while (i < L.Length && BankOperator.MySubstring(L[i], 0, 1) != ":") i++;
+							// A tag other than :61: or :86: is left for the outer loop.
+							if (i >= L.Length || (BankOperator.MySubstring(L[i], 0, 4) != ":61:" && BankOperator.MySubstring(L[i], 0, 4) != ":86:")) { i--; break; }
 						}
 						if (BankOperator.MySubstring(L[i], 0, 4) == ":86:")
 						{
@@ -684,14 +687,14 @@ namespace TalveTec
 
 								em = em.Replace("/BO/", "").Trim();
 							}
-							p = sTmp.ToUpper().IndexOf("Nadawca");
+							p = sTmp.ToUpper().IndexOf("NADAWCA");
 							if (p > -1)
 							{
 								// The counterparty is read from 38 characters after the marker.
-								// These label searches run against ToUpper text with mixed-case
+								// These label searches run against ToUpper text with upper-case
 								// words.
 								p = p + 38;
-								Int32 p1 = sTmp.ToUpper().IndexOf(" Tre", p);
+								Int32 p1 = sTmp.ToUpper().IndexOf(" TRE", Math.Min(p, sTmp.Length));
 								if (p1 > p)
 								{
 									em = BankOperator.MySubstring(sTmp, p, p1 - p);
@@ -702,11 +705,11 @@ namespace TalveTec
 								}
 								em = em.Replace("Nadawca", ""); em = em.Replace(" Tre", "").Trim();
 							}
-							p = sTmp.ToUpper().IndexOf("Adresat");
+							p = sTmp.ToUpper().IndexOf("ADRESAT");
 							if (p > -1)
 							{
 								p = p + 38;
-								Int32 p1 = sTmp.ToUpper().IndexOf(" Tre", p);
+								Int32 p1 = sTmp.ToUpper().IndexOf(" TRE", Math.Min(p, sTmp.Length));
 								if (p1 > p)
 								{
 									em = BankOperator.MySubstring(sTmp, p, p1 - p);
@@ -840,14 +843,14 @@ namespace TalveTec
 								kontoKontr = kontoKontr.Replace("/", "");
 							}
 
-							p = sTmp.ToUpper().IndexOf("Adresat");
+							p = sTmp.ToUpper().IndexOf("ADRESAT");
 							if (p >= 0)
 							{
 								// Takes a fixed 26 characters after the label as the counterparty
 								// account.
 								kontoKontr = BankOperator.MySubstring(sTmp, p + 8, 26);
 							}
-							p = sTmp.ToUpper().IndexOf("Nabywca");
+							p = sTmp.ToUpper().IndexOf("NABYWCA");
 							if (p >= 0)
 							{
 								kontoKontr = BankOperator.MySubstring(sTmp, p + 8, 26);
