@@ -80,10 +80,8 @@ namespace TalveTec
                     sPisz += "\r\n";
                 }
 
-                // Drops the trailing "\r\n" of the last row. With no rows the string is empty and
-                // Substring(0, -2) throws ArgumentOutOfRangeException, so this method needs at
-                // least one payment in the batch.
-                sPisz = sPisz.Substring(0, sPisz.Length - 2);
+                // Drops the trailing "\r\n" of the last row. With no rows the string stays empty.
+                if (sPisz.Length >= 2) sPisz = sPisz.Substring(0, sPisz.Length - 2);
                 ds.Dispose();
                 datsqlData.Dispose();
 
@@ -126,9 +124,8 @@ namespace TalveTec
                     sPisz += "\r\n";
                 }
 
-                // Drops the trailing "\r\n" of the last row. An empty batch makes the length -2
-                // and Substring throws, so at least one payment must be present.
-                sPisz = sPisz.Substring(0, sPisz.Length - 2);
+                // Drops the trailing "\r\n" of the last row. An empty batch leaves the string empty.
+                if (sPisz.Length >= 2) sPisz = sPisz.Substring(0, sPisz.Length - 2);
                 ds.Dispose();
                 datsqlData.Dispose();
 
@@ -195,7 +192,7 @@ namespace TalveTec
                     sPisz += "\r\n";
                 }
 
-                sPisz = sPisz.Substring(0, sPisz.Length - 2);
+                if (sPisz.Length >= 2) sPisz = sPisz.Substring(0, sPisz.Length - 2);
                 ds.Dispose();
                 datsqlData.Dispose();
 
@@ -283,9 +280,9 @@ namespace TalveTec
                         {
                             writer.WriteStartElement("PmtInf", urn);
                             writer.WriteStartElement("PmtInfId", urn);
-                            // Each payment gets its own random 100–998 prefix. Two rows written in
-                            // the same minute can receive the same id.
-                            writer.WriteValue(Convert.ToString(rnd.Next(100, 999)) + "-" + System.DateTime.Now.ToShortDateString() + "-" + System.DateTime.Now.ToShortTimeString()); // indentyfikator instrukcji płatności <= 35                    
+                            // Each payment gets its own random 100–998 prefix followed by its row
+                            // index, so ids within one file do not repeat.
+                            writer.WriteValue(Convert.ToString(rnd.Next(100, 999)) + "-" + Convert.ToString(ds.Tables[0].Rows.IndexOf(row)) + "-" + System.DateTime.Now.ToShortDateString() + "-" + System.DateTime.Now.ToShortTimeString()); // indentyfikator instrukcji płatności <= 35                    
                             writer.WriteEndElement();
                             writer.WriteStartElement("PmtMtd", urn);
                             writer.WriteValue("TRF"); //Metoda płatności TRF - Transfer
@@ -502,10 +499,9 @@ namespace TalveTec
             {
                 string sPisz = "";
                 sPlik = ZnajdzPlik("USD");
-                // Keeps the text from the first "SEPA" onward, so that sKatalog + "\" + sPlik does
-                // not repeat the directory. If sKatalog itself contains "SEPA", the cut happens
-                // inside the directory part instead.
-                int minPosition = sPlik.IndexOf(sFileName);
+                // Keeps the text from the last "SEPA" onward, so that sKatalog + "\" + sPlik does
+                // not repeat the directory.
+                int minPosition = sPlik.LastIndexOf(sFileName);
                 sPlik = sPlik.Substring(minPosition);
 
                 SqlDataAdapter datsqlData = new SqlDataAdapter();
@@ -519,7 +515,7 @@ namespace TalveTec
                     sPisz += "\r\n";
                 }
 
-                sPisz = sPisz.Substring(0, sPisz.Length - 2);
+                if (sPisz.Length >= 2) sPisz = sPisz.Substring(0, sPisz.Length - 2);
                 ds.Dispose();
                 datsqlData.Dispose();
 
@@ -538,7 +534,7 @@ namespace TalveTec
                 sPlik = ZnajdzPlik("USD");
                 // Cuts the returned full path back to the part starting at "SEPA", so it can be
                 // joined with sKatalog again when the file is written.
-                int minPosition = sPlik.IndexOf(sFileName);
+                int minPosition = sPlik.LastIndexOf(sFileName);
                 sPlik = sPlik.Substring(minPosition);
                 SqlDataAdapter datsqlData = new SqlDataAdapter();
                 BankOperator.UstawZapytanieDa(ref datsqlData, lIdPaczki);
@@ -650,7 +646,7 @@ namespace TalveTec
 
                             writer.WriteStartElement("PmtInf", urn);
                             writer.WriteStartElement("PmtInfId", urn);
-                            writer.WriteValue(Convert.ToString(rnd.Next(100, 999)) + "-" + System.DateTime.Now.ToShortDateString() + "-" + System.DateTime.Now.ToShortTimeString()); // indentyfikator instrukcji płatności <= 35                    
+                            writer.WriteValue(Convert.ToString(rnd.Next(100, 999)) + "-" + Convert.ToString(ds.Tables[0].Rows.IndexOf(row)) + "-" + System.DateTime.Now.ToShortDateString() + "-" + System.DateTime.Now.ToShortTimeString()); // indentyfikator instrukcji płatności <= 35                    
                             writer.WriteEndElement();
                             writer.WriteStartElement("PmtMtd", urn);
                             writer.WriteValue("TRF"); //Metoda płatności TRF - Transfer
@@ -742,7 +738,7 @@ namespace TalveTec
                             writer.WriteStartElement("DbtrAgt", urn);
                             writer.WriteStartElement("FinInstnId", urn);
                             writer.WriteStartElement("BIC", urn);
-                            writer.WriteValue(row["SwiftKontrahent"]);
+                            writer.WriteValue(row["SwiftFirma"]);
                             writer.WriteEndElement();
                             writer.WriteEndElement();
                             writer.WriteEndElement();
@@ -803,7 +799,7 @@ namespace TalveTec
                             }
 
                             writer.WriteStartElement("Ctry", urn);
-                            writer.WriteValue(KrajFirmy);
+                            writer.WriteValue(KrajKontrahenta);
                             writer.WriteEndElement();
                             writer.WriteStartElement("AdrLine", urn);
                             writer.WriteValue(row["Kontrahent3"].ToString());
