@@ -112,9 +112,8 @@ namespace TalveTec
                         xw.WriteEndElement();
 
                         xw.WriteStartElement("CreDtTm", Nspace);
-                        // CreDtTm is the culture's short date and long time joined by "T", so its
-                        // format depends on regional settings.
-                        xw.WriteValue(DateTime.Now.ToShortDateString() + "T" + DateTime.Now.ToLongTimeString());
+                        // CreDtTm is written in ISO format, independent of regional settings.
+                        xw.WriteValue(DateTime.Now.ToString("yyyy-MM-dd'T'HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
                         xw.WriteEndElement();
 
                         xw.WriteStartElement("NbOfTxs", Nspace);
