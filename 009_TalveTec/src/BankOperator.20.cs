@@ -41,11 +41,11 @@ namespace TalveTec
                 cmd.Fill(dset);
                 Random r = new Random();
 
-                double kwotaSuma = 0;
+                decimal kwotaSuma = 0;
 
                 foreach (DataRow wiersz in dset.Tables[0].Rows)
                 {
-                    kwotaSuma += Convert.ToDouble(wiersz["Kwota"]);
+                    kwotaSuma += Math.Round(Convert.ToDecimal(wiersz["Kwota"]), 2);
                 }
                 try
                 {
@@ -64,20 +64,17 @@ namespace TalveTec
                         writer.WriteValue(Convert.ToString(r.Next(100, 999)) + "-" + DateTime.Now.ToShortDateString() + "-" + DateTime.Now.ToShortTimeString());
                         writer.WriteEndElement();
                         writer.WriteStartElement("CreDtTm", xmlnsValue);
-                        // The creation timestamp is built from culture-dependent short date and
-                        // long time strings joined by "T". It matches the ISO form only when the
-                        // local culture prints dates as yyyy-MM-dd.
-                        writer.WriteValue(DateTime.Now.ToShortDateString() + "T" + DateTime.Now.ToLongTimeString());
+                        // The creation timestamp uses the culture-independent sortable ISO form.
+                        writer.WriteValue(DateTime.Now.ToString("s"));
                         writer.WriteEndElement();
                         writer.WriteStartElement("NbOfTxs", xmlnsValue);
                         // The header transaction count is the number of rows in the batch, and the
-                        // header control sum is the unrounded total from the first pass.
+                        // header control sum is the total of the rounded amounts from the first pass.
                         writer.WriteValue(dset.Tables[0].Rows.Count);
                         writer.WriteEndElement();
                         writer.WriteStartElement("CtrlSum", xmlnsValue);
-                        // kwotaSuma is a double, so the header sum is written with whatever
-                        // precision the addition left. Each block below writes its own amount
-                        // rounded to two places.
+                        // kwotaSuma is a decimal sum of amounts rounded to two places, the same
+                        // way each block below rounds its own amount.
                         writer.WriteValue(kwotaSuma);
                         writer.WriteEndElement();
                         writer.WriteStartElement("InitgPty", xmlnsValue);
@@ -113,9 +110,8 @@ namespace TalveTec
                         writer.WriteEndElement();
                         writer.WriteEndElement();
 
-                        // i counts rows from 1 and is written as NbOfTxs in each payment block.
-                        // The third block therefore carries 3, even though each block holds
-                        // exactly one transaction.
+                        // i counts rows from 1 and is written into each payment block id.
+                        // Each block holds exactly one transaction.
                         int i = 0;
 
                         foreach (DataRow wiersz in dset.Tables[0].Rows)
@@ -129,9 +125,9 @@ namespace TalveTec
 
                             writer.WriteStartElement("PmtInf", xmlnsValue);
                             writer.WriteStartElement("PmtInfId", xmlnsValue);
-                            // Each payment block gets its own random id in the same form as the
-                            // message id, so uniqueness within the file is not enforced.
-                            writer.WriteValue(Convert.ToString(r.Next(100, 999)) + "-" + DateTime.Now.ToShortDateString() + "-" + DateTime.Now.ToShortTimeString());
+                            // Each payment block id starts with the row number, followed by a random
+                            // part in the same form as the message id, so ids differ within the file.
+                            writer.WriteValue(Convert.ToString(i) + "-" + Convert.ToString(r.Next(100, 999)) + "-" + DateTime.Now.ToShortDateString() + "-" + DateTime.Now.ToShortTimeString());
                             writer.WriteEndElement();
                             writer.WriteStartElement("PmtMtd", xmlnsValue);
                             writer.WriteValue("TRF");
@@ -140,7 +136,7 @@ namespace TalveTec
                             writer.WriteValue("true");
                             writer.WriteEndElement();
                             writer.WriteStartElement("NbOfTxs", xmlnsValue);
-                            writer.WriteValue(i);
+                            writer.WriteValue(1);
                             writer.WriteEndElement();
                             writer.WriteStartElement("CtrlSum", xmlnsValue);
                             // The block control sum is this row's own amount, which matches the
