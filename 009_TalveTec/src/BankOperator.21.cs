@@ -83,7 +83,7 @@ namespace TalveTec
                     sRet = sRet + dt.ToString("yyyyMMdd") + ",";
                     // The amount is written in hundredths with no decimal separator, so a Kwota of
                     // 12.5 becomes 1250.
-                    double d = Convert.ToDouble(drPaczka["Kwota"]) * 100;
+                    double d = Math.Round(Convert.ToDouble(drPaczka["Kwota"]) * 100);
                     sRet = sRet + Convert.ToString(d) + ",";
                     // The 8 characters starting at index 2 of the company account fill this field,
                     // the same cut as is used for the counterparty account below.
@@ -330,15 +330,16 @@ namespace TalveTec
                     sRet = sRet + crlf + ":52A:/A/" + Convert.ToString(drPaczka["KontoFirma"]);
                     sRet = sRet + crlf + Convert.ToString(drPaczka["SWIFTFirma"]);
 
-                    // When the company SWIFT code is empty, :57A: gets blank padding instead of
-                    // the counterparty code.
-                    if (Convert.ToString(drPaczka["SWIFTFirma"]) == "")
+                    // When the counterparty SWIFT code is empty, :57A: gets blank padding instead
+                    // of the counterparty code.
+                    if (Convert.ToString(drPaczka["SWIFTKontrahent"]) == "")
                         sRet = sRet + crlf + ":57A:           ";
                     else
                         sRet = sRet + crlf + ":57A:" + Convert.ToString(drPaczka["SWIFTKontrahent"]);
 
                     sRet = sRet + crlf + ":59:" + sKontoKontrahent;
                     sRet = sRet + crlf + conwert26(Convert.ToString(drPaczka["Kontrahent1"])).ToUpper();
+                    sRet = sRet + crlf + conwert26(Convert.ToString(drPaczka["Kontrahent2"])).ToUpper();
                     sRet = sRet + crlf + conwert26(Convert.ToString(drPaczka["Kontrahent3"])).ToUpper();
                     sRet = sRet + crlf + conwert26(Convert.ToString(drPaczka["Kontrahent4"])).ToUpper();
                     sRet = sRet + crlf + ":70:" + conwert26(Convert.ToString(drPaczka["Szczegol1"])).ToUpper();
@@ -415,7 +416,7 @@ namespace TalveTec
                 {
                     sRet = sRet + "\r\n";
                 }
-                sRet = sRet.Substring(0, sRet.Length - 2);
+                if (sRet.Length >= 2) sRet = sRet.Substring(0, sRet.Length - 2);
 
                 dsPaczka.Dispose();
                 da.Dispose();
@@ -427,8 +428,8 @@ namespace TalveTec
             }
 
             /// <summary>
-            /// Writes one PmtInf block per row. The group header and each block carry the total row
-            /// count and the total amount of the whole batch.
+            /// Writes one PmtInf block per row. The group header carries the total row count and the
+            /// total amount of the whole batch, and each block carries its own single transaction.
             /// </summary>
             public string[] DajDanePlikuWAL(ref System.Data.SqlClient.SqlConnection cnn)
             {
@@ -447,10 +448,10 @@ namespace TalveTec
 
                 // The control sum is collected before writing starts because GrpHdr, which needs
                 // it, comes first in the document.
-                double sumaKwot = 0;
+                decimal sumaKwot = 0;
                 foreach (DataRow drPaczka in dsPaczka.Tables[0].Rows)
                 {
-                    sumaKwot += Convert.ToDouble(drPaczka["Kwota"]);
+                    sumaKwot += Math.Round(Convert.ToDecimal(drPaczka["Kwota"]), 2);
                 }
                 var rnd = new System.Random();
 
@@ -516,13 +517,13 @@ namespace TalveTec
                             {
                                 string krajBanku = PobierzKrajePoSwift(dsRow["SWIFTFirma"].ToString()).KrajBanku;
                                 string kontoFirmy = dsRow["KontoFirma"].ToString().Replace(" ", "");
-                                string krajBankuOdbiorcy = PobierzKrajePoSwift(dsRow["SWIFTFirma"].ToString()).KrajBanku;
+                                string krajBankuOdbiorcy = PobierzKrajePoSwift(dsRow["SWIFTKontrahent"].ToString()).KrajBanku;
                                 string kontoOdbiorcy = dsRow["KontoKontrahent"].ToString().Replace(" ", "");
 
                                 writer.WriteStartElement("PmtInf", ns);
 
                                 writer.WriteStartElement("PmtInfId", ns);
-                                writer.WriteValue(Convert.ToString(rnd.Next(100, 999)) + "-" + DateTime.Now.ToShortDateString() + "-" + DateTime.Now.ToShortTimeString());
+                                writer.WriteValue(Convert.ToString(rnd.Next(100, 999)) + "-" + DateTime.Now.ToShortDateString() + "-" + DateTime.Now.ToShortTimeString() + "-" + dsPaczka.Tables[0].Rows.IndexOf(dsRow));
                                 writer.WriteEndElement();
                                 writer.WriteStartElement("PmtMtd", ns);
                                 writer.WriteValue("DD");
@@ -531,10 +532,10 @@ namespace TalveTec
                                 writer.WriteValue("false");
                                 writer.WriteEndElement();
                                 writer.WriteStartElement("NbOfTxs", ns);
-                                writer.WriteValue(dsPaczka.Tables[0].Rows.Count);
+                                writer.WriteValue(1);
                                 writer.WriteEndElement();
                                 writer.WriteStartElement("CtrlSum", ns);
-                                writer.WriteValue(sumaKwot);
+                                writer.WriteValue(Math.Round(Convert.ToDecimal(dsRow["Kwota"]), 2));
                                 writer.WriteEndElement();
 
 
@@ -565,7 +566,7 @@ namespace TalveTec
 
                                 writer.WriteStartElement("Cdtr", ns);
                                 writer.WriteStartElement("Nm", ns);
-                                writer.WriteValue(dsRow["Kontrahent1"].ToString());
+                                writer.WriteValue(dsRow["Firma1"].ToString());
                                 writer.WriteEndElement();
                                 writer.WriteEndElement();
 
@@ -629,24 +630,12 @@ namespace TalveTec
                                 writer.WriteValue(mndtID);
                                 writer.WriteEndElement();
                                 writer.WriteStartElement("DtOfSgntr", ns);
-                                // DtOfSgntr is the row creation date in the local short date
+                                // DtOfSgntr is the row creation date in the ISO yyyy-MM-dd
                                 // format.
-                                writer.WriteValue(Convert.ToDateTime(dsRow["DataUtworzenia"]).ToShortDateString().ToString());
+                                writer.WriteValue(Convert.ToDateTime(dsRow["DataUtworzenia"]).ToString("yyyy-MM-dd"));
                                 writer.WriteEndElement();
                                 writer.WriteStartElement("AmdmntInd", ns);
-                                writer.WriteValue("true");
-                                writer.WriteEndElement();
-                                writer.WriteStartElement("AmdmntInfDtls", ns);
-                                writer.WriteStartElement("OrgnlMndtId", ns);
-                                writer.WriteValue("original UMR");
-                                writer.WriteEndElement();
-                                writer.WriteStartElement("OrgnlDbtrAgt", ns);
-                                writer.WriteStartElement("FinInstnId", ns);
-                                writer.WriteStartElement("BIC", ns);
-                                writer.WriteValue(dsRow["SWIFTFirma"].ToString());
-                                writer.WriteEndElement();
-                                writer.WriteEndElement();
-                                writer.WriteEndElement();
+                                writer.WriteValue("false");
                                 writer.WriteEndElement();
                                 writer.WriteEndElement();
                                 writer.WriteEndElement();
@@ -792,7 +781,7 @@ namespace TalveTec
                 {
                     sRet = sRet + "\r\n";
                 }
-                sRet = sRet.Substring(0, sRet.Length - 2);
+                if (sRet.Length >= 2) sRet = sRet.Substring(0, sRet.Length - 2);
 
                 dsPaczka.Dispose();
                 da.Dispose();
