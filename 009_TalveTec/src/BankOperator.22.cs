@@ -31,10 +31,10 @@ namespace TalveTec
                 DataSet ds = new DataSet();
                 da.Fill(ds);
 
-                double dSuma = 0d;
+                decimal dSuma = 0m;
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
-                    dSuma += Convert.ToDouble(row["Kwota"]);
+                    dSuma += Math.Round(Convert.ToDecimal(row["Kwota"]), 2);
                 }
 
                 // One Random instance serves both the message id and each payment-information id
@@ -66,9 +66,8 @@ namespace TalveTec
                         writer.WriteValue(ds.Tables[0].Rows.Count);
                         writer.WriteEndElement();
                         writer.WriteStartElement("CtrlSum", ns);
-                        // Control sum is accumulated as double, so it can differ in the last
-                        // digits from the sum of the rounded decimal amounts written per
-                        // transaction.
+                        // Control sum is the decimal sum of the amounts rounded as each
+                        // transaction writes them.
                         writer.WriteValue(dSuma);
                         writer.WriteEndElement();
                         writer.WriteStartElement("InitgPty", ns);
@@ -99,17 +98,16 @@ namespace TalveTec
                             string sKontoKontrahenta = row["KontoKontrahent"].ToString().Replace(" ", "");
 
                             writer.WriteStartElement("PmtInf", ns);
-                            // Each row gets its own PmtInf block, yet NbOfTxs and CtrlSum inside
-                            // it repeat the totals of the whole batch, not of the single
-                            // transaction.
-                            writer.WriteElementString("PmtInfId", ns, Convert.ToString(rnd.Next(100, 999)) + "-" + DateTime.Now.ToShortDateString() + "-" + DateTime.Now.ToShortTimeString());
+                            // Each row gets its own PmtInf block, and NbOfTxs and CtrlSum inside
+                            // it describe that single transaction.
+                            writer.WriteElementString("PmtInfId", ns, Convert.ToString(rnd.Next(100, 999)) + "-" + DateTime.Now.ToShortDateString() + "-" + DateTime.Now.ToShortTimeString() + "-" + ds.Tables[0].Rows.IndexOf(row));
                             writer.WriteElementString("PmtMtd", ns, "DD");
                             writer.WriteElementString("BtchBookg", ns, "false");
                             writer.WriteStartElement("NbOfTxs", ns);
-                            writer.WriteValue(ds.Tables[0].Rows.Count);
+                            writer.WriteValue(1);
                             writer.WriteEndElement();
                             writer.WriteStartElement("CtrlSum", ns);
-                            writer.WriteValue(dSuma);
+                            writer.WriteValue(Math.Round(Convert.ToDecimal(row["Kwota"]), 2));
                             writer.WriteEndElement();
 
                             writer.WriteStartElement("PmtTpInf", ns);
@@ -129,7 +127,7 @@ namespace TalveTec
                             writer.WriteElementString("ReqdColltnDt", ns, bTermin ? dtTermin.ToString("yyyy-MM-dd") : DateTime.Now.ToString("yyyy-MM-dd"));
 
                             writer.WriteStartElement("Cdtr", ns);
-                            writer.WriteElementString("Nm", ns, row["Kontrahent1"].ToString());
+                            writer.WriteElementString("Nm", ns, row["Firma1"].ToString());
                             writer.WriteEndElement();
 
                             writer.WriteStartElement("CdtrAcct", ns);
@@ -181,18 +179,9 @@ namespace TalveTec
                             // unchanged.
                             if (sMandat.Length > 5) sMandat = sMandat.Substring(sMandat.Length - 5);
                             writer.WriteElementString("MndtId", ns, sMandat);
-                            // Signature date uses the culture-dependent short date format, unlike
-                            // ReqdColltnDt, which is fixed to yyyy-MM-dd.
-                            writer.WriteElementString("DtOfSgntr", ns, Convert.ToDateTime(row["DataUtworzenia"]).ToShortDateString());
-                            writer.WriteElementString("AmdmntInd", ns, "true");
-                            writer.WriteStartElement("AmdmntInfDtls", ns);
-                            writer.WriteElementString("OrgnlMndtId", ns, "original UMR");
-                            writer.WriteStartElement("OrgnlDbtrAgt", ns);
-                            writer.WriteStartElement("FinInstnId", ns);
-                            writer.WriteElementString("BIC", ns, row["SWIFTFirma"].ToString());
-                            writer.WriteEndElement();
-                            writer.WriteEndElement();
-                            writer.WriteEndElement();
+                            // Signature date uses yyyy-MM-dd, like ReqdColltnDt.
+                            writer.WriteElementString("DtOfSgntr", ns, Convert.ToDateTime(row["DataUtworzenia"]).ToString("yyyy-MM-dd"));
+                            writer.WriteElementString("AmdmntInd", ns, "false");
                             writer.WriteEndElement();
                             writer.WriteEndElement();
 
