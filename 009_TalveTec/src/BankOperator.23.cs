@@ -109,12 +109,12 @@ namespace TalveTec
             if (MySubstring(aFilePropTmp[i], 0, 4) == ":60:") // ... M 10611 22 PLN B ...
             {
               b60 = true;
-              // The date is yymmdd at 6, turned into yyyy-mm-dd. The currency follows at 12.
-              if (MySubstring(aFilePropTmp[i], 6, 3) != "201") // Saldo poczatkowe jest ujemne  :60:,00A111012PLNxxx
-                sData = "20" + MySubstring(aFilePropTmp[i], 6, 2) + "-" + MySubstring(aFilePropTmp[i], 8, 2) + "-" + MySubstring(aFilePropTmp[i], 10, 2);
+              // The date is yymmdd at 5, turned into yyyy-mm-dd. The currency follows at 11.
+              if (MySubstring(aFilePropTmp[i], 5, 3) != "201") // Saldo poczatkowe jest ujemne  :60:,00A111012PLNxxx
+                sData = "20" + MySubstring(aFilePropTmp[i], 5, 2) + "-" + MySubstring(aFilePropTmp[i], 7, 2) + "-" + MySubstring(aFilePropTmp[i], 9, 2);
               else
-                sData = "20" + MySubstring(aFilePropTmp[i], 6, 2) + "-" + MySubstring(aFilePropTmp[i], 8, 2) + "-" + MySubstring(aFilePropTmp[i], 10, 2);
-              sWaluta = MySubstring(aFilePropTmp[i], 12, 3);
+                sData = "20" + MySubstring(aFilePropTmp[i], 5, 2) + "-" + MySubstring(aFilePropTmp[i], 7, 2) + "-" + MySubstring(aFilePropTmp[i], 9, 2);
+              sWaluta = MySubstring(aFilePropTmp[i], 11, 3);
             }
             if (MySubstring(aFilePropTmp[i], 0, 5) == ":60F:") // ... M 10611 22 PLN B ... ze stopki (AHK)
             {
@@ -154,10 +154,10 @@ namespace TalveTec
                 cmd.Parameters.AddWithValue("@DataWyc", sData);
                 cmd.ExecuteNonQuery();
               }
-              // MaxId is the number of entries counted so far. The next :62F: updates only rows
+              // MaxId is the highest id in #sm so far. The next :62F: updates only rows
               // with a higher id, so each statement's rows get that statement's closing date.
-              // Suppressed entries are counted too.
-              MaxId = IloscPLN + IloscZL;
+              cmd.CommandText = "select isnull(max(id), 0) from #sm";
+              MaxId = Convert.ToInt32(cmd.ExecuteScalar());
             }
             if (MySubstring(aFilePropTmp[i], 0, 4) == ":64:") // Sprawdza czy Waluatowa pozycja jest OK.
             {
@@ -387,6 +387,7 @@ namespace TalveTec
               // This skips the :61: continuation lines up to the next tagged line.
               i++;
               while (i < aFilePropTmp.Length && MySubstring(aFilePropTmp[i], 0, 1) != ":") i++;
+              if (i >= aFilePropTmp.Length || (MySubstring(aFilePropTmp[i], 0, 4) != ":61:" && MySubstring(aFilePropTmp[i], 0, 4) != ":86:")) { i--; break; }
             }
             // A :86: line completes the pending :61: entry. KontoSet is cleared so the entry is
             // not written a second time.
@@ -732,11 +733,11 @@ namespace TalveTec
                 Tytul = Tytul.Replace("/OB4/", "");
                 Tytul = Tytul.Replace("/BO/", "").Trim();
               }
-              iPos = sLiniaS.ToUpper().IndexOf("Nadawca");
+              iPos = sLiniaS.ToUpper().IndexOf("NADAWCA");
               if (iPos > -1)
               {
                 iPos += 38; // w ciągu szzegółów
-                int iPos2 = sLiniaS.ToUpper().IndexOf(" Tre", iPos);
+                int iPos2 = sLiniaS.ToUpper().IndexOf(" TRE", iPos);
                 if (iPos2 > iPos)
                 {
                   Tytul = MySubstring(sLiniaS, iPos, iPos2 - iPos);
@@ -748,11 +749,11 @@ namespace TalveTec
                 Tytul = Tytul.Replace("Nadawca", "");
                 Tytul = Tytul.Replace(" Tre", "").Trim();
               }
-              iPos = sLiniaS.ToUpper().IndexOf("Adresat");
+              iPos = sLiniaS.ToUpper().IndexOf("ADRESAT");
               if (iPos > -1)
               {
                 iPos += 38; // w ciągu szzegółów
-                int iPos2 = sLiniaS.ToUpper().IndexOf(" Tre", iPos);
+                int iPos2 = sLiniaS.ToUpper().IndexOf(" TRE", iPos);
                 if (iPos2 > iPos)
                 {
                   Tytul = MySubstring(sLiniaS, iPos, iPos2 - iPos);
@@ -892,12 +893,12 @@ namespace TalveTec
                 NrKontr = NrKontr.Replace("/", "");
 
               }
-              iPos = sLiniaS.ToUpper().IndexOf("Adresat");
+              iPos = sLiniaS.ToUpper().IndexOf("ADRESAT");
               if (iPos >= 0)
               {
                 NrKontr = MySubstring(sLiniaS, iPos + 8, 26);
               }
-              iPos = sLiniaS.ToUpper().IndexOf("Nabywca");
+              iPos = sLiniaS.ToUpper().IndexOf("NABYWCA");
               if (iPos >= 0)
               {
                 NrKontr = MySubstring(sLiniaS, iPos + 8, 26);
