@@ -7,6 +7,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Linq;
 using System.Net.Http;
 using System.Security.Cryptography;
@@ -144,22 +145,21 @@ namespace TalveTec
             ZleceniodawcaRachunek="PL"+ZleceniodawcaRachunek;
           string ZleceniodawcaSWIFT = Convert.ToString(Prom["SWIFTFirma"]);
           // Characters 3 to 10 of the cleaned account number, for example "10901014" from
-          // "61109010140000071219812874". A number shorter than 10 characters after trimming
-          // throws here, outside the send try block, and ends the whole method.
-          string ZleceniodawcaClearingID_2_8 = Convert.ToString(Prom["KontoFirma"]).Replace(" ", string.Empty)
-                  .Trim("PL".ToCharArray()).Substring(2, 8);
+          // "61109010140000071219812874". A shorter number gives what is there.
+          string ZleceniodawcaClearingID_2_8 = new string(Convert.ToString(Prom["KontoFirma"]).Replace(" ", string.Empty)
+                  .Trim("PL".ToCharArray()).Skip(2).Take(8).ToArray());
           // Rows with xxx equal to "0" get their own Id wrapped in markers appended to the title,
           // so the transfer can be matched back to the row.
           string dodinf = Prom["xxx"].ToString() == "0" ? Convert.ToString("xxx" + Prom["Id"] + "xxx") : "";
-          // The dot is swapped for a comma before parsing, so parsing relies on a culture that
-          // uses a decimal comma. Rounding to two places uses banker's rounding, so 12.345 becomes
-          // 12.34.
-          decimal Kwota = Decimal.Round(Convert.ToDecimal(Prom["Kwota"].ToString().Replace(".", ",")), 2);
+          // The comma is swapped for a dot and the value is read with the invariant culture,
+          // whatever the current culture. Rounding to two places uses banker's rounding, so
+          // 12.345 becomes 12.34.
+          decimal Kwota = Decimal.Round(Convert.ToDecimal(Prom["Kwota"].ToString().Replace(",", "."), CultureInfo.InvariantCulture), 2);
           string Kontrahent_SWIFT_BIC = Convert.ToString(Prom["SWIFTKontrahent"]);
-          string Kontrahent_ClearingID_2_8 = Convert.ToString(Prom["KontoKontrahent"])
+          string Kontrahent_ClearingID_2_8 = new string(Convert.ToString(Prom["KontoKontrahent"])
                   .Replace(" ", string.Empty)
                   .Trim("PL".ToCharArray())
-                  .Substring(2, 8);
+                  .Skip(2).Take(8).ToArray());
           string Nazwa_KH = Convert.ToString(Prom["Kontrahent1"]) + WelvaNex.ZamienNieDozwoloneSQLZnaki(Convert.ToString(Prom["Kontrahent2"]));
           string[] Adres_KH = new string[] { Convert.ToString(Prom["Kontrahent3"]) + " ", Convert.ToString(Prom["Kontrahent4"]) };
           // Unlike the company account, spaces are removed after trimming and no "PL" is added
@@ -313,7 +313,7 @@ namespace TalveTec
               if (e.ToString().Contains("swift firm"))
               {
                 MessageBox.Show("Przelew: \nBeneficjent: " + Convert.ToString(Prom["Kontrahent1"])
-                                                 + "\nKwota: " + Decimal.Round(Convert.ToDecimal(Prom["Kwota"].ToString().Replace(".", ",")), 2).ToString()
+                                                 + "\nKwota: " + Decimal.Round(Convert.ToDecimal(Prom["Kwota"].ToString().Replace(",", "."), CultureInfo.InvariantCulture), 2).ToString()
                                                  + "\nTermin: " + Convert.ToString(Prom["Termin"])
                                                  + "\nNie został wysłany z powodu niepoprawnego numeru SWIFT firmy.",
                                                  "Wysyłanie nie powiodło się...", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -321,7 +321,7 @@ namespace TalveTec
               if (e.ToString().Contains("swift kontrahenta"))
               {
                 MessageBox.Show("Przelew: \nBeneficjent: " + Convert.ToString(Prom["Kontrahent1"])
-                                                  + "\nKwota: " + Decimal.Round(Convert.ToDecimal(Prom["Kwota"].ToString().Replace(".", ",")), 2).ToString() + " PLN"
+                                                  + "\nKwota: " + Decimal.Round(Convert.ToDecimal(Prom["Kwota"].ToString().Replace(",", "."), CultureInfo.InvariantCulture), 2).ToString() + " PLN"
                                                   + "\nTermin: " + Convert.ToString(Prom["Termin"])
                                                   + "\nNie został wysłany z powodu niepoprawnego numeru SWIFT kontrahenta.",
                                                   "Wysyłanie nie powiodło się...", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -329,7 +329,7 @@ namespace TalveTec
               if (e.ToString().Contains("Rachunek kontrahenta"))
               {
                 MessageBox.Show("Przelew: \nBeneficjent: " + Convert.ToString(Prom["Kontrahent1"])
-                                                  + "\nKwota: " + Decimal.Round(Convert.ToDecimal(Prom["Kwota"].ToString().Replace(".", ",")), 2).ToString() + " PLN"
+                                                  + "\nKwota: " + Decimal.Round(Convert.ToDecimal(Prom["Kwota"].ToString().Replace(",", "."), CultureInfo.InvariantCulture), 2).ToString() + " PLN"
                                                   + "\nTermin: " + Convert.ToString(Prom["Termin"])
                                                   + "\nNie został wysłany z powodu niepoprawnego numer rachunku kontrahenta.",
                                                   "Wysyłanie nie powiodło się...", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -337,7 +337,7 @@ namespace TalveTec
               if (e.ToString().Contains("Kraj zleceniodawcy"))
               {
                 MessageBox.Show("Przelew: \nBeneficjent: " + Convert.ToString(Prom["Kontrahent1"])
-                                                  + "\nKwota: " + Decimal.Round(Convert.ToDecimal(Prom["Kwota"].ToString().Replace(".", ",")), 2).ToString() + " PLN"
+                                                  + "\nKwota: " + Decimal.Round(Convert.ToDecimal(Prom["Kwota"].ToString().Replace(",", "."), CultureInfo.InvariantCulture), 2).ToString() + " PLN"
                                                   + "\nTermin: " + Convert.ToString(Prom["Termin"])
                                                   + "\nNie został wysłany z powodu niepoprawnego kraju zleceniodawcy. Wybierz 'Swift definicje' z menu 'kartoteki' i uzupełnij kraj.",
                                                   "Wysyłanie nie powiodło się...", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -345,7 +345,7 @@ namespace TalveTec
               if (e.ToString().Contains("Kraj zamieszkania"))
               {
                 MessageBox.Show("Przelew: \nBeneficjent: " + Convert.ToString(Prom["Kontrahent1"])
-                                                  + "\nKwota: " + Decimal.Round(Convert.ToDecimal(Prom["Kwota"].ToString().Replace(".", ",")), 2).ToString() + " PLN"
+                                                  + "\nKwota: " + Decimal.Round(Convert.ToDecimal(Prom["Kwota"].ToString().Replace(",", "."), CultureInfo.InvariantCulture), 2).ToString() + " PLN"
                                                   + "\nTermin: " + Convert.ToString(Prom["Termin"])
                                                   + "\nNie został wysłany z powodu niepoprawnego kraju zamieszkania. Wybierz 'Swift definicje' z menu 'kartoteki' i uzupełnij kraj.",
                                                   "Wysyłanie nie powiodło się...", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -353,7 +353,7 @@ namespace TalveTec
               if (e.ToString().Contains("Kraj beneficjenta"))
               {
                 MessageBox.Show("Przelew: \nBeneficjent: " + Convert.ToString(Prom["Kontrahent1"])
-                                                  + "\nKwota: " + Decimal.Round(Convert.ToDecimal(Prom["Kwota"].ToString().Replace(".", ",")), 2).ToString() + " PLN"
+                                                  + "\nKwota: " + Decimal.Round(Convert.ToDecimal(Prom["Kwota"].ToString().Replace(",", "."), CultureInfo.InvariantCulture), 2).ToString() + " PLN"
                                                   + "\nTermin: " + Convert.ToString(Prom["Termin"])
                                                   + "\nNie został wysłany z powodu niepoprawnego kraju beneficjent. Wybierz 'Swift definicje' z menu 'kartoteki' i uzupełnij kraj.", "Wysyłanie nie powiodło się...",
                                                   MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
