@@ -86,8 +86,9 @@ namespace TalveTec
             ds.Dispose();
             da.Dispose();
 
-            // This strips the trailing CRLF. An empty package makes Substring throw.
-            srec = srec.Substring(0, srec.Length - 2);// remove last newline
+            // This strips the trailing CRLF. An empty package leaves the string empty.
+            if (srec.Length >= 2)
+                srec = srec.Substring(0, srec.Length - 2);// remove last newline
 
             string[] s = new string[1] { srec };
             return s;
