@@ -221,6 +221,7 @@ namespace TalveTec
                 }
                 catch (Exception exp)
                 {
+                    bReturn = false;
                     if (System.Windows.Forms.MessageBox.Show("Wystąpiły błędy: \n\n" + exp.Message + "\n\n W linii" + new System.Diagnostics.StackTrace(exp, true).GetFrame(0).GetFileLineNumber().ToString() + "\n\nWyświetlić szczegóły?", "Błąd...", MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Hand) == System.Windows.Forms.DialogResult.No)
                     {
 
