@@ -268,10 +268,10 @@ namespace TalveTec
 
                     DateTime d = Convert.ToDateTime(r["Termin"]);
                     srec = srec + d.ToString("yyyyMMdd") + ",";
-                    double w = Convert.ToDouble(r["Kwota"]) * (100);
-                    // The product comes from a double multiplication, so a value such as
-                    // 1234.0000000001 can appear in the output.
-                    srec = srec + Convert.ToString(w) + ",";
+                    decimal w = Convert.ToDecimal(r["Kwota"]) * (100);
+                    // The product is a decimal, written as a whole number without a culture
+                    // specific separator.
+                    srec = srec + w.ToString("0", System.Globalization.CultureInfo.InvariantCulture) + ",";
 
                     // Characters 2 to 9 of each account are used as its bank routing number. The
                     // recipient's is taken only when the account is longer than 10 characters.
