@@ -232,10 +232,11 @@ namespace TalveTec
                             }
                         }
                     }
-                // A CRLF separates data lines, and it goes before every payment except the first.
+                // A CRLF separates data lines, and it goes before every payment except the first
+                // when no header line precedes it.
                 // bFirst is cleared inside the field loop, so it only changes once at least one
                 // format row has been visited.
-                var bFirst = true;
+                var bFirst = sPlik == @"";
 
                 foreach (DataRow kwotation in zbior.Tables[0].Rows)
                 {
@@ -367,11 +368,11 @@ namespace TalveTec
                             {
                                 sPlik +=
                                     WelvaNex.WstawWCudzyslowy(
-                                        conwert26(Convert.ToString(kwotation[@"Firma1"]))) + sSeparator;
+                                        conwert26(Convert.ToString(kwotation[@"Firma4"]))) + sSeparator;
                             }
                             else
                             {
-                                sPlik += conwert26(Convert.ToString(kwotation[@"Firma1"])) + sSeparator;
+                                sPlik += conwert26(Convert.ToString(kwotation[@"Firma4"])) + sSeparator;
                             }
                         }
 
@@ -883,10 +884,10 @@ namespace TalveTec
                             sPlik += Convert.ToString(kwotation[@"KontoKontrahent"]).Replace(" ", "") + sSeparator;
                         }
 
-                        // Only a field named exactly "Termin" is filled here, and the value is
-                        // written using the current culture's default date text. Any
-                        // bracketed-format variant produces a header entry but no value.
-                        if (dataRow[@"NazwaPola"].ToString() == @"Termin")
+                        // Any field whose name contains "Termin" is filled here, and the value is
+                        // written using the current culture's default date text. A bracketed
+                        // format in the name is not applied.
+                        if (dataRow[@"NazwaPola"].ToString().Contains(@"Termin"))
                         {
                             sPlik += kwotation[@"Termin"].ToString() + sSeparator;
                         }
@@ -964,11 +965,11 @@ namespace TalveTec
                             {
                                 sPlik +=
                                     WelvaNex.WstawWCudzyslowy(
-                                        conwert26(Convert.ToString(kwotation[@"Firma1"]))) + sSeparator;
+                                        conwert26(Convert.ToString(kwotation[@"Firma4"]))) + sSeparator;
                             }
                             else
                             {
-                                sPlik += conwert26(Convert.ToString(kwotation[@"Firma1"])) + sSeparator;
+                                sPlik += conwert26(Convert.ToString(kwotation[@"Firma4"])) + sSeparator;
                             }
                         }
 
