@@ -385,15 +385,15 @@ namespace TalveTec
 					d_tmp = d_tmp + am + BankOperator.MySubstring(System.Convert.ToString(dr["BankKontrahent"]), 0, 34) + am + " ";
 					d_tmp = d_tmp + am + ZamienCudzyslowyNaApostrofy(System.Convert.ToString(dr["Kontrahent1"]) + "???");
 					d_tmp = d_tmp + ZamienCudzyslowyNaApostrofy(System.Convert.ToString(dr["Kontrahent3"]) + "???");
-					d_tmp = d_tmp + ZamienCudzyslowyNaApostrofy(System.Convert.ToString(dr["Kontrahent4"]) + am + " ");
+					d_tmp = d_tmp + ZamienCudzyslowyNaApostrofy(System.Convert.ToString(dr["Kontrahent4"])) + am + " ";
 					d_tmp = d_tmp + am + System.Convert.ToString(dr["KontoKontrahent"]) + am + " 1 ";
 					// Fixed two decimals with a dot. 5 gives "5.00" and 1234.5 gives "1234.50",
 					// whatever the Windows decimal separator is.
 					d_tmp = d_tmp + System.Convert.ToDouble(dr["Kwota"]).ToString("########0.00").Replace(",", ".") + " ";
 					d_tmp = d_tmp + am + BankOperator.MySubstring(System.Convert.ToString(dr["BankFirma"]), 0, 35) + am + " ";
-					d_tmp = d_tmp + ZamienCudzyslowyNaApostrofy(am + System.Convert.ToString(dr["Firma1"]) + "???");
+					d_tmp = d_tmp + am + ZamienCudzyslowyNaApostrofy(System.Convert.ToString(dr["Firma1"]) + "???");
 					d_tmp = d_tmp + ZamienCudzyslowyNaApostrofy(System.Convert.ToString(dr["Firma3"]) + "???");
-					d_tmp = d_tmp + ZamienCudzyslowyNaApostrofy(System.Convert.ToString(dr["Firma4"]) + am + " ");
+					d_tmp = d_tmp + ZamienCudzyslowyNaApostrofy(System.Convert.ToString(dr["Firma4"])) + am + " ";
 					d_tmp = d_tmp + am + System.Convert.ToString(dr["KontoFirma"]) + am + " ";
 
 					if (czysp == "true")
@@ -434,8 +434,8 @@ namespace TalveTec
 							szczegol = szczegol + BankOperator.MySubstring(System.Convert.ToString(dr["Szczegol4"]), 0, 35);
 
 
-						if (szczegol.Length > 32)
-							szczegol = BankOperator.MySubstring(szczegol, 0, 32);
+						if (szczegol.Length > 140)
+							szczegol = BankOperator.MySubstring(szczegol, 0, 140);
 
 
 						// Splits the details into four 35-character segments joined by "|".
@@ -468,13 +468,13 @@ namespace TalveTec
 					d_tmp = d_tmp + am + System.Convert.ToString(dr["Kontrahent1"]) + "???";
 
 					d_tmp = d_tmp + System.Convert.ToString(dr["Kontrahent3"]) + "???";
-					// Each record ends with CRLF. The last one is removed after the loop, so at
-					// least one row is needed for that cut.
+					// Each record ends with CRLF. The last one is removed after the loop; an empty
+					// batch leaves the text empty.
 					d_tmp = d_tmp + System.Convert.ToString(dr["Kontrahent4"]) + am + " " + am + "N" + am + " " + am + am + "\r\n";
 				}
 
 				// uciac ostatnie enter
-				d_tmp = d_tmp.Substring(0, d_tmp.Length - 2);
+				if (d_tmp.Length >= 2) d_tmp = d_tmp.Substring(0, d_tmp.Length - 2);
 
 				// zamkniecie zbioru
 				ds.Dispose();
@@ -563,7 +563,7 @@ namespace TalveTec
 				string ret = s;
 				s = ret.Replace(@"""", "'");
 
-				return ret;
+				return s;
 			}
 			#endregion
 		}
@@ -823,7 +823,7 @@ namespace TalveTec
 				}
 
 				// uciac ostatnie enter
-				d_tmp = d_tmp.Substring(0, d_tmp.Length - 2);
+				if (d_tmp.Length >= 2) d_tmp = d_tmp.Substring(0, d_tmp.Length - 2);
 
 				// zamkniecie zbioru
 				ds.Dispose();

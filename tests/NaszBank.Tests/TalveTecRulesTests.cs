@@ -98,5 +98,13 @@ namespace NaszBank.Tests
             Assert.Equal("", BankOperator.KwotaDoZnaku("PLN 5"));
             Assert.Equal("", BankOperator.MySubstring(":61:", 10, 4));
         }
+
+        [Fact]
+        public void Videotel14NameQuotesBecomeApostrophes()
+        {
+            var videotel = new BankOperator.Videotel14("");
+
+            Assert.Equal("Firma 'ABC'", videotel.ZamienCudzyslowyNaApostrofy("Firma \"ABC\""));
+        }
     }
 }
