@@ -314,9 +314,9 @@ namespace TalveTec
                     DateTime dTermin = Convert.ToDateTime(row["Termin"]);
                     sZawartoscPliku += dTermin.ToString("yyyyMMdd") + ",";			//termin
 
-                    // The amount is written in grosze, so 12.34 becomes 1234. It is formatted with
-                    // the current culture because Convert.ToString is used.
-                    double dKwota = Convert.ToDouble(row["Kwota"]) * 100;
+                    // The amount is written in grosze, so 12.34 becomes 1234. It is rounded to
+                    // whole grosze, so no decimal separator is written.
+                    double dKwota = Math.Round(Convert.ToDouble(row["Kwota"]) * 100);
                     sZawartoscPliku += Convert.ToString(dKwota) + ",";	        		//kwota*100
 
                     sZawartoscPliku += "0,";							// SWIFT BANK FIRMY PUSTY
@@ -355,9 +355,8 @@ namespace TalveTec
                 ds.Dispose();
                 dba.Dispose();
 
-                // This drops the final "\r\n". With no rows the string is empty, and Substring
-                // with length -2 throws ArgumentOutOfRangeException.
-                sZawartoscPliku = sZawartoscPliku.Substring(0, sZawartoscPliku.Length - 2);
+                // This drops the final "\r\n". With no rows the string stays empty.
+                if (sZawartoscPliku.Length >= 2) sZawartoscPliku = sZawartoscPliku.Substring(0, sZawartoscPliku.Length - 2);
 
                 string[] arRes = { sZawartoscPliku };
 
@@ -543,18 +542,19 @@ namespace TalveTec
                     sZawartoscPliku += endl + ":52A:/A/" + Convert.ToString(row["KontoFirma"]);
                     sZawartoscPliku += endl + Convert.ToString(row["SWIFTFirma"]);
 
-                    // The :57A: branch tests the company's SWIFT code, not the contractor's. An
+                    // The :57A: branch tests the contractor's SWIFT code. An
                     // empty one writes 11 spaces.
-                    if (Convert.ToString(row["SWIFTFirma"]) == "") 
+                    if (Convert.ToString(row["SWIFTKontrahent"]) == "") 
                         sZawartoscPliku += endl + ":57A:           ";
                     else
                         sZawartoscPliku += endl + ":57A:" + Convert.ToString(row["SWIFTKontrahent"]);
                     
                     sZawartoscPliku += endl + ":59:" + sKontoKontrah;
                     
-                    // Kontrahent2 is not written into :59:. The three lines written are uppercased
-                    // and passed through conwert26.
+                    // All four name lines are written into :59:, uppercased and passed through
+                    // conwert26.
                     sZawartoscPliku += endl + BankOperator.conwert26(Convert.ToString(row["Kontrahent1"])).ToUpper();
+                    sZawartoscPliku += endl + BankOperator.conwert26(Convert.ToString(row["Kontrahent2"])).ToUpper();
                     sZawartoscPliku += endl + BankOperator.conwert26(Convert.ToString(row["Kontrahent3"])).ToUpper();
                     sZawartoscPliku += endl + BankOperator.conwert26(Convert.ToString(row["Kontrahent4"])).ToUpper();
 
@@ -879,7 +879,7 @@ namespace TalveTec
                     DateTime dTermin = Convert.ToDateTime(row["Termin"]);
                     sZawartoscPliku += dTermin.ToString("yyyyMMdd") + ",";			//termin
 
-                    double dKwota = Convert.ToDouble(row["Kwota"]) * 100;
+                    double dKwota = Math.Round(Convert.ToDouble(row["Kwota"]) * 100);
                     sZawartoscPliku += Convert.ToString(dKwota) + ",";	        		//kwota*100
                     string sKontoFirmy = Convert.ToString(row["KontoFirma"]).Trim().Replace("PL", "");
                     // The field written here is characters 2 to 9 of the company account after
@@ -994,7 +994,7 @@ namespace TalveTec
                         // Any "|" inside the segments is removed because "|" is used to split rest
                         // into up to four sub-lines.
                         rest = rest.Replace("|", ""); 
-                        sZawartoscPliku += BankOperator.MySubstring(rest, 0, 36) + "|" + BankOperator.MySubstring(rest, 36, 35) + "|" + BankOperator.MySubstring(rest, 70, 35) + "|" + BankOperator.MySubstring(rest, 105, 35);
+                        sZawartoscPliku += BankOperator.MySubstring(rest, 0, 36) + "|" + BankOperator.MySubstring(rest, 36, 35) + "|" + BankOperator.MySubstring(rest, 71, 35) + "|" + BankOperator.MySubstring(rest, 106, 35);
                         sZawartoscPliku += sPodiuszek + ",";
                     }
                     else
@@ -1031,9 +1031,8 @@ namespace TalveTec
                 ds.Dispose();
                 dba.Dispose();
                 log.Log("MC5" + sZawartoscPliku, "", "", "DajDanePlikuPLN");
-                // This drops the final "\r\n". With no rows the string is empty and Substring
-                // throws ArgumentOutOfRangeException.
-                sZawartoscPliku = sZawartoscPliku.Substring(0, sZawartoscPliku.Length - 2);
+                // This drops the final "\r\n". With no rows the string stays empty.
+                if (sZawartoscPliku.Length >= 2) sZawartoscPliku = sZawartoscPliku.Substring(0, sZawartoscPliku.Length - 2);
 
                 string[] arRes = { sZawartoscPliku };
                 
