@@ -381,6 +381,7 @@ namespace TalveTec
                     {
 
 
+                        bPierwszy = false;
                         sRet = sRet + s1 + ":01:" + DateTime.Now.ToString("yyyyMMdd");
                         sRet = sRet + s1 + ":02:" + Convert.ToString(dSuma).Replace(",", ".");
                         sRet = sRet + s1 + ":03:" + Convert.ToString(iLiczba);
@@ -417,13 +418,14 @@ namespace TalveTec
                     sRet = sRet + s1 + ":52A:/A/" + Convert.ToString(r["KontoFirma"]);
 
                     sRet = sRet + s1 + Convert.ToString(r["SWIFTFirma"]);
-                    if (Convert.ToString(r["SWIFTFirma"]) == "")
+                    if (Convert.ToString(r["SWIFTKontrahent"]) == "")
                         sRet = sRet + s1 + ":57A:           ";
                     else
                         sRet = sRet + s1 + ":57A:" + Convert.ToString(r["SWIFTKontrahent"]);
 
                     sRet = sRet + s1 + ":59:" + sKonto;
                     sRet = sRet + s1 + conwert26(Convert.ToString(r["Kontrahent1"])).ToUpper();
+                    sRet = sRet + s1 + conwert26(Convert.ToString(r["Kontrahent2"])).ToUpper();
                     sRet = sRet + s1 + conwert26(Convert.ToString(r["Kontrahent3"])).ToUpper();
                     sRet = sRet + s1 + conwert26(Convert.ToString(r["Kontrahent4"])).ToUpper();
 
