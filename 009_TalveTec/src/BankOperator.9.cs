@@ -164,13 +164,14 @@ namespace TalveTec
                     rStr += ApplicationNewLine + ":52A:/A/" + Convert.ToString(dr["KontoFirma"]);
                     rStr += ApplicationNewLine + Convert.ToString(dr["SWIFTFirma"]);
                     //:57A:
-                    if (Convert.ToString(dr["SWIFTFirma"]) == "")
+                    if (Convert.ToString(dr["SWIFTKontrahent"]) == "")
                         rStr += ApplicationNewLine + ":57A:           ";
                     else
                         rStr += ApplicationNewLine + ":57A:" + Convert.ToString(dr["SWIFTKontrahent"]);
                     //:59:
                     rStr += ApplicationNewLine + ":59:" + account;
                     rStr += ApplicationNewLine + conwert26(Convert.ToString(dr["Kontrahent1"])).ToUpper();
+                    rStr += ApplicationNewLine + conwert26(Convert.ToString(dr["Kontrahent2"])).ToUpper();
                     rStr += ApplicationNewLine + conwert26(Convert.ToString(dr["Kontrahent3"])).ToUpper();
                     rStr += ApplicationNewLine + conwert26(Convert.ToString(dr["Kontrahent4"])).ToUpper();
                     //:70:
@@ -339,6 +340,7 @@ namespace TalveTec
                             string StrnM = BankOperator.MySubstring(lines[c], 14, 2).Replace("N", BankOperator.MySubstring(lines[c], 14, 1));
                             bool tm = false;
                             string f = "";
+                            Kwota = "";
 
                             if (BankOperator.MySubstring(StrnM, 0, 1) == "D")
                                 f = "1";
@@ -418,8 +420,8 @@ namespace TalveTec
                             }
 
                             // Only f == "0", a credit mark, gets the leading minus sign; a debit
-                            // (f == "1") is stored unsigned. If no D or C matched, Kwota keeps the
-                            // previous entry's value.
+                            // (f == "1") is stored unsigned. If no D or C matched, Kwota stays
+                            // empty.
                             if (f == "0")
                                 Kwota = "-" + Kwota;
                             Kwota = Kwota.Replace(",", ".");
@@ -433,8 +435,10 @@ namespace TalveTec
                             // later tag line runs past the array and throws, which aborts the
                             // whole import through the outer catch.
                             do { c++; } while (BankOperator.MySubstring(lines[c], 0, 1) != ":");
+                            // Any other tag than :86: is left for the for loop's c++ to land on.
+                            if (BankOperator.MySubstring(lines[c], 0, 4) != ":86:") c--;
                         }
-                        // After the skip, c points at the next tag line, so the :86: check runs in
+                        // After the skip, c points at a :86: tag line, so the :86: check runs in
                         // the same pass; the :86: block ends on c-- so the for loop's c++ lands on
                         // the next tag.
                         if (BankOperator.MySubstring(lines[c], 0, 4) == ":86:")
@@ -478,6 +482,7 @@ namespace TalveTec
                             else
                                 Tytul = BankOperator.MySubstring(AL, 0, 199);
 
+                            Kontrahent = "";
                             iPos = AL.ToUpper().IndexOf("ZLECENIODAWCA:");
                             // The counterparty runs from after the 14-character keyword up to
                             // "DETALE:", or 199 characters when that is absent.
@@ -642,9 +647,9 @@ namespace TalveTec
                     rStr += "110,";
                     DateTime dt = Convert.ToDateTime(dr["Termin"]);
                     rStr += dt.ToString("yyyyMMdd") + ",";
-                    // The amount is written in hundredths, e.g. 12.34 becomes 1234; the double
-                    // multiplication can leave a fraction in the written value.
-                    double d = Convert.ToDouble(dr["Kwota"]) * 100;
+                    // The amount is written in hundredths, e.g. 12.34 becomes 1234, rounded to
+                    // whole hundredths.
+                    double d = Math.Round(Convert.ToDouble(dr["Kwota"]) * 100);
                     rStr += Convert.ToString(d) + ",";
                     rStr += ",";
                     rStr += ",";
@@ -841,13 +846,14 @@ namespace TalveTec
                     rStr += ApplicationNewLine + ":52A:/A/" + Convert.ToString(dr["KontoFirma"]);
                     rStr += ApplicationNewLine + Convert.ToString(dr["SWIFTFirma"]);
                     //:57A:
-                    if (Convert.ToString(dr["SWIFTFirma"]) == "")
+                    if (Convert.ToString(dr["SWIFTKontrahent"]) == "")
                         rStr += ApplicationNewLine + ":57A:           ";
                     else
                         rStr += ApplicationNewLine + ":57A:" + Convert.ToString(dr["SWIFTKontrahent"]);
                     //:59:
                     rStr += ApplicationNewLine + ":59:" + account;
                     rStr += ApplicationNewLine + conwert26(Convert.ToString(dr["Kontrahent1"])).ToUpper();
+                    rStr += ApplicationNewLine + conwert26(Convert.ToString(dr["Kontrahent2"])).ToUpper();
                     rStr += ApplicationNewLine + conwert26(Convert.ToString(dr["Kontrahent3"])).ToUpper();
                     rStr += ApplicationNewLine + conwert26(Convert.ToString(dr["Kontrahent4"])).ToUpper();
                     //:70:
