@@ -47,9 +47,9 @@ namespace TalveTec
                     KontoKontrahent = Convert.ToString(row["KontoKontrahent"]).Replace(" ", "");
                     sOut = sOut + "110,";
                     sOut = sOut + Convert.ToDateTime(row["Termin"]).ToString("yyyyMMdd") + ",";
-                    // Amount is written in grosze, so 12.34 becomes 1234. A fractional result
-                    // after multiplying is written as it stands, with no rounding.
-                    Double kw = Convert.ToDouble(row["Kwota"]) * 100;
+                    // Amount is written in grosze, so 12.34 becomes 1234, rounded to whole
+                    // grosze.
+                    Double kw = Math.Round(Convert.ToDouble(row["Kwota"]) * 100);
                     sOut = sOut + Convert.ToString(kw) + ",";
                     // Characters 2 to 9 of the company account are the bank sort code; for a
                     // 26-digit account this skips the two check digits.
@@ -101,10 +101,10 @@ namespace TalveTec
                         // the end of the title. The statement readers look for this marker to find
                         // the payment's position.
                         if (Convert.ToString(row["xxx"]) == "0")
-                            txt = txt + MySubstring(Convert.ToString(row["Szczegol4"]), 0, 35 - dl - 1) + "xxx" + Convert.ToString(row["Id"]) + "xxx";
+                            txt = MySubstring(txt + MySubstring(Convert.ToString(row["Szczegol4"]), 0, 35 - dl - 1), 0, 35 - dl) + "xxx" + Convert.ToString(row["Id"]) + "xxx";
                         else txt = txt + MySubstring(Convert.ToString(row["Szczegol4"]), 0, 35);
-                        // The whole /TXT/ part, marker included, is cut to 35 characters, so a
-                        // long second detail line can push out the Id marker.
+                        // The whole /TXT/ part, marker included, is cut to 35 characters; the
+                        // detail lines are shortened before the Id marker, so it stays.
                         txt = MySubstring(txt, 0, 35);
                         NaPrzelewie = NaPrzelewie + txt;
                         sOut = sOut + NaPrzelewie;
@@ -199,11 +199,11 @@ namespace TalveTec
                     sOut = sOut + cudzysłów + MySubstring(Convert.ToString(row["Szczegol2"]), 0, 35) + cudzysłów + ";";
                     sOut = sOut + cudzysłów + MySubstring(Convert.ToString(row["Szczegol3"]), 0, 35) + cudzysłów + ";";
                     // The Id marker goes on the fourth detail field after 25 characters of
-                    // Szczegol3, so Szczegol3 appears in two fields.
+                    // Szczegol4.
                     if (Convert.ToString(row["xxx"]) == "0")
-                        sOut = sOut + cudzysłów + MySubstring(Convert.ToString(row["Szczegol3"]), 0, 25) + "xxx" + Convert.ToString(row["Id"]) + "xxx" + cudzysłów + ";";
+                        sOut = sOut + cudzysłów + MySubstring(Convert.ToString(row["Szczegol4"]), 0, 25) + "xxx" + Convert.ToString(row["Id"]) + "xxx" + cudzysłów + ";";
                     else
-                        sOut = sOut + cudzysłów + MySubstring(Convert.ToString(row["Szczegol3"]), 0, 35) + cudzysłów + ";";
+                        sOut = sOut + cudzysłów + MySubstring(Convert.ToString(row["Szczegol4"]), 0, 35) + cudzysłów + ";";
                     sOut = sOut + cudzysłów + cudzysłów + ";";
                     sOut = sOut + cudzysłów + cudzysłów + ";";
                     sOut = sOut + cudzysłów + "14" + cudzysłów;
