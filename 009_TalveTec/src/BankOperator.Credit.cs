@@ -81,7 +81,8 @@ namespace TalveTec
                         // the statement number used for the entry lines after them.
                         if (s1.Length <= 80)
                         {
-                            reker = s1.Substring(43, 4);
+                            if (s1.Length >= 47)
+                                reker = s1.Substring(43, 4);
                             continue;
                         }
                         s1 = s1.Replace("^", "\"");
