@@ -75,10 +75,9 @@ namespace TalveTec
                     string kontoFirma = row["KontoFirma"].ToString().Replace("PL", "");
                     string kontoKontrahent = Convert.ToString(row["KontoKontrahent"]).Replace(" ", "");
                     DateTime termin = Convert.ToDateTime(row["Termin"]);
-                    // The amount is written in hundredths, so 123.45 becomes 12345. It comes from
-                    // a double, so the written value is whatever Convert.ToString produces for
-                    // that product.
-                    double kwota = Convert.ToDouble(row["Kwota"]) * 100d;
+                    // The amount is written in hundredths, so 123.45 becomes 12345, rounded to
+                    // whole hundredths.
+                    double kwota = Math.Round(Convert.ToDouble(row["Kwota"]) * 100d);
                     dane += "110,";
                     dane = dane + termin.ToString("yyyyMMdd") + ",";
                     dane = dane + Convert.ToString(kwota) + ",";
@@ -442,8 +441,9 @@ namespace TalveTec
                     dane = dane + cudzyslow + Convert.ToString(row["Waluta"]) + cudzyslow + " \r\n";
                 }
                 // This cuts only the final CRLF, so a trailing space remains. With no rows, dane
-                // is empty and Substring throws.
-                dane = dane.Substring(0, dane.Length - 2);
+                // stays empty.
+                if (dane.Length > 2)
+                    dane = dane.Substring(0, dane.Length - 2);
                 ds.Dispose();
                 da.Dispose();
                 wynik = new string[] { dane };
@@ -575,13 +575,14 @@ namespace TalveTec
                                             {
                                                 kraj = wyciag.ReportPositions[poz].Kraj.ToString() + s_KontoFirma.Replace(" ", string.Empty).Trim(new char[] { 'P', 'L' });
                                             }
-                                            szczegol = wyciag.ReportPositions[poz].Szczegol?.ToString().Replace("'", "").Replace("(", "").Replace(")", "").Replace("|", " ");
+                                            szczegol = wyciag.ReportPositions[poz].Szczegol?.ToString().Replace("'", "").Replace("(", "").Replace(")", "").Replace("|", " ") ?? "";
                                             szczegol = szczegol.Replace("PRZELEW PRZYCHODZ?CY", "").Replace("PRZEKSI?GOWANIE VAT", "").Replace("Z R-ku:", "").Replace("Na R-ku", "");
-                                            idPozycji = (object)wyciag.ReportPositions[poz].IdPozycji == null ? "0" : wyciag.ReportPositions[poz].IdPozycji.ToString().Replace("xxx", "");
+                                            idPozycji = (object)wyciag.ReportPositions[poz].IdPozycji == null ? "0" : wyciag.ReportPositions[poz].IdPozycji.ToString();
                                             if (!idPozycji.Contains("xxx"))
                                             {
                                                 idPozycji = "0";
                                             }
+                                            idPozycji = idPozycji.Replace("xxx", "");
                                             dodatkowe = "brak";
                                             referenceNumber = wyciag.ReportPositions[poz].ReferenceNumber;
                                             sSql = "set nocount on set dateformat ymd insert into #sm (IdSystemu, Kwota,Kontrahent,Szczegol,Waluta,KontoKontrahenta,IdPozycji,DataWyc,NrWyc,KontoFirmy,Dodatkowe,ReferenceNumber, DataOperacji) values (" + idSystemu.ToString() + ",@Kwota,@Kontrahent,@Szczegol,@Waluta,@KontoKontrahenta,@IdPozycji,@DataWyc,@NrWyc,@KontoFirmy,@Dodatkowe, @ReferenceNumber, @DataOperacji)";
