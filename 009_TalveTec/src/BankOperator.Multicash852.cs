@@ -143,7 +143,7 @@ namespace TalveTec
                         // currency totals below.
                         if (dataTransakcji != "20        ")
                         {
-                            sSQLCommand = "ins+ert into #sm (IdSystemu, Kwota,Kontrahent,Szczegol,Waluta,KontoKontrahenta,IdPozycji,DataWyc,NrWyc,KontoFirmy) values ("
+                            sSQLCommand = "insert into #sm (IdSystemu, Kwota,Kontrahent,Szczegol,Waluta,KontoKontrahenta,IdPozycji,DataWyc,NrWyc,KontoFirmy) values ("
                                 + "@IdSystemu,"
                                 + "@Kwota,"
                                 + "@Kontrahent,"
@@ -291,9 +291,9 @@ namespace TalveTec
                     linia += "110,";
                     DateTime date = Convert.ToDateTime(row["Termin"]);
                     linia += date.ToString("yyyyMMdd") + ",";
-                    // The amount is written in grosz, e.g. 12.34 becomes 1234. Because this is a
-                    // double, the product can carry binary rounding error into the text.
-                    double kw = Convert.ToDouble(row["Kwota"]) * 100;
+                    // The amount is written in grosz, e.g. 12.34 becomes 1234, rounded to whole
+                    // grosz.
+                    double kw = Math.Round(Convert.ToDouble(row["Kwota"]) * 100);
                     linia += Convert.ToString(kw) + ",";
                     // Characters 2 to 9 of the company account. For a domestic account number
                     // these follow the two check digits, e.g. the 8 digits after "12" in "12
@@ -409,7 +409,7 @@ namespace TalveTec
                 }
                 aDataSet.Dispose();
                 aSQLDataAdapter.Dispose();
-                linia = linia.Substring(0, linia.Length - 2);
+                if (linia.Length >= 2) linia = linia.Substring(0, linia.Length - 2);
                 string[] tab = new string[1] { linia };
                 return tab;
             }
@@ -559,15 +559,15 @@ namespace TalveTec
                     linia += enter + ":52A:/A/" + Convert.ToString(row["KontoFirma"]);
                     linia += enter + Convert.ToString(row["SWIFTFirma"]);
 
-                    // When the company has no SWIFT code, :57A: is filled with 11 spaces and the
-                    // counterparty SWIFT code is not written.
-                    if (Convert.ToString(row["SWIFTFirma"]) == "") linia += enter + ":57A:           "; else linia += enter + ":57A:" + Convert.ToString(row["SWIFTKontrahent"]);
+                    // When the counterparty has no SWIFT code, :57A: is filled with 11 spaces.
+                    if (Convert.ToString(row["SWIFTKontrahent"]) == "") linia += enter + ":57A:           "; else linia += enter + ":57A:" + Convert.ToString(row["SWIFTKontrahent"]);
 
                     //Pole ‘Rachunek beneficjenta’:59:
                     linia += enter + ":59:" + konto;
 
                     //Pole ‘Nazwa i adres beneficjenta’:59:
                     linia += enter + BankOperator.conwert26(Convert.ToString(row["Kontrahent1"])).ToUpper();
+                    linia += enter + BankOperator.conwert26(Convert.ToString(row["Kontrahent2"])).ToUpper();
                     linia += enter + BankOperator.conwert26(Convert.ToString(row["Kontrahent3"])).ToUpper();
                     linia += enter + BankOperator.conwert26(Convert.ToString(row["Kontrahent4"])).ToUpper();
 
