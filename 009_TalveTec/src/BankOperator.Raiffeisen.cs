@@ -117,15 +117,16 @@ namespace TalveTec {
                     // Company SWIFT code follows on its own line under tag 52A, even when empty.
                     Wynik_Wew += Poczatek + System.Convert.ToString(oRow["SWIFTFirma"]);
                     //Tag 57
-                    if (System.Convert.ToString(oRow["SWIFTFirma"]) == "")
+                    if (System.Convert.ToString(oRow["SWIFTKontrahent"]) == "")
                         Wynik_Wew += Poczatek + ":57A:           ";
                     else Wynik_Wew += Poczatek + ":57A:" + System.Convert.ToString(oRow["SWIFTKontrahent"]);
                     // Beneficiary account is written as stored, with no conversion.
                     String srb = System.Convert.ToString(oRow["KontoKontrahent"]);
                     //Tag 59
                     Wynik_Wew += Poczatek + ":59:" + srb;
-                    // Kontrahent2 is never written into tag 59.
+                    // All four beneficiary name lines follow the account in tag 59.
                     Wynik_Wew += Poczatek + BankOperator.conwert26(System.Convert.ToString(oRow["Kontrahent1"])).ToUpper();
+                    Wynik_Wew += Poczatek + BankOperator.conwert26(System.Convert.ToString(oRow["Kontrahent2"])).ToUpper();
                     Wynik_Wew += Poczatek + BankOperator.conwert26(System.Convert.ToString(oRow["Kontrahent3"])).ToUpper();
                     Wynik_Wew += Poczatek + BankOperator.conwert26(System.Convert.ToString(oRow["Kontrahent4"])).ToUpper();
                     //Tag 70
