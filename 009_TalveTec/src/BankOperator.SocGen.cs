@@ -285,9 +285,11 @@ namespace TalveTec
                     sOut = sOut + Convert.ToString(row["Kontrahent2"]) + tab;
                     sOut = sOut + Convert.ToString(row["Kontrahent3"]) + tab;
                     sOut = sOut + Convert.ToString(row["Kontrahent4"]) + tab;
-                    // Unlike the PLN file, there is no length check here: a payee account shorter
-                    // than 10 characters throws.
-                    sOut = sOut + Convert.ToString(row["KontoKontrahent"]).Substring(2, 8) + tab;
+                    // A payee account shorter than 10 characters is written whole.
+                    if (Convert.ToString(row["KontoKontrahent"]).Length >= 10)
+                        sOut = sOut + Convert.ToString(row["KontoKontrahent"]).Substring(2, 8) + tab;
+                    else
+                        sOut = sOut + Convert.ToString(row["KontoKontrahent"]) + tab;
                     sOut = sOut + Convert.ToString(row["KontoKontrahent"]) + tab;
                     sOut = sOut + Convert.ToString(row["BankKontrahent"]) + tab + tab + tab + tab; //BankKontrahent
                     sOut = sOut + Convert.ToString(row["Szczegol1"]) + tab;
