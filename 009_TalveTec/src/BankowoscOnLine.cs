@@ -3,6 +3,7 @@ using LanteDex.DataStructures;
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -102,10 +103,10 @@ namespace TalveTec
 							// The marker is built only when the "xxx" column is exactly "0". Every
 							// other value gives an empty reference.
 							string text11 = ((!(dataRow2["xxx"].ToString() == "0")) ? "" : Convert.ToString("xxx" + dataRow2["Id"] + "xxx"));
-							// The dot is replaced with a comma so the conversion reads the decimal
-							// part under a comma-decimal culture. Example: "1234.5" becomes
-							// "1234,5", which parses to 1234.50 after rounding to 2 places.
-							decimal sum = Math.Round(Convert.ToDecimal(dataRow2["Kwota"].ToString().Replace(".", ",")), 2);
+							// The comma is replaced with a dot and the value is read with the
+							// invariant culture, whatever the current culture. Example: "1234,5"
+							// becomes "1234.5", which parses to 1234.50 after rounding to 2 places.
+							decimal sum = Math.Round(Convert.ToDecimal(dataRow2["Kwota"].ToString().Replace(",", "."), CultureInfo.InvariantCulture), 2);
 							string beneficiaryBankSwiftCode = Convert.ToString(dataRow2["SWIFTKontrahent"]);
 							string beneficiaryClientIdFrom2To8 = Convert.ToString(dataRow2["KontoKontrahent"]).Replace(" ", string.Empty).Trim('P', 'L')
 								.Substring(2, 8);
@@ -180,35 +181,35 @@ namespace TalveTec
 							// shows several dialogs.
 							if (ex.ToString().Contains("swift firm"))
 							{
-								DialogResult dialogResult = MessageBox.Show("Przelew: \nBeneficjent: " + Convert.ToString(dataRow2["Kontrahent1"]) + "\nKwota: " + Math.Round(Convert.ToDecimal(dataRow2["Kwota"].ToString().Replace(".", ",")), 2) + "\nTermin: " + Convert.ToString(dataRow2["Termin"]) + "\nNie został wysłany z powodu niepoprawnego numeru SWIFT firmy.", "Wysyłanie nie powiodło się...", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+								DialogResult dialogResult = MessageBox.Show("Przelew: \nBeneficjent: " + Convert.ToString(dataRow2["Kontrahent1"]) + "\nKwota: " + Math.Round(Convert.ToDecimal(dataRow2["Kwota"].ToString().Replace(",", "."), CultureInfo.InvariantCulture), 2) + "\nTermin: " + Convert.ToString(dataRow2["Termin"]) + "\nNie został wysłany z powodu niepoprawnego numeru SWIFT firmy.", "Wysyłanie nie powiodło się...", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 							}
 							if (ex.ToString().Contains("swift kontrahenta"))
 							{
-								DialogResult dialogResult = MessageBox.Show("Przelew: \nBeneficjent: " + Convert.ToString(dataRow2["Kontrahent1"]) + "\nKwota: " + Math.Round(Convert.ToDecimal(dataRow2["Kwota"].ToString().Replace(".", ",")), 2) + " PLN\nTermin: " + Convert.ToString(dataRow2["Termin"]) + "\nNie został wysłany z powodu niepoprawnego numeru SWIFT kontrahenta.", "Wysyłanie nie powiodło się...", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+								DialogResult dialogResult = MessageBox.Show("Przelew: \nBeneficjent: " + Convert.ToString(dataRow2["Kontrahent1"]) + "\nKwota: " + Math.Round(Convert.ToDecimal(dataRow2["Kwota"].ToString().Replace(",", "."), CultureInfo.InvariantCulture), 2) + " PLN\nTermin: " + Convert.ToString(dataRow2["Termin"]) + "\nNie został wysłany z powodu niepoprawnego numeru SWIFT kontrahenta.", "Wysyłanie nie powiodło się...", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 							}
 							if (ex.ToString().Contains("Rachunek kontrahenta"))
 							{
-								DialogResult dialogResult = MessageBox.Show("Przelew: \n\tBeneficjent: " + Convert.ToString(dataRow2["Kontrahent1"]) + "\n\tKwota: " + Math.Round(Convert.ToDecimal(dataRow2["Kwota"].ToString().Replace(".", ",")), 2) + " PLN\n\tTermin: " + Convert.ToString(dataRow2["Termin"]) + "\nNie został wysłany z powodu niepoprawnego numer rachunku kontrahenta.", "Wysyłanie nie powiodło się...", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+								DialogResult dialogResult = MessageBox.Show("Przelew: \n\tBeneficjent: " + Convert.ToString(dataRow2["Kontrahent1"]) + "\n\tKwota: " + Math.Round(Convert.ToDecimal(dataRow2["Kwota"].ToString().Replace(",", "."), CultureInfo.InvariantCulture), 2) + " PLN\n\tTermin: " + Convert.ToString(dataRow2["Termin"]) + "\nNie został wysłany z powodu niepoprawnego numer rachunku kontrahenta.", "Wysyłanie nie powiodło się...", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 							}
 							if (ex.ToString().Contains("Kraj zleceniodawcy"))
 							{
-								DialogResult dialogResult = MessageBox.Show("Przelew: \nBeneficjent: " + Convert.ToString(dataRow2["Kontrahent1"]) + "\nKwota: " + Math.Round(Convert.ToDecimal(dataRow2["Kwota"].ToString().Replace(".", ",")), 2) + " PLN\nTermin: " + Convert.ToString(dataRow2["Termin"]) + "\nNie został wysłany z powodu niepoprawnego kraju zleceniodawcy. Wybierz 'Swift definicje' z menu 'kartoteki' i uzupełnij kraj.", "Wysyłanie nie powiodło się...", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+								DialogResult dialogResult = MessageBox.Show("Przelew: \nBeneficjent: " + Convert.ToString(dataRow2["Kontrahent1"]) + "\nKwota: " + Math.Round(Convert.ToDecimal(dataRow2["Kwota"].ToString().Replace(",", "."), CultureInfo.InvariantCulture), 2) + " PLN\nTermin: " + Convert.ToString(dataRow2["Termin"]) + "\nNie został wysłany z powodu niepoprawnego kraju zleceniodawcy. Wybierz 'Swift definicje' z menu 'kartoteki' i uzupełnij kraj.", "Wysyłanie nie powiodło się...", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 							}
 							if (ex.ToString().Contains("Kraj zamieszkania"))
 							{
-								DialogResult dialogResult = MessageBox.Show("Przelew: \nBeneficjent: " + Convert.ToString(dataRow2["Kontrahent1"]) + "\nKwota: " + Math.Round(Convert.ToDecimal(dataRow2["Kwota"].ToString().Replace(".", ",")), 2) + " PLN\nTermin: " + Convert.ToString(dataRow2["Termin"]) + "\nNie został wysłany z powodu niepoprawnego kraju zamieszkania. Wybierz 'Swift definicje' z menu 'kartoteki' i uzupełnij kraj.", "Wysyłanie nie powiodło się...", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+								DialogResult dialogResult = MessageBox.Show("Przelew: \nBeneficjent: " + Convert.ToString(dataRow2["Kontrahent1"]) + "\nKwota: " + Math.Round(Convert.ToDecimal(dataRow2["Kwota"].ToString().Replace(",", "."), CultureInfo.InvariantCulture), 2) + " PLN\nTermin: " + Convert.ToString(dataRow2["Termin"]) + "\nNie został wysłany z powodu niepoprawnego kraju zamieszkania. Wybierz 'Swift definicje' z menu 'kartoteki' i uzupełnij kraj.", "Wysyłanie nie powiodło się...", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 							}
 							if (ex.ToString().Contains("Kraj beneficjenta"))
 							{
-								DialogResult dialogResult = MessageBox.Show("Przelew: \nBeneficjent: " + Convert.ToString(dataRow2["Kontrahent1"]) + "\nKwota: " + Math.Round(Convert.ToDecimal(dataRow2["Kwota"].ToString().Replace(".", ",")), 2) + " PLN\nTermin: " + Convert.ToString(dataRow2["Termin"]) + "\nNie został wysłany z powodu niepoprawnego kraju beneficjent. Wybierz 'Swift definicje' z menu 'kartoteki' i uzupełnij kraj.", "Wysyłanie nie powiodło się...", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+								DialogResult dialogResult = MessageBox.Show("Przelew: \nBeneficjent: " + Convert.ToString(dataRow2["Kontrahent1"]) + "\nKwota: " + Math.Round(Convert.ToDecimal(dataRow2["Kwota"].ToString().Replace(",", "."), CultureInfo.InvariantCulture), 2) + " PLN\nTermin: " + Convert.ToString(dataRow2["Termin"]) + "\nNie został wysłany z powodu niepoprawnego kraju beneficjent. Wybierz 'Swift definicje' z menu 'kartoteki' i uzupełnij kraj.", "Wysyłanie nie powiodło się...", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 							}
 							if (ex.ToString().Contains("Identyfikator banku kontrahenta"))
 							{
-								DialogResult dialogResult = MessageBox.Show("Przelew: \nBeneficjent: " + Convert.ToString(dataRow2["Kontrahent1"]) + "\nKwota: " + Math.Round(Convert.ToDecimal(dataRow2["Kwota"].ToString().Replace(".", ",")), 2) + " PLN\nTermin: " + Convert.ToString(dataRow2["Termin"]) + "\nNie został wysłany z powodu niepoprawnego identyfikatora banku kontrahenta", "Wysyłanie nie powiodło się...", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+								DialogResult dialogResult = MessageBox.Show("Przelew: \nBeneficjent: " + Convert.ToString(dataRow2["Kontrahent1"]) + "\nKwota: " + Math.Round(Convert.ToDecimal(dataRow2["Kwota"].ToString().Replace(",", "."), CultureInfo.InvariantCulture), 2) + " PLN\nTermin: " + Convert.ToString(dataRow2["Termin"]) + "\nNie został wysłany z powodu niepoprawnego identyfikatora banku kontrahenta", "Wysyłanie nie powiodło się...", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 							}
 							if (ex.ToString().Contains("Rachunek beneficjenta"))
 							{
-								DialogResult dialogResult = MessageBox.Show("Przelew: \nBeneficjent: " + Convert.ToString(dataRow2["Kontrahent1"]) + "\nKwota: " + Math.Round(Convert.ToDecimal(dataRow2["Kwota"].ToString().Replace(".", ",")), 2) + " PLN\nTermin: " + Convert.ToString(dataRow2["Termin"]) + "\nNie został wysłany z powodu niepoprawnego numeru rachunku beneficjenta", "Wysyłanie nie powiodło się...", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+								DialogResult dialogResult = MessageBox.Show("Przelew: \nBeneficjent: " + Convert.ToString(dataRow2["Kontrahent1"]) + "\nKwota: " + Math.Round(Convert.ToDecimal(dataRow2["Kwota"].ToString().Replace(",", "."), CultureInfo.InvariantCulture), 2) + " PLN\nTermin: " + Convert.ToString(dataRow2["Termin"]) + "\nNie został wysłany z powodu niepoprawnego numeru rachunku beneficjenta", "Wysyłanie nie powiodło się...", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 							}
 							kursorek.UstawKursor(Kursorek2.E_Kursorki.IDC_WAIT, this);
 						}
@@ -217,13 +218,14 @@ namespace TalveTec
 					{
 						// A single already-referenced item sends control here. After a "Yes",
 						// every reference in the package is cleared and the whole method runs
-						// again recursively. The outer loop then keeps going over rows loaded
-						// before the clear, so those rows still carry their old references.
+						// again recursively. The outer call then stops and returns the result
+						// of the recursive run.
 						DialogResult dialogResult = MessageBox.Show("Uwaga, paczka była już wcześniej wysłana. Czy chcesz wysłać ponownie?", "Wysyłanie", MessageBoxButtons.YesNo);
 						if (DialogResult.Yes == dialogResult)
 						{
 							WelvaNex.DajWartosc("Update tbl_pozycje set IdReferencjiOnline = '' where id in (select idPozycji from tbl_PaczkiPozycje where IdPaczki= '" + IdPaczki + "')");
-							WyslijDanePLN(ref cnn, iIdSystemu, IdPaczki);
+							frm_ProgressBar.Close();
+							return WyslijDanePLN(ref cnn, iIdSystemu, IdPaczki);
 						}
 						else
 						{
