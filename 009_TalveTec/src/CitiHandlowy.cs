@@ -159,12 +159,12 @@ namespace TalveTec
                             // each :61: line no longer overwrites the date taken from the balance
                             // line, unless export mode is on.
                             fKr = true;
-                            if (MySubstring(linie[i], 6, 3) != "201")
-                                data = "20" + MySubstring(linie[i], 6, 2) + "-" + MySubstring(linie[i], 8, 2) + "-" + MySubstring(linie[i], 10, 2);
+                            if (MySubstring(linie[i], 5, 3) != "201")
+                                data = "20" + MySubstring(linie[i], 5, 2) + "-" + MySubstring(linie[i], 7, 2) + "-" + MySubstring(linie[i], 9, 2);
                             else//Rok w wyciągu może się pojawić jako 201
-                                data = "20" + MySubstring(linie[i], 6, 2) + "-" + MySubstring(linie[i], 8, 2) + "-" + MySubstring(linie[i], 10, 2);
+                                data = "20" + MySubstring(linie[i], 5, 2) + "-" + MySubstring(linie[i], 7, 2) + "-" + MySubstring(linie[i], 9, 2);
 
-                            waluta = MySubstring(linie[i], 12, 3);
+                            waluta = MySubstring(linie[i], 11, 3);
                         }
                         if (MySubstring(linie[i], 0, 5) == ":60F:")
                         {//stan konta końcowy lub początkowy
@@ -204,8 +204,8 @@ namespace TalveTec
 
                             // At each closing balance, every row inserted for this statement since
                             // the previous closing balance gets its DataWyc set to the closing
-                            // date. idPoz holds the count of operations counted so far, and it is
-                            // compared against the #sm id.
+                            // date. idPoz holds the highest #sm id at the previous closing balance,
+                            // and it is compared against the #sm id.
                             if (!bExport)
                             {
                                 sql = "update #sm set DataWyc = @DataWyc where id > " + idPoz.ToString();
@@ -214,9 +214,10 @@ namespace TalveTec
                                 myCommand.Parameters.AddWithValue("@DataWyc", data);
                                 myCommand.ExecuteNonQuery();
                             }
-                            // The next statement block starts after the rows counted so far, so
+                            // The next statement block starts after the rows inserted so far, so
                             // its own closing balance only updates its own rows.
-                            idPoz = ilpl + ilcur;
+                            myCommand.CommandText = "select isnull(max(id), 0) from #sm";
+                            idPoz = Convert.ToInt32(myCommand.ExecuteScalar());
                         }
 
                         if (MySubstring(linie[i], 0, 4) == ":64:")
@@ -234,6 +235,7 @@ namespace TalveTec
                         // parsed.
                         while (MySubstring(linie[i], 0, 4) == ":61:")
                         {
+                            string dataPoprz = data;
                             if (bExport)
                             {//Data waluty jest podana jako data transakcji
                                 if (MySubstring(linie[i], 4, 3) != "201")
@@ -259,7 +261,7 @@ namespace TalveTec
                                 myCommand.Parameters.AddWithValue("@Waluta", waluta);
                                 myCommand.Parameters.AddWithValue("@KontoKontrahenta", odbiorca);
                                 myCommand.Parameters.AddWithValue("@IdPozycji", nrPoz);
-                                myCommand.Parameters.AddWithValue("@DataWyc", data);
+                                myCommand.Parameters.AddWithValue("@DataWyc", dataPoprz);
                                 myCommand.Parameters.AddWithValue("@NrWyc", pobrano == "" ? "0" : pobrano);
                                 myCommand.Parameters.AddWithValue("@KontoFirmy", nrkons);
                                 myCommand.Parameters.AddWithValue("@Dodatkowe", opBank);
@@ -293,7 +295,7 @@ namespace TalveTec
                             opis = "";
                             // The line after :61: becomes the default detail text. A following
                             // :86: block overwrites it.
-                            konto = linie[i + 1];
+                            konto = i + 1 < linie.Length ? linie[i + 1] : "";
                             nrPoz = 0;
                             fTekst = true;
                             brakKwoty = false;
@@ -334,7 +336,7 @@ namespace TalveTec
                                 {
                                     if (linie[i].IndexOf(",", 15) == -1)
                                     {
-                                        wart = MySubstring(linie[i], 15, linie[i].IndexOf(",", 15) - 12);
+                                        wart = MySubstring(linie[i], 15, linie[i].IndexOf(".", 15) - 12);
                                         wart = wart.Replace(".", ",");
                                     }
                                     else
@@ -376,7 +378,7 @@ namespace TalveTec
                                     {
                                         if (linie[i].IndexOf(",", 15) == -1)
                                         {
-                                            wart = MySubstring(linie[i], 15, linie[i].IndexOf(",", 15) - 12);
+                                            wart = MySubstring(linie[i], 15, linie[i].IndexOf(".", 15) - 12);
                                             wart = wart.Replace(".", ",");
                                         }
                                         else
@@ -525,7 +527,7 @@ namespace TalveTec
                             // negative. The decimal comma then becomes a dot, and leading zeros
                             // are trimmed. For example, "0000123,45" debit gives "-123.45".
                             if (my36 == "1")
-                                wart = ("-" + wart).Replace("--", "");
+                                wart = ("-" + wart).Replace("--", "-");
                             wart = wart.Replace(",", ".");
                             wart = wart.TrimStart("0".ToCharArray());
                             // When trimming leaves nothing, the amount is zero. "0" is stored, and
@@ -539,10 +541,14 @@ namespace TalveTec
                             #endregion
 
                             // Skips the first line of the operation and every following
-                            // continuation line until the next tag line. This loop has no bounds
-                            // check, so a :61: line must be followed by another tag line.
+                            // continuation line until the next tag line or the end of the file.
                             i++;
-                            while (MySubstring(linie[i], 0, 1) != ":") i++;
+                            while (i < linie.Length && MySubstring(linie[i], 0, 1) != ":") i++;
+                            if (i == linie.Length || (MySubstring(linie[i], 0, 4) != ":61:" && MySubstring(linie[i], 0, 4) != ":86:"))
+                            {
+                                i--;
+                                break;
+                            }
                         }
 
                         if (MySubstring(linie[i], 0, 4) == ":86:")
@@ -1126,14 +1132,12 @@ namespace TalveTec
                                 odbiorca = odbiorca.Replace("/", "");
                             }
 
-                            // Both the Adresat and the Nabywca check compare the upper-cased text
-                            // with a mixed-case literal, so neither one can ever match.
-                            pozycja = ud.ToUpper().IndexOf("Adresat");//Opis z sekwencją 34
+                            pozycja = ud.ToUpper().IndexOf("ADRESAT");//Opis z sekwencją 34
                             if (pozycja >= 0)
                             {
                                 odbiorca = MySubstring(ud, pozycja + 8, 26);
                             }
-                            pozycja = ud.ToUpper().IndexOf("Nabywca");//Opis z sekwencją 34
+                            pozycja = ud.ToUpper().IndexOf("NABYWCA");//Opis z sekwencją 34
                             if (pozycja >= 0)
                             {
                                 odbiorca = MySubstring(ud, pozycja + 8, 26);
