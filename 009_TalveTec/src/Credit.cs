@@ -72,7 +72,7 @@ namespace TalveTec
                     // When the xxx column is "0", the row Id is wrapped in markers inside the last
                     // detail field, still within its 35 characters.
                     if (Convert.ToString(dr["xxx"]) == "0")
-                        sRetVal += DodajSpacje(Convert.ToString(dr["Szczegol4"]) + "xxx" 
+                        sRetVal += DodajSpacje(MySubstring(Convert.ToString(dr["Szczegol4"]), 0, 35 - ("xxx" + Convert.ToString(dr["Id"]) + "xxx").Length) + "xxx" 
                             + Convert.ToString(dr["Id"]) + "xxx", 35, "L");
                     else
                         sRetVal += DodajSpacje(Convert.ToString(dr["Szczegol4"]), 35, "L");
