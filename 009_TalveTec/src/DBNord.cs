@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -135,11 +136,11 @@ namespace TalveTec
 
                         if (BankOperator.MySubstring(lns[i], 0, 4) == ":60:")
                         {
-                            // The date is read from fixed positions 6–11 as YYMMDD and always
-                            // assumed to be in the 2000s; for example ":60F:C240131PLN..." gives
-                            // "2024-01-31". The currency is the three characters at position 12.
-                            DT = "20" + BankOperator.MySubstring(lns[i], 6, 2) + "-" + BankOperator.MySubstring(lns[i], 8, 2) + "-" + BankOperator.MySubstring(lns[i], 10, 2);
-                            Waluta = BankOperator.MySubstring(lns[i], 12, 3);
+                            // The date is read from fixed positions 5–10 as YYMMDD and always
+                            // assumed to be in the 2000s; for example ":60:C240131PLN..." gives
+                            // "2024-01-31". The currency is the three characters at position 11.
+                            DT = "20" + BankOperator.MySubstring(lns[i], 5, 2) + "-" + BankOperator.MySubstring(lns[i], 7, 2) + "-" + BankOperator.MySubstring(lns[i], 9, 2);
+                            Waluta = BankOperator.MySubstring(lns[i], 11, 3);
                         }
 
                         if (BankOperator.MySubstring(lns[i], 0, 5) == ":60F:")
@@ -185,9 +186,8 @@ namespace TalveTec
                             // not yet recognised.
                             string znak = BankOperator.MySubstring(lns[i], 14, 2).Replace("N", BankOperator.MySubstring(lns[i], 14, 1));
                             Kontrahent = "";
-                            // The line after :61: is taken as the default title. This assumes a
-                            // :61: line is never the last line of the file.
-                            Dane = lns[i + 1];
+                            // The line after :61: is taken as the default title.
+                            Dane = i + 1 < lns.Length ? lns[i + 1] : "";
                             ID_pozycji = 0;
                             t61Flag = true;
                             tailer = false;
@@ -313,11 +313,12 @@ namespace TalveTec
                             }
 
                             // Skips the line already used as the default title and any further
-                            // non-tag lines, stopping at the next line starting with ":". There is
-                            // no bounds check here, so a :61: item must be followed by another tag
-                            // line.
+                            // non-tag lines, stopping at the next line starting with ":" or at the
+                            // end of the file. It then steps back one line so the for loop's i++
+                            // lands on it.
                             i++;
-                            while (BankOperator.MySubstring(lns[i], 0, 1) != ":") i++;
+                            while (i < lns.Length && BankOperator.MySubstring(lns[i], 0, 1) != ":") i++;
+                            i--;
                         }
 
                         // A :86: line completes the current item. Its text and any continuation
@@ -795,10 +796,9 @@ namespace TalveTec
                     DateTime dt = Convert.ToDateTime(dr["Termin"]);
                     slinia = slinia + dt.ToString("yyyyMMdd") + ",";
                     // The amount is written in grosz, for example 12.34 becomes 1234. It is
-                    // converted with the current culture and no rounding, so a double result such
-                    // as 1233.9999 would be written as it stands.
-                    double d = Convert.ToDouble(dr["Kwota"]) * 100;
-                    slinia = slinia + Convert.ToString(d) + ",";
+                    // rounded to whole grosz and written with the invariant culture.
+                    double d = Math.Round(Convert.ToDouble(dr["Kwota"]) * 100);
+                    slinia = slinia + d.ToString("0", CultureInfo.InvariantCulture) + ",";
                     // Eight characters starting at position 2 of the company account, which follow
                     // the two check digits.
                     slinia = slinia + MySubstring(Convert.ToString(dr["KontoFirma"]).Replace(" ", ""), 2, 8) + ",";
@@ -840,7 +840,7 @@ namespace TalveTec
                 ds.Dispose();
                 da.Dispose();
 
-                slinia = slinia.Substring(0, slinia.Length - 2);
+                if (slinia.Length >= 2) slinia = slinia.Substring(0, slinia.Length - 2);
                 string[] s = { slinia };
 
                 return s;
