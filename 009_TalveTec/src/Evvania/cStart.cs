@@ -444,8 +444,8 @@ namespace Evvania
                 objExists = sqlcom.ExecuteScalar();
                 if (objExists.ToString() == "1")
                 {
-                    // Builds a new procedure by copying the text of the procedure whose first 150
-                    // characters contain the marker "Wzorzec procedury". It then replaces the
+                    // Builds a new procedure by copying the text of _sp_TemplateSIEvvania, whose first
+                    // 150 characters must contain the marker "Wzorzec procedury". It then replaces the
                     // template's name with @sNazwaProc and executes the result. The template
                     // created below carries that marker in its header, so this only works while
                     // exactly that marker stays within its first 150 characters.
@@ -458,6 +458,7 @@ namespace Evvania
                                         "  \t\tFROM sys.sql_modules  \n" +
                                         "  \t\tWHERE OBJECTPROPERTY(object_id, 'IsProcedure') = 1  \n" +
                                         "  \t\tAND substring(definition, 1, 150) like '%Wzorzec procedury%' \n" +
+                                        "  \t\tAND object_id = OBJECT_ID(N'[dbo].[_sp_TemplateSIEvvania]') \n" +
                                         "  \n" +
                                         "  \tset @t = replace(@t,'_sp_TemplateSIEvvania',@sNazwaProc)  \n" +
                                         "    \n" +
@@ -1089,13 +1090,14 @@ namespace Evvania
         {
 
             TextReader read = null;
+            SqlConnection scn = null;
             string sSQLTemp = "";
             string sLine = "";
 
             try
             {
 
-                SqlConnection scn = new SqlConnection(sConString);
+                scn = new SqlConnection(sConString);
 
                 scn.Open();
 
@@ -1141,6 +1143,7 @@ namespace Evvania
             }
             finally
             {
+                if (scn != null) scn.Close();
                 read.Close();
 
             }
@@ -1246,21 +1249,21 @@ namespace Evvania
                     if (MySubstring(sSplit[i], 0, 4) == ":60:")
                     {
                         bSaldoP = true;
-                        // The text "201" at position 6 is taken as the start of a four-digit year;
+                        // Eight digits from position 5 are taken as a date with a four-digit year;
                         // anything else is read as YYMMDD with "20" put in front. For example
-                        // ":60F:C230115PLN100,00" gives "2023-01-15" and currency "PLN". The
-                        // currency at position 12 is correct only for the six-digit form.
-                        if (MySubstring(sSplit[i], 6, 3) != "201")
+                        // ":60:C230115PLN100,00" gives "2023-01-15" and currency "PLN". The
+                        // currency at position 11 is correct only for the six-digit form.
+                        if (!(MySubstring(sSplit[i], 5, 8).Length == 8 && MySubstring(sSplit[i], 5, 8).All(char.IsDigit)))
                         {
-                            data = "20" + MySubstring(sSplit[i], 6, 2) + "-" + MySubstring(sSplit[i], 8, 2) + "-" + MySubstring(sSplit[i], 10, 2);
+                            data = "20" + MySubstring(sSplit[i], 5, 2) + "-" + MySubstring(sSplit[i], 7, 2) + "-" + MySubstring(sSplit[i], 9, 2);
                         }
                         else
                         {
-                            data = MySubstring(sSplit[i], 6, 4) + "-" + MySubstring(sSplit[i], 10, 2) + "-" + MySubstring(sSplit[i], 12, 2);
+                            data = MySubstring(sSplit[i], 5, 4) + "-" + MySubstring(sSplit[i], 9, 2) + "-" + MySubstring(sSplit[i], 11, 2);
                                                       
                         }       
 
-                        waluta = MySubstring(sSplit[i], 12, 3);
+                        waluta = MySubstring(sSplit[i], 11, 3);
                     }
 
                     if (MySubstring(sSplit[i], 0, 5) == ":60F:")
@@ -1278,7 +1281,7 @@ namespace Evvania
                         }
                         else
                         {
-                            if (MySubstring(sSplit[i].Replace("'", ""), 6, 3) != "201")
+                            if (!(MySubstring(sSplit[i].Replace("'", ""), 6, 8).Length == 8 && MySubstring(sSplit[i].Replace("'", ""), 6, 8).All(char.IsDigit)))
                             {
                                 data = "20" + MySubstring(sSplit[i].Replace("'", ""), 6, 2) + "-" + MySubstring(sSplit[i].Replace("'", ""), 8, 2) + "-" + MySubstring(sSplit[i].Replace("'", ""), 10, 2);
                             }
@@ -1295,7 +1298,7 @@ namespace Evvania
 
                     if (MySubstring(sSplit[i], 0, 5) == ":62F:")
                     {
-                        if (MySubstring(sSplit[i], 6, 3) != "201")
+                        if (!(MySubstring(sSplit[i], 6, 8).Length == 8 && MySubstring(sSplit[i], 6, 8).All(char.IsDigit)))
                         {
                             data = "20" + MySubstring(sSplit[i], 6, 2) + "-" + MySubstring(sSplit[i], 8, 2) + "-" + MySubstring(sSplit[i], 10, 2);
                         }
@@ -2200,13 +2203,14 @@ namespace Evvania
         private void PrzetworzPlikProces3(FileInfo f, string sOperacja, string sConString)
         {
             TextReader read = null;
+            SqlConnection scn = null;
             string sSQLTemp = "";
             string sLine = "";
 
             try
             {
 
-                SqlConnection scn = new SqlConnection(sConString);
+                scn = new SqlConnection(sConString);
 
                 scn.Open();
 
@@ -2263,6 +2267,7 @@ namespace Evvania
             }
             finally
             {
+                if (scn != null) scn.Close();
                 read.Close();
 
             }
@@ -2276,13 +2281,14 @@ namespace Evvania
         private void PrzetworzPlikProces4(FileInfo f, string sOperacja, string sConString)
         {
             TextReader read = null;
+            SqlConnection scn = null;
             string sSQLTemp = "";
             string sLine = "";
 
             try
             {
 
-                SqlConnection scn = new SqlConnection(sConString);
+                scn = new SqlConnection(sConString);
 
                 scn.Open();
 
@@ -2323,6 +2329,7 @@ namespace Evvania
             }
             finally
             {
+                if (scn != null) scn.Close();
                 read.Close();
 
             }
@@ -2418,17 +2425,17 @@ namespace Evvania
                     if (MySubstring(sSplit[i], 0, 4) == ":60:")
                     {
                         bSaldoP = true;
-                        if (MySubstring(sSplit[i], 6, 3) != "201")
+                        if (!(MySubstring(sSplit[i], 5, 8).Length == 8 && MySubstring(sSplit[i], 5, 8).All(char.IsDigit)))
                         {
-                            data = "20" + MySubstring(sSplit[i], 6, 2) + "-" + MySubstring(sSplit[i], 8, 2) + "-" + MySubstring(sSplit[i], 10, 2);
+                            data = "20" + MySubstring(sSplit[i], 5, 2) + "-" + MySubstring(sSplit[i], 7, 2) + "-" + MySubstring(sSplit[i], 9, 2);
                         }
                         else
                         {
-                            data = MySubstring(sSplit[i], 6, 4) + "-" + MySubstring(sSplit[i], 10, 2) + "-" + MySubstring(sSplit[i], 12, 2);
+                            data = MySubstring(sSplit[i], 5, 4) + "-" + MySubstring(sSplit[i], 9, 2) + "-" + MySubstring(sSplit[i], 11, 2);
                                                       
                         }       
 
-                        waluta = MySubstring(sSplit[i], 12, 3);
+                        waluta = MySubstring(sSplit[i], 11, 3);
                     }
 
                     if (MySubstring(sSplit[i], 0, 5) == ":60F:")
@@ -2442,7 +2449,7 @@ namespace Evvania
                         }
                         else
                         {
-                            if (MySubstring(sSplit[i].Replace("'", ""), 6, 3) != "201")
+                            if (!(MySubstring(sSplit[i].Replace("'", ""), 6, 8).Length == 8 && MySubstring(sSplit[i].Replace("'", ""), 6, 8).All(char.IsDigit)))
                             {
                                 data = "20" + MySubstring(sSplit[i].Replace("'", ""), 6, 2) + "-" + MySubstring(sSplit[i].Replace("'", ""), 8, 2) + "-" + MySubstring(sSplit[i].Replace("'", ""), 10, 2);
                             }
@@ -2459,7 +2466,7 @@ namespace Evvania
 
                     if (MySubstring(sSplit[i], 0, 5) == ":62F:")
                     {
-                        if (MySubstring(sSplit[i], 6, 3) != "201")
+                        if (!(MySubstring(sSplit[i], 6, 8).Length == 8 && MySubstring(sSplit[i], 6, 8).All(char.IsDigit)))
                         {
                             data = "20" + MySubstring(sSplit[i], 6, 2) + "-" + MySubstring(sSplit[i], 8, 2) + "-" + MySubstring(sSplit[i], 10, 2);
                         }
@@ -3288,13 +3295,14 @@ namespace Evvania
         void PrzetworzPlikProces6(FileInfo f, string sOperacja, string sConString)
         {
             TextReader read = null;
+            SqlConnection scn = null;
             string sSQLTemp = "";
             string sLine = "";
 
             try
             {
 
-                SqlConnection scn = new SqlConnection(sConString);
+                scn = new SqlConnection(sConString);
 
                 scn.Open();
 
@@ -3335,6 +3343,7 @@ namespace Evvania
             }
             finally
             {
+                if (scn != null) scn.Close();
                 read.Close();
 
             }
@@ -3429,17 +3438,17 @@ namespace Evvania
                     if (MySubstring(sSplit[i], 0, 4) == ":60:")
                     {
                         bSaldoP = true;
-                        if (MySubstring(sSplit[i], 6, 3) != "201")
+                        if (!(MySubstring(sSplit[i], 5, 8).Length == 8 && MySubstring(sSplit[i], 5, 8).All(char.IsDigit)))
                         {
-                            data = "20" + MySubstring(sSplit[i], 6, 2) + "-" + MySubstring(sSplit[i], 8, 2) + "-" + MySubstring(sSplit[i], 10, 2);
+                            data = "20" + MySubstring(sSplit[i], 5, 2) + "-" + MySubstring(sSplit[i], 7, 2) + "-" + MySubstring(sSplit[i], 9, 2);
                         }
                         else
                         {
-                            data = MySubstring(sSplit[i], 6, 4) + "-" + MySubstring(sSplit[i], 10, 2) + "-" + MySubstring(sSplit[i], 12, 2);
+                            data = MySubstring(sSplit[i], 5, 4) + "-" + MySubstring(sSplit[i], 9, 2) + "-" + MySubstring(sSplit[i], 11, 2);
                                                       
                         }       
 
-                        waluta = MySubstring(sSplit[i], 12, 3);
+                        waluta = MySubstring(sSplit[i], 11, 3);
                     }
 
                     if (MySubstring(sSplit[i], 0, 5) == ":60F:")
@@ -3453,7 +3462,7 @@ namespace Evvania
                         }
                         else
                         {
-                            if (MySubstring(sSplit[i].Replace("'", ""), 6, 3) != "201")
+                            if (!(MySubstring(sSplit[i].Replace("'", ""), 6, 8).Length == 8 && MySubstring(sSplit[i].Replace("'", ""), 6, 8).All(char.IsDigit)))
                             {
                                 data = "20" + MySubstring(sSplit[i].Replace("'", ""), 6, 2) + "-" + MySubstring(sSplit[i].Replace("'", ""), 8, 2) + "-" + MySubstring(sSplit[i].Replace("'", ""), 10, 2);
                             }
@@ -3470,7 +3479,7 @@ namespace Evvania
 
                     if (MySubstring(sSplit[i], 0, 5) == ":62F:")
                     {
-                        if (MySubstring(sSplit[i], 6, 3) != "201")
+                        if (!(MySubstring(sSplit[i], 6, 8).Length == 8 && MySubstring(sSplit[i], 6, 8).All(char.IsDigit)))
                         {
                             data = "20" + MySubstring(sSplit[i], 6, 2) + "-" + MySubstring(sSplit[i], 8, 2) + "-" + MySubstring(sSplit[i], 10, 2);
                         }
@@ -4325,13 +4334,14 @@ namespace Evvania
         void PrzetworzPlikProces8(FileInfo f, string sOperacja, string sConString)
         {
             TextReader read = null;
+            SqlConnection scn = null;
             string sSQLTemp = "";
             string sLine = "";
 
             try
             {
 
-                SqlConnection scn = new SqlConnection(sConString);
+                scn = new SqlConnection(sConString);
 
                 scn.Open();
 
@@ -4393,6 +4403,7 @@ namespace Evvania
             }
             finally
             {
+                if (scn != null) scn.Close();
                 read.Close();
 
             }
