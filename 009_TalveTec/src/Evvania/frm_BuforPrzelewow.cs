@@ -435,9 +435,9 @@ namespace Evvania
 
             Kursorek2 k = new TalveTec.Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
 
-            ZapisDane();
+            bool bZapisano = ZapisDane();
             gridEX1.Refresh();
-            cmd_Zapisz.Enabled = false;
+            cmd_Zapisz.Enabled = !bZapisano;
 
             k.ZerujKursor(this);
             k = null;
@@ -670,7 +670,11 @@ namespace Evvania
 
                 Janus.Windows.GridEX.GridEXRow[] drCol = gridEX1.GetCheckedRows();
 
-                if (drCol.Length == 0) return;
+                if (drCol.Length == 0)
+                {
+                    UnLockRecord(ref xCon, 99, 1);
+                    return;
+                }
 
                 Kursorek2 k = new TalveTec.Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
 
@@ -736,7 +740,14 @@ namespace Evvania
                     r.EndEdit();
                 }
 
-                ZapisDane();
+                if (!ZapisDane())
+                {
+                    cmd_Zapisz.Enabled = true;
+                    UnLockRecord(ref xCon, 99, 1);
+                    k.ZerujKursor(this);
+                    k = null;
+                    return;
+                }
 
                 gridEX1.Refresh();
                 cmd_Zapisz.Enabled = false;
@@ -749,6 +760,7 @@ namespace Evvania
             }
             catch (Exception er)
             {
+                UnLockRecord(ref xCon, 99, 1);
                 MessageBox.Show("Podczas operacji napotkano błędy: " + er.Message);
             }
         }
@@ -834,7 +846,7 @@ namespace Evvania
                 sCom.Parameters.AddWithValue("@Szczegoly", Dr["Opis"].ToString());
                 sCom.Parameters.AddWithValue("@Kwota", Dr["Kwota"]);
                 sCom.Parameters.AddWithValue("@NrWyciagu", Dr["NumerWyciagu"].ToString());
-                sCom.Parameters.AddWithValue("@DataWyciagu", Dr["DataWyciagu"].ToString());
+                sCom.Parameters.AddWithValue("@DataWyciagu", Dr["DataWyciagu"]);
                 sCom.Parameters.AddWithValue("@Etap", Dr["Etap"]);
                 // A missing counterparty id is sent as -1.
                 sCom.Parameters.AddWithValue("@IdKontrahent", (Dr["IdKontrahent"].ToString() == "" ? (object)(-1) : Dr["IdKontrahent"]));
@@ -964,7 +976,7 @@ namespace Evvania
         {
             if (e.Row.RowType == Janus.Windows.GridEX.RowType.Record)
             {
-                if (e.Row.Cells["Blad"].Value == null) return;
+                if (e.Row.Cells["Blad"].Value == null || e.Row.Cells["Blad"].Value is DBNull) return;
 
                 if ((bool)e.Row.Cells["Blad"].Value)
                 {
