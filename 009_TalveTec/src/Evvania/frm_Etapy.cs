@@ -286,10 +286,9 @@ namespace Evvania
             if (currRow != null) currRow.Delete();
             this.gridEX1.Refresh();
             
-            ZapisDane();
-            // The Save button is disabled even when saving fails, so pending edits in other rows
-            // are then no longer offered for saving.
-            cmd_Zapisz.Enabled = false;
+            // Pending edits in other rows go with the delete, so they are checked first. The
+            // Save button stays on when the check or the save fails.
+            cmd_Zapisz.Enabled = !(Validacja() && ZapisDane());
         }
         #endregion
 
@@ -326,7 +325,7 @@ namespace Evvania
             // rows are checked, because otherwise the last typed cell would not be validated.
             this.gridEX1.RootTable.AllowAddNew = Janus.Windows.GridEX.InheritableBoolean.False;
             gridEX1.EditMode = Janus.Windows.GridEX.EditMode.Manual;
-            this.gridEX1.CurrentRow.EndEdit();
+            if (this.gridEX1.CurrentRow != null) this.gridEX1.CurrentRow.EndEdit();
             this.gridEX1.UpdateData();
 
             this.gridEX1.Refresh();
@@ -496,11 +495,11 @@ namespace Evvania
                                     MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No) return;
                 this.gridEX1.RootTable.AllowAddNew = Janus.Windows.GridEX.InheritableBoolean.False;
                 this.gridEX1.EditMode = Janus.Windows.GridEX.EditMode.Manual;
-                // Closing goes ahead even if the save fails, because Cancel is never set to true
-                // here.
-                if (!ZapisDane())
+                // Closing is cancelled when the check or the save fails, so the unsaved changes
+                // stay in the form.
+                if (!Validacja() || !ZapisDane())
                 {
-                e.Cancel = false ;
+                e.Cancel = true ;
                 }
             }
         }
