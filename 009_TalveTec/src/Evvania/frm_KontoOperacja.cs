@@ -256,10 +256,9 @@ namespace Evvania
 
             gridEX1.Refresh();
             // A delete is saved at once. The adapter sends any other pending inserts and edits
-            // too, and they are not checked first by Validacja. Save is then turned off, even when
-            // ZapisDane returns false.
-            ZapisDane();
-            cmd_Zapisz.Enabled = false;
+            // too, so they are checked first by Validacja. Save stays on when the check or the
+            // save fails, so closing still asks about the unsaved delete.
+            cmd_Zapisz.Enabled = !(Validacja() && ZapisDane());
         }
 
         private void gridEX1_AddingRecord(object sender, System.ComponentModel.CancelEventArgs e)
@@ -283,7 +282,7 @@ namespace Evvania
             gridEX1.EditMode = Janus.Windows.GridEX.EditMode.EditOff;
             // The pending edit is committed to the DataSet before the check. Without this, the
             // last typed value would be missing from the check and from the save.
-            gridEX1.CurrentRow.EndEdit();
+            if (gridEX1.CurrentRow != null) gridEX1.CurrentRow.EndEdit();
             gridEX1.UpdateData();
             gridEX1.Refresh();
             gridEX1.Refresh();
@@ -480,9 +479,9 @@ namespace Evvania
 
                 gridEX1.RootTable.AllowAddNew = Janus.Windows.GridEX.InheritableBoolean.False;
                 gridEX1.EditMode = Janus.Windows.GridEX.EditMode.EditOff;
-                // If the save fails, closing is cancelled so the unsaved rows are not lost. The
-                // rows are not validated here, so an empty field reaches the database.
-                if (!ZapisDane())
+                // If validation or the save fails, closing is cancelled so the unsaved rows are
+                // not lost.
+                if (!Validacja() || !ZapisDane())
                 {
                     e.Cancel = true;
                     return;
