@@ -256,14 +256,13 @@ namespace Evvania
 			if(gridEX1.GetRow() == null) return;
 			System.Data.DataRowView row = (System.Data.DataRowView)gridEX1.GetRow().DataRow;
 			if(System.Windows.Forms.MessageBox.Show("Wybrany rekord zostanie usunięty. Czy kontynuować?", "Usuwanie rekordu...", MessageBoxButtons.YesNo) == DialogResult.No) return;
-			// The deletion is saved straight away, without Validacja; any other pending edits are
+			// The deletion is saved straight away, after Validacja; any other pending edits are
 			// written in the same save.
 			if(row!=null) row.Delete();
 			gridEX1.Refresh();
-			ZapisDane();
-			// Turned off even if the save failed, so closing the form will not ask about unsaved
-			// changes after that.
-			cmd_Zapisz.Enabled = false;
+			// Stays on if the check or the save failed, so closing the form still asks about the
+			// unsaved changes.
+			cmd_Zapisz.Enabled = !(Validacja() && ZapisDane());
 		}
 
 		private void gridEX1_AddingRecord(object sender, System.ComponentModel.CancelEventArgs e)
@@ -288,7 +287,7 @@ namespace Evvania
 			gridEX1.RootTable.AllowAddNew = InheritableBoolean.False;
 			// Commits the cell being edited into the DataSet; otherwise the last value typed in
 			// would be skipped by both the check and the save.
-			gridEX1.CurrentRow.EndEdit();
+			if(gridEX1.CurrentRow != null) gridEX1.CurrentRow.EndEdit();
 			gridEX1.UpdateData();
 			gridEX1.Refresh();
 			gridEX1.Refresh();
@@ -451,13 +450,13 @@ namespace Evvania
 			// An enabled Save button is the only sign of unsaved changes on this form.
 			if(cmd_Zapisz.Enabled)
 			{
-				// Answering No closes the form and drops the changes. Answering Yes saves without
-				// running Validacja.
+				// Answering No closes the form and drops the changes. Answering Yes runs Validacja
+				// and then saves.
 				if(MessageBox.Show("Istnieją niezapisane dane. Czy zapisać?", "Zapis danych słownikowych...", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No) return;
 				gridEX1.RootTable.AllowAddNew = InheritableBoolean.False;
-				if(!ZapisDane())
+				if(!Validacja() || !ZapisDane())
 				{
-					e.Cancel = false;
+					e.Cancel = true;
 				}
 			}
 		}
