@@ -340,7 +340,7 @@ namespace Evvania
         {
             gridEX1.EditMode = (EditMode)1;
             // Commits the cell being edited, so the checks below see what was typed.
-            gridEX1.CurrentRow.EndEdit();
+            if (gridEX1.CurrentRow != null) gridEX1.CurrentRow.EndEdit();
             gridEX1.UpdateData();
             gridEX1.Refresh();
 
@@ -431,13 +431,6 @@ namespace Evvania
 
                 a.Update(Ds, "Przypisania");
 
-                if (Ds.Tables["Przypisania"] != null)
-                {
-                    Ds.Tables["Przypisania"].Rows.Clear();
-                }
-
-                a.Fill(Ds, "Przypisania");
-
                 // Cmd1 is reused for plain statements without parameters, so the update parameters
                 // bound to the row must be removed first.
                 Cmd1.Parameters.Clear();
@@ -460,6 +453,13 @@ namespace Evvania
                 // assignments.
                 Cmd1.CommandText = "update tbl_OperacjeEvvania set idy = 0";
                 Cmd1.ExecuteNonQuery();
+
+                if (Ds.Tables["Przypisania"] != null)
+                {
+                    Ds.Tables["Przypisania"].Rows.Clear();
+                }
+
+                a.Fill(Ds, "Przypisania");
 
 
                 Ds.Tables["Konta"].Clear();
@@ -619,10 +619,14 @@ namespace Evvania
 
             gridEX1.RootTable.AllowAddNew = InheritableBoolean.False;
             
-            ZapisDaneOperacje();
-            ZapisDaneKonta();
+            if (ZapisDaneOperacje())
+            {
+                ZapisDaneKonta();
+                cmd_Zapisz.Enabled = false;
+            }
+            else
+                cmd_Zapisz.Enabled = true;
             gridEX1.Refresh();
-            cmd_Zapisz.Enabled = false;
 
 
 
@@ -643,6 +647,7 @@ namespace Evvania
 
                 gridEX1.RootTable.AllowAddNew = InheritableBoolean.False;
                 gridEX1.EditMode = (EditMode)1;
+                ZapiszDaneDoTemp();
 
                 // A failed operations save keeps the form open. Answering No closes it without
                 // saving.
@@ -788,7 +793,7 @@ namespace Evvania
         void WpiszGridKonta(int iId)
         {
 
-            DataRow[] a = Ds.Tables["Przypisania"].Select("Operacja=" + iId.ToString());
+            DataRow[] a = Ds.Tables["Przypisania"].Select("Operacja=" + iId.ToString() + " and Akt = true");
 
             foreach (DataRow r in a)
             {
