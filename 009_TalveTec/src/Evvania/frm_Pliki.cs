@@ -141,6 +141,10 @@ namespace Evvania
                 // Reads through the connection passed in, not the shared one. "top 1 … order by Id
                 // desc" picks the newest integration row.
                 Dap = new SqlDataAdapter("select top 1 * from tbl_IntegracjaEvvania order by Id desc", CurrCnnStrOrg);
+                if (Ds.Tables["Integracja"] != null)
+                {
+                    Ds.Tables["Integracja"].Rows.Clear();
+                }
                 Dap.Fill(Ds, "Integracja");
 
                 DataRow[] Dr;
@@ -489,9 +493,9 @@ namespace Evvania
 
             gridEX1.RootTable.AllowAddNew = InheritableBoolean.False;
 
-            this.ZapisDane();
+            bool bZapisano = this.ZapisDane();
             this.gridEX1.Refresh();
-            this.cmd_Zapisz.Enabled = false;
+            this.cmd_Zapisz.Enabled = !bZapisano;
         }
         /// <summary>
         /// Zdarzenie wywolywane przed wywolaniem procedury zamykania formy...
