@@ -736,11 +736,13 @@ namespace TalveTec
             {
                 cn = xCon;
             }
+            SqlDataAdapter doDane = null;
+            SqlCommand InsertCommand = null;
             try
             {
                 if (cn.State == ConnectionState.Closed) cn.Open();
-                SqlDataAdapter doDane = new System.Data.SqlClient.SqlDataAdapter("", cn);
-                SqlCommand InsertCommand = new SqlCommand();
+                doDane = new System.Data.SqlClient.SqlDataAdapter("", cn);
+                InsertCommand = new SqlCommand();
 
                 // The stored Status is the value computed in ZaczytajDane (0 or 32) plus
                 // dbo.fn_ZatwierdzeniePrzelewu for the current user and account. IDTransakcji is
@@ -808,6 +810,12 @@ namespace TalveTec
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                if (InsertCommand != null) InsertCommand.Dispose();
+                if (doDane != null) doDane.Dispose();
+                if (xCon == null) cn.Dispose();
             }
 
             return brc;
