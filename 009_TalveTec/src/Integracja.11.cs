@@ -159,10 +159,8 @@ public partial class Integracja
                         }
 
                         MyDok.Grupa.Zapis.Konto = parametryNoty.KontoOdsetek;
-                        // This runs for each transaction while the reader is still open, on a
-                        // separate connection. The transaction is stamped before MyDok.Insert, so
-                        // it stays stamped even if saving the note later fails.
-                        AktualizujDaneTransakcji(parametryNoty, myReader.GetInt32(myReader.GetOrdinal("id")));
+                        // The transaction is stamped only after MyDok.Insert succeeds, so it is
+                        // not stamped if saving the note fails.
                     }
                 }
                 // The reader must be closed before myCommand is reused for the update on the same
@@ -181,6 +179,8 @@ public partial class Integracja
                         myCommand.Parameters.AddWithValue("@idDok", MyDok["id"]);
                         myCommand.ExecuteNonQuery();
                         AktualizujTransakcjeDoKtorychWystawionoNoty(listaZapisanychTransakcji, MyDok["id"].ToString());
+                        foreach (ZapisanaTransakcja zt in listaZapisanychTransakcji)
+                            AktualizujDaneTransakcji(parametryNoty, int.Parse(zt.idTransakcjiPierwotnej));
                         MessageBox.Show("Dokument " + MyDok["Skrot"] + " " + MyDok["Numer"] + " został wystawiony.");
                         
                     }
@@ -224,7 +224,7 @@ public partial class Integracja
 
     /// <summary>
     /// Stores the note date and the interest-as-of date on the source transaction. The dates are
-    /// formatted with the current culture's formatting.
+    /// passed as typed parameters.
     /// </summary>
     private void AktualizujDaneTransakcji(ParametryNotyOdsetkowej parametryNoty, int IdTransakcji)
     {
@@ -236,7 +236,10 @@ public partial class Integracja
             {
                 myConnection.Open();
                 myCommand.Connection = myConnection;
-                myCommand.CommandText = "update " + Pref + "fk_transakcje set dataods = '" + parametryNoty.NaDzien.ToString() + "', datanoty = '" + DateTime.Today.ToShortDateString() + "' where id = " + IdTransakcji.ToString();
+                myCommand.CommandText = "update " + Pref + "fk_transakcje set dataods = @dataods, datanoty = @datanoty where id = @id";
+                myCommand.Parameters.AddWithValue("@dataods", parametryNoty.NaDzien);
+                myCommand.Parameters.AddWithValue("@datanoty", DateTime.Today);
+                myCommand.Parameters.AddWithValue("@id", IdTransakcji);
                 myCommand.ExecuteNonQuery();
                 myConnection.Close();
             }
