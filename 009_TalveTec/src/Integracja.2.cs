@@ -714,14 +714,14 @@ namespace TalveTec
 				// fill the same Id column.
 				if ( iItgWersja >= 600 )
 				{
-					// In SQL, a NULL imie2 makes the whole Imie NULL, while the COM loader
-					// concatenates the two strings instead.
-					sdaxx.SelectCommand.CommandText = "select pozycja as  id, imie1 + ' ' + imie2 as Imie, Nazwisko, " +
+					// In SQL, a NULL imie2 is treated as empty, so Imie matches the COM loader,
+					// which concatenates the two strings.
+					sdaxx.SelectCommand.CommandText = "select pozycja as  id, imie1 + ' ' + isnull(imie2, '') as Imie, Nazwisko, " +
 						"NIP, st_ulica as Ulica, st_miejscowosc as Miasto from " + sPrefFk + "fk_pracownicy";
 				}
 				else
 				{
-				    sdaxx.SelectCommand.CommandText = "select id, imie1 + ' ' + imie2 as Imie, Nazwisko, " +
+				    sdaxx.SelectCommand.CommandText = "select id, imie1 + ' ' + isnull(imie2, '') as Imie, Nazwisko, " +
 					    "NIP, st_ulica as Ulica, st_miejscowosc as Miasto from pracownicy";
 				}
 				// A single Fill gives no per-row progress, so fixed values are reported: 50 of 100
