@@ -27,7 +27,7 @@ namespace TalveTec
                 SqlDataAdapter da = new SqlDataAdapter("", WelvaNex.BazaFKCnnStr);
                 da.SelectCommand.CommandText = "select \n" +
                                                " f.Pozycja as Id, \n" +
-                                               " f.Imie1 + ' ' + Imie2 as Imie, \n" +
+                                               " f.Imie1 + ' ' + isnull(Imie2, '') as Imie, \n" +
                                                " f.Nazwisko, \n" +
                                                " f.NIP, \n" +
                                                " f.st_Kod as KodPocztowy, \n" +
@@ -166,7 +166,7 @@ namespace TalveTec
                 // The name is matched against the first and second name joined with a space, so a
                 // prefix of the first name still matches.
                 if (sPole == "imie")
-                    sPole = "Imie1 + ' ' + Imie2";
+                    sPole = "Imie1 + ' ' + isnull(Imie2, '')";
                 ZaladujPracownikowFindForte(ref ds, PD, sPole, sWartosc, false);
             }
             else
@@ -187,7 +187,7 @@ namespace TalveTec
                 if (sPole == "miasto")
                     sPole = "st_Miejscowosc";
                 if (sPole == "imie")
-                    sPole = "Imie1 + ' ' + Imie2";
+                    sPole = "Imie1 + ' ' + isnull(Imie2, '')";
                 ZaladujPracownikowFindForte(ref ds, PD, sPole, sWartosc, true);
             }
             else
@@ -225,7 +225,7 @@ namespace TalveTec
                         sPoczatek = "FK.";
                     // From version 770 the table is read from the FK schema. Below that it is left
                     // unqualified.
-                    da.SelectCommand.CommandText = "select pozycja as  id, imie1 + ' ' + imie2 as Imie, Nazwisko, NIP, st_ulica as Ulica, st_miejscowosc as Miasto from " + sPoczatek + "fk_pracownicy where " + sPole + " " + (bExact ? "=" : "like") + " @wartosc";
+                    da.SelectCommand.CommandText = "select pozycja as  id, imie1 + ' ' + isnull(imie2, '') as Imie, Nazwisko, NIP, st_ulica as Ulica, st_miejscowosc as Miasto from " + sPoczatek + "fk_pracownicy where " + sPole + " " + (bExact ? "=" : "like") + " @wartosc";
                 }
                 else
                 {
@@ -233,7 +233,7 @@ namespace TalveTec
                     // pass "pozycja" are redirected here.
                     if (sPole == "pozycja")
                         sPole = "id";
-                    da.SelectCommand.CommandText = "select id, imie1 + ' ' + imie2 as Imie, Nazwisko, NIP, st_ulica as Ulica, st_miejscowosc as Miasto from pracownicy where " + sPole + " " + (bExact ? "=" : "like") + " @wartosc";
+                    da.SelectCommand.CommandText = "select id, imie1 + ' ' + isnull(imie2, '') as Imie, Nazwisko, NIP, st_ulica as Ulica, st_miejscowosc as Miasto from pracownicy where " + sPole + " " + (bExact ? "=" : "like") + " @wartosc";
                 }
                 // A null value becomes an empty string. For a prefix search "%" is appended, so
                 // "Kow" becomes "Kow%" and a null or empty value with like matches every row. An
@@ -464,7 +464,7 @@ namespace TalveTec
                         PD.Method.Invoke(PD.Target, new object[] { iOpen, i, true });
                         long lPoz = 0;
                         DataRow dr = (ds.Tables["Pracownicy"]).NewRow();
-                        if (iItgWersja >= 0)
+                        if (iItgWersja >= 600)
                         {
                             lPoz = Convert.ToInt64(objRecordType.InvokeMember("GetExistingPoz", System.Reflection.BindingFlags.InvokeMethod, null, objRecord, new object[] { i++ }));
                             objRecordType.InvokeMember("GetRecByPoz", System.Reflection.BindingFlags.InvokeMethod, null, objRecord, new object[] { lPoz });
