@@ -571,9 +571,9 @@ namespace TalveTec
                 // forte
                 // mapowanie pól enova bt na forte, inaczej trzebaby robić trzy procedury i je mapować do trzech zestawów pól
                 if (sPole == "miasto") sPole = "Miejscowosc";
-                // For type 8, the one-off counterparty query fills skrot from nazwa. A search on
+                // For any type other than 2, the one-off counterparty query fills skrot from nazwa. A search on
                 // skrot is therefore sent to nazwa, so that both name fields can be searched.
-                if (sPole == "skrot" && TypKh == 8) sPole = "nazwa";    // łubudu dostaniemy i skrot i nazwe dla kh jednorazowego - wszystko bedzie w nazwie dla tego typu kh
+                if (sPole == "skrot" && TypKh != 2 && iItgWersja >= 600) sPole = "nazwa";    // łubudu dostaniemy i skrot i nazwe dla kh jednorazowego - wszystko bedzie w nazwie dla tego typu kh
                 ZaladujKontrahentowFindForte(ref ds, PD, sPole, sWartosc, TypKh);
             } else
                 ZaladujKontrahentowFindBT(ref ds, PD, sPole, sWartosc, TypKh);
