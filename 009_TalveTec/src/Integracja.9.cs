@@ -113,7 +113,7 @@ namespace TalveTec
                         // Only the last row decides the result: its id is returned when its
                         // buy/sell average exactly equals kurs, otherwise 0, even if an earlier
                         // row matched. Example: zakup 4.30, sprz 4.40 gives 4.35.
-                        if (srednik != kurs) { id = 0; }
+                        if ((Convert.ToDecimal(kurs_zakup) + Convert.ToDecimal(kurs_sprz)) / 2 != Convert.ToDecimal(kurs)) { id = 0; }
                     }
                     
                 }
