@@ -46,7 +46,8 @@ namespace TalveTec
         {
             if (Dispatch != null)
             {
-                Marshal.ReleaseComObject(Dispatch);
+                if (!ReferenceEquals(Dispatch, WelvaNex.BtDatabaseObject))
+                    Marshal.ReleaseComObject(Dispatch);
                 Dispatch = null;
             }
 
@@ -724,8 +725,8 @@ namespace TalveTec
             catch (System.Exception ex)
             {
 
-                komunikat = (string)gg.InvokeMember("ErrorDesc", BindingFlags.GetProperty, null, db11, null);
-                if (komunikat == "") komunikat = ex.InnerException.Message;
+                komunikat = (gg != null && db11 != null) ? (string)gg.InvokeMember("ErrorDesc", BindingFlags.GetProperty, null, db11, null) : "";
+                if (komunikat == "") komunikat = ex.InnerException != null ? ex.InnerException.Message : ex.Message;
 
                 Result = false;
 
@@ -733,7 +734,8 @@ namespace TalveTec
             }
             finally
             {
-                Marshal.ReleaseComObject(db11);
+                if (db11 != null)
+                    Marshal.ReleaseComObject(db11);
                 db11 = null;
             }
             return Result;
@@ -777,15 +779,16 @@ namespace TalveTec
             }
             catch (System.Exception ex)
             {
-                komunikat = (string)gg.InvokeMember("ErrorDesc", BindingFlags.GetProperty, null, db11, null);
-                if (komunikat == "") komunikat = ex.InnerException.Message;
+                komunikat = (gg != null && db11 != null) ? (string)gg.InvokeMember("ErrorDesc", BindingFlags.GetProperty, null, db11, null) : "";
+                if (komunikat == "") komunikat = ex.InnerException != null ? ex.InnerException.Message : ex.Message;
                 Result = false;
 
 
             }
             finally
             {
-                Marshal.ReleaseComObject(db11);
+                if (db11 != null)
+                    Marshal.ReleaseComObject(db11);
                 db11 = null;
             }
             return Result;
