@@ -21,7 +21,7 @@ namespace TalveTec
             if (m.ToString().Length > 0)
             {
                 string bezpiecznaWartosc = (Wartosc ?? "").Replace("'", "''");
-                string sql = @"update tbl_KonfiguracjaNB set Ustawienie = '" + m.ToString() + "', Wartosc = '" + bezpiecznaWartosc +
+                string sql = @"update tbl_KonfiguracjaNB set Ustawienie = '" + m.ToString() + "', Wartosc = '" + bezpiecznaWartosc + "' where Ustawienie = '" + m.ToString() +
 @"'IF @@ROWCOUNT = 0
                    insert into tbl_KonfiguracjaNB(ustawienie,wartosc) values('" + m.ToString() + "' , '" + bezpiecznaWartosc + "')";
                 WelvaNex.DajWartosc(sql);
