@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Net;
 using System.Xml;
 using System.IO;
+using System.Globalization;
 
 namespace TalveTec
 {
@@ -65,9 +66,9 @@ namespace TalveTec
                     TabelaNBP = "A";
                 }
 
-                // The date comes from ToShortDateString, so the URL depends on the current
-                // culture's short date format.
-                URL = "https://api.nbp.pl/api/exchangerates/rates/" + TabelaNBP + "/" + waluta + "/" + data.ToShortDateString() + "/?format=xml";
+                // The date is formatted as year-month-day with dashes, whatever the current
+                // culture.
+                URL = "https://api.nbp.pl/api/exchangerates/rates/" + TabelaNBP + "/" + waluta + "/" + data.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "/?format=xml";
 
                 log.Log(URL, "", "", "DajKursZNBP", 451);
 
