@@ -360,10 +360,9 @@ namespace TalveTec
                             Nip = Nip.Replace("-", "");
                             Rachunek = Rachunek.Replace(" ", "");
                             Rachunek = Regex.Replace(Rachunek, "[^0-9.]", "");
-                            // The date in the query string uses the current culture's short date
-                            // format. The ToShortDateString output must therefore match what the
-                            // API accepts on this machine.
-                            adres = "https://wl-api.mf.gov.pl/api/search/bank-account/" + Rachunek + "?date=" + data.ToShortDateString();
+                            // The date in the query string is sent as yyyy-MM-dd, independent of
+                            // the current culture.
+                            adres = "https://wl-api.mf.gov.pl/api/search/bank-account/" + Rachunek + "?date=" + data.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
 
                             log.Log( adres, "", "", "Check_RACHUNEK_OLD", 256);
 
@@ -386,8 +385,8 @@ namespace TalveTec
                             RootObject ro = JsonConvert.DeserializeObject<RootObject>(resp);
                             log.Log("test5", "", "", "Check_RACHUNEK_OLD", 272);
                             // The lookup is by account only. Each subject found is stored under
-                            // the caller's NIP with its statusVat, and the subject's own nip is
-                            // never compared.
+                            // the caller's NIP with its statusVat when the subject's own nip matches,
+                            // and as not on the list otherwise.
                             foreach (Subject onePz in ro.result?.subjects)
                             {
                                 log.Log("1", "", "", "Check_RACHUNEK_OLD", 278);
@@ -399,7 +398,7 @@ namespace TalveTec
                                         cmd.Parameters.Add("@NIP", SqlDbType.VarChar, 50).Value = Nip;
                                         cmd.Parameters.Add("@Rachunek", SqlDbType.VarChar, 50).Value = Rachunek;
                                         cmd.Parameters.Add("@KluczAPI", SqlDbType.VarChar, 50).Value = ro.result.requestId ?? "";
-                                        cmd.Parameters.Add("@Response", SqlDbType.VarChar).Value = onePz?.statusVat;
+                                        cmd.Parameters.Add("@Response", SqlDbType.VarChar).Value = onePz?.nip == Nip ? onePz?.statusVat : "Brak na białej liście";
                                         cmd.Parameters.Add("@DataSprawdzenia", SqlDbType.DateTime, 50).Value = data;
                                         cmd.Parameters.Add("@Kontrahent", SqlDbType.VarChar, 50).Value = KH;
                                         cnn.Open();
@@ -509,10 +508,9 @@ where ((idpozycji in (select idpozycji from tbl_paczkipozycje where idpaczki='" 
 
             if (tab.Rows.Count > 0)
             {
-                // Only the newest row is tested, because results are ordered by check time
-                // descending. The window opens only when that latest result is not "OK", and it
+                // Every row is tested. The window opens when any result is not "OK", and it
                 // then lists all rows.
-                if(tab.Rows[0]["response"]?.ToString() != "OK")
+                if(tab.Rows.Cast<DataRow>().Any(r => r["response"]?.ToString() != "OK"))
                 {
                     WelvaNex.ParametrArray = new Object[] { tab };
                     WelvaNex.WywolajOkno(WelvaNex.E_Okna.BialaLista);
