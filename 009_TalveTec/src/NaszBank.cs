@@ -261,10 +261,10 @@ namespace TalveTec
             // The delete is saved at once, together with any other pending edits. If validation
             // rejects another row, this row stays marked deleted in the DataSet until a later save
             // succeeds.
-            ZapisDane();
+            bool zapisano = ZapisDane();
             gridEX1.Refresh();
-            // The save button is disabled here whatever the save returned.
-            cmd_Zapisz.Enabled = false;
+            // The save button stays enabled when the save did not succeed.
+            cmd_Zapisz.Enabled = !zapisano;
 
         }
 
