@@ -419,7 +419,7 @@ namespace TalveTec
                 // dni counts days past due up to the server's current date, not up to DoDnia.
                 // Waluta defaults to PLN.
                 strSql += " select DATEDIFF(day, t.Termin, getdate()) as dni, k.pozycja as pozycjaKH, t.kurs, t.typodsetek, t.termin, t.procent, isnull(t.dokrok,0) as dokrok, isnull(t.dokid,0) as dokid , t.id,  t.dsymbol, t.data, " +
-                    " case t.kwota_w when 0.0 then t.kwota else t.kwota_w end kwota, max(case when t.strona=1 then -1 else 1 end * (case t.kwota_w when 0.0 then t.kwota else t.kwota_w end)) dorozl, convert(varchar(10),max(dateadd(d,1,t.dataods)),120) oddnia, sum(isnull(case when r.strona=1 then -1 else 1 end * (case r.kwota_w when 0.0 then r.kwota else r.kwota_w end),0)) rozliczono, convert(varchar(10),isnull(r.data,'9999-01-01'),120) datarozl,	isnull(k.skrot,'') as Kod, " +
+                    " case t.kwota_w when 0.0 then t.kwota else t.kwota_w end kwota, max(case when t.strona=1 then -1 else 1 end * (case t.kwota_w when 0.0 then t.kwota else t.kwota_w end)) dorozl, convert(varchar(10),max(dateadd(d,1,isnull(t.dataods,'1900-01-01'))),120) oddnia, sum(isnull(case when r.strona=1 then -1 else 1 end * (case r.kwota_w when 0.0 then r.kwota else r.kwota_w end),0)) rozliczono, convert(varchar(10),isnull(r.data,'9999-01-01'),120) datarozl,	isnull(k.skrot,'') as Kod, " +
                     "	isnull(k.nazwa,'') as Nazwa, " +
                     "	isnull(k.kod,'') + ' ' + isnull(k.Miejscowosc,'') as Miasto, " +
                     "	isnull(k.ulica,'') + ' ' + isnull(k.numerDomu,'') + ' ' + case isnull(k.NumerMieszk,'') when '' then '' else ' m. ' + isnull(k.numerMieszk,'') end as Ulica, " +
@@ -454,7 +454,7 @@ namespace TalveTec
                                 waluta = dr["waluta"].ToString();
                             }
                             // tworzy pierwszy wiersz transakcji
-                            dt.Rows.Add(new object[] { 0, Convert.ToDateTime(dr["data"]), Convert.ToDateTime(dr["Termin"]), 0, Convert.ToDecimal(dr["kwota"]), dr["dsymbol"].ToString(), "Dokument", dr["Kod"].ToString(), dr["miasto"].ToString(), dr["nazwa"].ToString(), dr["ulica"].ToString(), dr["nip"].ToString(), dr["dni"].ToString(), waluta, wspolczynnik, dr["pozycjaKH"].ToString() });
+                            dt.Rows.Add(new object[] { 0, Convert.ToDateTime(dr["data"]), Convert.ToDateTime(dr["Termin"]), 0, Convert.ToDecimal(dr["kwota"]), dr["dsymbol"].ToString(), "Dokument", dr["Kod"].ToString(), dr["miasto"].ToString(), dr["nazwa"].ToString(), dr["ulica"].ToString(), dr["nip"].ToString(), dr["dni"].ToString(), waluta, wspolczynnik, dr["pozycjaKH"] });
                         }
 
                         poprIdTr = Convert.ToInt32(dr["id"]);
