@@ -148,12 +148,13 @@ namespace TalveTec
                 }
                 string mns = "";
                 // When either total is negative, the word form gets a "minus " prefix and the
-                // payment totals are negated. TotalOdsetki and TotalOdsetkiW keep their sign.
+                // payment totals and TotalOdsetki are negated. TotalOdsetkiW keeps its sign.
                 if (TotalZaplW < 0 || TotalOdsetki < 0)
                 {
                     mns = "minus ";
                     TotalZaplW *= -1;
                     TotalZaplPLN *= -1;
+                    TotalOdsetki *= -1;
                 }
 
                 TotalOdsetkiPLN = TotalZaplPLN + TotalOdsetki;
