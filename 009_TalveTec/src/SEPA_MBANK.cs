@@ -25,10 +25,10 @@ namespace TalveTec
 
                 // Szukamy pierwszego pliku dla tej sesji i tworzymy go.
                 this.sPlik = this.ZnajdzPlik("USD");
-                // Keeps the path from the first occurrence of sFileName onward; the directory is
-                // prepended again from sKatalog when writing. If sFileName does not occur, IndexOf
-                // gives -1 and Substring throws.
-                int idx = this.sPlik.IndexOf(sFileName);
+                // Keeps the path from the last occurrence of sFileName onward; the directory is
+                // prepended again from sKatalog when writing. If sFileName does not occur,
+                // LastIndexOf gives -1 and Substring throws.
+                int idx = this.sPlik.LastIndexOf(sFileName);
                 this.sPlik = this.sPlik.Substring(idx);
 
                 // Jeszcze tylko utworzenie źródła tal danych i samego rekordu
@@ -206,7 +206,7 @@ namespace TalveTec
                             xw.WriteStartElement("PmtInf", Nspace);
 
                             xw.WriteStartElement("PmtInfId", Nspace);
-                            xw.WriteValue(Convert.ToString(rnd.Next(100, 999)) + "-" + DateTime.Now.ToShortDateString() + "-" + DateTime.Now.ToShortTimeString());
+                            xw.WriteValue(Convert.ToString(rnd.Next(100, 999)) + "-" + Convert.ToString(ds.Tables[0].Rows.IndexOf(row)) + "-" + DateTime.Now.ToShortDateString() + "-" + DateTime.Now.ToShortTimeString());
                             xw.WriteEndElement();
 
                             xw.WriteStartElement("PmtMtd", Nspace);
@@ -317,7 +317,7 @@ namespace TalveTec
                             xw.WriteStartElement("FinInstnId", Nspace);
 
                             xw.WriteStartElement("BIC", Nspace);
-                            xw.WriteValue(row["SwiftKontrahent"]); // "RCBLPLPW"
+                            xw.WriteValue(row["SwiftFirma"].ToString()); // "RCBLPLPW"
                             xw.WriteEndElement();
 
                             xw.WriteEndElement();
