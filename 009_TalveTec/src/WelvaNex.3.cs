@@ -656,12 +656,9 @@ namespace TalveTec
                         o_frm.BringToFront();
                     }
                     break;
-                // This case tests and casts h_Wyjatki, the same field used by E_Okna.Wyjatki. If a
-                // frm_Wyjatki is open in h_Wyjatki, the cast to frm_SWIFTDefinicje throws
-                // InvalidCastException.
                 case E_Okna.DefinicjaSWIFT:
                     Cursor.Current = Cursors.WaitCursor;
-                    if (h_Wyjatki == null)
+                    if (h_DefinicjaSWIFT == null)
                     {
                         frm_SWIFTDefinicje myform = new frm_SWIFTDefinicje();
                         myform.MdiParent = DajOkno(E_Okna.PanelSterownia);
@@ -669,7 +666,7 @@ namespace TalveTec
                     }
                     else
                     {
-                        frm_SWIFTDefinicje o_frm = (frm_SWIFTDefinicje)h_Wyjatki;
+                        frm_SWIFTDefinicje o_frm = (frm_SWIFTDefinicje)h_DefinicjaSWIFT;
                         if (o_frm.WindowState == FormWindowState.Minimized)
                         {
                             ShowWindow(o_frm.Handle, 9);

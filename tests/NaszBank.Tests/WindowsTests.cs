@@ -131,6 +131,22 @@ namespace NaszBank.Tests
             Assert.Equal("9 Beta S.A.", wybrany);
         }
 
+        [Fact]
+        public void SwiftDefinitionsOpenBesideTheExceptionsWindow()
+        {
+            Form swift = null;
+            Przebieg p = Uruchom(() =>
+            {
+                WelvaNex.ParametrArray = new object[0];
+                WelvaNex.WywolajOkno(E.Wyjatki);
+                WelvaNex.WywolajOkno(E.DefinicjaSWIFT);
+                swift = WelvaNex.DajOkno(E.DefinicjaSWIFT);
+            }, null);
+
+            Assert.Empty(p.Bledy.Concat(p.Wyjatki.Select(w => w.ToString())));
+            Assert.IsType<frm_SWIFTDefinicje>(swift);
+        }
+
         private class Przebieg
         {
             public readonly List<string> Bledy = new List<string>();
