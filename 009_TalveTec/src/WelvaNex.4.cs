@@ -7,16 +7,18 @@ namespace TalveTec
     public partial class WelvaNex
     {
         /// <summary>
-        /// Opens the window of the given kind as a modal dialog. It first closes any open window of
-        /// that kind, so the h_ null checks below only let the dialog open when the closing step
+        /// Opens the window of the given kind as a modal dialog. Unless the kind only shows the
+        /// message below, it first closes any open window of that kind, so the h_ null checks below
+        /// only let the dialog open when the closing step
         /// cleared that handle. Kinds that are not offered modally only show a message box and open
         /// nothing. Kinds with no case here do nothing at all.
         /// </summary>
         public static void WywolajOkno(E_Okna e_okienko, bool Modal)
         {
             // Closing first means that a non-modal window of this kind, if one is open, does not
-            // stay alongside the new modal dialog.
-            ZamknijOkno(e_okienko);
+            // stay alongside the new modal dialog. Kinds that only show the message keep their window.
+            if (!TylkoKomunikat(e_okienko))
+                ZamknijOkno(e_okienko);
 
             switch (e_okienko)
             {
@@ -392,6 +394,40 @@ namespace TalveTec
                         }
                     }
                     break;
+            }
+        }
+
+        private static bool TylkoKomunikat(E_Okna e_okienko)
+        {
+            switch (e_okienko)
+            {
+                case E_Okna.PanelSterownia:
+                case E_Okna.ZestawieniePrzelewow:
+                case E_Okna.GrupowanieKwot:
+                case E_Okna.SlownikOdsetek:
+                case E_Okna.Dolaczanie:
+                case E_Okna.Alerty:
+                case E_Okna.Odlaczanie:
+                case E_Okna.Nowa_Firma:
+                case E_Okna.Nowa_Firma_DEMO:
+                case E_Okna.Logowanie:
+                case E_Okna.Rozrachunki:
+                case E_Okna.Rozrachunki2:
+                case E_Okna.DokumentyZatwierdzanie:
+                case E_Okna.PolitykaHasel:
+                case E_Okna.Wyciagi:
+                case E_Okna.ListaDzialan:
+                case E_Okna.Dzialanie:
+                case E_Okna.Ustawienia:
+                case E_Okna.Przelewy:
+                case E_Okna.Windykacja:
+                case E_Okna.Przypisanie_FK:
+                case E_Okna.Waluty:
+                case E_Okna.KursyWalut:
+                case E_Okna.DefinicjaZadania:
+                    return true;
+                default:
+                    return false;
             }
         }
 
