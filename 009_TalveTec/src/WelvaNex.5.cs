@@ -747,10 +747,10 @@ namespace TalveTec {
             if (Litera == "y") Liczba = "23";
             if (Litera == "z") Liczba = "24";
             int nOutValue;
-            // The parse runs after the letter checks. "0" therefore ends up as "24" rather than
-            // the "0" set above, because parsing succeeds for it too.
+            // The parse runs after the letter checks. "0" is excluded from the shift, so it keeps
+            // the "0" set above.
             bool isParseable = int.TryParse(Litera, out nOutValue);
-            if (isParseable) {
+            if (isParseable && Litera != "0") {
                 nOutValue = int.Parse(Litera);
                 Liczba = (nOutValue + 24).ToString();
             }
