@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -591,9 +592,8 @@ namespace TalveTec
 					return false;
 				}
 			}
-			// The setter assigns the property to itself, so any assignment recurses until the
-			// stack overflows.
-			set { Sage50c = value; }
+			// The setter stores the value in tbl_daneIntegracji, where the getter reads it.
+			set { WstawWartosc(value ? "Update tbl_daneintegracji set Czy50c = 1" : "Update tbl_daneintegracji set Czy50c = 0"); }
 		}
 
 		public static bool RownolegleAutomatyczne
@@ -819,9 +819,8 @@ namespace TalveTec
 				{
 					niewiadomo = "A";
 				}
-				// The date is inserted using the current culture's short format, while the API
-				// expects yyyy-MM-dd. Any other culture format produces a bad request.
-				wywolanie = "http://api.nbp.pl/api/exchangerates/rates/" + niewiadomo + "/" + waluta + "/" + data.ToShortDateString() +
+				// The date is inserted in the yyyy-MM-dd format that the API expects.
+				wywolanie = "http://api.nbp.pl/api/exchangerates/rates/" + niewiadomo + "/" + waluta + "/" + data.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) +
 				                      "/?format=xml";
 				log.Log(wywolanie, "", "", "DajKursZNBP", 962);
 				XmlDocument xDoc = new XmlDocument();
