@@ -141,7 +141,7 @@ namespace TalveTec
                 adapter.Dispose();
             }
 
-            if (FKForte)
+            if (FKForte && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 // A Tryb value of "0" maps to enum value 1, and any other value maps to 2.
                 eTrybyProgramu = (E_TrybyProgramu)(ds.Tables[0].Rows[0]["Tryb"].ToString() == "0" ? 1 : 2);
