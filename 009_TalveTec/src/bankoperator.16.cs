@@ -155,11 +155,12 @@ namespace TalveTec
 
                     sInfo += sEOL + ":52A:/A/" + Convert.ToString(dr["KontoFirma"]);
                     sInfo += sEOL + Convert.ToString(dr["SWIFTFirma"]);
-                    // Whether :57A: gets the payee SWIFT or 11 blanks depends on the sender's
-                    // SWIFT field, not the payee's.
-                    if (Convert.ToString(dr["SWIFTFirma"]) == "") sInfo += sEOL + ":57A:           "; else sInfo += sEOL + ":57A:" + Convert.ToString(dr["SWIFTKontrahent"]);
+                    // Whether :57A: gets the payee SWIFT or 11 blanks depends on the payee's
+                    // SWIFT field.
+                    if (Convert.ToString(dr["SWIFTKontrahent"]) == "") sInfo += sEOL + ":57A:           "; else sInfo += sEOL + ":57A:" + Convert.ToString(dr["SWIFTKontrahent"]);
                     sInfo += sEOL + ":59:" + nrRachunkuOdbiorcy;
                     sInfo += sEOL + BankOperator.conwert26(Convert.ToString(dr["Kontrahent1"])).ToUpper();
+                    sInfo += sEOL + BankOperator.conwert26(Convert.ToString(dr["Kontrahent2"])).ToUpper();
                     sInfo += sEOL + BankOperator.conwert26(Convert.ToString(dr["Kontrahent3"])).ToUpper();
                     sInfo += sEOL + BankOperator.conwert26(Convert.ToString(dr["Kontrahent4"])).ToUpper();
                     sInfo += sEOL + ":70:" + BankOperator.conwert26(Convert.ToString(dr["Szczegol1"])).ToUpper();
