@@ -73,9 +73,10 @@ namespace TalveTec
                 this.gridEXAlerty.DataSource = Ds;
                 this.gridEXAlerty.DataMember = "Alerty";
             }
-            catch
+            catch (Exception ex)
             {
-
+                this.cmd_x.Enabled = false;
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
