@@ -228,6 +228,10 @@ namespace TalveTec
                 cmb_system2.SelectedValue = iSystem;
                 cmb_system2.Enabled = false;
             }
+            else
+            {
+                cmb_system2.Enabled = true;
+            }
         }
 
         private void gridEX1_RowDoubleClick(object sender, RowActionEventArgs e)
@@ -402,7 +406,7 @@ namespace TalveTec
                         dr[0].Delete();
                     }
                     Ds.Tables["Konta"].AcceptChanges();
-                    IDKONTA = WelvaNex.DajWartosc("select top 1 id from tbl_mapowaniekont  where symbol = '" + txt_symbol2.Text.Replace("'", "''") + "'  order by id");
+                    IDKONTA = WelvaNex.DajWartosc("select top 1 id from tbl_mapowaniekont  where symbol = '" + txt_symbol2.Text.Replace("'", "''") + "'  order by id desc");
                     // Only user administrators assign access. With the box checked every active
                     // user gets a row with uprawnienie = 1; otherwise the user selection dialog
                     // opens for the new id.
@@ -683,7 +687,7 @@ namespace TalveTec
         private void cmb_DokumentyKB_SelectedValueChanged(object sender, EventArgs e)
         {
             // [RK] turns the FK account label into a red cash account label. If neither [WB] nor
-            // [DP] is found the previous Tag stays, so switching from an [RK] document keeps "RK".
+            // [DP] is found the Tag is cleared, so no document kind is stored.
             if (this.cmb_DokumentyKB.SelectedValue.ToString().IndexOf("[RK]") > -1)
             {
                 label22.Text = "Konto kasy";
@@ -693,6 +697,7 @@ namespace TalveTec
             else
             {
                 
+                label22.Tag = null;
                 if (this.cmb_DokumentyKB.SelectedValue.ToString().IndexOf("[WB]") > -1)
                 {
                     label22.Tag = "WB";
