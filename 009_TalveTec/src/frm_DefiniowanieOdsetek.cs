@@ -304,9 +304,9 @@ namespace TalveTec
                     zapytanie = " select * from tbl_WindykacjaOdsetki where iddok=@iddok and idrok = @idrok and iddlarozliczen = @iddlarozliczen";
                     cnn.Open();
                     SqlCommand comm = new SqlCommand(zapytanie, cnn);
-                    comm.Parameters.Add(new SqlParameter("@iddok", SqlDbType.Int)).Value = Convert.ToInt32(wiersz["dokid"]);
-                    comm.Parameters.Add(new SqlParameter("@idrok", SqlDbType.Int)).Value = Convert.ToInt32(wiersz["dokrok"]);
-                    comm.Parameters.Add(new SqlParameter("@iddlarozliczen", SqlDbType.Int)).Value = Convert.ToInt32(wiersz["iddlarozliczen"]);
+                    comm.Parameters.Add(new SqlParameter("@iddok", SqlDbType.Int)).Value = wiersz["dokid"];
+                    comm.Parameters.Add(new SqlParameter("@idrok", SqlDbType.Int)).Value = wiersz["dokrok"];
+                    comm.Parameters.Add(new SqlParameter("@iddlarozliczen", SqlDbType.Int)).Value = wiersz["iddlarozliczen"];
                     SqlDataReader reader = comm.ExecuteReader();
                     if (reader.Read())
                     {
@@ -321,7 +321,7 @@ namespace TalveTec
                 // The stored DataOds is the day before charging starts, so the picker shows it
                 // plus one day; for example, a stored day D appears as D+1. Zapis subtracts the
                 // day again, and the two shifts must stay paired.
-                cmb_Termin.Text = Convert.ToDateTime(wiersz["DataOds"]).AddDays(1).ToString();
+                if (wiersz["DataOds"] != DBNull.Value) cmb_Termin.Text = Convert.ToDateTime(wiersz["DataOds"]).AddDays(1).ToString();
                 txt_Dzienne.Text = wiersz["procent"].ToString();
                 int typ1;
                 // In the typOdsetek codes, 0 is none, 1 is statutory and 2 is the fixed daily
@@ -372,9 +372,9 @@ namespace TalveTec
                 // the edited rows back.
                 Da2.UpdateCommand = sqlInsert2;
             }
-            catch
+            catch (Exception ex)
             {
-                ;
+                MessageBox.Show(ex.Message, this.Text);
             }
             finally
             {
@@ -413,7 +413,7 @@ namespace TalveTec
                     wiersz["procent"] = txt_Dzienne.Text;
                     // This reverses the +1 day applied on load. It only runs in single mode,
                     // because the list-mode UPDATE has no dataods column.
-                    if (Typ != "L") wiersz["dataOds"]=(Convert.ToDateTime(cmb_Termin.Text).AddDays(-1));
+                    if (Typ != "L") wiersz["dataOds"] = cmb_Termin.IsNullDate ? (object)DBNull.Value : (Convert.ToDateTime(cmb_Termin.Text).AddDays(-1));
                 }
                 cnn.Open();
                 sqlInsert2.Connection = cnn;
