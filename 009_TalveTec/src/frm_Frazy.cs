@@ -429,9 +429,9 @@ namespace TalveTec
             if (MessageBox.Show("Wybrany rekord zostanie usunięty. Czy kontynuować?", "Usuwanie rekordu...", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) return;
             if (wiersz != null) wiersz.Delete();
             gridEX1.RootTable.AllowAddNew = InheritableBoolean.False;
-            ZapisDane();
+            bool zapisano = ZapisDane();
             gridEX1.Refresh();
-            cmd_Zapisz.Enabled = false;
+            cmd_Zapisz.Enabled = !zapisano;
         }
 
         /// <summary>
