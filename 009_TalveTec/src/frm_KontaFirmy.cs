@@ -131,6 +131,9 @@ namespace TalveTec
 
 			DataRow[] wybrane = Ds.Tables["DostepneKontoBankoweFirmy"].Select("id=" + CmbKonto.Value?.ToString());
 
+			if (wybrane.Length == 0)
+				return;
+
 			lbl_Konto.Text = wybrane[0]["Konto"].ToString();
 			lbl_Bank.Text = wybrane[0]["Symbol"].ToString();
 
