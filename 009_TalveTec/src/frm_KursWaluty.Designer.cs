@@ -257,8 +257,7 @@ namespace TalveTec
             if (MessageBox.Show("Wybrany rekord zostanie usunięty. Czy kontynuować?", "Usuwanie rekordu...", MessageBoxButtons.YesNo) == DialogResult.No) return;
             if (Wiersz != null) Wiersz.Delete();
             gridEX1.Refresh();
-            ZapisDane();
-            cmd_Zapisz.Enabled = false;
+            cmd_Zapisz.Enabled = !Validacja() || !ZapisDane();
         }
 
         private void gridEX1_AddingRecord(object sender, CancelEventArgs e)
@@ -277,7 +276,7 @@ namespace TalveTec
         {
             gridEX1.RootTable.AllowAddNew = InheritableBoolean.False;
             gridEX1.EditMode = EditMode.EditOn;
-            gridEX1.CurrentRow.EndEdit();
+            gridEX1.CurrentRow?.EndEdit();
             gridEX1.UpdateData();
             gridEX1.Refresh();
             gridEX1.Refresh();
@@ -300,7 +299,7 @@ namespace TalveTec
                     MessageBox.Show("Pole Waluta nie zostało prawidłowo wypełnione.", "Zapis kursu waluty...", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 };
-                if (dr["Waluta"].ToString() == "PLN")
+                if (dr.RowState != DataRowState.Unchanged && Ds.Tables["ListaWaluty"].Select("Id = " + Convert.ToInt32(dr["Waluta"])).Any(w => w["Waluta"].ToString().Trim() == "PLN"))
                 {
                     MessageBox.Show("Nie jest możliwe dodanie kursu dla waluty PLN.", "Zapis kursu waluty...", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
