@@ -57,6 +57,7 @@ namespace TalveTec
             // Every field is reset first because Przelacz reuses this form; values from a previous
             // call would otherwise leak into the next query.
             CzyTrnasakcje = false;
+            CzyNoty = false;
             idDzialania = 0;
             idDok = 0;
             idRok = 0;
@@ -93,8 +94,8 @@ namespace TalveTec
                 CzyNoty = (bool)param[4];
             }
 
-            // CzyNoty is not reset above, so once a call turns notes mode on, it stays on for
-            // every later Przelacz unless param[4] is passed again.
+            // CzyNoty is reset above, so notes mode applies only to a call that passes param[4]
+            // as true.
             if (CzyNoty)
             {
                 this.Text = "Lista not odsetkowych dla transakcji...";
@@ -207,7 +208,7 @@ namespace TalveTec
                             // Integracja.PobierzRozrachunkiDokumentu, so the "Lista" schema is
                             // first loaded from the embedded resource; the FKForte path lets Fill
                             // infer columns from the query instead.
-                            if (!WelvaNex.FKForte)
+                            if (!WelvaNex.FKForte && Ds.Tables["Lista"] == null)
                             {
                                 System.Resources.ResourceManager resDoc =
                       new System.Resources.ResourceManager("TalveTec.ProceduryTworzace",
@@ -362,8 +363,8 @@ namespace TalveTec
         }
 
         /// <summary>
-        /// The delete key in the grid arrives here; if the user confirms, the update is written
-        /// before the grid itself removes the row.
+        /// The delete key in the grid arrives here; if the user confirms, the row is marked
+        /// deleted in the data set and the update is written.
         /// </summary>
         private void gridEX1_DeletingRecord(System.Object sender, Janus.Windows.GridEX.RowActionCancelEventArgs e)
         {
@@ -372,7 +373,12 @@ namespace TalveTec
                 e.Cancel = true;
             }
             else
+            {
+                System.Data.DataRowView rwView = (System.Data.DataRowView)e.Row.DataRow;
+                rwView.Delete();
+                e.Cancel = true;
                 ZapisDane();
+            }
         }
 
         private void gridEX1_MouseDoubleClick(object sender, MouseEventArgs e)
