@@ -841,7 +841,7 @@ namespace TalveTec
 
 		/// <summary>
 		/// Withdraws only the current user's own active approvals on the selected rows. Approvals
-		/// by other users are left untouched. Any error during the loop is swallowed, so some rows
+		/// by other users are left untouched. An error during the loop is reported, and some rows
 		/// may be withdrawn and others not.
 		/// </summary>
 		private void cmd_Odrzuc_Click(object sender, System.EventArgs e)
@@ -883,7 +883,12 @@ namespace TalveTec
 				PrzypiszDs();
 				gridEX1.FindAll(gridEX1.RootTable.Columns["Id"], Janus.Windows.GridEX.ConditionOperator.Equal, iId);
 			}
-			catch{}
+			catch (Exception ee)
+			{
+				kursor.ZerujKursor(this);
+				MessageBox.Show("Podczas odrzucania pozycji wystąpiły błędy: "+ee.Message, "Akceptacja dokumentu...",MessageBoxButtons.OK, MessageBoxIcon.Error);
+				PrzypiszDs();
+			}
 			finally
 			{
 				kursor.ZerujKursor(this);
@@ -1095,7 +1100,12 @@ namespace TalveTec
 				PrzypiszDs();
 				gridEX1.FindAll(gridEX1.RootTable.Columns["Id"], Janus.Windows.GridEX.ConditionOperator.Equal, iId);
 			}
-			catch{}
+			catch (Exception ee)
+			{
+				kursor.ZerujKursor(this);
+				MessageBox.Show("Podczas zatwierdzania pozycji wystąpiły błędy: "+ee.Message, "Akceptacja dokumentu...",MessageBoxButtons.OK, MessageBoxIcon.Error);
+				PrzypiszDs();
+			}
 			finally
 			{
 				kursor.ZerujKursor(this);
