@@ -242,9 +242,8 @@ namespace TalveTec
 
 			this.gridEX1.Refresh();
 			// Deleting saves straight away after the confirmation, so any other pending edits are
-			// written to the database too, without validation.
-			ZapisDane();
-			cmd_Zapisz.Enabled  = false;
+			// validated and written to the database too; Zapisz stays on if that fails.
+			cmd_Zapisz.Enabled  = !Validacja() || !ZapisDane();
 		}
 
 
@@ -271,7 +270,7 @@ namespace TalveTec
 			gridEX1.EditMode = EditMode.Off;
 			// The open edit is committed into the DataSet before checking, otherwise the value in
 			// the cell being typed would be missed.
-			gridEX1.CurrentRow.EndEdit();
+			gridEX1.CurrentRow?.EndEdit();
 			gridEX1.UpdateData();
 			gridEX1.Refresh();
 			gridEX1.Refresh();
@@ -433,7 +432,7 @@ namespace TalveTec
 				gridEX1.RootTable.AllowAddNew = InheritableBoolean.False;
 
 				gridEX1.EditMode = EditMode.Off;
-				if (!this.ZapisDane())
+				if (!this.Validacja() || !this.ZapisDane())
 				{
 					e.Cancel = true;
 				}
