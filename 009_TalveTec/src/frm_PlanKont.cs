@@ -171,7 +171,7 @@ namespace TalveTec
                     {
                         if (dr[0]["typ2"].ToString() == "-1")
                         {
-                            var dr2 = DS.Tables["Konto"].Select("typ2 = -1 and wart2 = " + sTablica[2]);
+                            var dr2 = DS.Tables["Konto"].Select("typ2 = -1 and wart2 = " + sTablica[2] + " and wart1 = " + dr[0]["wart1"].ToString());
                             if (dr2 != null && dr2.Length > 0)
                             {
                                 iRetValue = WyliczTypKonta(dr2[0]);
@@ -198,7 +198,7 @@ namespace TalveTec
                     {
                         if (dr[0]["typ3"].ToString() == "-1")
                         {
-                            var dr2 = DS.Tables["Konto"].Select("typ3 = -1 and wart3 = " + sTablica[3]);
+                            var dr2 = DS.Tables["Konto"].Select("typ3 = -1 and wart3 = " + sTablica[3] + " and wart2 = " + dr[0]["wart2"].ToString());
                             if (dr2 != null && dr2.Length > 0)
                             {
                                 iRetValue = WyliczTypKonta(dr2[0]);
@@ -225,7 +225,7 @@ namespace TalveTec
                     {
                         if (dr[0]["typ4"].ToString() == "-1")
                         {
-                            var dr2 = DS.Tables["Konto"].Select("typ4 = -1 and wart4 = " + sTablica[4]);
+                            var dr2 = DS.Tables["Konto"].Select("typ4 = -1 and wart4 = " + sTablica[4] + " and wart3 = " + dr[0]["wart3"].ToString());
                             if (dr2 != null && dr2.Length > 0)
                             {
                                 iRetValue = WyliczTypKonta(dr2[0]);
@@ -252,7 +252,7 @@ namespace TalveTec
                     {
                         if (dr[0]["typ5"].ToString() == "-1")
                         {
-                            var dr2 = DS.Tables["Konto"].Select("typ5 = -1 and wart5 = " + sTablica[5]);
+                            var dr2 = DS.Tables["Konto"].Select("typ5 = -1 and wart5 = " + sTablica[5] + " and wart4 = " + dr[0]["wart4"].ToString());
                             if (dr2 != null && dr2.Length > 0)
                             {
                                 iRetValue = WyliczTypKonta(dr2[0]);
@@ -369,7 +369,7 @@ namespace TalveTec
                     {
                         if (dr[0]["typ2"].ToString() == "-1")
                         {
-                            var dr2 = DS.Tables["Konto"].Select("typ2 = -1 and wart2 = " + sTablica[2]);
+                            var dr2 = DS.Tables["Konto"].Select("typ2 = -1 and wart2 = " + sTablica[2] + " and wart1 = " + dr[0]["wart1"].ToString());
                             if (dr2 != null && dr2.Length > 0)
                             {
                                 sRetValue = sRetValue + "-" + sTablica[2] + " (" + dr2[0]["Skrot"].ToString() + ")";
@@ -395,7 +395,7 @@ namespace TalveTec
                     {
                         if (dr[0]["typ3"].ToString() == "-1")
                         {
-                            var dr2 = DS.Tables["Konto"].Select("typ3 = -1 and wart3 = " + sTablica[3]);
+                            var dr2 = DS.Tables["Konto"].Select("typ3 = -1 and wart3 = " + sTablica[3] + " and wart2 = " + dr[0]["wart2"].ToString());
                             if (dr2 != null && dr2.Length > 0)
                             {
                                 sRetValue = sRetValue + "-" + sTablica[3] + " (" + dr2[0]["Skrot"].ToString() + ")";
@@ -421,7 +421,7 @@ namespace TalveTec
                     {
                         if (dr[0]["typ4"].ToString() == "-1")
                         {
-                            var dr2 = DS.Tables["Konto"].Select("typ4 = -1 and wart4 = " + sTablica[4]);
+                            var dr2 = DS.Tables["Konto"].Select("typ4 = -1 and wart4 = " + sTablica[4] + " and wart3 = " + dr[0]["wart3"].ToString());
                             if (dr2 != null && dr2.Length > 0)
                             {
                                 sRetValue = sRetValue + "-" + sTablica[4] + " (" + dr2[0]["Skrot"].ToString() + ")";
@@ -447,7 +447,7 @@ namespace TalveTec
                     {
                         if (dr[0]["typ5"].ToString() == "-1")
                         {
-                            var dr2 = DS.Tables["Konto"].Select("typ5 = -1 and wart5 = " + sTablica[5]);
+                            var dr2 = DS.Tables["Konto"].Select("typ5 = -1 and wart5 = " + sTablica[5] + " and wart4 = " + dr[0]["wart4"].ToString());
                             if (dr2 != null && dr2.Length > 0)
                                 sRetValue = sRetValue + "-" + sTablica[5] + " (" + dr2[0]["Skrot"].ToString() + ")";
                         }
@@ -1144,8 +1144,8 @@ namespace TalveTec
                     else i = 0;
                 }
                 wynik = wynik + "-" + s;
-                if (iIlePoziomow < 6) i = Convert.ToInt32(dataRow["typ" + iIlePoziomow.ToString()]);
                 iIlePoziomow++;
+                if (iIlePoziomow < 6) i = Convert.ToInt32(dataRow["typ" + iIlePoziomow.ToString()]);
             }
 
             if (sSlownik == "K")
