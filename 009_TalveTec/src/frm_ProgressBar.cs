@@ -92,7 +92,7 @@ namespace TalveTec
             // 
             // lbl_text
             // 
-            lbl_text.Location = new Point(8, 61);
+            lbl_text.Location = new Point(8, 32);
             lbl_text.Name = "lbl_text";
             lbl_text.Size = new Size(528, 16);
             lbl_text.TabIndex = 2;
