@@ -38,14 +38,13 @@ namespace TalveTec
                     sStatus = " and (status & 128) = 0";
                 }
 
-                // Temp copy of eligible items: bit 4 set, bit 2 clear, bit 128 clear. The extra
-                // sStatus clause only narrows this further, so with chk_Ukryte checked the ">= 0"
-                // test adds nothing and bit-128 rows stay excluded.
+                // Temp copy of eligible items: bit 4 set, bit 2 clear. The sStatus clause decides
+                // bit 128: with chk_Ukryte checked the ">= 0" test lets bit-128 rows through.
                 string s = "select  *\r\n" +
                             "into #Pozycje_Temp\r\n" +
                             "from tbl_Pozycje\r\n" +
                             "where (status & 4) > 0 and" +
-                            "(status & 2) = 0  and (status & 128) = 0  " + sStatus + " \r\n" +
+                            "(status & 2) = 0  " + sStatus + " \r\n" +
                             "alter table #Pozycje_Temp add  KontoKontrahentBezZnakow varchar(60) collate database_default\r\n" +
                             "alter table #Pozycje_Temp add  NIPBezZnakow varchar(60) collate database_default\r\n" +
 
@@ -471,6 +470,9 @@ namespace TalveTec
 			{
 				WaitMouse.ZerujKursor(this);
 				System.Windows.Forms.MessageBox.Show("Zapis paczek nie powiódł się!", "Zapis paczek przelewów...", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+				Ds.Dispose();
+				cnn.Dispose();
+				return ;
 			}
 			//----------------------------------------
 			try
