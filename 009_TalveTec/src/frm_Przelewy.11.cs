@@ -92,7 +92,7 @@ from #Pozycje_Temp p(nolock)
 		left outer join Tbl_WybraneSystemy s(nolock)  on k.idSystem = s.id 
 			left outer join tbl_uzytkownicy u1(nolock)  on p.Utworzyl = u1.id 
 				left outer join tbl_uzytkownicy u2(nolock)  on p.Modyfikowal = u2.id 
-					left outer join tbl_uzytkownicy u3(nolock)  on p.Wyslal = u3.id  ";
+					left outer join tbl_uzytkownicy u3(nolock)  on p.Wyslal = u3.id where 1 = 1 ";
                // The permission code decides which dictionary types the user may see. BRAK hides
                // both P and K rows and origin 1. K hides P rows and origin 1. P hides only K rows.
                // Any other value adds no condition.
@@ -510,9 +510,8 @@ from #Pozycje_Temp p(nolock)
 			   //Zmień ikonę kursora na Wait
 			   Kursorek2 cNieIstotny = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
 
-               // Origin 1 filter. The permission branches below leave out 'Pochodzenie <> 1'
-               // because this query already requires origin 1, and that condition would empty the
-               // list.
+               // Origin 1 filter. For BRAK and K the permission branches below add
+               // 'Pochodzenie <> 1', so those users get an empty list here.
                sSqlPozycje = "Select cast((p.status & 256) as bit) as ZT, " + sqlBL + ",  p.*,convert(varchar(19), datautworzenia,121 ) as sDataUtworzenia ,convert(varchar(19), dataModyfikacji,121 ) as sDataModyfikacji," +
 											"convert(varchar(19), dataWyslania,121 ) as sDataWyslania," +
 											" isnull(u1.Nazwisko, '') + ' ' + isnull(u1.imie,'') + ' (' + isnull(u1.login,'') + ')' as sUtworzyl" +
@@ -528,9 +527,9 @@ from #Pozycje_Temp p(nolock)
 			   // permissions applies the next time the node is clicked.
 			   Uprawnienia = DajUprawnieniaRozrachunkiKontrahentPracownik();
 			   if (Uprawnienia == "BRAK")
-			   {sSqlPozycje += " and p.Slownik<>'P' and p.Slownik<>'K'";}
+			   {sSqlPozycje += " and p.Slownik<>'P' and p.Slownik<>'K' and Pochodzenie <> 1 ";}
 			   if (Uprawnienia == "K")
-			   {sSqlPozycje += " and p.Slownik<>'P'";}
+			   {sSqlPozycje += " and p.Slownik<>'P' and Pochodzenie <> 1 ";}
 			   if (Uprawnienia == "P")
 			   {sSqlPozycje += " and p.Slownik<>'K'";}
 			   UstawWidocznyPanel(E_Przelacznik.Pozycje);
