@@ -532,7 +532,7 @@ namespace TalveTec
             this.StatusBarPozycje.Panels[2].Text = "Zaznaczonych wierszy: " + selectedItems.Count.ToString();
             double Suma = 0.0;
             foreach (GridEXSelectedItem gridExSelectedItem in (IEnumerable)selectedItems)
-                Suma += Convert.ToDouble(gridExSelectedItem.GetRow().Cells["Kwota"].Value);
+                Suma += gridExSelectedItem.GetRow().Cells["Kwota"].Value is DBNull ? 0.0 : Convert.ToDouble(gridExSelectedItem.GetRow().Cells["Kwota"].Value);
             this.StatusBarPozycje.Panels[3].Text = "Suma zaznaczonych: " + Suma.ToString("###,###,###,##0.00");
         }
 
@@ -583,7 +583,7 @@ namespace TalveTec
                 // A row adds its amount only when cell 3 has a value; rows with nothing there are
                 // left out of the sum.
                 if (obj != null)
-                    num3 += Convert.ToDouble(gridExSelectedItem.GetRow().Cells["Kwota"].Value);
+                    num3 += gridExSelectedItem.GetRow().Cells["Kwota"].Value is DBNull ? 0.0 : Convert.ToDouble(gridExSelectedItem.GetRow().Cells["Kwota"].Value);
             }
             this.StatusBarPaczkiPozycje.Panels[2].Text = "Suma zaznaczonych: " + num3.ToString("###,###,###,##0.00");
         }
@@ -596,7 +596,7 @@ namespace TalveTec
             this.StatusBarPaczkiPozycje.Panels[1].Text = "Zaznaczonych wierszy: " + selectedItems.Count.ToString();
             double Suma = 0.0;
             foreach (GridEXSelectedItem gridExSelectedItem in (IEnumerable)selectedItems)
-                Suma += Convert.ToDouble(gridExSelectedItem.GetRow().Cells["Kwota"].Value);
+                Suma += gridExSelectedItem.GetRow().Cells["Kwota"].Value is DBNull ? 0.0 : Convert.ToDouble(gridExSelectedItem.GetRow().Cells["Kwota"].Value);
             this.StatusBarPaczkiPozycje.Panels[2].Text = "Suma zaznaczonych: " + Suma.ToString("###,###,###,##0.00");
         }
 
