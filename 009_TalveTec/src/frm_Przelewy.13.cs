@@ -371,6 +371,9 @@ namespace TalveTec
 					}
 					catch
 					{
+						Linia.Cells["Status"].Value = Flaga;
+						Linia.Cells["Zatw"].Value = !Zatwierdz;
+						MessageBox.Show("Operacja nie powiodła się.", "Zatwierdzanie przelewów..", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 					}
 					finally
 					{
@@ -435,17 +438,18 @@ namespace TalveTec
 					// loop, and rows already written stay approved.
 					if ((Flaga & (int)WelvaNex.E_FlagiStatusu.Bledy) == 0)
 					{
+						SQLCon_Cmd.CommandText = "Update tbl_Pozycje set status = status - (status & 256) + 256 where id = " + Id.ToString();
+						SQLCon_Cmd.ExecuteNonQuery();
 						Linia.BeginEdit();
 						Linia.Cells["Zatw"].Value = true;
 						Linia.Cells["Status"].Value = Flaga - (Flaga & (int)WelvaNex.E_FlagiStatusu.Zatwierdzony) + (int)WelvaNex.E_FlagiStatusu.Zatwierdzony;
 						Linia.EndEdit();
-						SQLCon_Cmd.CommandText = "Update tbl_Pozycje set status = status - (status & 256) + 256 where id = " + Id.ToString();
-						SQLCon_Cmd.ExecuteNonQuery();
 					}
 				}
 			}
 			catch
 			{
+				MessageBox.Show("Operacja nie powiodła się.", "Zatwierdzanie przelewów..", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 			}
 			finally
 			{
