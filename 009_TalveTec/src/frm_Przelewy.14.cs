@@ -349,9 +349,9 @@ namespace TalveTec
             ToolTipVATSP.ReshowDelay = 1000;
 
             string idPozycji = txt_IDPozycje.Text.Replace("'", "''");
-            // Every lookup runs a separate query for the same row. A "NULL" text result means the
-            // column is empty, and MaxVAT then keeps its previous value.
-            if (WelvaNex.DajWartosc("Select MaxVat from tbl_pozycje where id = '" + idPozycji + "'") != "NULL") MaxVAT = WelvaNex.DajWartosc("Select round( MaxVat,2) from tbl_pozycje where id = '" + idPozycji + "'");
+            // Every lookup runs a separate query for the same row. A "NULL" text result means no
+            // such row (a new position), and MaxVAT is then cleared.
+            if (WelvaNex.DajWartosc("Select MaxVat from tbl_pozycje where id = '" + idPozycji + "'") != "NULL") MaxVAT = WelvaNex.DajWartosc("Select round( MaxVat,2) from tbl_pozycje where id = '" + idPozycji + "'"); else MaxVAT = "";
             if (WelvaNex.DajWartosc("Select ProporcjaVAT from tbl_pozycje where id = '" + idPozycji + "'") != "NULL" && WelvaNex.DajWartosc("Select ProporcjaVAT from tbl_pozycje where id = '" + idPozycji + "'") != "") ProporcjaVAT = WelvaNex.DajWartosc("Select ProporcjaVAT from tbl_pozycje where id = '" + idPozycji + "'");
             // The default proportion is 0.23 / 1.23, the VAT share of a gross amount at 23%.
             if (ProporcjaVAT == "") ProporcjaVAT = "0,18699186991869921";
@@ -536,8 +536,8 @@ namespace TalveTec
 
 
                 PrintDialog dialog = new PrintDialog();
-                // The printer settings are taken from the dialog whatever button the user pressed.
-                dialog.ShowDialog();
+                // Printing goes ahead with the dialog's printer settings only when the user confirms.
+                if (dialog.ShowDialog() != DialogResult.OK) { BitMapList.Clear(); return; }
                 Doc.PrinterSettings = dialog.PrinterSettings;
                 Doc.Print();
 
