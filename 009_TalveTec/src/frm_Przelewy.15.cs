@@ -110,6 +110,7 @@ namespace TalveTec
                 mojkursor.ZerujKursor(this);
                 MessageBox.Show("Zapis paczek nie powiódł się!", "Zapis paczek przelewów...", MessageBoxButtons.OK,
                     MessageBoxIcon.Error);
+                return;
             }
 
 
@@ -243,6 +244,7 @@ namespace TalveTec
                 mojkursor.ZerujKursor(this);
                 MessageBox.Show("Zapis paczek nie powiódł się!", "Zapis paczek przelewów...", MessageBoxButtons.OK,
                     MessageBoxIcon.Error);
+                return;
             }
             try
             {
@@ -425,7 +427,11 @@ namespace TalveTec
                 printDocument1.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDocument1_PrintPage);
                 printDocument1.DefaultPageSettings.Landscape = true;
                 PrintDialog pd = new PrintDialog();
-                pd.ShowDialog();
+                if (pd.ShowDialog() != DialogResult.OK)
+                {
+                    BitMapList.Clear();
+                    return;
+                }
                 printDocument1.PrinterSettings = pd.PrinterSettings;
                 printDocument1.Print();
             }
