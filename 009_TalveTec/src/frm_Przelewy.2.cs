@@ -75,7 +75,7 @@ namespace TalveTec
             object oVal = null;
             if (cs > -1)
             {
-                oVal = multiColumnCmbKontoBankowe.SelectedIndex;
+                oVal = multiColumnCmbKontoBankowe.Value;
             }
 
 
@@ -105,7 +105,7 @@ namespace TalveTec
                     
                     if (cs > -1)
                     {
-                        multiColumnCmbKontoBankowe.SelectedItem = oVal;
+                        multiColumnCmbKontoBankowe.Value = oVal;
                     }
                 }
                 catch (Exception e)
