@@ -235,6 +235,15 @@ namespace TalveTec
               int iId = Convert.ToInt32(dx[0]);
               xCmd.CommandText = "insert into #sm (id) values (" + iId.ToString() + ")";
               xCmd.ExecuteNonQuery();
+            }
+
+            // A single joined update sets the marker on every collected id at once.
+            sSql = "update tbl_pozycje set znacznik = " + iZnacznik.ToString() + " from tbl_pozycje p inner join #sm s on p.id  = s.id";
+            xCmd.CommandText = sSql;
+            xCmd.ExecuteNonQuery();
+            foreach (DataRow dx in dax.Tables[0].Select())
+            {
+              int iId = Convert.ToInt32(dx[0]);
               DataRow[] rows = Ds.Tables["Pozycje"].Select("id = " + iId.ToString());
               // The in-memory rows are updated and then accepted, so the grid shows the new marker
               // without being counted as pending changes.
@@ -243,15 +252,12 @@ namespace TalveTec
 
             Ds.Tables["Pozycje"].AcceptChanges();
             dax.Dispose();
-            // A single joined update sets the marker on every collected id at once.
-            sSql = "update tbl_pozycje set znacznik = " + iZnacznik.ToString() + " from tbl_pozycje p inner join #sm s on p.id  = s.id";
-            xCmd.CommandText = sSql;
-            xCmd.ExecuteNonQuery();
             UstawWidocznyPanel(E_Przelacznik.Pozycje);
             xCmd.Dispose();
           }
-          catch
+          catch (Exception exc)
           {
+            MessageBox.Show(exc.Message);
           }
           finally
           {
