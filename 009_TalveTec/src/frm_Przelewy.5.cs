@@ -607,9 +607,11 @@ namespace TalveTec
 
 					frm_WyszukiwanieTextRef frmWyRe = new frm_WyszukiwanieTextRef("Nazwa paczki", DateTime.Today.ToString("yyyy-MM-dd") + "_" + m_rowcount);
 
-					// On Cancel, CnnConfig is left open and #sm stays alive with it.
+					// On Cancel, CnnConfig is closed, which also drops #sm.
 					if (frmWyRe.ShowDialog() == DialogResult.Cancel)
 					{
+						CnnConfig.Close();
+						CnnConfig.Dispose();
 						break;
 					}
 					this.Refresh();
@@ -853,8 +855,12 @@ namespace TalveTec
 					{
 						MessageBox.Show("Błąd " + ex.Message);
 					}
-					// If no batch is created, the transaction opened above is neither committed
-					// nor rolled back, and CnnConfig1 is not closed on this path.
+					// If no batch is created, the transaction opened above is rolled back and
+					// CnnConfig1 is closed.
+					if (m_batchID <= 0)
+					{
+						WycofajIZamknij(CnnConfig1);
+					}
 					if (m_batchID > 0)
 					{
 						sTest = "delete from #sm";
@@ -884,8 +890,8 @@ namespace TalveTec
 						{
 							Kursor.ZerujKursor(this);
 							MessageBox.Show("Wykonanie operacji pobrania danych systemów bankowych nie powiodło się!", "Przelewy...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-							// This break leaves with the transaction still open and CnnConfig1 not
-							// closed.
+							// The transaction is rolled back and CnnConfig1 closed before leaving.
+							WycofajIZamknij(CnnConfig1);
 							break;
 						}
 						finally
@@ -911,6 +917,25 @@ namespace TalveTec
 					WelvaNex.ParametrArray = Param;
 					WelvaNex.WywolajOkno(WelvaNex.E_Okna.EPrzelewy);
 					break;
+			}
+		}
+
+		private static void WycofajIZamknij(SqlConnection cnn)
+		{
+			try
+			{
+				using (SqlCommand cmd = new SqlCommand("if @@trancount > 0 rollback tran", cnn))
+				{
+					cmd.ExecuteNonQuery();
+				}
+			}
+			catch
+			{
+			}
+			finally
+			{
+				cnn.Close();
+				cnn.Dispose();
 			}
 		}
 	}
