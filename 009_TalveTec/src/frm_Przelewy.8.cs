@@ -496,17 +496,16 @@ namespace TalveTec
 			}
 			if (E_LastPanel == E_Przelacznik.Paczki)
 			{
-				// GetRow() returns null when nothing is selected, so refreshing an empty package
-				// panel throws here.
-				long idPaczki = Convert.ToInt64(Convert.ToInt64(gridEXPaczki.GetRow().Cells["Id"].Value));
-				long idPozycji = Convert.ToInt64(Convert.ToInt64(gridEXPaczkiPozycje.GetRow().Cells["Id"].Value));
+				// GetRow() returns null when nothing is selected; the id then defaults to 0.
+				long idPaczki = Convert.ToInt64(Convert.ToInt64(gridEXPaczki.GetRow()?.Cells["Id"].Value));
+				long idPozycji = Convert.ToInt64(Convert.ToInt64(gridEXPaczkiPozycje.GetRow()?.Cells["Id"].Value));
 				PobierzDanePaczek();
 				ZaznaczPaczke(idPaczki, idPozycji);
 			}
 			if (E_LastPanel == E_Przelacznik.Archiwum)
 			{
-				long idPaczki2 = Convert.ToInt64(Convert.ToInt64(gridEXPaczki.GetRow().Cells["Id"].Value));
-				long idPozycji2 = Convert.ToInt64(Convert.ToInt64(gridEXPaczkiPozycje.GetRow().Cells["Id"].Value));
+				long idPaczki2 = Convert.ToInt64(Convert.ToInt64(gridEXPaczki.GetRow()?.Cells["Id"].Value));
+				long idPozycji2 = Convert.ToInt64(Convert.ToInt64(gridEXPaczkiPozycje.GetRow()?.Cells["Id"].Value));
 				PobierzDaneArchiwum();
 				ZaznaczPaczke(idPaczki2, idPozycji2);
 			}
