@@ -154,7 +154,7 @@ namespace TalveTec
     convert(varchar(16), datazatw, 121) as DataZatw, 
     convert(varchar(16), p.DataUtworzenia, 121) as DataPrzelewu, 
     case when Nieaktywny = 1 then 'Nieaktywny' when Wycofany = 1 then 'Wycofany' else 'Zatwierdzony' end as Status, 
-    replace(convert(varchar(16), a.DataUsuniecia,121), '1900-01-01 00:00:00','') as DataZmiany  
+    replace(convert(varchar(16), a.DataUsuniecia,121), '1900-01-01 00:00','') as DataZmiany  
  from 
     tbl_Akceptacje a 
         inner join tbl_Pozycje p on a.idtr = p.idtransakcji 
@@ -172,7 +172,7 @@ namespace TalveTec
     convert(varchar(16), datazatw, 121) as DataZatw, 
     convert(varchar(16), p.DataUtworzenia, 121) as DataPrzelewu, 
     case when Nieaktywny = 1 then 'Nieaktywny' when Wycofany = 1 then 'Wycofany' else 'Zatwierdzony' end as Status, 
-    replace(convert(varchar(16), a.DataUsuniecia,121), '1900-01-01 00:00:00','') as DataZmiany  
+    replace(convert(varchar(16), a.DataUsuniecia,121), '1900-01-01 00:00','') as DataZmiany  
  from 
     tbl_Akceptacje a 
         inner join tbl_PozycjeGrupowanie g on a.idtr = g.idtransakcjiFK 
@@ -197,7 +197,7 @@ namespace TalveTec
     convert(varchar(16), datazatw, 121) as DataZatw, 
     convert(varchar(16), p.DataUtworzenia, 121) as DataPrzelewu, 
     case when Nieaktywny = 1 then 'Nieaktywny' when Wycofany = 1 then 'Wycofany' else 'Zatwierdzony' end as Status, 
-    replace(convert(varchar(16), a.DataUsuniecia,121), '1900-01-01 00:00:00','') as DataZmiany,  
+    replace(convert(varchar(16), a.DataUsuniecia,121), '1900-01-01 00:00','') as DataZmiany,  
     (select sum(px.kwota) from tbl_pozycje px inner join #sm sx on px.id = sx.id where px.IDFKKontrahent = p.IDFKKontrahent and px.KontoKontrahent = p.KontoKontrahent) as KwotaKH,  
     (select sum(px.kwota) from tbl_pozycje px inner join #sm sx on px.id = sx.id ) as KwotaRP  
  from 
@@ -221,7 +221,7 @@ namespace TalveTec
     convert(varchar(16), datazatw, 121) as DataZatw, 
     convert(varchar(16), p.DataUtworzenia, 121) as DataPrzelewu, 
     case when Nieaktywny = 1 then 'Nieaktywny' when Wycofany = 1 then 'Wycofany' else 'Zatwierdzony' end as Status, 
-    replace(convert(varchar(16), a.DataUsuniecia,121), '1900-01-01 00:00:00','') as DataZmiany,  
+    replace(convert(varchar(16), a.DataUsuniecia,121), '1900-01-01 00:00','') as DataZmiany,  
     (select sum(px.kwota) from tbl_pozycje px inner join #sm sx on px.id = sx.id where px.IDFKKontrahent = p.IDFKKontrahent and px.KontoKontrahent = p.KontoKontrahent) as KwotaKH,  
     (select sum(px.kwota) from tbl_pozycje px inner join #sm sx on px.id = sx.id ) as KwotaRP  
  from 
