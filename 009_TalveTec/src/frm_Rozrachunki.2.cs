@@ -125,10 +125,10 @@ namespace TalveTec
             {
                 kr.ZerujKursor(this);
                 MessageBox.Show("W trakcie dodawania przelewu wystąpiły błędy!", "Tworzenie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
             }
 
-            // This block also runs after the catch above, so d_Kwota and iParentID may still hold
-            // their initial zeros; d_Kwota of 0 then stops here with the "exhausted" message.
+            // d_Kwota of 0 stops here with the "exhausted" message.
             if (!b_CalyPrzelew)
             {
                 if (d_Kwota <= 0)
@@ -147,9 +147,14 @@ namespace TalveTec
                 newRow["kwota"] = Math.Round(d_Kwota, 2);
 
                 // Rows not yet saved get negative ids so they cannot collide with database ids;
-                // with 4 rows already in the table the new row gets -5. Deleted rows still count
-                // in Rows.Count, so the number keeps moving away from zero.
-                l_mojeID = (Ds.Tables["Rozliczenia"].Rows.Count + 1) * -1;
+                // the new row gets one below the lowest id in the table (or -1), so the number
+                // keeps moving away from zero even after rows are removed.
+                l_mojeID = -1;
+                foreach (DataRow r in Ds.Tables["Rozliczenia"].Rows)
+                {
+                    if (r.RowState != DataRowState.Deleted && r["Id"] != DBNull.Value && Convert.ToInt64(r["Id"]) <= l_mojeID)
+                        l_mojeID = Convert.ToInt64(r["Id"]) - 1;
+                }
                 newRow["Id"] = l_mojeID;
 
                 newRow["Strona"] = 0;
