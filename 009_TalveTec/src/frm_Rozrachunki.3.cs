@@ -31,7 +31,7 @@ namespace TalveTec
                 // Before the insert, missing SWIFT, name lines, contractor id and notes are turned
                 // into '' or 0 with isnull. Pochodzenie is always 0, and DataUtworzenia is the
                 // server time.
-                sqlInsert.CommandText = "set nocount on INSERT INTO tbl_Pozycje (nip,czysp,VAT,nrFaktury,Znacznik,KontoFK,Firma1,Firma2,Firma3,Firma4, BankFirma,KontoFirma,SWIFTFirma,IDSystemBankowy,Kontrahent1,Kontrahent2,Kontrahent3,Kontrahent4,BankKontrahent,KontoKontrahent,SWIFTKontrahent,IDFKKontrahent,Pochodzenie,IDTransakcji,IdOperacji,kwota,waluta,Szczegol1,Szczegol2,Szczegol3,Szczegol4,Utworzyl,DataUtworzenia,Status,Notatki,Slownik,Termin) VALUES (@nip,@czysp,@VAT,@nrFaktury,@Znacznik,@KontoFK,@Firma1,@Firma2,@Firma3,@Firma4, @BankFirma,@KontoFirma,isnull(@SWIFTFirma,''),@IDSystemBankowy,isnull(@Kontrahent1,''),isnull(@Kontrahent2,''),@Kontrahent3,@Kontrahent4,@BankKontrahent,@KontoKontrahent,@SWIFTKontrahent,isnull(@IDFKKontrahent,0),0,@IDTransakcji,@IdOperacji,@kwota,@waluta,@Szczegol1,@Szczegol2,@Szczegol3,@Szczegol4,@IdUsera,getdate(),@status,isnull(@Notatki,''),@Slownik,@Termin) select @@identity as id";
+                sqlInsert.CommandText = "set nocount on INSERT INTO tbl_Pozycje (guidSP,nip,czysp,VAT,nrFaktury,Znacznik,KontoFK,Firma1,Firma2,Firma3,Firma4, BankFirma,KontoFirma,SWIFTFirma,IDSystemBankowy,Kontrahent1,Kontrahent2,Kontrahent3,Kontrahent4,BankKontrahent,KontoKontrahent,SWIFTKontrahent,IDFKKontrahent,Pochodzenie,IDTransakcji,IdOperacji,kwota,waluta,Szczegol1,Szczegol2,Szczegol3,Szczegol4,Utworzyl,DataUtworzenia,Status,Notatki,Slownik,Termin) VALUES (@guidSP,@nip,@czysp,@VAT,@nrFaktury,@Znacznik,@KontoFK,@Firma1,@Firma2,@Firma3,@Firma4, @BankFirma,@KontoFirma,isnull(@SWIFTFirma,''),@IDSystemBankowy,isnull(@Kontrahent1,''),isnull(@Kontrahent2,''),@Kontrahent3,@Kontrahent4,@BankKontrahent,@KontoKontrahent,@SWIFTKontrahent,isnull(@IDFKKontrahent,0),0,@IDTransakcji,@IdOperacji,@kwota,@waluta,@Szczegol1,@Szczegol2,@Szczegol3,@Szczegol4,@IdUsera,getdate(),@status,isnull(@Notatki,''),@Slownik,@Termin) select @@identity as id";
 
                 sqlInsert.Parameters.Add(new SqlParameter("@guidSP", SqlDbType.VarChar, 100, "guidSP"));
                 sqlInsert.Parameters.Add(new SqlParameter("@nip", SqlDbType.VarChar, 100, "nip"));
@@ -78,7 +78,7 @@ namespace TalveTec
                 // earlier state. For example, 33 becomes 33 - 1 + 1 - 32 = 1, 32 becomes 32 - 0 +
                 // 1 - 32 = 1, and 0 becomes 1. Bit 32 is the flag the insert sets when the
                 // recipient account is empty, so editing a row always drops that flag.
-                sqlUpdate.CommandText = "UPDATE tbl_Pozycje set BankFirma = @BankFirma,KontoFirma = @KontoFirma,SWIFTFirma = @SWIFTFirma,IDSystemBankowy = @IDSystemBankowy,IdOperacji = @IdOperacji,kwota = @kwota,Modyfikowal = @IdUsera,DataModyfikacji = getdate(),Status = (Status - (Status & 1) + 1)  - (Status & 32)  ,Notatki = @Notatki,Termin = @Termin  WHERE Id = @Id;";
+                sqlUpdate.CommandText = "UPDATE tbl_Pozycje set BankFirma = @BankFirma,KontoFirma = @KontoFirma,SWIFTFirma = @SWIFTFirma,IDSystemBankowy = @IDSystemBankowy,IdOperacji = @IdOperacji,kwota = @kwota,Modyfikowal = @IdUsera,DataModyfikacji = getdate(),Status = (Status - (Status & 1) + 1)  - (Status & 32)  ,Notatki = @Notatki,Termin = @Termin,nip = isnull(@nip,nip),czysp = isnull(@CzySP,czysp),VAT = @Vat,guidSP = isnull(@guidSP,guidSP)  WHERE Id = @Id;";
 
                 sqlUpdate.Parameters.Add(new SqlParameter("@BankFirma", SqlDbType.VarChar, 50, "BankFirma"));
                 sqlUpdate.Parameters.Add(new SqlParameter("@KontoFirma", SqlDbType.VarChar, 50, "KontoFirma"));
@@ -203,7 +203,7 @@ namespace TalveTec
                                             i.ZaladujKontrahentaPoId(ref Ds, Convert.ToInt64(TRow[0]["IdSlownika"]), pIDPelny);
                                         }
                                         catch
-                                        { }
+                                        { MessageBox.Show("Podczas pobierania listy kontrahentów wystąpiły błędy!"); }
                                         DataRow[] KR = Ds.Tables["KontrahenciSzczegol"].Select();
                                         if (KR.Length > 0)
                                         {
@@ -212,7 +212,7 @@ namespace TalveTec
                                             if (KR[0]["Nazwa"].ToString().Length > 34)
                                             {
                                                 sqlInsert.Parameters["@Kontrahent1"].Value = KR[0]["Nazwa"].ToString().Substring(0, 34);
-                                                sqlInsert.Parameters["@Kontrahent2"].Value = KR[0]["Nazwa"].ToString().Substring(33);
+                                                sqlInsert.Parameters["@Kontrahent2"].Value = KR[0]["Nazwa"].ToString().Substring(34);
                                             }
                                             else
                                             {
@@ -326,7 +326,7 @@ namespace TalveTec
                                             if (Wynik.Length > 34)
                                             {
                                                 sqlInsert.Parameters["@Kontrahent1"].Value = Wynik.Substring(0, 34);
-                                                sqlInsert.Parameters["@Kontrahent2"].Value = Wynik.Substring(33);
+                                                sqlInsert.Parameters["@Kontrahent2"].Value = Wynik.Substring(34);
                                             }
                                             else
                                             {
@@ -377,7 +377,7 @@ namespace TalveTec
                                             if (UR[0]["Nazwa"].ToString().Length > 34)
                                             {
                                                 sqlInsert.Parameters["@Kontrahent1"].Value = UR[0]["Nazwa"].ToString().Substring(0, 34);
-                                                sqlInsert.Parameters["@Kontrahent2"].Value = UR[0]["Nazwa"].ToString().Substring(33);
+                                                sqlInsert.Parameters["@Kontrahent2"].Value = UR[0]["Nazwa"].ToString().Substring(34);
                                             }
                                             else
                                             {
@@ -540,6 +540,7 @@ namespace TalveTec
                             sqlUpdate.Parameters["@Vat"].Value = Convert.ToDouble(DR["Vat"]);
                             sqlUpdate.Parameters["@CzySP"].Value = DR["CzySP"];
                             sqlUpdate.Parameters["@nrFaktury"].Value = (DR["NrDokum"] != null ? DR["NrDokum"].ToString() : "");
+                            sqlUpdate.Parameters["@guidSP"].Value = DBNull.Value;
 
                             if (DR["czySP"]?.ToString().ToLower() == "true")
                             {
