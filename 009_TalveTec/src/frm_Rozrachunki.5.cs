@@ -194,7 +194,7 @@ namespace TalveTec
                     }
                     else
                     {
-                        dr["VAT"] = null;
+                        dr["VAT"] = DBNull.Value;
                     }
                     dr["NIP"] = row.Cells["NIP"]?.Value?.ToString() ?? "";
                     dr["NrFaktury"] = drTransakcja[0]["NrDokum"] == null ? "" : drTransakcja[0]["NrDokum"].ToString();
@@ -262,15 +262,15 @@ namespace TalveTec
                                 if (Ds.Tables["KontrahenciSzczegol"] != null)
                                 {
                                     // The detail table is cleared first so rows from the previous
-                                    // payee cannot be reused. If the load then fails silently, the
-                                    // payee is treated as unknown.
+                                    // payee cannot be reused. If the load then fails, a message
+                                    // is shown and the payee is treated as unknown.
                                     Ds.Tables["KontrahenciSzczegol"].Rows.Clear();
                                 }
                                 int a1 = 2; itg.ZaladujKontrahentaPoId(ref Ds, Convert.ToInt64(drTransakcja[0]["IdSlownika"]), a1);
                             }
                             catch
                             {
-                                
+                                MessageBox.Show("Podczas pobierania listy kontrahentów wystąpiły błędy!");
                             }
 
                             DataRow[] drKontrahenci = Ds.Tables["KontrahenciSzczegol"].Select();
@@ -281,7 +281,7 @@ namespace TalveTec
                                 if (drKontrahenci[0]["Nazwa"].ToString().Length > 34)
                                 {
                                     dr["Kontrahent1"] = drKontrahenci[0]["Nazwa"].ToString().Substring(0, 34).Replace("&", string.Empty);
-                                    dr["Kontrahent2"] = drKontrahenci[0]["Nazwa"].ToString().Substring(33).Replace("&", string.Empty);
+                                    dr["Kontrahent2"] = drKontrahenci[0]["Nazwa"].ToString().Substring(34).Replace("&", string.Empty);
                                 }
                                 else
                                 {
@@ -505,7 +505,7 @@ namespace TalveTec
                                 if (PracNazwa.Length > 34)
                                 {
                                     dr["Kontrahent1"] = PracNazwa.Substring(0, 34).Replace("&", string.Empty);
-                                    dr["Kontrahent2"] = PracNazwa.Substring(33).Replace("&", string.Empty);
+                                    dr["Kontrahent2"] = PracNazwa.Substring(34).Replace("&", string.Empty);
                                 }
                                 else
                                 {
@@ -559,7 +559,7 @@ namespace TalveTec
                                 if (drUrzedy[0]["Nazwa"].ToString().Length > 34)
                                 {
                                     dr["Kontrahent1"] = drUrzedy[0]["Nazwa"].ToString().Substring(0, 34).Replace("&", string.Empty);
-                                    dr["Kontrahent2"] = drUrzedy[0]["Nazwa"].ToString().Substring(33).Replace("&", string.Empty);
+                                    dr["Kontrahent2"] = drUrzedy[0]["Nazwa"].ToString().Substring(34).Replace("&", string.Empty);
                                 }
                                 else
                                 {
