@@ -149,7 +149,7 @@ namespace TalveTec
             {
                 // A positive Znacznik value is mapped to an image index by subtracting 65, so 66
                 // gives image 1. A null value counts as 0 and shows no image.
-                if (Convert.ToInt32(e.Row.Cells["Znacznik"]?.Value ?? "0") > 0)
+                if (!(e.Row.Cells["Znacznik"]?.Value is DBNull) && Convert.ToInt32(e.Row.Cells["Znacznik"]?.Value ?? "0") > 0)
                     e.Row.Cells["Znacznik"].ImageIndex = Convert.ToInt32(e.Row.Cells["Znacznik"].Value) - 65;
                 else
                     e.Row.Cells["Znacznik"].ImageIndex = -1;
@@ -235,12 +235,11 @@ namespace TalveTec
                             }
                             selectedGridRow.BeginEdit();
                             // When a row is not marked for split payment, its VAT is cleared and
-                            // the method returns at once. Any selected rows after it are not
-                            // checked.
+                            // the next selected row is checked.
                             if (selectedGridRow.Cells["czysp"]?.Value?.ToString() == "False")
                             {
                                 selectedGridRow.Cells["VAT"].Value = DBNull.Value;
-                                return true;
+                                continue;
                             }
                             var vat = 0d;
                             var cost = selectedGridRow.Cells["VAT"]?.Value?.ToString() ?? "0";
@@ -269,14 +268,13 @@ namespace TalveTec
                             // An empty proportion falls back to the fixed default. Null has
                             // already become "0" through the ?? above.
                             if(proporcja_vat_txt == "") proporcja_vat_txt = "0.1869918699186992";
-                            // Dots are turned into commas before parsing, so this conversion
-                            // depends on a culture that uses a comma as the decimal separator.
-                            var proporcja_vat = Convert.ToDouble(proporcja_vat_txt.Replace(".", ","));
+                            // Commas are turned into dots and the text is read with the invariant
+                            // culture, whatever the current culture.
+                            var proporcja_vat = Convert.ToDouble(proporcja_vat_txt.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
 
-                            // The remaining amount times the proportion is rounded to a whole
-                            // number, with no (1 + p) divisor. For example, 250.40 * 0.2 = 50.08
-                            // becomes 50.
-                            vat = Math.Round(Convert.ToDouble(selectedGridRow?.Cells["Pozostalo"]?.Value) * proporcja_vat);
+                            // The remaining amount times the proportion is rounded to 2 places,
+                            // with no (1 + p) divisor. For example, 250.40 * 0.2 = 50.08.
+                            vat = Math.Round(Convert.ToDouble(selectedGridRow?.Cells["Pozostalo"]?.Value) * proporcja_vat, 2);
 
                             // The computed VAT is written into the row only when the user is
                             // working in the CzySP column. Edits in other columns leave the
@@ -519,7 +517,7 @@ namespace TalveTec
                             }
                             else
                             {
-                                proporcja_vat = 0.1869918699186992;
+                                proporcja_vat = 0.23;
                             }
 
                             // This computes the VAT share of the remaining amount as Pozostalo * p
