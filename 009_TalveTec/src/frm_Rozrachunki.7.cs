@@ -90,8 +90,8 @@ public partial class frm_Rozrachunki : Form
                         // rate of 0.23 and a Kwota of 123.00 the result is 123 * 0.23 / 1.23 =
                         // 23.00.
                         schodek = rt[0]["ProporcjaVat"].ToString() == ""
-                            ? 0.1869918699186992
-                            : Convert.ToDouble(rt[0]["ProporcjaVat"]); // tak obliczylem ze do 23 zaokraglonego daje tyle razy
+                            ? 0.23
+                            : Convert.ToDouble(rt[0]["ProporcjaVat"]); // stawka 23%
                         kw = Convert.ToDouble(rota.Cells["Kwota"].Value);
                         VatKw = Math.Round(Convert.ToDouble(rota.Cells["Kwota"].Value) * schodek / (1 + schodek), 2);
                     }
@@ -113,7 +113,7 @@ public partial class frm_Rozrachunki : Form
                             gridEX1.UpdateData();
                             rota.BeginEdit();
                             czysp = rota.Cells["CzySP"].Value?.ToString().ToLower();
-                            VatKw = Math.Round(Convert.ToDouble(rota.Cells["Kwota"].Value) * schodek);
+                            VatKw = Math.Round(Convert.ToDouble(rota.Cells["Kwota"].Value) * schodek / (1 + schodek), 2);
                             kw = Convert.ToDouble(rota.Cells["Kwota"].Value);
                         }
 
