@@ -192,7 +192,7 @@ namespace TalveTec
             {
                 WpiszRozliczeniaHBank(ref Ds);
                 gridEX1.DataSource = null;
-                WpiszTransakcjeFKF(4, ref Ds, " t.rozliczona=0 and ((isnull(k.ID,-2) + isnull(p.ID,-2) + isnull(u.ID,-2)) " + " = -6)", " t.pozostalo <> 0 and ((t.idSlownika) is null) or t.idslownika =''");
+                WpiszTransakcjeFKF(4, ref Ds, " t.rozliczona=0 and ((isnull(k.ID,-2) + isnull(p.ID,-2) + isnull(u.ID,-2)) " + " = -6)", " t.pozostalo <> 0 and (((t.idSlownika) is null) or t.idslownika ='')");
                 gridEX1.DataSource = Ds;
             }
             else if (eNode.Text == "LORLARIA")
@@ -364,8 +364,8 @@ namespace TalveTec
                 }
                 if (dKwotaDo > 0)
                 {
-                    WarunekSelectFK += " and (case t.strona when 0 then (case when t.Waluta is null then t.Kwota else t.Kwota end)*(-1) when 1 then " +
-                        "(case when t.Waluta is null then t.Kwota else t.Kwota end) end) <= " + dKwotaDo.ToString("###########0.00").Replace(",", ".");
+                    WarunekSelectFK += " and (case t.strona when 0 then (case when t.Waluta is null then t.Kwota else t.Kwota_w end)*(-1) when 1 then " +
+                        "(case when t.Waluta is null then t.Kwota else t.Kwota_w end) end) <= " + dKwotaDo.ToString("###########0.00").Replace(",", ".");
                     WarunekNieRozliczoneTransakcje += " and (case t.strona when 0 then (case when t.Waluta is null then t.Kwota else t.Kwota end)*(-1) when 1 then " +
                         "(case when t.Waluta is null then t.Kwota else t.Kwota end) end) <= " + dKwotaDo.ToString("###########0.00").Replace(",", ".");
                 }
