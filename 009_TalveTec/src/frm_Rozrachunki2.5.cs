@@ -33,9 +33,9 @@ namespace TalveTec
                 gridEX1.Refresh();
                 GridEXRow gerZrodlo = gridEX1.GetRow();
 
-                // When the cursor is on a record row, its Parent is used, so the amount and flags
-                // below come from that row's parent.
-                if (gerZrodlo.RowType == RowType.Record)
+                // When the cursor is on a record row that has a parent, its Parent is used, so the
+                // amount and flags below come from that row's parent.
+                if (gerZrodlo.RowType == RowType.Record && gerZrodlo.Parent != null)
                     gerZrodlo = gerZrodlo.Parent;
                 #region walidacja pustych kwot
 
@@ -174,10 +174,10 @@ namespace TalveTec
             }
             catch (Exception thr)
             {
-                // After an error execution continues past the catch; with sprawdz still false a
-                // row may still be built from the values read before the failure.
-                kursorek.ZerujKursor(this);
+                // After an error no row is added.
+                kursorek.ZerujKursor(this); kursorek = null;
                 MessageBox.Show("W trakcie dodawania przelewu wystąpiły błędy! " + thr.Message, "Tworzenie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             if (!sprawdz)
             {
@@ -191,9 +191,14 @@ namespace TalveTec
                 DataRow dr = Ds.Tables["Rozliczenia"].NewRow();
                 dr["idt"] = iID;
                 dr["kwota"] = Math.Round(kwota, 2);
-                // New rows get negative ids that do not clash with saved positive ids. Example: 4
-                // rows gives -5. The same number can come back after a delete.
-                lId = (Ds.Tables["Rozliczenia"].Rows.Count + 1) * -1;
+                // New rows get negative ids that do not clash with saved positive ids: one below
+                // the lowest id in the table (or -1), so the number does not come back after a delete.
+                lId = -1;
+                foreach (DataRow r in Ds.Tables["Rozliczenia"].Rows)
+                {
+                    if (r.RowState != DataRowState.Deleted && r["Id"] != DBNull.Value && Convert.ToInt64(r["Id"]) <= lId)
+                        lId = Convert.ToInt64(r["Id"]) - 1;
+                }
                 dr["Id"] = lId;
                 dr["Strona"] = 0;
                 dr["Data"] = DateTime.Now;
