@@ -252,13 +252,13 @@ namespace TalveTec
                                     }
 
                                     int typAdresu = 2;
-                                    // Load failures here are swallowed without a message. If the
-                                    // table was never created, the Select below throws and the
-                                    // outer catch ends the save.
+                                    // A load failure is reported and the payee stays empty. If
+                                    // the table was never created, the Select below throws and
+                                    // the outer catch ends the save.
                                     ZaladujKontrahentaPoId(ref Ds, Convert.ToInt64(dd[0]["IdSlownika"]), typAdresu);
                                 }
                                 catch
-                                { }
+                                { MessageBox.Show("Podczas pobierania listy kontrahentów wystąpiły błędy!"); }
                                 var dr = Ds.Tables["KontrahenciSzczegol"].Select();
                                 if (dr.Length != 0)
                                 {
