@@ -78,8 +78,8 @@ namespace TalveTec
                 //Dodajemy Tabelę Tmp Pozycje pozwalającą wpisać wartości 
                 DataSet ddd = new DataSet();
                 // The temporary table exists only for this connection's session. It is used only
-                // to get a row with the Pozycje schema, so cnn must stay open until the row has
-                // been filled.
+                // to get a row with the Pozycje schema, so cnn is closed once the schema is
+                // loaded.
                 string kwerenda = "CREATE TABLE [#Pozycje]( [Id] [int] IDENTITY(1,1) NOT NULL,[Firma1] [varchar](100) COLLATE Polish_CI_AS NOT NULL,[Firma2] [varchar](100) COLLATE Polish_CI_AS NOT NULL  DEFAULT (''),[Firma3] [varchar](100) COLLATE Polish_CI_AS NOT NULL, [Firma4] [varchar](100) COLLATE Polish_CI_AS NOT NULL, [BankFirma] [varchar](50) COLLATE Polish_CI_AS NOT NULL  DEFAULT (''),[KontoFirma] [varchar](50) COLLATE Polish_CI_AS NOT NULL,[SWIFTFirma] [varchar](20) COLLATE Polish_CI_AS NOT NULL  DEFAULT (''),[IDSystemBankowy] [int] NOT NULL,[Kontrahent1] [varchar](100) COLLATE Polish_CI_AS NOT NULL,[Kontrahent2] [varchar](100) COLLATE Polish_CI_AS NOT NULL  DEFAULT (''),[Kontrahent3] [varchar](100) COLLATE Polish_CI_AS NOT NULL,[Kontrahent4] [varchar](100) COLLATE Polish_CI_AS NOT NULL,[SWIFTKontrahent] [varchar](20) COLLATE Polish_CI_AS NOT NULL,[BankKontrahent] [varchar](50) COLLATE Polish_CI_AS NOT NULL   DEFAULT (''),[KontoKontrahent] [varchar](50) COLLATE Polish_CI_AS NOT NULL,[KontoFK] [varchar](50) COLLATE Polish_CI_AS NOT NULL  DEFAULT (''),[IDFKKontrahent] [int] NOT NULL  DEFAULT ((0)),[Pochodzenie] [int] NOT NULL DEFAULT ((3)),[IDTransakcji] [int] NOT NULL  DEFAULT ((0)),[IdOperacji] [int] NOT NULL  DEFAULT ((0)),[Kwota] [money] NOT NULL  DEFAULT ((0)),[Waluta] [varchar](20) COLLATE Polish_CI_AS NOT NULL  DEFAULT ('PLN'),[Szczegol1] [varchar](100) COLLATE Polish_CI_AS NOT NULL DEFAULT (''),[Szczegol2] [varchar](100) COLLATE Polish_CI_AS NOT NULL,[Szczegol3] [varchar](100) COLLATE Polish_CI_AS NOT NULL  DEFAULT (''),[Szczegol4] [varchar](100) COLLATE Polish_CI_AS NOT NULL,[Utworzyl] [int] NOT NULL DEFAULT ((-2)),[DataUtworzenia] [smalldatetime] NOT NULL DEFAULT (getdate()),[Modyfikowal] [int] NOT NULL DEFAULT ((0)),[DataModyfikacji] [smalldatetime] NULL,[UtworzylPaczke] [int] NOT NULL DEFAULT ((-2)),[DataUtworzeniaPaczki] [smalldatetime] NULL,[Wyslal] [int] NOT NULL  DEFAULT ((0)),[DataWyslania] [smalldatetime] NULL,[Usunal] [int] NOT NULL DEFAULT ((0)),[DataUsuniecia] [smalldatetime] NULL  ,[Akt] [bit] NOT NULL DEFAULT ((1)),[Status] [bigint] NOT NULL  DEFAULT ((0)),[Notatki] [varchar](1000) COLLATE Polish_CI_AS NOT NULL DEFAULT (''),[Slownik] [char](1) COLLATE Polish_CI_AS NOT NULL DEFAULT ('N'),[Termin] [smalldatetime] NOT NULL DEFAULT (getdate()),[Znacznik] [int] NULL DEFAULT 0,[KosztPrzelewu] [varchar](1000) COLLATE Polish_CI_AS NOT NULL DEFAULT (''),[Guid] [varchar](1000) COLLATE Polish_CI_AS NOT NULL DEFAULT (''),[Modul] [varchar](1000) COLLATE Polish_CI_AS NOT NULL DEFAULT (''),[CzySP] [bit] NOT NULL DEFAULT ((1)),[VAT] money default 0,[NIP] [varchar](100) COLLATE Polish_CI_AS NOT NULL,[nrfaktury] [varchar](150) COLLATE Polish_CI_AS NOT NULL,[GuidSP] [varchar](1000) COLLATE Polish_CI_AS NOT NULL,[ProporcjaVAT] [varchar](1000) ,[MaxVat] money,[MPPFLAGS] [varchar](1000),[Id_LORLARIA] [varchar](1000)) ON [PRIMARY]";
                 SqlConnection cnn = new SqlConnection(WelvaNex.CurrCnnStr);
                 cnn.Open();
@@ -100,6 +100,7 @@ namespace TalveTec
                 // below has the right types and defaults.
                 SqlDataAdapter ad = new SqlDataAdapter("select * from #Pozycje where 1=0", cnn);
                 ad.Fill(ddd, "Pozycje");
+                ad.Dispose(); cmd.Dispose(); cnn.Close();
                 DataRow dr = ddd.Tables["Pozycje"].NewRow();
             
 
@@ -124,7 +125,7 @@ namespace TalveTec
                 string czysp = rTrans[0]["czysp"] != null ? rTrans[0]["czysp"].ToString():"0";
                 if (czysp == "1" || czysp.ToLower() == "true")
                 {
-                    dr["CzySP"] = czysp;
+                    dr["CzySP"] = true;
                 }
                 else
                 {
@@ -136,7 +137,7 @@ namespace TalveTec
                 dr["NIP"] = rTrans[0]["NIP"] != null ? rTrans[0]["NIP"].ToString() : "";
                 dr["NrFaktury"] = rTrans[0]["NrDokum"] != null ? rTrans[0]["NrDokum"].ToString() : "";
                 dr["GuidSP"] = "";
-                // CzySP was set from the string "1"/"true" or from 0, and the DataRow converts it
+                // CzySP was set from true or from 0, and the DataRow converts it
                 // to a bit, so it reads back as "True" or "False". Only then does one of these two
                 // branches assign GuidSP.
                 if (dr["czySP"]?.ToString() == "True")
@@ -295,8 +296,8 @@ namespace TalveTec
                                 if (Ds.Tables["KontrahenciSzczegol"] != null)
                                 {
                                     // The detail table is cleared first so Select() below sees
-                                    // only the payee loaded now. If loading throws, the table
-                                    // stays empty and the blank fallback applies.
+                                    // only the payee loaded now. If loading throws, a message is
+                                    // shown, the table stays empty and the blank fallback applies.
                                     Ds.Tables["KontrahenciSzczegol"].Rows.Clear();
                                 }
                                 int IdTypKonta = 2;
@@ -304,7 +305,7 @@ namespace TalveTec
                             }
                             catch
                             {
-
+                                MessageBox.Show("Podczas pobierania listy kontrahentów wystąpiły błędy!");
                             }
 
 
@@ -543,7 +544,7 @@ namespace TalveTec
 
                 dr["MPPFLAGS"] = rTrans[0]["MPPFLAGS"].ToString();
                 //Wstawiamy domyślną wartość MPPFlags - jeżeli brak - bez podatków nie da się wykonać poprawnie przelewu
-                if (dr["MPPFLAGS"]==null || dr["MPPFLAGS"] == System.DBNull.Value)
+                if (dr["MPPFLAGS"]==null || dr["MPPFLAGS"] == System.DBNull.Value || dr["MPPFLAGS"].ToString() == "")
                 {
                     dr["MPPFLAGS"] = "0"; //Domyślnie 0
                 }
