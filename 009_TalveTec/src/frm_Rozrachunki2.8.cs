@@ -411,8 +411,8 @@ namespace TalveTec
                                         {
                                             // The detail table is cleared before loading, so k[0]
                                             // can only be the payee loaded just now. If loading
-                                            // fails the error is swallowed and the row gets an
-                                            // empty payee.
+                                            // fails a message is shown and the row gets an empty
+                                            // payee.
                                             if (Ds.Tables["KontrahenciSzczegol"] != null)
                                                 Ds.Tables["KontrahenciSzczegol"].Rows.Clear();
 
@@ -421,6 +421,7 @@ namespace TalveTec
                                         }
                                         catch
                                         {
+                                            MessageBox.Show("Podczas pobierania listy kontrahentów wystąpiły błędy!");
                                         }
 
                                         DataRow[] k = Ds.Tables["KontrahenciSzczegol"].Select();
@@ -611,14 +612,16 @@ namespace TalveTec
                                     }
                                 }
 
-                                // These three assignments always overwrite whatever the switch
-                                // above set, including the employee and office bank data. GKonto,
-                                // GBank and GSWIFT are cleared at the top of each loop pass, so
-                                // when FK Forte is off, or the account dialog sets nothing, the
-                                // payee account is empty.
-                                r["BankKontrahent"] = GBank;
-                                r["KontoKontrahent"] = GKonto;
-                                r["SWIFTKontrahent"] = GSWIFT;
+                                // In FK Forte mode these three assignments overwrite whatever the
+                                // switch above set. GKonto, GBank and GSWIFT are cleared at the
+                                // top of each loop pass, so when the account dialog sets nothing,
+                                // the payee account is empty.
+                                if (WelvaNex.FKForte)
+                                {
+                                    r["BankKontrahent"] = GBank;
+                                    r["KontoKontrahent"] = GKonto;
+                                    r["SWIFTKontrahent"] = GSWIFT;
+                                }
 
 
                                 log.Log("cbtest1", "", "", "PrzelewZbiorczy");
