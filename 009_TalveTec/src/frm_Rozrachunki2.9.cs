@@ -194,7 +194,7 @@ namespace TalveTec
                             {
                                 jusRow.Cells["VAT"].Value = DBNull.Value;
                                 jusRow.EndEdit();
-                                return true;
+                                continue;
                             }
 
                             // Sprawdzamy czy inna kwota 
@@ -345,7 +345,7 @@ namespace TalveTec
                             // Fallback proportion used when the transaction's ProporcjaVat is
                             // zero; it is applied through the same gross-to-VAT formula as any
                             // other proportion.
-                            dprop = 0.1869918699186992;
+                            dprop = 0.23;
                         }
                         dKwota = Convert.ToDouble((selectedRow.Cells["Kwota"].Value));
                         // Same formula as above, but applied to the settlement's own Kwota. When
