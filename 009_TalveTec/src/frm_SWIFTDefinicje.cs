@@ -112,7 +112,7 @@ namespace TalveTec
             // Editing is ended and the grid is pushed into the DataSet first, or the last cell
             // typed would be missing from the checks below.
             gridEX1.EditMode = EditMode.EditOff;
-            gridEX1.CurrentRow.EndEdit();
+            if (gridEX1.CurrentRow != null) gridEX1.CurrentRow.EndEdit();
             gridEX1.UpdateData();
             gridEX1.Refresh();
             
@@ -287,12 +287,12 @@ namespace TalveTec
             // rows are saved with it.
             if (selRow != null) selRow.Delete();
             gridEX1.RootTable.AllowAddNew=InheritableBoolean.False;
-            ZapisDane();
+            bool Zapisano = ZapisDane();
             
             gridEX1.Refresh();
-            // Disabled even when the save failed, so closing the window will not ask about unsaved
+            // Left enabled when the save failed, so closing the window still asks about unsaved
             // rows after that.
-            cmd_Zapisz.Enabled=false;
+            cmd_Zapisz.Enabled=!Zapisano;
         }
         private void frm_Frazy_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
