@@ -244,8 +244,7 @@ public class frm_SlownikWalut : Form
                 MessageBoxButtons.YesNo) == DialogResult.No) return;
         if (dataRowView != null) dataRowView.Delete();
         gridEX1.Refresh();
-        ZapisDane();
-        cmd_Zapisz.Enabled = false;
+        if (ZapisDane()) cmd_Zapisz.Enabled = false;
     }
 
     //--GridEX1_CellUpdated
@@ -272,7 +271,7 @@ public class frm_SlownikWalut : Form
     /// </summary>
     private bool ZapisDane()
     {
-        gridEX1.Update();
+        gridEX1.UpdateData();
         gridEX1.RootTable.AllowAddNew = InheritableBoolean.False;
         gridEX1.EditMode = EditMode.OnUpdateDataControl;
         cmd_Zapisz.Enabled = true;
@@ -346,14 +345,14 @@ public class frm_SlownikWalut : Form
     //--frm_SlownikWalut_FormClosing
     private void frm_SlownikWalut_FormClosing(object sender, FormClosingEventArgs e)
     {
-        // When there are unsaved edits, the user can save them; if the save fails the form still
-        // closes.
+        // When there are unsaved edits, the user can save them; if the save fails the form stays
+        // open.
         if (cmd_Zapisz.Enabled)
             if (MessageBox.Show("Istnieją niezapisane dane. Czy dokonać zapisu?", "Uwaga...",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                 if (!ZapisDane())
                 {
-                    e.Cancel = false;
+                    e.Cancel = true;
                     return;
                 }
 
