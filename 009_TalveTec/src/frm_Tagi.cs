@@ -314,10 +314,10 @@ namespace TalveTec
             gridEX1.RootTable.AllowAddNew = InheritableBoolean.False;
             // The delete is written at once. Any other pending edits in the table are saved with
             // it.
-            ZapisDane();
+            bool Zapisano = ZapisDane();
             gridEX1.Refresh();
-            // After the immediate save nothing is left unsaved.
-            cmd_Zapisz.Enabled = false;
+            // After a successful immediate save nothing is left unsaved.
+            cmd_Zapisz.Enabled = !Zapisano;
         }
         #endregion
         private void frm_GrupowanieKwot_FormClosing(object sender, FormClosingEventArgs e)
