@@ -434,7 +434,7 @@ namespace TalveTec
             object idKonta = null;
             if (i > -1)
             {
-                idKonta = multiColumnCmbKontoBankowe.SelectedIndex;
+                idKonta = ((DataRowView)(object)multiColumnCmbKontoBankowe.SelectedItem)?["id"];
             }
 
             CmdText = @"Select s.nazwa +'  (' + m.konto +') - ' + m.symbol as nazwa  ,s.nazwa as KontoNazwa, s.nazwa +'  (' + m.konto +') - ' + m.symbol as PelnaNazwa,s.skrot, m.symbol, m.id as id , m.konto, m.bank, m.domyslny,s.id as IdSystemu from tbl_WybraneSystemy s inner join tbl_mapowaniekont m on s.id = m.idsystem inner join tbl_UzytkownicyMapowanieKont k on m.id=k.IdKonta and m.akt = 1 and s.akt = 1 and k.idUzytkownika =" + DaneUsera.Id.ToString() + " and k.uprawnienie = 1 and SplitPayment = 1 order by Nazwa";
@@ -454,7 +454,15 @@ namespace TalveTec
 
                 if (i > -1)
                 {
-                    multiColumnCmbKontoBankowe.SelectedItem = idKonta;
+                    DataView dvKonta = Ds.Tables["DostepneKontoBankoweFirmy"].DefaultView;
+                    for (int j = 0; j < dvKonta.Count; j++)
+                    {
+                        if (Equals(dvKonta[j]["id"], idKonta))
+                        {
+                            multiColumnCmbKontoBankowe.SelectedIndex = j;
+                            break;
+                        }
+                    }
                 }
             }
             catch (Exception ex)
@@ -689,7 +697,8 @@ namespace TalveTec
 
         private void cmd_Anuluj_LORLARIA_Click(object sender, EventArgs e)
         {
-            cmd_edytuj_LORLARIA.Enabled = false;
+            cmd_edytuj_LORLARIA.Enabled = true;
+            cmd_Anuluj_LORLARIA.Enabled = false;
             cmd_Zapisz_LORLARIA.Enabled = false;
             EnableLORLARIA(false);
         }
