@@ -194,7 +194,7 @@ namespace TalveTec
                 }
                 if (dr == DialogResult.Yes)
                 {
-                    if (!ValidacjaSzablonFK(Lab_IdSB.Text))
+                    if (!ValidacjaSzablonFK(Lab_IdSzablonFK.Text))
                     {
                         if (!WelvaNex.ForceClose) e.Cancel = true;
                         return;
