@@ -42,10 +42,10 @@ public partial class frm_Ustawienia : Form
                 op_Normalny.Checked = true;
             // Convert.ToInt16 throws when the stored value is DBNull or above 32767.
             txt_IloscAkceptacji.Value = Convert.ToDecimal(Convert.ToInt16(rows[0]["IloscAkceptacji"]));
-            // Flags are matched by substring, so a stored "0,65" checks both chk_Pusty and chk_A,
-            // and any code containing a "0" (such as "70" or "80") also checks chk_Pusty.
+            // Flags are matched by substring, so a stored "0,65" checks both chk_Pusty and chk_A;
+            // the empty flag "0" is matched only as a whole list item.
             string flags = rows[0]["Znaczniki"].ToString();
-            chk_Pusty.Checked = flags.IndexOf("0") >= 0;
+            chk_Pusty.Checked = Array.IndexOf(flags.Split(','), "0") >= 0;
             chk_A.Checked = flags.IndexOf("65") >= 0;
             chk_B.Checked = flags.IndexOf("66") >= 0;
             chk_C.Checked = flags.IndexOf("67") >= 0;
@@ -194,7 +194,7 @@ public partial class frm_Ustawienia : Form
             // boxes, the rest to tbl_FirmaKonfig from the modified DataRow through source-column
             // bindings.
             sqlCommand.CommandText = "update tbl_wersja set Firma = @Firma ,nip = @Nip where id = 1 " +
-                "UPDATE  tbl_FirmaKonfig set CzyNazwaKontrahenta1 = @CzyNazwaKontrahenta1, ParametrFK = ParametrFK, Tryb = @Tryb, Znaczniki = @Znaczniki, IloscAkceptacji = @IloscAkceptacji, Ulica = @Ulica, Miasto = @Miasto, smtp = @smtp, login = @login, haslo = @haslo, NadawcaEmail = @NadawcaEmail, NadawcaNazwa = @NadawcaNazwa,PodzialWyciagu = @PodzialWyciagu, PrzepiszKontoZTransakcji = @PrzepiszKontoZTransakcji where id = 1";
+                "UPDATE  tbl_FirmaKonfig set CzyNazwaKontrahenta1 = @CzyNazwaKontrahenta1, ParametrFK = @ParametrFK, Tryb = @Tryb, Znaczniki = @Znaczniki, IloscAkceptacji = @IloscAkceptacji, Ulica = @Ulica, Miasto = @Miasto, smtp = @smtp, login = @login, haslo = @haslo, NadawcaEmail = @NadawcaEmail, NadawcaNazwa = @NadawcaNazwa,PodzialWyciagu = @PodzialWyciagu, PrzepiszKontoZTransakcji = @PrzepiszKontoZTransakcji where id = 1";
             sqlCommand.Parameters.AddWithValue("@Firma", txt_NazwaFirma.Text);
             sqlCommand.Parameters.AddWithValue("@Nip", txt_NipFirma.Text);
             // Parameters built with a source column take their value from the edited row at Update
@@ -545,11 +545,11 @@ public partial class frm_Ustawienia : Form
             var selectedRow = (DataRowView)multiColumnCmbKontoBankowe.SelectedItem;
             var swiftSelectedValue = selectedRow?["ID"]?.ToString() ?? "0";
             ZaladujKontaVAT(swiftSelectedValue);
-            // With more than one part the third is read too, so a value with exactly two parts
-            // throws IndexOutOfRange.
+            // With more than one part the flag is read; the day count is read when a third part
+            // exists, otherwise it defaults to 14.
             if (fk_tokens.Length > 1)
             {
-                txt_KontoFKKBDni.Text = fk_tokens[2];
+                txt_KontoFKKBDni.Text = fk_tokens.Length > 2 ? fk_tokens[2] : "14";
                 chk_KontoFKKBTr.Checked = Convert.ToBoolean(Convert.ToInt16(fk_tokens[1]));
             }
             else
