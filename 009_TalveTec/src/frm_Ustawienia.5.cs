@@ -192,6 +192,7 @@ namespace TalveTec
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
+                    return false;
                 }
                 finally
                 {
