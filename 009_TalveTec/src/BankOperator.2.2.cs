@@ -133,9 +133,8 @@ namespace TalveTec
             ds.Dispose();
             da.Dispose();
 
-            // This strips the trailing CRLF. If there are no rows, srec is empty and Substring
-            // throws.
-            srec = srec.Substring(0, srec.Length - 2);// remove last newline
+            // This strips the trailing CRLF. If there are no rows, srec stays empty.
+            if (srec.Length >= 2) srec = srec.Substring(0, srec.Length - 2);// remove last newline
 
             string[] s = new string[1] { srec };
             return s;
