@@ -296,7 +296,7 @@ namespace TalveTec
                     DateTime d = Convert.ToDateTime(dr["Termin"]);
                     s = s + d.ToString("yyyyMMdd") + ",";
                     // The amount is in hundredths, for example 123.45 becomes 12345.
-                    double dTemp = Convert.ToDouble(dr["Kwota"]) * 100;
+                    double dTemp = Math.Round(Convert.ToDouble(dr["Kwota"]) * 100);
                     s = s + Convert.ToString(dTemp) + ",";
                     // Characters 2 to 9 of the 26-digit account form the bank number. For example,
                     // 61109010140000071219812874 gives 10901014.
@@ -423,9 +423,8 @@ namespace TalveTec
                 ds.Dispose();
                 da.Dispose();
 
-                // Cuts the final CRLF. An empty batch makes this throw, because the string is
-                // empty.
-                s = s.Substring(0, s.Length - 2);
+                // Cuts the final CRLF. An empty batch leaves the string empty.
+                if (s.Length >= 2) s = s.Substring(0, s.Length - 2);
 
                 //Zamiana na niemieckie znaki
                 s = WelvaNex.ZamienNiemieckieDozwoloneZnaki(s);
