@@ -112,8 +112,8 @@ namespace TalveTec
 
 
                     // The amount is written in grosze. For example, 12.34 times 100 gives 1234.
-                    // The double result is printed as is, with no rounding.
-                    double kwotaL = Convert.ToDouble(wiersz["Kwota"]) * 100; //kwota płatności
+                    // The result is rounded to whole grosze.
+                    double kwotaL = Math.Round(Convert.ToDouble(wiersz["Kwota"]) * 100); //kwota płatności
                     wynik += Convert.ToString(kwotaL) + ",";
 
                     // Characters 2 to 9 of the company account are the sending bank number, taken
@@ -218,8 +218,8 @@ namespace TalveTec
 
                 dset.Dispose(); cmd.Dispose();
                 // This drops the last CRLF, so the file has no trailing line break. An empty batch
-                // throws here because wynik is shorter than 2.
-                wynik = wynik.Substring(0, wynik.Length - 2);
+                // leaves wynik empty.
+                if (wynik.Length >= 2) wynik = wynik.Substring(0, wynik.Length - 2);
 
                 string[] plikiDoWyslania = { wynik };
 
@@ -454,6 +454,7 @@ namespace TalveTec
 
                     wynik += znakLini + ":59:/" + numerKonta;
                     wynik += znakLini + conwert26(Convert.ToString(wiersz["Kontrahent1"])).ToUpper();
+                    wynik += znakLini + conwert26(Convert.ToString(wiersz["Kontrahent2"])).ToUpper();
                     wynik += znakLini + conwert26(Convert.ToString(wiersz["Kontrahent3"])).ToUpper();
                     wynik += znakLini + conwert26(Convert.ToString(wiersz["Kontrahent4"])).ToUpper();
 
