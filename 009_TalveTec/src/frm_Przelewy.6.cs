@@ -131,10 +131,12 @@ namespace TalveTec
             {
                 string idPozycji = txt_IDPozycje.Text.Replace("'", "''");
 
-                // MaxVat read from the order's row caps the VAT; a database NULL comes back as the
-                // text "NULL" and leaves the current MaxVAT field as it was.
+                // MaxVat read from the order's row caps the VAT; with no such row (a new order)
+                // DajWartosc returns the text "NULL" and MaxVAT is cleared.
                 if (WelvaNex.DajWartosc("Select MaxVat from tbl_pozycje where id = '" + idPozycji + "'") != "NULL")
                     MaxVAT = WelvaNex.DajWartosc("Select round( MaxVat,2) from tbl_pozycje where id = '" + idPozycji + "'");
+                else
+                    MaxVAT = "";
 
                 if (WelvaNex.DajWartosc("Select ProporcjaVAT from tbl_pozycje where id = '" + idPozycji + "'") != "NULL" &&
                     WelvaNex.DajWartosc("Select ProporcjaVAT from tbl_pozycje where id = '" + idPozycji + "'") != "")
