@@ -142,7 +142,7 @@ namespace TalveTec
                 Integracja pp = new Integracja();
                 // The type decides which detail table is refreshed. The old rows are cleared
                 // first, so the first row read below belongs to this IdSlownika. A failure loading
-                // a contractor is swallowed silently, while employees and offices show a message.
+                // a contractor, employee or office shows a message.
                 switch (Typ)
                 {
                     case "K":
@@ -157,7 +157,7 @@ namespace TalveTec
                         }
                         catch
                         {
-
+                            System.Windows.Forms.MessageBox.Show("Podczas pobierania listy kontrahentów wystąpiły błędy!");
                         }
                         finally
                         {
@@ -209,13 +209,12 @@ namespace TalveTec
                     if(rk.Length > 0)
                     {
                         rp["Slownik"] = "Kontrahent";
-                        // The second line starts at index 33, so character 34 appears on both
-                        // lines. A 40-character name gives line 1 = characters 1–34 and line 2 =
-                        // characters 34–40.
+                        // A 40-character name gives line 1 = characters 1–34 and line 2 =
+                        // characters 35–40.
                         if(rk[0]["Nazwa"].ToString().Length > 34)
                         {
                             rp["Kontrahent1"] = rk[0]["Nazwa"].ToString().Substring(0, 34).Replace("&", string.Empty);
-                            rp["Kontrahent2"] = rk[0]["Nazwa"].ToString().Substring(33).Replace("&", string.Empty);
+                            rp["Kontrahent2"] = rk[0]["Nazwa"].ToString().Substring(34).Replace("&", string.Empty);
                         }
                         else
                         {
@@ -416,7 +415,7 @@ namespace TalveTec
                         if(n.Length > 34)
                         {
                             rp["Kontrahent1"] = n.Substring(0, 34).Replace("&",string.Empty);
-                            rp["Kontrahent2"] = n.Substring(33).Replace("&",string.Empty);
+                            rp["Kontrahent2"] = n.Substring(34).Replace("&",string.Empty);
                         }
                         else
                         {
@@ -460,7 +459,7 @@ namespace TalveTec
                         if(row[0]["Nazwa"].ToString().Length > 34)
                         {
                             rp["Kontrahent1"] = row[0]["Nazwa"].ToString().Substring(0, 34).Replace("&",string.Empty);
-                            rp["Kontrahent2"] = row[0]["Nazwa"].ToString().Substring(33).Replace("&",string.Empty);
+                            rp["Kontrahent2"] = row[0]["Nazwa"].ToString().Substring(34).Replace("&",string.Empty);
                         }
                         else
                         {
