@@ -652,7 +652,7 @@ namespace TalveTec
         {
             // The marker in the selected document text decides the type. [RK] switches the FK
             // field to the cash account and sets Tag "RK", and [WB] or [DP] set their own tag.
-            // Text that matches none of the markers leaves the previous Tag in place.
+            // Text that matches none of the markers clears the Tag to an empty string.
             if (cmb_DokumentyKB.SelectedValue.ToString().IndexOf("[RK]") > -1) 
             {
                 label22.Text = "Konto kasy";
@@ -661,6 +661,7 @@ namespace TalveTec
             }
             else
             {
+                label22.Tag = "";
                 if (cmb_DokumentyKB.SelectedValue.ToString().IndexOf("[WB]") > -1)
                 {
                     label22.Tag = "WB";
