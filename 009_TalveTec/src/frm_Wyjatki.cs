@@ -243,9 +243,9 @@ namespace TalveTec
             // A delete is saved at once, together with any other pending changes in the table.
             if (Dw != null) Dw.Delete();
             gridEX1.RootTable.AllowAddNew = InheritableBoolean.False;
-            ZapisDane();
+            bool zapisano = ZapisDane();
             gridEX1.Refresh();
-            cmd_Zapisz.Enabled = false;
+            cmd_Zapisz.Enabled = !zapisano;
 
         }
 
