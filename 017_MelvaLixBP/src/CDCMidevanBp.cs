@@ -2,6 +2,7 @@ using LanteDex;
 using LanteDex.DataStructures;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
@@ -188,9 +189,9 @@ namespace MelvaLixBP
                             if (lines[i].Contains("Tytuł:"))
                                 tytul = lines[i].Replace("Tytuł:", "").TrimStart();
                         }
-                        // The "+" sign, quotes and the "." are removed or replaced, so "+1234.56"
-                        // becomes "1234,56". Convert.ToDecimal then parses it with the current
-                        // culture, which needs "," as its decimal separator.
+                        // The "+" sign and quotes are removed and a "," becomes ".", so "+1234.56"
+                        // becomes "1234.56". It is then read with the invariant culture, whatever
+                        // the current culture.
                         string kwota = operation.SelectNodes("amount").Item(0).InnerText.Replace("+", "");
                         waluta = operation.SelectNodes("amount").Item(0).Attributes.GetNamedItem("curr").InnerText;
                         log.Log(execDate, "", "", cnnNB.ConnectionString, "PKOBP");
@@ -210,7 +211,7 @@ namespace MelvaLixBP
                         reportResponsePos.ContractorAccount = rachunek;
                         reportResponsePos.ContractorName = daneAdresowe;
                         reportResponsePos.TransferTitle = new string[] { tytul };
-                        reportResponsePos.Amount = Convert.ToDecimal(kwota.Replace("\"", "").Replace(".", ","));
+                        reportResponsePos.Amount = Convert.ToDecimal(kwota.Replace("\"", "").Replace(",", "."), CultureInfo.InvariantCulture);
                         reportResponsePos.Currency = waluta;
                         log.Log("Ustawienie obiektu getAccountReportResponsePos end", "", "", cnnNB.ConnectionString, "PKOBP");
                         getAccountReportResponse.ReportPositions.Add(reportResponsePos);
