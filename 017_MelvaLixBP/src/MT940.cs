@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.IO;
 
 namespace MelvaLixBP
@@ -143,15 +144,15 @@ namespace MelvaLixBP
                     if (MySubstring(MT940Lines[i], 0, 4) == ":60:")
                     {
                         Reporting = true;
-                        if (MySubstring(MT940Lines[i], 6, 3) != "201")
+                        if (MySubstring(MT940Lines[i], 5, 3) != "201")
                         {
-                            DataWyc = "20" + MySubstring(MT940Lines[i], 6, 2) + "-" + MySubstring(MT940Lines[i], 8, 2) + "-" + MySubstring(MT940Lines[i], 10, 2);
+                            DataWyc = "20" + MySubstring(MT940Lines[i], 5, 2) + "-" + MySubstring(MT940Lines[i], 7, 2) + "-" + MySubstring(MT940Lines[i], 9, 2);
                         }
                         else
                         {
-                            DataWyc = "20" + MySubstring(MT940Lines[i], 6, 2) + "-" + MySubstring(MT940Lines[i], 8, 2) + "-" + MySubstring(MT940Lines[i], 10, 2);
+                            DataWyc = "20" + MySubstring(MT940Lines[i], 5, 2) + "-" + MySubstring(MT940Lines[i], 7, 2) + "-" + MySubstring(MT940Lines[i], 9, 2);
                         }
-                        Waluta = MySubstring(MT940Lines[i], 12, 3);
+                        Waluta = MySubstring(MT940Lines[i], 11, 3);
                     }
                     // For ":60F:C230115PLN..." the mark is at 5, the six-digit date at 6-11 and
                     // the currency at 12-14. This gives "2023-01-15" and "PLN". If a '-' appears
@@ -269,7 +270,7 @@ namespace MelvaLixBP
                         // example "DD" or "CC") moves the amount to offset 16.
                         string Znacznik = MySubstring(MT940Lines[i], 14, 2).Replace("N", MySubstring(MT940Lines[i], 14, 1));
                         Kontrahent = "";
-                        Dodatkowe = MT940Lines[i + 1];
+                        Dodatkowe = i + 1 < MT940Lines.Length ? MT940Lines[i + 1] : "";
                         bNazwaWolna = true;
                         bWolnaPusta = false;
                         bool bParsed = false;
@@ -522,12 +523,16 @@ namespace MelvaLixBP
                             bWolnaPusta = true;
                         }
 
-                        // i is left on the next line that begins with ':'. The inner while
-                        // therefore expects such a line to exist after every :61: line, and line
-                        // 232 likewise reads MT940Lines[i + 1].
+                        // i is left on the next line that begins with ':'.
                         i += 1;
-                        while (MySubstring(MT940Lines[i], 0, 1) != ":")
+                        while (i < MT940Lines.Length && MySubstring(MT940Lines[i], 0, 1) != ":")
                             i += 1;
+                        // A tag other than :61: or :86: is left for the outer loop.
+                        if (i == MT940Lines.Length || (MySubstring(MT940Lines[i], 0, 4) != ":61:" && MySubstring(MT940Lines[i], 0, 4) != ":86:"))
+                        {
+                            i -= 1;
+                            break;
+                        }
 
                     }
 
@@ -1215,14 +1220,13 @@ namespace MelvaLixBP
                             KontoKontrahenta = KontoKontrahenta.Replace("/", "");
                         }
 
-                        // The search string "Adresat" is compared with an upper-cased text here.
-                        x = nazwaWolna.ToUpper().IndexOf("Adresat");
+                        x = nazwaWolna.ToUpper().IndexOf("ADRESAT");
                         if (x >= 0)
                         {
                             KontoKontrahenta = MySubstring(nazwaWolna, x + 8, 26);
                         }
 
-                        x = nazwaWolna.ToUpper().IndexOf("Nabywca");
+                        x = nazwaWolna.ToUpper().IndexOf("NABYWCA");
                         if (x >= 0)
                         {
                             KontoKontrahenta = MySubstring(nazwaWolna, x + 8, 26);
@@ -1418,10 +1422,9 @@ namespace MelvaLixBP
                                     pozycja.DataKsiegowania = Convert.ToDateTime(DataWyc);
                                 if (!String.IsNullOrEmpty(DataWyc))
                                     pozycja.DataOperacji = Convert.ToDateTime(DataWyc);
-                                // The dot is turned back into a comma because Convert.ToDecimal
-                                // uses the current culture. This assumes the culture uses ',' as
-                                // its decimal separator.
-                                pozycja.Kwota = Convert.ToDecimal(Kwota.Replace(".", ","));
+                                // Kwota holds a dot as its decimal separator, so it is read with
+                                // the invariant culture, whatever the current culture.
+                                pozycja.Kwota = Convert.ToDecimal(Kwota, CultureInfo.InvariantCulture);
                                 if (Kierunek == "0") pozycja.Typ = "CRDT";
                                 if (Kierunek == "1") pozycja.Typ = "DBIT";
                                 pozycja.Waluta = Waluta;
@@ -1472,7 +1475,7 @@ namespace MelvaLixBP
                                 pozycja.DataKsiegowania = Convert.ToDateTime(DataWyc);
                             if (!String.IsNullOrEmpty(DataWyc))
                                 pozycja.DataOperacji = Convert.ToDateTime(DataWyc);
-                            pozycja.Kwota = Convert.ToDecimal(Kwota.Replace(".", ","));
+                            pozycja.Kwota = Convert.ToDecimal(Kwota, CultureInfo.InvariantCulture);
                             if (Kierunek == "0") pozycja.Typ = "CRDT";
                             if (Kierunek == "1") pozycja.Typ = "DBIT";
                             pozycja.Waluta = Waluta;
