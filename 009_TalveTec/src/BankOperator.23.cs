@@ -737,7 +737,7 @@ namespace TalveTec
               if (iPos > -1)
               {
                 iPos += 38; // w ciągu szzegółów
-                int iPos2 = sLiniaS.ToUpper().IndexOf(" TRE", iPos);
+                int iPos2 = sLiniaS.ToUpper().IndexOf(" TRE", Math.Min(iPos, sLiniaS.Length));
                 if (iPos2 > iPos)
                 {
                   Tytul = MySubstring(sLiniaS, iPos, iPos2 - iPos);
@@ -753,7 +753,7 @@ namespace TalveTec
               if (iPos > -1)
               {
                 iPos += 38; // w ciągu szzegółów
-                int iPos2 = sLiniaS.ToUpper().IndexOf(" TRE", iPos);
+                int iPos2 = sLiniaS.ToUpper().IndexOf(" TRE", Math.Min(iPos, sLiniaS.Length));
                 if (iPos2 > iPos)
                 {
                   Tytul = MySubstring(sLiniaS, iPos, iPos2 - iPos);

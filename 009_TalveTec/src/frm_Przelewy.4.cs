@@ -193,12 +193,13 @@ namespace TalveTec
             }
             // Single quotes are doubled because the id is placed inside a quoted SQL literal.
             string sIdPozycji = txt_IDPozycje.Text.Replace("'", "''");
-            // DajWartosc is compared with the text "NULL", which it returns for a database NULL.
-            // In that case MaxVAT and ProporcjaVAT keep their previous values.
+            // DajWartosc is compared with the text "NULL", which it returns when no row exists.
+            // In that case MaxVAT is cleared and ProporcjaVAT keeps its previous value.
             if (WelvaNex.DajWartosc("Select MaxVat from tbl_pozycje where id = '" + sIdPozycji + "'") != "NULL")
             {
               MaxVAT = WelvaNex.DajWartosc("Select round( MaxVat,2) from tbl_pozycje where id = '" + sIdPozycji + "'");
             }
+            else MaxVAT = "";
             if (WelvaNex.DajWartosc("Select ProporcjaVAT from tbl_pozycje where id = '" + sIdPozycji + "'") != "NULL")
            {
              ProporcjaVAT = WelvaNex.DajWartosc("Select ProporcjaVAT from tbl_pozycje where id = '" + sIdPozycji + "'");

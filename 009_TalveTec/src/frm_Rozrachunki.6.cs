@@ -239,6 +239,7 @@ namespace TalveTec
                             if (selectedGridRow.Cells["czysp"]?.Value?.ToString() == "False")
                             {
                                 selectedGridRow.Cells["VAT"].Value = DBNull.Value;
+                                selectedGridRow.EndEdit();
                                 continue;
                             }
                             var vat = 0d;
@@ -376,9 +377,9 @@ namespace TalveTec
                     catch
                     {
                         // When the proportion or amount cannot be read, VAT drops to 0 and the
-                        // fixed default proportion is used for the steps that follow.
+                        // default rate of 23% is used for the steps that follow.
                         vat = 0;
-                        proporcja = 0.1869918699186992;
+                        proporcja = 0.23;
                     }
 
                     if (gridEX1.CurrentColumn?.DataMember.ToLower() == "czysp" || gridEX1.CurrentColumn?.Caption == "Kwota")
@@ -390,10 +391,10 @@ namespace TalveTec
 
                             czy_spl_payment = selectedRow.Cells["CzySP"].Value?.ToString().ToLower();
 
-                            // Right after CzySP is toggled, VAT is computed as Kwota * p without
-                            // dividing by (1 + p). With p = 0.25 and Kwota = 100 this gives 25.00,
-                            // and that is the value written to the cell below.
-                            vat = Math.Round(Convert.ToDouble(selectedRow.Cells["Kwota"].Value) * proporcja, 2);
+                            // Right after CzySP is toggled, VAT is computed with the same gross
+                            // formula. With p = 0.25 and Kwota = 100 this gives 20.00, and that is
+                            // the value written to the cell below.
+                            vat = Math.Round(Convert.ToDouble(selectedRow.Cells["Kwota"].Value) * proporcja / (1 + proporcja), 2);
                             kwota = Convert.ToDouble(selectedRow.Cells["Kwota"].Value);
                         }
 
