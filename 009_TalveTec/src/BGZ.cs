@@ -32,7 +32,7 @@ namespace TalveTec
                 // by an amount that trims to nothing. inPozycja is true while a :61: booking has
                 // been parsed but not yet stored by its :86: details.
                 Boolean Info = false, inPozycja = false;
-                // Holds the value of zl + nzl taken at the last :62F: line. The next :62F: updates
+                // Holds the highest #sm id at the last :62F: line. The next :62F: updates
                 // DataWyc only on #sm rows whose id is above it.
                 Int32 LastPartIndex = 0;
 

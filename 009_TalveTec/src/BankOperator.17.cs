@@ -27,7 +27,7 @@ namespace TalveTec
 				// Set once a :60: or :60F: opening balance has been seen. After that, :61: lines
 				// no longer overwrite the statement date dt1.
 				Boolean dwyc = false;
-				// Holds the count of positions already stamped by the last :62F:. The next :62F:
+				// Holds the highest #sm id at the last :62F:. The next :62F:
 				// updates only the #sm rows with an id above it, so each closing balance dates its
 				// own block of rows.
 				Int32 DataWyc = 0;

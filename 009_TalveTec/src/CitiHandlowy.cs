@@ -213,11 +213,11 @@ namespace TalveTec
                                 myCommand.Parameters.Clear();
                                 myCommand.Parameters.AddWithValue("@DataWyc", data);
                                 myCommand.ExecuteNonQuery();
+                                // The next statement block starts after the rows inserted so far,
+                                // so its own closing balance only updates its own rows.
+                                myCommand.CommandText = "select isnull(max(id), 0) from #sm";
+                                idPoz = Convert.ToInt32(myCommand.ExecuteScalar());
                             }
-                            // The next statement block starts after the rows inserted so far, so
-                            // its own closing balance only updates its own rows.
-                            myCommand.CommandText = "select isnull(max(id), 0) from #sm";
-                            idPoz = Convert.ToInt32(myCommand.ExecuteScalar());
                         }
 
                         if (MySubstring(linie[i], 0, 4) == ":64:")

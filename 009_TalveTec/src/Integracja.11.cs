@@ -159,8 +159,6 @@ public partial class Integracja
                         }
 
                         MyDok.Grupa.Zapis.Konto = parametryNoty.KontoOdsetek;
-                        // The transaction is stamped only after MyDok.Insert succeeds, so it is
-                        // not stamped if saving the note fails.
                     }
                 }
                 // The reader must be closed before myCommand is reused for the update on the same
@@ -179,6 +177,8 @@ public partial class Integracja
                         myCommand.Parameters.AddWithValue("@idDok", MyDok["id"]);
                         myCommand.ExecuteNonQuery();
                         AktualizujTransakcjeDoKtorychWystawionoNoty(listaZapisanychTransakcji, MyDok["id"].ToString());
+                        // The transactions are stamped only after MyDok.Insert succeeds, so they
+                        // are not stamped if saving the note fails.
                         foreach (ZapisanaTransakcja zt in listaZapisanychTransakcji)
                             AktualizujDaneTransakcji(parametryNoty, int.Parse(zt.idTransakcjiPierwotnej));
                         MessageBox.Show("Dokument " + MyDok["Skrot"] + " " + MyDok["Numer"] + " został wystawiony.");

@@ -571,8 +571,9 @@ namespace TalveTec
                 // forte
                 // mapowanie pól enova bt na forte, inaczej trzebaby robić trzy procedury i je mapować do trzech zestawów pól
                 if (sPole == "miasto") sPole = "Miejscowosc";
-                // For any type other than 2, the one-off counterparty query fills skrot from nazwa. A search on
-                // skrot is therefore sent to nazwa, so that both name fields can be searched.
+                // From version 600, for any type other than 2, the one-off counterparty query fills
+                // skrot from nazwa. A search on skrot is therefore sent to nazwa, so that both name
+                // fields can be searched.
                 if (sPole == "skrot" && TypKh != 2 && iItgWersja >= 600) sPole = "nazwa";    // łubudu dostaniemy i skrot i nazwe dla kh jednorazowego - wszystko bedzie w nazwie dla tego typu kh
                 ZaladujKontrahentowFindForte(ref ds, PD, sPole, sWartosc, TypKh);
             } else

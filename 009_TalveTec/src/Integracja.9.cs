@@ -90,7 +90,7 @@ namespace TalveTec
                 int id = 0;
                 double kurs_zakup;
                 double kurs_sprz;
-                double srednik;
+                decimal srednik;
                 
                 using (SqlConnection cnn = new SqlConnection(WelvaNex.BazaFKCnnStr))
                 {
@@ -109,11 +109,11 @@ namespace TalveTec
                         id = Convert.ToInt32(r["id"]);
                         kurs_zakup = Convert.ToDouble(r["zakup"]);
                         kurs_sprz = Convert.ToDouble(r["sprz"]);
-                        srednik = (kurs_zakup + kurs_sprz) / 2;
+                        srednik = (Convert.ToDecimal(kurs_zakup) + Convert.ToDecimal(kurs_sprz)) / 2;
                         // Only the last row decides the result: its id is returned when its
                         // buy/sell average exactly equals kurs, otherwise 0, even if an earlier
                         // row matched. Example: zakup 4.30, sprz 4.40 gives 4.35.
-                        if ((Convert.ToDecimal(kurs_zakup) + Convert.ToDecimal(kurs_sprz)) / 2 != Convert.ToDecimal(kurs)) { id = 0; }
+                        if (srednik != Convert.ToDecimal(kurs)) { id = 0; }
                     }
                     
                 }

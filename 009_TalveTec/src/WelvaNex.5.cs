@@ -714,7 +714,7 @@ namespace TalveTec {
 
         /// <summary>
         /// Maps one version letter to a sortable number. a..z without q and v become 1..24. Digit
-        /// strings are shifted up by 24, so numeric parts sort after every letter. For example, "c"
+        /// strings other than "0" are shifted up by 24, so numeric parts sort after every letter. For example, "c"
         /// gives "3" and "2" gives "26". Anything else, including "", gives "".
         /// ZmienNaWersjeLiterkowa reverses this mapping, so the two tables must stay in step.
         /// </summary>

@@ -131,8 +131,8 @@ public partial class frm_Rozrachunki : Form
                     }
 
 
-                    // VAT is recomputed with the gross formula here, because the branch above may
-                    // have left it set to a different value.
+                    // VAT is recomputed from the current Kwota with the same gross formula as
+                    // above.
                     VatKw = Math.Round(Convert.ToDouble(rota.Cells["Kwota"].Value) * schodek / (1 + schodek), 2);
                     if (rota.Cells["czySP"].Text.ToLower() == "true")
                     {

@@ -434,7 +434,7 @@ namespace TalveTec
             object idKonta = null;
             if (i > -1)
             {
-                idKonta = ((DataRowView)(object)multiColumnCmbKontoBankowe.SelectedItem)?["id"];
+                idKonta = multiColumnCmbKontoBankowe.Value;
             }
 
             CmdText = @"Select s.nazwa +'  (' + m.konto +') - ' + m.symbol as nazwa  ,s.nazwa as KontoNazwa, s.nazwa +'  (' + m.konto +') - ' + m.symbol as PelnaNazwa,s.skrot, m.symbol, m.id as id , m.konto, m.bank, m.domyslny,s.id as IdSystemu from tbl_WybraneSystemy s inner join tbl_mapowaniekont m on s.id = m.idsystem inner join tbl_UzytkownicyMapowanieKont k on m.id=k.IdKonta and m.akt = 1 and s.akt = 1 and k.idUzytkownika =" + DaneUsera.Id.ToString() + " and k.uprawnienie = 1 and SplitPayment = 1 order by Nazwa";
@@ -454,15 +454,7 @@ namespace TalveTec
 
                 if (i > -1)
                 {
-                    DataView dvKonta = Ds.Tables["DostepneKontoBankoweFirmy"].DefaultView;
-                    for (int j = 0; j < dvKonta.Count; j++)
-                    {
-                        if (Equals(dvKonta[j]["id"], idKonta))
-                        {
-                            multiColumnCmbKontoBankowe.SelectedIndex = j;
-                            break;
-                        }
-                    }
+                    multiColumnCmbKontoBankowe.Value = idKonta;
                 }
             }
             catch (Exception ex)

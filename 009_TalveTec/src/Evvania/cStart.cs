@@ -869,6 +869,15 @@ namespace Evvania
         }
 
         /// <summary>
+        /// True when the eight characters from od are all digits, a date written as yyyyMMdd.
+        /// </summary>
+        private static bool CzyDataRRRRMMDD(string sTekst, int od)
+        {
+            string d = MySubstring(sTekst, od, 8);
+            return d.Length == 8 && d.All(char.IsDigit);
+        }
+
+        /// <summary>
         /// A substring that never throws. Too long a length is cut to the end of the text:
         /// MySubstring("ABCDEF", 2, 10) gives "CDEF". A start at or past the end, or a negative
         /// value, gives "".
@@ -1253,7 +1262,7 @@ namespace Evvania
                         // anything else is read as YYMMDD with "20" put in front. For example
                         // ":60:C230115PLN100,00" gives "2023-01-15" and currency "PLN". The
                         // currency at position 11 is correct only for the six-digit form.
-                        if (!(MySubstring(sSplit[i], 5, 8).Length == 8 && MySubstring(sSplit[i], 5, 8).All(char.IsDigit)))
+                        if (!CzyDataRRRRMMDD(sSplit[i], 5))
                         {
                             data = "20" + MySubstring(sSplit[i], 5, 2) + "-" + MySubstring(sSplit[i], 7, 2) + "-" + MySubstring(sSplit[i], 9, 2);
                         }
@@ -1281,7 +1290,7 @@ namespace Evvania
                         }
                         else
                         {
-                            if (!(MySubstring(sSplit[i].Replace("'", ""), 6, 8).Length == 8 && MySubstring(sSplit[i].Replace("'", ""), 6, 8).All(char.IsDigit)))
+                            if (!CzyDataRRRRMMDD(sSplit[i].Replace("'", ""), 6))
                             {
                                 data = "20" + MySubstring(sSplit[i].Replace("'", ""), 6, 2) + "-" + MySubstring(sSplit[i].Replace("'", ""), 8, 2) + "-" + MySubstring(sSplit[i].Replace("'", ""), 10, 2);
                             }
@@ -1298,7 +1307,7 @@ namespace Evvania
 
                     if (MySubstring(sSplit[i], 0, 5) == ":62F:")
                     {
-                        if (!(MySubstring(sSplit[i], 6, 8).Length == 8 && MySubstring(sSplit[i], 6, 8).All(char.IsDigit)))
+                        if (!CzyDataRRRRMMDD(sSplit[i], 6))
                         {
                             data = "20" + MySubstring(sSplit[i], 6, 2) + "-" + MySubstring(sSplit[i], 8, 2) + "-" + MySubstring(sSplit[i], 10, 2);
                         }
@@ -2425,7 +2434,7 @@ namespace Evvania
                     if (MySubstring(sSplit[i], 0, 4) == ":60:")
                     {
                         bSaldoP = true;
-                        if (!(MySubstring(sSplit[i], 5, 8).Length == 8 && MySubstring(sSplit[i], 5, 8).All(char.IsDigit)))
+                        if (!CzyDataRRRRMMDD(sSplit[i], 5))
                         {
                             data = "20" + MySubstring(sSplit[i], 5, 2) + "-" + MySubstring(sSplit[i], 7, 2) + "-" + MySubstring(sSplit[i], 9, 2);
                         }
@@ -2449,7 +2458,7 @@ namespace Evvania
                         }
                         else
                         {
-                            if (!(MySubstring(sSplit[i].Replace("'", ""), 6, 8).Length == 8 && MySubstring(sSplit[i].Replace("'", ""), 6, 8).All(char.IsDigit)))
+                            if (!CzyDataRRRRMMDD(sSplit[i].Replace("'", ""), 6))
                             {
                                 data = "20" + MySubstring(sSplit[i].Replace("'", ""), 6, 2) + "-" + MySubstring(sSplit[i].Replace("'", ""), 8, 2) + "-" + MySubstring(sSplit[i].Replace("'", ""), 10, 2);
                             }
@@ -2466,7 +2475,7 @@ namespace Evvania
 
                     if (MySubstring(sSplit[i], 0, 5) == ":62F:")
                     {
-                        if (!(MySubstring(sSplit[i], 6, 8).Length == 8 && MySubstring(sSplit[i], 6, 8).All(char.IsDigit)))
+                        if (!CzyDataRRRRMMDD(sSplit[i], 6))
                         {
                             data = "20" + MySubstring(sSplit[i], 6, 2) + "-" + MySubstring(sSplit[i], 8, 2) + "-" + MySubstring(sSplit[i], 10, 2);
                         }
@@ -3438,7 +3447,7 @@ namespace Evvania
                     if (MySubstring(sSplit[i], 0, 4) == ":60:")
                     {
                         bSaldoP = true;
-                        if (!(MySubstring(sSplit[i], 5, 8).Length == 8 && MySubstring(sSplit[i], 5, 8).All(char.IsDigit)))
+                        if (!CzyDataRRRRMMDD(sSplit[i], 5))
                         {
                             data = "20" + MySubstring(sSplit[i], 5, 2) + "-" + MySubstring(sSplit[i], 7, 2) + "-" + MySubstring(sSplit[i], 9, 2);
                         }
@@ -3462,7 +3471,7 @@ namespace Evvania
                         }
                         else
                         {
-                            if (!(MySubstring(sSplit[i].Replace("'", ""), 6, 8).Length == 8 && MySubstring(sSplit[i].Replace("'", ""), 6, 8).All(char.IsDigit)))
+                            if (!CzyDataRRRRMMDD(sSplit[i].Replace("'", ""), 6))
                             {
                                 data = "20" + MySubstring(sSplit[i].Replace("'", ""), 6, 2) + "-" + MySubstring(sSplit[i].Replace("'", ""), 8, 2) + "-" + MySubstring(sSplit[i].Replace("'", ""), 10, 2);
                             }
@@ -3479,7 +3488,7 @@ namespace Evvania
 
                     if (MySubstring(sSplit[i], 0, 5) == ":62F:")
                     {
-                        if (!(MySubstring(sSplit[i], 6, 8).Length == 8 && MySubstring(sSplit[i], 6, 8).All(char.IsDigit)))
+                        if (!CzyDataRRRRMMDD(sSplit[i], 6))
                         {
                             data = "20" + MySubstring(sSplit[i], 6, 2) + "-" + MySubstring(sSplit[i], 8, 2) + "-" + MySubstring(sSplit[i], 10, 2);
                         }
