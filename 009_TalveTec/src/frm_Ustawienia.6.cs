@@ -181,6 +181,15 @@ namespace TalveTec
                 txt_RMaTr.Text = "14";
                 txt_WnTrR.Text = "14";
                 txt_MaTrR.Text = "14";
+                cmb_Wn2SzablonFK.Text = "";
+                cmb_Ma2SzablonFK.Text = "";
+                chk_Rownolegle2SzablonFK.Checked = false;
+                chk_Rownolegle2SzablonFK.Visible = false;
+                chk_Wn2TrR.Checked = false;
+                chk_Ma2TrR.Checked = false;
+                txt_Wn2TrR.Text = "14";
+                txt_Ma2TrR.Text = "14";
+                cmb_znacznik.SelectedIndex = -1;
             }
             // Loading raises the change handlers, which enable Save and switch the button to
             // "Anuluj". So these lines must come last to put the form back into an unmodified
