@@ -217,6 +217,7 @@ namespace TalveTec
             // The Id is read from the current grid row and pasted into DataTable.Select filters as
             // a number.
             SzablonId = Convert.ToString(gridEX4.GetValue("Id"));
+            if (String.IsNullOrEmpty(SzablonId)) return;
 
             DataRow[] foundRows;
             // Any row in "Operacje" whose SchematKsiegowania equals this Id blocks the deletion.
@@ -240,7 +241,7 @@ namespace TalveTec
             DataRow[] foundRows4;
             foundRows4 = Ds.Tables["SzablonyFK"].Select("Id = " + SzablonId);
 
-            if (foundRows4 != null)
+            if (foundRows4 != null && foundRows4.Length > 0)
             {
                 // Delete() only marks the row. The DELETE statement runs during the save that
                 // follows.
