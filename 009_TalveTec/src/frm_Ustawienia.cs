@@ -457,7 +457,7 @@ namespace TalveTec
         public static bool LockWindowUpdate(IntPtr hWndLock) { return true; } // user32 is Windows-only: nothing to lock under Mono
 
         [DllImport("user32.dll")]
-        public static extern long ClientToScreen(IntPtr hWnd, Point lpPoint);
+        public static extern long ClientToScreen(IntPtr hWnd, ref Point lpPoint);
 
         /// <summary>
         /// ScreenToClient converts the point in place from screen coordinates to coordinates
