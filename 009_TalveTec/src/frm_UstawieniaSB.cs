@@ -266,9 +266,9 @@ namespace TalveTec
                 dkOnline.UpdateCommand = cmd2;
                 //-------------
                 SqlCommand cmd3 = new SqlCommand();
-                // The delete command has no WHERE clause. Each deleted row it runs for affects the
-                // whole table.
-                cmd3.CommandText = @"delete tbl_WybraneSystemyParametryOnLine ";
+                // The delete command removes only the row with the original Id of each deleted
+                // row.
+                cmd3.CommandText = @"delete tbl_WybraneSystemyParametryOnLine WHERE Id = @Original_Id";
                 cmd3.Parameters.Add(new SqlParameter("@Original_Id", SqlDbType.Int, 4, ParameterDirection.Input, false,
                       ((Byte)(0)), ((Byte)(0)), "Id",
                       DataRowVersion.Original, null));
