@@ -472,6 +472,7 @@ namespace TalveTec
 			}
 			catch 
 			{
+				this.cmd_zapisz2.Enabled = false;
 			}
 			finally
 			{
@@ -545,9 +546,10 @@ namespace TalveTec
 
 				retval = true;
 			}
-			catch 
+			catch (Exception ex)
 			{
 				retval = false;
+				MessageBox.Show("Błąd podczas zapisu mapowania: " + ex.Message, "Zapis kont bankowych...", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			finally
 			{
@@ -643,8 +645,9 @@ namespace TalveTec
                 pro = null;
                 cmb_DokumentyKB.Refresh();
             }
-            catch 
+            catch (Exception ex)
             {
+                MessageBox.Show("Błąd podczas pobierania listy dokumentów FK: " + ex.Message, "Zapis kont bankowych...", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
