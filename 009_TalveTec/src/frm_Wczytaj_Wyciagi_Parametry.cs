@@ -262,8 +262,8 @@ namespace TalveTec
             string s = IniOperator.CzytajIni(WelvaNex.GlbalIni, "Wyciagi",
                                          this.sSkrotFK + "_Szablon");
             if (s != "")
-                if (this.cmb_Szablon.Items.Contains(s))
-                    this.cmb_Szablon.Text = s;
+                if (this.cmb_Szablon.FindStringExact(s) >= 0)
+                    this.cmb_Szablon.SelectedIndex = this.cmb_Szablon.FindStringExact(s);
 
         }
     }
