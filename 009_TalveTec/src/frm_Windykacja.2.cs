@@ -286,6 +286,8 @@ Where t.baza = 2 and
                         object ress = comSap.ExecuteScalar();
                         IdSlownika = Convert.ToInt32(ress);
                         ConnectionSap.Close(); ConnectionSap.Dispose(); comSap.Dispose();
+                        sSqlDane = WpiszTransakcjeFKF(" and k.id = " + Convert.ToString(IdSlownika), false);
+                        PobierzDanePozycji();
                     }
                 }
             }
