@@ -203,7 +203,7 @@ namespace TalveTec
             {
                 bStop = true;
                 // When the user declines, the previous value kept in Tag is restored.
-                cmb_znacznik.SelectedValue = Convert.ToInt16(cmb_znacznik.Tag);
+                cmb_znacznikD.SelectedValue = Convert.ToInt16(cmb_znacznikD.Tag);
                 bStop = false;
             }
             else
@@ -221,17 +221,21 @@ namespace TalveTec
                 try
                 {
                     mySqlCommand.ExecuteNonQuery();
+                    // Tag holds the last accepted selection and is what a declined change is
+                    // rolled back to.
+                    cmb_znacznikD.Tag = Convert.ToInt16(cmb_znacznikD.SelectedValue);
                     DataRow[] dr = Ds.Tables["Pozycje"].Select("id=" + IdTransakcji.ToString());
                     dr[0]["ZnacznikD"] = cmb_znacznikD.SelectedItem.Value;
                 }
-                catch
+                catch (Exception ex)
                 {
+                    bStop = true;
+                    cmb_znacznikD.SelectedValue = Convert.ToInt16(cmb_znacznikD.Tag);
+                    bStop = false;
+                    MessageBox.Show(ex.Message, "Uwaga....", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
                 {
-                    // Tag holds the last accepted selection and is what a declined change is
-                    // rolled back to.
-                    cmb_znacznik.Tag = Convert.ToInt16(cmb_znacznikD.SelectedValue);
                     mySqlConnection.Close();
                     mySqlConnection.Dispose();
                     mySqlCommand.Dispose();
