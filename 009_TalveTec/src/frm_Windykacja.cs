@@ -429,11 +429,13 @@ namespace TalveTec
                 UstawWidocznyPanel(E_Przelacznik.ListaWindykacji);
                 cmd.Dispose();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("Podczas ustawiania znacznika wystąpiły błędy! \n" + ex.Message, "Windykacje...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             finally
             {
+                SqlCnn.Dispose();
                 kursor.ZerujKursor(this);
                 kursor = null;
             }
