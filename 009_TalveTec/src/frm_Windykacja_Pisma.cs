@@ -416,7 +416,7 @@ where
                 RTF.SelectedText = minus + Formatowanie.LiczbaSlownie(OdsetkiPLN) + " zł " + (Math.Round((OdsetkiPLN - Math.Floor(OdsetkiPLN)) * 100)).ToString() + "/100";
 
             while (RTF.Find("#SlownieZOdsetkamiW") != -1)
-                RTF.SelectedText = minus + Formatowanie.LiczbaSlownie(OdsetkiPLN) + " " + (Math.Round((OdsetkiPLN - Math.Floor(OdsetkiPLN)) * 100)).ToString() + "/100";
+                RTF.SelectedText = minus + Formatowanie.LiczbaSlownie(OdsetkiW) + " " + (Math.Round((OdsetkiW - Math.Floor(OdsetkiW)) * 100)).ToString() + "/100";
 
             while (RTF.Find("#NSlownieOdsetki") != -1)
                 RTF.SelectedText = minus + Formatowanie.LiczbaSlownie(KwOdsetki) + " zł " + (Math.Round((KwOdsetki - Math.Floor(KwOdsetki)) * 100)).ToString() + "/100";
@@ -592,7 +592,7 @@ where
             RTF.LoadFile(Ofd.FileName);
             sFile = new FileInfo(Ofd.FileName).Name;
 
-            if (sparam != "")
+            if (sparam != "" && DS.Tables["Transakcje"] != null && DS.Tables["Transakcje"].Rows.Count > 0)
             {
                 //Windykacja
                 PrzygotujTabelke();
@@ -953,15 +953,19 @@ where
                 // is passed to the action window.
                 int idd = int.Parse(SC.ExecuteScalar().ToString());
 
-                // sFile is a bare file name, so the copy is written relative to the current
-                // directory. It is removed again right after the upload.
-                RTF.SaveFile(sFile);
+                // sFile is a bare file name, so the copy is written under that name into a new
+                // folder of its own in the temp directory, never over a template or a user's file.
+                // It is removed again right after the upload.
+                string sKatalog = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(sKatalog);
+                string sPlik = Path.Combine(sKatalog, sFile);
+                RTF.SaveFile(sPlik);
 
                 SQL4Files Sql4F = new SQL4Files();
-                long nRet = Sql4F.UploadFile(sFile, sOpis, (int)DaneUsera.Id, idd);
+                long nRet = Sql4F.UploadFile(sPlik, sOpis, (int)DaneUsera.Id, idd);
                 Sql4F = null;
 
-                File.Delete(sFile);
+                Directory.Delete(sKatalog, true);
 
                 if (Del != null)
                 {
