@@ -365,8 +365,8 @@ namespace TalveTec
 
         private void cmd_PobierzNBP_Click(object sender, EventArgs e)
         {
-            // The rate is fetched for the date passed to the constructor.
-            Kurs_NBP_RET MKurs = WelvaNex.DajKursZNBP(sWaluta, this.dData);
+            // The rate is fetched for today or for the date passed to the constructor, per the radio choice.
+            Kurs_NBP_RET MKurs = WelvaNex.DajKursZNBP(sWaluta, this.rb_dzis.Checked ? DateTime.Now : this.dData);
             this.txt_KursWaluty.Text = MKurs.Kurs;
         }
     }
