@@ -52,6 +52,7 @@ namespace TalveTec
         private Janus.Windows.EditControls.UICheckBox cb_rozliczaj_WB_i_FV_oddzielnym_DK;
         private System.Data.SqlClient.SqlConnection xCon = null;
         private System.Delegate dDelRefresh=null;
+        private bool bBlokadaUzyskana = false;
         public Integracja itg=null;
         #endregion
 
@@ -240,6 +241,7 @@ namespace TalveTec
         {
             DodajLog("Rozpoczęcie wczytywania wyciągów", 2);
             this.Blokada_i_Zapis_Do_INI();
+            if (!bBlokadaUzyskana) return;
 
 
             int j = ZaczytajDaneZPliku();
@@ -255,6 +257,7 @@ namespace TalveTec
             // run from the same window can take the lock again. LockRecord then fails only while
             // another workstation holds it.
             WelvaNex.UnLockRecord(ref this.xCon, 99, 1);
+            bBlokadaUzyskana = false;
 
             if (!WelvaNex.LockRecord(ref xCon, 99, 1))
             {
@@ -262,6 +265,7 @@ namespace TalveTec
                 return;
             }
 
+            bBlokadaUzyskana = true;
             gridEXSystemy.Height = 100;
             StatusBar.Panels[0].ProgressBarValue = 1;
             StatusBar.Visible = true;
@@ -1211,7 +1215,7 @@ namespace TalveTec
             // Resets the shared flag so that a later window waits for its own integration object
             // again.
             ITG_Polaczona = false;
-            itg.ITG_CLOSE();
+            if (itg != null) itg.ITG_CLOSE();
             try
             {
                 xCon.Close();
