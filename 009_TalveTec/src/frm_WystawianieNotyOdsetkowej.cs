@@ -78,9 +78,9 @@ namespace TalveTec
             // An empty field becomes 0; other non-numeric text, or a value above 32767, throws.
             ParSpec.TerminLiczbaDni = Convert.ToInt16(txt_TerminLiczbaDni.Text == "" ? "0" : txt_TerminLiczbaDni.Text);
             ParSpec.TypDK = cmb_Dok.Text;
-            // The dot is turned into a comma, so under a culture that uses a dot as decimal
-            // separator, "1,00" would not read as one.
-            ParSpec.Kurs = float.Parse(txt_kurs.Text == "" ? "0" : txt_kurs.Text.Replace(".", ","));
+            // A comma is turned into a dot and the text is read with the invariant culture, so
+            // both "1,00" and "1.00" read as one whatever the machine's culture.
+            ParSpec.Kurs = float.Parse(txt_kurs.Text == "" ? "0" : txt_kurs.Text.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
             ParSpec.CzyWaluta = chkWaluta.Checked;
             // The form closes only after WystawNoteOdsetkowa returns; if that call throws, it
             // stays open.
