@@ -138,9 +138,11 @@ namespace TalveTec
             ",s.id as IdSystemu" +
             " from tbl_WybraneSystemy s" +
             " inner join tbl_mapowaniekont m on s.id = m.idsystem" +
+            " inner join tbl_UzytkownicyMapowanieKont k on m.id = k.IdKonta and k.uprawnienie = 1 and k.idUzytkownika = @IdUzytkownika" +
             " and m.akt = 1 and s.akt = 1 order by Nazwa";
 
             SqlDataAdapter daKontoBankowe = new SqlDataAdapter(SQL, WelvaNex.CurrCnnStr);
+            daKontoBankowe.SelectCommand.Parameters.AddWithValue("@IdUzytkownika", DaneUsera.Id);
             try
             {
                 // Fill appends to an existing table, so the old rows are removed first to avoid
