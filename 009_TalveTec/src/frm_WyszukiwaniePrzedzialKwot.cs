@@ -43,8 +43,10 @@ namespace TalveTec
                 Close();
 
             }
-            catch
+            catch (Exception ex)
             {
+                DialogResult = DialogResult.None;
+                MessageBox.Show(this, ex.GetBaseException().Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
