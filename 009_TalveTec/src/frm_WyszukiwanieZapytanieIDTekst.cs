@@ -106,6 +106,7 @@ namespace TalveTec
             }
             catch
             {
+                DialogResult = System.Windows.Forms.DialogResult.None;
             }
         }
         #endregion
