@@ -42,7 +42,7 @@ namespace TalveTec
             }
             else
             {
-                if (txt_Fraza.Items.Count > 1) txt_Fraza.SelectedValue = _idRachunek;
+                if (txt_Fraza.Items.Count > 1) txt_Fraza.Text = _idRachunek;
             }
         }
 
