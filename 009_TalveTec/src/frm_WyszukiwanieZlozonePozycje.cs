@@ -172,7 +172,7 @@ namespace TalveTec
             {
                 // Covers whole days. The lower bound is at 00:00:00 and the upper at 23:59:59,
                 // both parsed with style 120.
-                _Pochodzenie += " and Termin between convert(smalldatetime, '" + txt_Od.Value.ToString("yyyy-MM-dd") + " 00:00:00',120) and convert(smalldatetime, '" + txt_Do.Value.ToString("yyyy-MM-dd") + " 23:59:59',120) ";
+                _Pochodzenie += " and Termin between convert(smalldatetime, '" + txt_Od.Value.ToString("yyyy-MM-dd") + " 00:00:00',120) and convert(datetime, '" + txt_Do.Value.ToString("yyyy-MM-dd") + " 23:59:59',120) ";
             }
             // Only one radio button can be checked. Op_Dowolne adds no condition, so every origin
             // matches.
