@@ -78,15 +78,20 @@ namespace TalveTec
 				{
 					Ds.Tables["Zestawienie"].Rows.Clear();
 				}
-				// Any failure here is swallowed, so on a database error the grid keeps whatever
-				// rows survived the clear and no message is shown.
+				// On a database error the partially loaded rows are cleared and a message is shown.
 				X2.Fill(Ds,"Zestawienie");
 				
 				gridEXZestawienie.DataSource=Ds;
 				gridEXZestawienie.DataMember="Zestawienie";               
 			}
-			catch
+			catch(Exception ex)
 			{
+				if (Ds.Tables["Zestawienie"]!=null)
+				{
+					Ds.Tables["Zestawienie"].Rows.Clear();
+				}
+				MessageBox.Show("Pobranie zestawienia nie jest możliwe z powodu następującego błędu: " + ex.Message,
+					"Zestawienie...", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 			}
 			finally
 			{
