@@ -59,7 +59,9 @@ namespace TalveTec
                 catch (Exception ex)
                 {
                     // A second insert records why the first failed; if this one also throws, the
-                    // exception goes to the caller of Log.
+                    // exception is ignored so logging never breaks the caller.
+                    try
+                    {
                     using (SqlConnection connection = new SqlConnection(WelvaNex.CurrCnnStr))
                     {
                         using (SqlCommand command = new SqlCommand(SQL, connection))
@@ -75,6 +77,10 @@ namespace TalveTec
                             connection.Close();
 
                         }
+                    }
+                    }
+                    catch
+                    {
                     }
                 }
             }
