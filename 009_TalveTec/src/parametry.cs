@@ -445,11 +445,11 @@ namespace TalveTec
         public static string DajZapytanieZCMD(SqlCommand cmd)
         {
 
-            string Zapytanie = "";
+            string Zapytanie = cmd.CommandText;
             foreach (SqlParameter Param in cmd.Parameters)
             {
                 log.Log(Param.ParameterName.ToString()+"     "+Param.Value.ToString(), "", "", "DajZapytanieZCMD", 27884);
-                Zapytanie = cmd.CommandText.Replace(Param.ParameterName.ToString() + ",", "'" + Param.Value.ToString() +"'");
+                Zapytanie = System.Text.RegularExpressions.Regex.Replace(Zapytanie, System.Text.RegularExpressions.Regex.Escape(Param.ParameterName.ToString()) + @"(?!\w)", "'" + Param.Value.ToString().Replace("$", "$$") +"'");
             }
             return Zapytanie;
         }
