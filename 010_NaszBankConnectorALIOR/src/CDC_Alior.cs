@@ -8,6 +8,7 @@ using System.Xml;
 using NaszBankConnectorALIOR.CALREBEXBankConnector;
 using LanteDex.DataStructures;
 using System.IO;
+using System.Globalization;
 using System.Security.Cryptography.X509Certificates;
 
 namespace NaszBankConnectorALIOR
@@ -504,7 +505,7 @@ namespace NaszBankConnectorALIOR
                 req.Item = Doc;
 
                 // These assignments replace the debtor account and debtor agent built above. The
-                // request finally carries the account as a bare string, and the agent as KH_SWIFT
+                // request finally carries the account as a bare string, and the agent as Swift_FIRMA
                 // in BIC with no clearing-system member. Both objects are changed in place after
                 // req.Item = Doc, which still affects the request because it holds the same Doc.
                 pmtInstr.DbtrAcct = new CashAccount16();
@@ -512,7 +513,7 @@ namespace NaszBankConnectorALIOR
                 pmtInstr.DbtrAcct.Id.Item = Rachunek_FIRMA;
 
                 pmtInstr.DbtrAgt.FinInstnId = new FinancialInstitutionIdentification7();
-                pmtInstr.DbtrAgt.FinInstnId.BIC = KH_SWIFT;
+                pmtInstr.DbtrAgt.FinInstnId.BIC = Swift_FIRMA;
 
                 pmtInstr.ChrgsAcct = new CashAccount16();
                 pmtInstr.ChrgsAcct.Id = new AccountIdentification4Choice();
@@ -526,8 +527,8 @@ namespace NaszBankConnectorALIOR
                 pmtInstr.CdtTrfTxInf[0].PmtTpInf = new PaymentTypeInformation19();
                 pmtInstr.CdtTrfTxInf[0].PmtTpInf.InstrPrtySpecified = true;
                 pmtInstr.CdtTrfTxInf[0].PmtTpInf.InstrPrty = Priority;
-                // The charge bearer is always SHAR; the RozliczenieOplat parameter is not used.
-                pmtInstr.CdtTrfTxInf[0].ChrgBr = ChargeBearerType1Code.SHAR;
+                // The charge bearer is mapped from RozliczenieOplat by member name.
+                pmtInstr.CdtTrfTxInf[0].ChrgBr = (ChargeBearerType1Code)Enum.Parse(typeof(ChargeBearerType1Code), RozliczenieOplat.ToString());
                 pmtInstr.CdtTrfTxInf[0].ChrgBrSpecified = true;
                 pmtInstr.CdtTrfTxInf[0].PmtTpInf.SvcLvl = new ServiceLevel8Choice();
                 pmtInstr.CdtTrfTxInf[0].PmtTpInf.SvcLvl.ItemElementName = ItemChoiceType4.Cd;
@@ -799,7 +800,7 @@ namespace NaszBankConnectorALIOR
                 // Convert.ToDecimal throws FormatException on a VAT string that does not parse,
                 // and returns 0 for a null one. Either way this happens before any call to the
                 // service.
-                pmtInstr.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt.TaxAmt.Value = Convert.ToDecimal(VAT);
+                pmtInstr.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt.TaxAmt.Value = Convert.ToDecimal(VAT?.Replace(",", "."), CultureInfo.InvariantCulture);
                 pmtInstr.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt.TaxAmt.Ccy = "PLN";
                 pmtInstr.CdtTrfTxInf[0].RmtInf.Strd[0].Invcr = new PartyIdentification32();
 
@@ -810,8 +811,8 @@ namespace NaszBankConnectorALIOR
                 string Items = "";
                 Items += Sep;
                 // The decimal point becomes a comma only in this text field. TaxAmt above is
-                // parsed from the same VAT string with Convert.ToDecimal, which uses the current
-                // culture.
+                // parsed from the same VAT string with Convert.ToDecimal, reading either separator
+                // as the decimal point.
                 Items += "/VAT/" + VAT.Replace(".", ",");
                 Items += "/IDC/" + NIP;
 
@@ -1079,7 +1080,7 @@ namespace NaszBankConnectorALIOR
                     if (_pos.TxDtls[0]?.RltdPties?.Cdtr != null)
                     {
                         // The name and the first address line are joined with no separator.
-                        pos.Kontrahent = _pos.TxDtls[0].RltdPties.Cdtr.Nm + _pos.TxDtls[0].RltdPties?.Cdtr?.PstlAdr?.AdrLine[0];
+                        pos.Kontrahent = _pos.TxDtls[0].RltdPties.Cdtr.Nm + _pos.TxDtls[0].RltdPties?.Cdtr?.PstlAdr?.AdrLine?[0];
                         pos.Kraj = _pos.TxDtls[0].RltdPties?.Cdtr?.PstlAdr?.Ctry;
                         // When the account ID is not a GenericAccountIdentification11, the cast
                         // throws, and the catch falls back to the item's ToString(), for example a
@@ -1107,12 +1108,12 @@ namespace NaszBankConnectorALIOR
                         }
                     }
                     pos.ReferenceNumber = _pos?.TxDtls[0].Refs?.InstrId ?? "";
-                    // This reads the first unstructured remittance line without null checks, so an
-                    // entry without RmtInf throws here.
-                    pos.Szczegol = _pos.TxDtls[0].RmtInf.Ustrd[0];
+                    // This reads the first unstructured remittance line, or null when the entry
+                    // has no RmtInf.
+                    pos.Szczegol = _pos.TxDtls[0].RmtInf?.Ustrd?[0];
                     pos.Kwota = Convert.ToDecimal(_pos.Amt.Value);
 
-                    pos.IdPozycji = _pos.TxDtls[0].Refs.TxId;
+                    pos.IdPozycji = _pos.TxDtls[0].Refs?.TxId;
                     pos.Typ = _pos.CdtDbtInd.ToString(); // TransactionIndicator
 
                     pos.Waluta = _pos.Amt.Ccy;
