@@ -247,7 +247,7 @@ namespace NaszBankConnectorBPH
                 // from Rpt[0].
                 foreach (CALREBEXBankConnector.AccountReport11 report in result.Document.BkToCstmrAcctRpt.Rpt)
                 {
-                    foreach (CALREBEXBankConnector.ReportEntry2 entry in report.Ntry)
+                    foreach (CALREBEXBankConnector.ReportEntry2 entry in report.Ntry ?? Enumerable.Empty<CALREBEXBankConnector.ReportEntry2>())
                     {
                         DataStructures.getAccountReportResponsePos record = new DataStructures.getAccountReportResponsePos();
                         record.Currency = entry.Amt.Ccy;
@@ -341,15 +341,15 @@ namespace NaszBankConnectorBPH
 
                 int PozycjeWyciagu = Convert.ToInt32(result.Document.CstmrPmtStsRpt.OrgnlGrpInfAndSts.OrgnlNbOfTxs);
                 // Only the first payment-information block and its first transaction are mapped.
-                // Empty lists, or a missing StsRsnInf or AddtlInf, throw IndexOutOfRangeException
-                // or NullReferenceException.
+                // Empty lists throw IndexOutOfRangeException. A missing StsRsnInf or AddtlInf
+                // gives an empty Description.
                 PaymentStatusReport.OrgMessageId = result.Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].OrgnlPmtInfId;
                 PaymentStatusReport.PrtryRef = result.Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].OrgnlInstrId;
                 PaymentStatusReport.ClientRef = result.Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].OrgnlEndToEndId;
                 // Status is mapped by enum member name. A code that is missing from
                 // DataStructures.TransactionIndividualStatus3Code makes Enum.Parse throw.
                 PaymentStatusReport.Status = (DataStructures.TransactionIndividualStatus3Code)Enum.Parse(typeof(DataStructures.TransactionIndividualStatus3Code), result.Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].TxSts.ToString());
-                PaymentStatusReport.Description = result.Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].StsRsnInf[0].AddtlInf[0];
+                PaymentStatusReport.Description = result.Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].StsRsnInf?.FirstOrDefault()?.AddtlInf?.FirstOrDefault() ?? "";
 
                 return PaymentStatusReport;
             }
@@ -387,9 +387,10 @@ namespace NaszBankConnectorBPH
             // stay after the builder call or the builder's values would win.
             foreignTransferRequest.Document.CstmrCdtTrfInitn.PmtInf[0].DbtrAgt.FinInstnId = new CALREBEXBankConnector.FinancialInstitutionIdentification73();
             foreignTransferRequest.Document.CstmrCdtTrfInitn.PmtInf[0].DbtrAgt.FinInstnId.BIC = ZleceniodawcaRachunekBIC;
-            // Replaces the creditor agent's clearing-member identification with the bank's name
-            // and postal address.
+            // Replaces the creditor agent's clearing-member identification with the bank's BIC,
+            // name and postal address.
             foreignTransferRequest.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].CdtrAgt.FinInstnId = new CALREBEXBankConnector.FinancialInstitutionIdentification73();
+            foreignTransferRequest.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].CdtrAgt.FinInstnId.BIC = KH_SWIFT;
             foreignTransferRequest.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].CdtrAgt.FinInstnId.Nm = BankKontrahentNazwa;
             foreignTransferRequest.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].CdtrAgt.FinInstnId.PstlAdr = new CALREBEXBankConnector.PostalAddress63();
             foreignTransferRequest.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].CdtrAgt.FinInstnId.PstlAdr.Ctry = BankKontrahentKraj;
@@ -529,8 +530,8 @@ namespace NaszBankConnectorBPH
 
         /// <summary>
         /// Shared by all transfer operations. It applies the same first-block, first-transaction
-        /// mapping as GetPaymentStatusReport, with the same exceptions on empty lists or a missing
-        /// reason.
+        /// mapping as GetPaymentStatusReport, with the same exceptions on empty lists and an empty
+        /// Description when the reason is missing.
         /// </summary>
         private DataStructures.GetPaymentStatusReportResponse ParsePaymentStatusReportResponse(CALREBEXBankConnector.Document11 Document)
         {
@@ -541,7 +542,7 @@ namespace NaszBankConnectorBPH
             GetPaymentStatusReportResponse.PrtryRef = Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].OrgnlInstrId;
             GetPaymentStatusReportResponse.ClientRef = Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].OrgnlEndToEndId;
             GetPaymentStatusReportResponse.Status = (DataStructures.TransactionIndividualStatus3Code)Enum.Parse(typeof(DataStructures.TransactionIndividualStatus3Code), Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].TxSts.ToString());
-            GetPaymentStatusReportResponse.Description = Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].StsRsnInf[0].AddtlInf[0];
+            GetPaymentStatusReportResponse.Description = Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].StsRsnInf?.FirstOrDefault()?.AddtlInf?.FirstOrDefault() ?? "";
 
             return GetPaymentStatusReportResponse;
         }
