@@ -251,7 +251,7 @@ namespace NaszBankConnectorCITI
             }
 
 
-            return true;
+            return false;
         }
 
         public GetPaymentStatusReportResponse ZUSTransfer(PaymentMethod3Code paymentMethod, DateTime MadeDate, string InicajtorZlecenia, string InicajtorId, string ZleceniodawcaNazwa, string ZleceniodawcaKraj, string[] ZleceniodawcaAdres, string ZleceniodawcaRachunekIBAN, string ZleceniodawcaRachunekClrSysId, string ZleceniodawcaRachunekMmbid, string InformacjaDodatkowa, string EndToEndId, decimal Amount, string ClearingSystemIdentification, string ClearingSystemMemberIdentification, string KontrahentNazwa, string KontrahentKraj, string[] KontrahentAdres, string KontrahentKraj_OfRes, string KontrahentNrRachunku, string CategoryPurpose, string TaxId, string RegnId, string Tp, string AddtlInf)
