@@ -56,7 +56,7 @@ namespace NaszBankConnectorCITI
 
                 byte[] decryptedBytes = encryptedXml.DecryptData(encryptedData, myKey);
 
-                String decryptedStr = System.Text.ASCIIEncoding.ASCII.GetString(decryptedBytes);
+                String decryptedStr = System.Text.Encoding.UTF8.GetString(decryptedBytes);
 
                 XmlDocument readydoc = new XmlDocument();
                 readydoc.LoadXml(decryptedStr);
