@@ -174,11 +174,11 @@ namespace NaszBankConnectorCITI
                     xml.WriteEndElement(); // Id
                     xml.WriteEndElement(); // DbtrAcct
 
-                    // KH_Swift
+                    // FIRMA_Swift
                     xml.WriteStartElement("DbtrAgt", urnCitiPain);
                     xml.WriteStartElement("FinInstnId", urnCitiPain);
                     xml.WriteStartElement("BIC", urnCitiPain);
-                    xml.WriteValue(KH_Swift);
+                    xml.WriteValue(FIRMA_Swift);
                     xml.WriteEndElement(); // BIC
                     xml.WriteEndElement(); // FinInstnId
                     xml.WriteEndElement(); // DbtrAgt
@@ -459,7 +459,7 @@ namespace NaszBankConnectorCITI
                     xml.WriteStartElement("DbtrAgt", urnCitiPain);
                     xml.WriteStartElement("FinInstnId", urnCitiPain);
                     xml.WriteStartElement("BIC", urnCitiPain);
-                    xml.WriteValue(KH_Swift);
+                    xml.WriteValue(FIRMA_Swift);
                     xml.WriteEndElement(); // BIC
                     xml.WriteEndElement(); // FinInstnId
                     xml.WriteEndElement(); // DbtrAgt
@@ -709,11 +709,11 @@ namespace NaszBankConnectorCITI
                     xml.WriteEndElement(); // Id
                     xml.WriteEndElement(); // DbtrAcct
 
-                    // KH_SWIFT
+                    // FIRMA_Swift
                     xml.WriteStartElement("DbtrAgt", urnCitiPain);
                     xml.WriteStartElement("FinInstnId", urnCitiPain);
                     xml.WriteStartElement("BIC", urnCitiPain);
-                    xml.WriteValue(KH_SWIFT);
+                    xml.WriteValue(FIRMA_Swift);
                     xml.WriteEndElement(); // BIC
                     xml.WriteEndElement(); // FinInstnId
                     xml.WriteEndElement(); // DbtrAgt
@@ -756,7 +756,7 @@ namespace NaszBankConnectorCITI
                     // Then 8 characters are taken from index 2. For example "PL12 3456 7890 12"
                     // becomes "123456789012", which gives "34567890". An account shorter than 10
                     // characters after trimming throws, and the error goes to the dialog.
-                    xml.WriteValue(Convert.ToString(FIRMA_RachunekIBAN.Replace(" ", string.Empty).Trim('P', 'L').Substring(2, 8)));
+                    xml.WriteValue(Convert.ToString(KH_NrRachunku.Replace(" ", string.Empty).Trim('P', 'L').Substring(2, 8)));
                     xml.WriteEndElement(); // MmbId
                     xml.WriteEndElement(); // ClrSysMmbId
 
@@ -769,10 +769,13 @@ namespace NaszBankConnectorCITI
                     xml.WriteValue(Bank_KH_Kraj);
                     xml.WriteEndElement(); // Ctry
 
-                    xml.WriteStartElement("AdrLine", urnCitiPain);
-                    // A string array is handed to WriteValue here, not a single line.
-                    xml.WriteValue(Bank_KH_Adres);
-                    xml.WriteEndElement(); // AdrLine
+                    // Each entry of the array is written as its own address line.
+                    foreach (String AdrLinia in Bank_KH_Adres)
+                    {
+                        xml.WriteStartElement("AdrLine", urnCitiPain);
+                        xml.WriteValue(AdrLinia);
+                        xml.WriteEndElement(); // AdrLine
+                    }
 
                     xml.WriteEndElement(); // PstlAdr
 
@@ -1021,11 +1024,11 @@ namespace NaszBankConnectorCITI
                     xml.WriteEndElement(); // Id
                     xml.WriteEndElement(); // DbtrAcct
 
-                    // KH_SWIFT
+                    // FIRMA_Swift
                     xml.WriteStartElement("DbtrAgt", urnCitiPain);
                     xml.WriteStartElement("FinInstnId", urnCitiPain);
                     xml.WriteStartElement("BIC", urnCitiPain);
-                    xml.WriteValue(KH_SWIFT);
+                    xml.WriteValue(FIRMA_Swift);
                     xml.WriteEndElement(); // BIC
                     xml.WriteEndElement(); // FinInstnId
                     xml.WriteEndElement(); // DbtrAgt
@@ -1055,7 +1058,7 @@ namespace NaszBankConnectorCITI
                     xml.WriteStartElement("MmbId", urnCitiPain);
                     // Same derivation as in the foreign file. Leading and trailing 'P' and 'L' are
                     // trimmed, then 8 characters are taken from index 2.
-                    xml.WriteValue(Convert.ToString(FIRMA_RachunekIBAN.Replace(" ", string.Empty).Trim('P', 'L').Substring(2, 8)));
+                    xml.WriteValue(Convert.ToString(KH_NrRachunku.Replace(" ", string.Empty).Trim('P', 'L').Substring(2, 8)));
                     xml.WriteEndElement(); // MmbId
                     xml.WriteEndElement(); // ClrSysMmbId
 
