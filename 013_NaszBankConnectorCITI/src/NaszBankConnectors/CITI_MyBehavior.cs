@@ -55,7 +55,7 @@ namespace NaszBankConnectors
             Console.WriteLine("Received the following reply: '{0}'", reply.ToString());
 
             System.IO.File.AppendAllText(
-            _sSciezka + @"\Service\" + _sBank + DateTime.Now.ToString().Replace("-", string.Empty).Replace(":", string.Empty) + "Response.xml",
+            _sSciezka + @"\Service\" + _sBank + DateTime.Now.ToString().Replace("-", string.Empty).Replace(":", string.Empty).Replace("/", string.Empty) + "Response.xml",
             reply.ToString());
 
         }
@@ -66,7 +66,7 @@ namespace NaszBankConnectors
             Console.WriteLine("Sending the following request: '{0}'", request.ToString());
 
             System.IO.File.AppendAllText(
-            _sSciezka + @"\Service\" + _sBank + DateTime.Now.ToString().Replace("-", string.Empty).Replace(":", string.Empty) + "Request.xml",
+            _sSciezka + @"\Service\" + _sBank + DateTime.Now.ToString().Replace("-", string.Empty).Replace(":", string.Empty).Replace("/", string.Empty) + "Request.xml",
             request.ToString());
 
             return null;
