@@ -225,9 +225,9 @@ namespace NaszBankConnectorING
                 NaszBankConnectorING.CALREBEXBankConnector.GetAccountReportResponseType response = CALREBEXClient.GetAccountReport(ccsHeader, request);
                 GetAccountReportResponse Glowny = new GetAccountReportResponse();
 
-                // When Bal is present, Bal[0] is taken as the start balance and Bal[1] as the end
-                // balance, so at least two balances are required. Without Bal, the amount becomes
-                // 0 and the dates and currencies stay unset.
+                // When Bal is present, Bal[0] is taken as the start balance and Bal[1], if any, as
+                // the end balance. Without Bal, the amount becomes 0 and the dates and currencies
+                // stay unset.
                 if (response.Document.BkToCstmrAcctRpt.Rpt[0].Bal!=null)
                     Glowny.StartBalanceDate = response.Document.BkToCstmrAcctRpt.Rpt[0].Bal[0].Dt.Item;
                 if (response.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null)
@@ -242,15 +242,15 @@ namespace NaszBankConnectorING
                 {
                     Glowny.StartBalanceCurrency = response.Document.BkToCstmrAcctRpt.Rpt[0].Bal[0].Amt.Ccy;
                 }
-                if (response.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null)
+                if (response.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null && response.Document.BkToCstmrAcctRpt.Rpt[0].Bal.Length > 1)
                 {
                     Glowny.EndBalanceDate = response.Document.BkToCstmrAcctRpt.Rpt[0].Bal[1].Dt.Item;
                 }
-                if (response.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null)
+                if (response.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null && response.Document.BkToCstmrAcctRpt.Rpt[0].Bal.Length > 1)
                 {
                     Glowny.EndBalanceAmount = response.Document.BkToCstmrAcctRpt.Rpt[0].Bal[1].Amt.Value;
                 }
-                if (response.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null)
+                if (response.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null && response.Document.BkToCstmrAcctRpt.Rpt[0].Bal.Length > 1)
                     Glowny.EndBalanceCurrency = response.Document.BkToCstmrAcctRpt.Rpt[0].Bal[1].Amt.Ccy;
 
                     // Entries of every report are collected, but balances come from the first
@@ -307,9 +307,9 @@ namespace NaszBankConnectorING
 							poz.ContractorNameFinal = item.NtryDtls[0].TxDtls[0].RltdPties.UltmtDbtr != null ? item.NtryDtls[0].TxDtls[0].RltdPties.UltmtDbtr.Nm : "";
                             if (item.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct != null)
                             {
-                                // The debtor account is always cast to the generic id form here; a
-                                // plain IBAN string would throw InvalidCastException.
-                                poz.ContractorAccount = ((NaszBankConnectorING.CALREBEXBankConnector.GenericAccountIdentification1)item.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct.Id.Item).Id;
+                                // The debtor account may come as a plain string (IBAN) or as a
+                                // generic id.
+                                poz.ContractorAccount = item.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct.Id.Item is string ? item.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct.Id.Item.ToString() : ((NaszBankConnectorING.CALREBEXBankConnector.GenericAccountIdentification1)item.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct.Id.Item).Id;
                             }
                             if (item.NtryDtls[0].TxDtls[0].RltdPties.Dbtr.PstlAdr != null)
                             {
@@ -351,7 +351,7 @@ namespace NaszBankConnectorING
                 result.PrtryRef = response.Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].OrgnlInstrId;
                 result.ClientRef = response.Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].OrgnlEndToEndId;
                 result.Status = (TransactionIndividualStatus3Code)Enum.Parse(typeof(TransactionIndividualStatus3Code), response.Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].TxSts.ToString());
-                result.Description = response.Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].StsRsnInf[0].AddtlInf[0];
+                result.Description = response.Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].StsRsnInf?.FirstOrDefault()?.AddtlInf?.FirstOrDefault();
                 return result;
             }
             catch (FaultException fe)
@@ -398,9 +398,9 @@ namespace NaszBankConnectorING
             request2.Document.CstmrCdtTrfInitn.PmtInf[0].DbtrAgt.FinInstnId.BIC = ZleceniodawcaRachunekBIC;
 
             request2.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].CdtrAgt.FinInstnId = new NaszBankConnectorING.CALREBEXBankConnector.FinancialInstitutionIdentification73();
-            // The creditor agent BIC is set from ZleceniodawcaRachunekBIC, the same value as the
-            // debtor agent; the BankKontrahent fields add only name and address.
-            request2.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].CdtrAgt.FinInstnId.BIC = ZleceniodawcaRachunekBIC;
+            // The creditor agent BIC is set from KH_SWIFT; the BankKontrahent fields add name and
+            // address.
+            request2.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].CdtrAgt.FinInstnId.BIC = KH_SWIFT;
             request2.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].CdtrAgt.FinInstnId.Nm = BankKontrahentNazwa;
             request2.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].CdtrAgt.FinInstnId.PstlAdr = new NaszBankConnectorING.CALREBEXBankConnector.PostalAddress63();
             request2.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].CdtrAgt.FinInstnId.PstlAdr.Ctry = BankKontrahentKraj;
@@ -566,8 +566,7 @@ namespace NaszBankConnectorING
         
         /// <summary>
         /// Reads only the first payment and first transaction status, and the first line of its
-        /// first reason. A response without StsRsnInf or AddtlInf throws IndexOutOfRange or
-        /// NullReference rather than returning an empty description.
+        /// first reason. A response without StsRsnInf or AddtlInf gives no description.
         /// </summary>
         private GetPaymentStatusReportResponse ParsePaymentStatusReportResponse(NaszBankConnectorING.CALREBEXBankConnector.Document13 Document)        {
             GetPaymentStatusReportResponse result = new GetPaymentStatusReportResponse();
@@ -580,7 +579,7 @@ namespace NaszBankConnectorING
             // The bank status name must exist in the local TransactionIndividualStatus3Code enum;
             // Enum.Parse throws otherwise.
             result.Status = (TransactionIndividualStatus3Code)Enum.Parse(typeof(TransactionIndividualStatus3Code), Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].TxSts.ToString());
-            result.Description = Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].StsRsnInf[0].AddtlInf[0];
+            result.Description = Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].StsRsnInf?.FirstOrDefault()?.AddtlInf?.FirstOrDefault();
             return result;
         }
 
