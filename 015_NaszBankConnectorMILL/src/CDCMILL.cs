@@ -125,7 +125,6 @@ namespace NaszBankConnectorMILL
 
             try
             {
-                using (accountsClient)
                 {
 
                     // Every call gets a fresh GUID as its message id.
@@ -193,16 +192,14 @@ namespace NaszBankConnectorMILL
                         }
                     }
 
-                    // These assignments run after the loop, so Avlb and Book are returned with the
-                    // values set here, not the ones from the loop.
+                    // Account number and currency are set here. Avlb and Book keep the values set
+                    // by the loop.
                     var rtrAcc1 = (Accounts.Accounts4)x.RtrAcct.Item;
                     var cashAcctRpt1 = rtrAcc1.AcctRpt[0];
                     var cashAccount1 = (Accounts.CashAccountDetails4)cashAcctRpt1.Item;
 
                     response.AccountNo = AccountNo;
-                    response.Avlb = cashAccount1.MulBal[0].Amt;
                     response.Currency = cashAccount1.Ccy;
-                    response.Book = cashAccount1.MulBal[0].Amt;
 
                     return response;
                 }
@@ -291,7 +288,7 @@ namespace NaszBankConnectorMILL
                 // detail of each entry is turned into a position.
                 foreach (Accounts.AccountReport11 AccountReport in xx.BkToCstmrAcctRpt.Rpt)
                 {
-                    foreach (Accounts.ReportEntry2 ReportEntry2 in AccountReport.Ntry)
+                    foreach (Accounts.ReportEntry2 ReportEntry2 in AccountReport.Ntry ?? Enumerable.Empty<Accounts.ReportEntry2>())
                     {
 
                         getAccountReportResponsePos position = new getAccountReportResponsePos();
@@ -347,7 +344,7 @@ namespace NaszBankConnectorMILL
 
                             if (ReportEntry2.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct != null)
                             {
-                                position.ContractorAccount = ((Accounts.GenericAccountIdentification1)ReportEntry2.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct.Id.Item)?.Id;
+                                position.ContractorAccount = ReportEntry2.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct.Id.Item is string ? ReportEntry2.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct.Id.Item.ToString() : ((Accounts.GenericAccountIdentification1)ReportEntry2.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct.Id.Item)?.Id;
 
                             }
                             if (ReportEntry2.NtryDtls[0].TxDtls[0].RltdPties.Dbtr.PstlAdr != null)
