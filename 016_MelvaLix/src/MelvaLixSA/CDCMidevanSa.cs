@@ -99,7 +99,8 @@ namespace MelvaLixSA
         /// Builds readable text from the bank's validation fault detail, read as Document2. Each
         /// error contributes a bracketed element part, then its rule description, then one "[path]
         /// name - value" part per element, and ends with a blank line. Any failure while reading
-        /// the detail is logged, and the text collected so far, possibly empty, is returned.
+        /// the detail is logged, and the text collected so far is returned, or the fault's own
+        /// message when nothing was collected.
         /// </summary>
         private string ParseFaultException(FaultException ex)
         {
@@ -138,6 +139,8 @@ namespace MelvaLixSA
             catch(Exception ex2)
             {
                 log.Log("ParseFaultException:", ex2?.Message, "", cnnNB?.ConnectionString??"", "PKOSA", "ParseFaultException", 121);
+                if (sb.Length == 0)
+                    sb.Append(ex.Message);
             }
 
             return sb.ToString();
@@ -147,8 +150,7 @@ namespace MelvaLixSA
 
         /// <summary>
         /// Everything in this method runs inside a catch-all. Faults, missing data and mapping
-        /// errors are only logged, and the caller always receives a response object. On failure its
-        /// fields keep their default values.
+        /// errors are logged and then rethrown to the caller.
         /// </summary>
         public GetAccountBalanceResponse GetAccountBalance(LanteDex.DataStructures.ItemChoiceType ItemChoiceType, string AccountNo)
         {
@@ -205,8 +207,6 @@ namespace MelvaLixSA
                     log.Log("aaaaaa:" + res?.ToString(), "", "", cnnNB?.ConnectionString, "PKOSA");
                     log.Log("bbbbbb:" + res?.Document?.ToString(), "", "", cnnNB?.ConnectionString, "PKOSA");
 
-                    CALREBEXClient.ClientCredentials.ClientCertificate.Certificate.Dispose();
-
                     dynamic by = ToXml(res.Document);
 
                     log.Log("XML -ODEBRANO", "", "", cnnNB?.ConnectionString, "PKOSA", "GetAccountBalance", 183);
@@ -217,7 +217,7 @@ namespace MelvaLixSA
                     log.Log("GetAccountBalance: FaultException " + faultExc.Message, "", "", cnnNB?.ConnectionString, "PKOSA", "GetAccountBalance", 188);
                     log.Log("GetAccountBalance: FaultException " + faultExc.StackTrace, "", "", cnnNB?.ConnectionString, "PKOSA", "GetAccountBalance", 189);
                     // The fault is rethrown as a plain Exception. The outer catch below then
-                    // catches it and logs it, so it never reaches the caller.
+                    // catches it, logs it and rethrows it to the caller.
                     throw new Exception(faultExc.Message);
                 }
 
@@ -246,6 +246,7 @@ namespace MelvaLixSA
             {
                 log.Log("GetAccountBalance: ERROR " + e.Message, "", "", cnnNB?.ConnectionString, "PKOSA", "GetAccountBalance", 214);
                 log.Log("GetAccountBalance: ERROR " + e.StackTrace, "", "", cnnNB?.ConnectionString, "PKOSA", "GetAccountBalance", 215);
+                throw;
             }
 
 
@@ -531,7 +532,6 @@ namespace MelvaLixSA
                 log.Log("CALREBEXClient.DomesticTransfer", "", "", cnnNB?.ConnectionString, "PKOSA", "DomesticTransfer", 578);
                 GetPaymentStatusReportResponseType response = CALREBEXClient.DomesticTransfer(request);
                 System.Threading.Thread.Sleep(15000);
-                CALREBEXClient.ClientCredentials.ClientCertificate.Certificate.Dispose();
                 log.Log("CALREBEXClient.DomesticTransfer -END", "", "", cnnNB?.ConnectionString, "PKOSA", "DomesticTransfer", 586);
                 return ParsePaymentStatusReportResponse(response?.Document);
                 
