@@ -10,9 +10,10 @@ namespace MelvaLixBP
         public static string temp_LOG = "";
         public static void Log(string text = "", string text2 = "", string Klasa = "", string cnnn = "", string Bank = "", [CallerMemberName] string caller = "", [CallerLineNumber] int lineNumber = 0)
         {
-            // Only text is normalised; a null text2 would make its parameter value null, which the
+            // Text and text2 are normalised; a null would make its parameter value null, which the
             // command rejects.
             if (text == null) text = "";
+            if (text2 == null) text2 = "";
             string myInsert = @"INSERT INTO [dbo].[tbl_Log]
                                        ([Data],[Text],[Text2],[Metoda],[Linia],[User])
                                  VALUES
