@@ -10,6 +10,7 @@ using PartyIdentification323 = MelvaLix.CALREBEXBankConnector.PartyIdentificatio
 using KH_SWIFT23 = MelvaLix.CALREBEXBankConnector.ClearingSystemMemberIdentification23;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -228,9 +229,9 @@ namespace NaszBankConnectorTORTEBEX
             {
                 GetAccountReportResponseType gart = CALREBEXClient.GetAccountReport(GetAccountReportRequestType);
                 GetAccountReportResponse response = new GetAccountReportResponse();
-                // Bal[0] is taken as the opening balance and Bal[1] as the closing balance. Both
-                // are read only when the Bal array is present, and a single-entry array throws on
-                // Bal[1].
+                // Bal[0] is taken as the opening balance and Bal[1] as the closing balance. The
+                // opening balance is read only when the Bal array is present, and the closing
+                // balance only when it has a second entry.
                 if (gart.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null)
                     response.StartBalanceDate = gart.Document.BkToCstmrAcctRpt.Rpt[0].Bal[0].Dt.Item;
                 if (gart.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null)
@@ -246,17 +247,17 @@ namespace NaszBankConnectorTORTEBEX
                     response.StartBalanceCurrency = gart.Document.BkToCstmrAcctRpt.Rpt[0].Bal[0].Amt.Ccy;
                 }
 
-                if (gart.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null)
+                if (gart.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null && gart.Document.BkToCstmrAcctRpt.Rpt[0].Bal.Count() > 1)
                 {
                     response.EndBalanceDate = gart.Document.BkToCstmrAcctRpt.Rpt[0].Bal[1].Dt.Item;
                 }
 
-                if (gart.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null)
+                if (gart.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null && gart.Document.BkToCstmrAcctRpt.Rpt[0].Bal.Count() > 1)
                 {
                     response.EndBalanceAmount = gart.Document.BkToCstmrAcctRpt.Rpt[0].Bal[1].Amt.Value;
                 }
 
-                if (gart.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null)
+                if (gart.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null && gart.Document.BkToCstmrAcctRpt.Rpt[0].Bal.Count() > 1)
                 {
                     response.EndBalanceCurrency = gart.Document.BkToCstmrAcctRpt.Rpt[0].Bal[1].Amt.Ccy;
                 }
@@ -267,6 +268,9 @@ namespace NaszBankConnectorTORTEBEX
                 foreach (AccountReport11 ar11 in gart.Document.BkToCstmrAcctRpt.Rpt)
                 {
 
+
+                    if (ar11.Ntry == null)
+                        continue;
 
                     foreach (ReportEntry2 re2 in ar11.Ntry)
                     {
@@ -377,9 +381,9 @@ namespace NaszBankConnectorTORTEBEX
                 odp.ClientRef = gpsrr.Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].OrgnlEndToEndId;
                 // The status is mapped by enum name from the service type to the interface type.
                 odp.Status = (TransactionIndividualStatus3Code)Enum.Parse(typeof(TransactionIndividualStatus3Code), gpsrr.Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].TxSts.ToString());
-                // The response must carry at least one status reason with additional info, or an
-                // exception is thrown that the FaultException handler does not catch.
-                odp.Description = gpsrr.Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].StsRsnInf[0].AddtlInf[0];
+                // The description is taken from the first status reason's additional info, or
+                // left null when none is present.
+                odp.Description = gpsrr.Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].StsRsnInf?[0]?.AddtlInf?[0];
 
                 return odp;
             }
@@ -411,9 +415,8 @@ namespace NaszBankConnectorTORTEBEX
             request.Document.CstmrCdtTrfInitn.PmtInf[0].DbtrAgt.FinInstnId.BIC = ZleceniodawcaRachunekBIC;
 
             request.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].CdtrAgt.FinInstnId = new FinancialInstitutionIdentification73();
-            // The creditor agent's BIC is set to the debtor's BIC (ZleceniodawcaRachunekBIC).
-            // KH_SWIFT is not used in this method.
-            request.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].CdtrAgt.FinInstnId.BIC = ZleceniodawcaRachunekBIC;
+            // The creditor agent's BIC is set to the beneficiary bank's code (KH_SWIFT).
+            request.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].CdtrAgt.FinInstnId.BIC = KH_SWIFT;
             request.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].CdtrAgt.FinInstnId.Nm = BankKontrahentNazwa;
             request.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].CdtrAgt.FinInstnId.PstlAdr = new PostalAddress63();
             request.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].CdtrAgt.FinInstnId.PstlAdr.Ctry = BankKontrahentKraj;
@@ -546,7 +549,7 @@ namespace NaszBankConnectorTORTEBEX
             odp.PrtryRef = Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].OrgnlInstrId;
             odp.ClientRef = Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].OrgnlEndToEndId;
             odp.Status = (TransactionIndividualStatus3Code)Enum.Parse(typeof(TransactionIndividualStatus3Code), Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].TxSts.ToString());
-            odp.Description = Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].StsRsnInf[0].AddtlInf[0];
+            odp.Description = Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].StsRsnInf?[0]?.AddtlInf?[0];
 
             return odp;
         }
@@ -708,10 +711,11 @@ namespace NaszBankConnectorTORTEBEX
 
                     paymentInstrutInf3.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt = new RemittanceAmount13();
                     paymentInstrutInf3.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt.TaxAmt = new ActiveOrHistoricCurrencyAndAmount3();
-                    // VAT is parsed with the current thread culture. A null VAT gives zero, and
-                    // text that cannot be parsed throws FormatException. Unlike a FaultException,
-                    // that exception escapes the transfer methods unchanged.
-                    paymentInstrutInf3.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt.TaxAmt.Value = Convert.ToDecimal(VAT);
+                    // VAT is parsed with the invariant culture, a comma being read as the decimal
+                    // point. A null VAT gives zero, and text that cannot be parsed throws
+                    // FormatException. Unlike a FaultException, that exception escapes the transfer
+                    // methods unchanged.
+                    paymentInstrutInf3.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt.TaxAmt.Value = Convert.ToDecimal(VAT?.Replace(",", "."), CultureInfo.InvariantCulture);
                     // The tax amount currency is always PLN, whatever Waluta holds.
                     paymentInstrutInf3.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt.TaxAmt.Ccy = "PLN";
 
@@ -734,7 +738,7 @@ namespace NaszBankConnectorTORTEBEX
                     tytul += v;
                     // Decimal point becomes a comma in the VAT amount, so "123.45" is written as
                     // "/VAT/123,45". Convert.ToDecimal above parses the same string using the
-                    // current culture.
+                    // invariant culture.
                     tytul += "/VAT/" + VAT.Replace(".", ",");
                     tytul += "/IDC/" + NIP;
                     // The shortened invoice number is used only in the text title.
@@ -824,8 +828,8 @@ namespace NaszBankConnectorTORTEBEX
                         {
                             // The name and first address line are joined with no separator, for
                             // example "Name" + "Street 1" gives "NameStreet 1".
-                            grp.Kontrahent = re.NtryDtls[0].TxDtls[0].RltdPties.Cdtr.Nm + re.NtryDtls[0].TxDtls[0].RltdPties.Cdtr.PstlAdr.AdrLine[0];
-                            grp.Kraj = re.NtryDtls[0].TxDtls[0].RltdPties.Cdtr.PstlAdr.Ctry;
+                            grp.Kontrahent = re.NtryDtls[0].TxDtls[0].RltdPties.Cdtr.Nm + re.NtryDtls[0].TxDtls[0].RltdPties.Cdtr.PstlAdr?.AdrLine?[0];
+                            grp.Kraj = re.NtryDtls[0].TxDtls[0].RltdPties.Cdtr.PstlAdr?.Ctry;
                             grp.KontoKontrahenta = ((GenericAccountIdentification11)(re.NtryDtls[0].TxDtls[0].RltdPties?.CdtrAcct?.Id?.Item))?.Id;
 
                         }
@@ -834,8 +838,8 @@ namespace NaszBankConnectorTORTEBEX
                         // values.
                         if (re.NtryDtls[0].TxDtls[0].RltdPties.Dbtr != null)
                         {
-                            grp.Kontrahent = re.NtryDtls[0].TxDtls[0].RltdPties.Dbtr.Nm + re.NtryDtls[0].TxDtls[0].RltdPties.Dbtr.PstlAdr.AdrLine[0];
-                            grp.Kraj = re.NtryDtls[0].TxDtls[0].RltdPties.Dbtr.PstlAdr.Ctry;
+                            grp.Kontrahent = re.NtryDtls[0].TxDtls[0].RltdPties.Dbtr.Nm + re.NtryDtls[0].TxDtls[0].RltdPties.Dbtr.PstlAdr?.AdrLine?[0];
+                            grp.Kraj = re.NtryDtls[0].TxDtls[0].RltdPties.Dbtr.PstlAdr?.Ctry;
                             // Unlike the creditor branch, this uses ToString on the account
                             // identification object rather than reading its Id.
                             grp.KontoKontrahenta = re.NtryDtls[0].TxDtls[0].RltdPties?.DbtrAcct?.Id?.Item.ToString();
@@ -846,9 +850,9 @@ namespace NaszBankConnectorTORTEBEX
 
                         grp.Szczegol = re.NtryDtls[0].TxDtls[0].RmtInf.Ustrd[0];
                         grp.Kwota = Convert.ToDecimal(re.Amt.Value);
-                        // IdPozycji is read from Refs without a null check, unlike ReferenceNumber
-                        // above.
-                        grp.IdPozycji = re.NtryDtls[0].TxDtls[0].Refs.TxId;
+                        // IdPozycji is read from Refs and left null when the references block is
+                        // absent.
+                        grp.IdPozycji = re.NtryDtls[0].TxDtls[0].Refs?.TxId;
                         grp.Typ = re.CdtDbtInd.ToString();
 
                         grp.Waluta = re.Amt.Ccy;
