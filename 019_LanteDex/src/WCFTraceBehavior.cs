@@ -34,7 +34,14 @@ namespace LanteDex
         public object BeforeSendRequest(ref Message request, System.ServiceModel.IClientChannel channel)
         {
             // Will dump output to a file, but can just as easy Console.WriteLine()
-            File.WriteAllText("C:/TWMP/dump.xml", request.ToString());
+            try
+            {
+                File.WriteAllText("C:/TWMP/dump.xml", request.ToString());
+            }
+            catch (IOException ex)
+            {
+                Console.WriteLine("Could not write request dump: {0}", ex.Message);
+            }
             // Returning null means AfterReceiveReply gets no correlation state.
             return null;
         }
