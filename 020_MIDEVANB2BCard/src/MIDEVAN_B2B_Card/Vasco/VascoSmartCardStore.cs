@@ -20,7 +20,7 @@ namespace MIDEVAN_B2B_Card.Vasco
         private VascoSmartCardSlot vscSlot;
 
         /// <summary>
-        /// The PIN is only used on the first call; later calls reuse the session already logged in
+        /// The PIN is only used until a login succeeds; later calls reuse the session already logged in
         /// and ignore the pin argument.
         /// </summary>
         void AssertSession(byte[] pin)
@@ -28,8 +28,17 @@ namespace MIDEVAN_B2B_Card.Vasco
             if (session == null)
             {
                 // A read-only session is enough because the store only reads objects and signs.
-                session = vscSlot.OpenSession(true);
-                session.Login(CKU.CKU_USER, pin);
+                Session newSession = vscSlot.OpenSession(true);
+                try
+                {
+                    newSession.Login(CKU.CKU_USER, pin);
+                }
+                catch
+                {
+                    newSession.Dispose();
+                    throw;
+                }
+                session = newSession;
             }
         }
 
