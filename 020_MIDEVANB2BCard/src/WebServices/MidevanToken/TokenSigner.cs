@@ -105,14 +105,14 @@ namespace WebServices.MidevanToken
                 }
                 catch (Exception ex)
                 {
-                    // On failure the error is only written to the console and null is returned, so
-                    // SignMessage then throws on cms.GetEncoded().
+                    // On failure the error is written to the console and the exception is rethrown
+                    // to the caller.
                     System.Console.WriteLine("Exception caught while processing cert: id={0}, subject={1}: {2}",
                                                 certNonRepudiation.ObjectHandle.ObjectId,
                                                 certNonRepudiation.X509Cert.Subject,
                                                 ex.ToString());
+                    throw;
                 }
-                return null;
             }
         }
 
