@@ -163,7 +163,7 @@ namespace WebServices.MidevanBp.Common {
             {
                 LOG_MAP("Błąd w metodzie: getStatementReport" + ex.Message);
                 LOG_MAP("Błąd w metodzie: getStatementReport" + ex?.StackTrace?.ToString());
-                return ex.Message;
+                throw;
 
             }
         }
