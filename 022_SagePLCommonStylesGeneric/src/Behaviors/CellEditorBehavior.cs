@@ -56,6 +56,7 @@ namespace Sage.PL.Common.Styles.Generic.Behaviors
 
         private CellEditor cellEditor;
         private DataViewBase view;
+        private ColumnBase column;
 
         protected override void OnAttached()
         {
@@ -83,6 +84,7 @@ namespace Sage.PL.Common.Styles.Generic.Behaviors
 
             IsInCell = true;
             view = cellEditor.Column.View;
+            column = cellEditor.Column;
 
             // Property descriptors keep strong references to the handler, so every subscription
             // here must be removed in OnDetaching to let the behavior be collected.
@@ -96,14 +98,12 @@ namespace Sage.PL.Common.Styles.Generic.Behaviors
 
         protected override void OnDetaching()
         {
-            if (cellEditor != null)
+            if (cellEditor != null && view != null)
             {
-                // The column is looked up again from the visual tree rather than from the stored
-                // editor; removal only matches if this resolves to the same column that was
-                // subscribed.
-                var tempCellEditor = AssociatedObject.WalkUp<CellEditor>(true);
-                DependencyPropertyDescriptor.FromProperty(ColumnBase.ReadOnlyProperty, typeof(ColumnBase)).RemoveValueChanged(tempCellEditor.Column, this.ColumnReadOnlyChanged);
-                DependencyPropertyDescriptor.FromProperty(ColumnBase.AllowEditingProperty, typeof(ColumnBase)).RemoveValueChanged(tempCellEditor.Column, this.ColumnAllowEditingPropertyChanged);
+                // The column stored when subscribing is used, so removal matches the column that
+                // was subscribed.
+                DependencyPropertyDescriptor.FromProperty(ColumnBase.ReadOnlyProperty, typeof(ColumnBase)).RemoveValueChanged(column, this.ColumnReadOnlyChanged);
+                DependencyPropertyDescriptor.FromProperty(ColumnBase.AllowEditingProperty, typeof(ColumnBase)).RemoveValueChanged(column, this.ColumnAllowEditingPropertyChanged);
                 DependencyPropertyDescriptor.FromProperty(DataViewBase.AllowEditingProperty, typeof(DataViewBase)).RemoveValueChanged(view, this.ViewAllowEditingPropertyChanged);
             }
 
