@@ -226,12 +226,17 @@ namespace Sage.PL.Common.Styles.Generic.Behaviors
         }
 
         /// <summary>
-        /// Like the icon callbacks, this writes to the dialog directly and needs SetupWindow to
-        /// have run first.
+        /// Like the icon callbacks, this writes to the dialog directly; before SetupWindow has run,
+        /// the value is applied there instead.
         /// </summary>
         private static void OnUseWaitCursorChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var value = (bool)e.NewValue;
+            if ((d as DialogBehavior).sageDialog == null)
+            {
+                return;
+            }
+
             if (value)
             {
                 (d as DialogBehavior).sageDialog.Cursor = Cursors.Wait;
@@ -259,6 +264,11 @@ namespace Sage.PL.Common.Styles.Generic.Behaviors
         /// </summary>
         private void SetIcon()
         {
+            if (sageDialog == null)
+            {
+                return;
+            }
+
             if (!ShowIcon)
             {
                 sageDialog.Icon = null;
@@ -278,6 +288,11 @@ namespace Sage.PL.Common.Styles.Generic.Behaviors
         {
             this.sageDialog = sageDialog;
             SetIcon();
+            if (UseWaitCursor)
+            {
+                sageDialog.Cursor = Cursors.Wait;
+            }
+
             sageDialog.Closing += this.WindowClosing_Closing;
             sageDialog.MouseLeftButtonDown += Window_MouseLeftButtonDown;
 
