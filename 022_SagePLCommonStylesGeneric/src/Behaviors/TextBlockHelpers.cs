@@ -47,7 +47,14 @@ namespace Sage.PL.Common.Styles.Generic.Behaviors
             if (!String.IsNullOrEmpty(text))
             {
                 TextBlock.Inlines.Add(new Run("xxx43534634"));
-                TextBlock = XamlReader.Parse(XamlWriter.Save(TextBlock).Replace("xxx43534634", text)) as TextBlock;
+                try
+                {
+                    TextBlock = XamlReader.Parse(XamlWriter.Save(TextBlock).Replace("xxx43534634", text)) as TextBlock;
+                }
+                catch (XamlParseException)
+                {
+                    return new List<Inline> { new Run(text) };
+                }
             }
 
             return TextBlock.Inlines.ToList();
