@@ -575,12 +575,21 @@ namespace Sage.PL.Common.Styles.Generic.Behaviors
                 ControlVisibilityChanged(ctrl);
             };
 
-            DependencyPropertyDescriptor
-                .FromProperty(UIElement.VisibilityProperty, typeof(FrameworkElement))
-                .AddValueChanged(ctrl, (s, e) =>
+            var visibilityDescriptor = DependencyPropertyDescriptor
+                .FromProperty(UIElement.VisibilityProperty, typeof(FrameworkElement));
+            EventHandler visibilityChanged = (s, e) =>
                 {
                     ControlVisibilityChanged(ctrl);
-                });
+                };
+            visibilityDescriptor.AddValueChanged(ctrl, visibilityChanged);
+            ctrl.Unloaded += (s5, e5) => visibilityDescriptor.RemoveValueChanged(ctrl, visibilityChanged);
+            ctrl.Loaded += (s6, e6) =>
+            {
+                visibilityDescriptor.RemoveValueChanged(ctrl, visibilityChanged);
+                visibilityDescriptor.AddValueChanged(ctrl, visibilityChanged);
+                // Visibility changes made while unloaded were not seen, so they are applied now.
+                ControlVisibilityChanged(ctrl);
+            };
         }
 
         private void ControlVisibilityChanged(Control ctrl)
