@@ -37,6 +37,10 @@ namespace Sage.PL.Common.Styles.Generic.Behaviors
             }
 
             var wnd = ao.WalkUp<Window>(true);
+            if (wnd == null)
+            {
+                return;
+            }
 
             if (ComponentDispatcher.IsThreadModal)
             {
