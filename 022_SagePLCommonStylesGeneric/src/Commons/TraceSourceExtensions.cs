@@ -20,9 +20,9 @@ namespace Sage.PL.Common.Styles.Generic.Commons
 
 		public static void TraceException(this TraceSource ts, Exception ex)
 		{
-			// The exception text is passed as the format string, so braces inside it can make
-			// formatting throw.
-			TraceError(ts, ex.ToString());
+			// The exception text is passed as a format argument, so braces inside it are not
+			// parsed as format items.
+			TraceError(ts, "{0}", ex.ToString());
 		}
 
 		public static void TraceWarning(this TraceSource ts, string message, params object[] args)
