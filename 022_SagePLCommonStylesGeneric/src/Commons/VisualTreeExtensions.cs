@@ -156,10 +156,13 @@ namespace Sage.PL.Common.Styles.Generic.Commons
 			Behavior b = default(T);
 			WalkDown(start, true, (d) =>
 			{
-				if (d is Decorator && d is ContentControl)
-					return FindBehavior<T>(d) != null;
+				if (d is Decorator || d is ContentControl)
+				{
+					b = FindBehavior<T>(d);
+					return b != null;
+				}
 
-				return true;
+				return false;
 			});
 
 			return (T)b;
@@ -193,8 +196,8 @@ namespace Sage.PL.Common.Styles.Generic.Commons
 
 			WalkDown(start, true, (d) =>
 			{
-				// Only Decorator and ContentControl elements are read. Returning true for any
-				// other element ends the search at that element, with result still null.
+				// Only Decorator and ContentControl elements are read. Any other element is
+				// skipped and the search continues.
 				if (d is Decorator || d is ContentControl)
 				{
 					var obj = d.GetValue(property);
@@ -213,7 +216,7 @@ namespace Sage.PL.Common.Styles.Generic.Commons
 					return false;
 				}
 
-				return true;
+				return false;
 			});
 
 			return result;
