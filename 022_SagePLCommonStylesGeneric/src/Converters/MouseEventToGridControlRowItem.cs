@@ -13,9 +13,8 @@ namespace Sage.PL.Common.Styles.Generic.Converters
             // int.MinValue means the mouse is not over any row.
             if (rowHandle == int.MinValue) return null;
             if (gridControl.IsGroupRowHandle(rowHandle)) return null;
-            // This returns the focused item, not the row under the mouse, so it relies on the
-            // click having already moved focus there.
-            return gridControl.CurrentItem;
+            // This returns the item of the row under the mouse, whether or not it is focused.
+            return gridControl.GetRow(rowHandle);
         }
     }
 }
