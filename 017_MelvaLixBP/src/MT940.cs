@@ -1014,10 +1014,10 @@ namespace MelvaLixBP
                         {
                             // The name is assumed to start within 38 characters after "NADAWCA".
                             // The code jumps 38 characters ahead and then walks back to the start
-                            // of the word. The walk only stops at a space, so it needs one before
-                            // x.
+                            // of the word. The walk stops at a space or at the start of the
+                            // text.
                             x = x + 38;
-                            while (MySubstring(nazwaWolna, x - 1, 1) != " ")
+                            while (x > 0 && MySubstring(nazwaWolna, x - 1, 1) != " ")
                             {
                                 x = x - 1;
                             }
@@ -1038,7 +1038,7 @@ namespace MelvaLixBP
                         if (x > -1)
                         {
                             x = x + 38;
-                            while (MySubstring(nazwaWolna, x - 1, 1) != " ")
+                            while (x > 0 && MySubstring(nazwaWolna, x - 1, 1) != " ")
                             {
                                 x = x - 1;
                             }
