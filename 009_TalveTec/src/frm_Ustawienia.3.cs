@@ -810,6 +810,7 @@ namespace TalveTec
 
 
             s_ID = Convert.ToString(gridEX5.GetValue("Id"));
+            if (String.IsNullOrEmpty(s_ID)) return;
 
             if (CzyOperacjaZajeta(s_ID)) return;
 
@@ -818,7 +819,7 @@ namespace TalveTec
             Cursor.Current = Cursors.WaitCursor;
 
             DataRow[] r = Ds.Tables["Operacje"].Select("Id = " + s_ID);
-            if (r != null)
+            if (r != null && r.Length > 0)
             {
                 DataRow row = r[0];
                 row.Delete();
