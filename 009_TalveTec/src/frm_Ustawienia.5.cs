@@ -366,14 +366,15 @@ namespace TalveTec
             if (Ds.Tables["KontaBankowe"].Rows.Count < 1) return;
             string s_Id = "0";
             s_Id = Convert.ToString(gridEX3.GetValue("Id"));
+            if (String.IsNullOrEmpty(s_Id)) return;
             if (CzyKontoZajete(s_Id)) return;
             if (MessageBox.Show("Wykonanie operacji spowoduje usunięcie konta bankowego firmy z listy, jest to operacja nieodwracalna, czy kontynuować?", "Usuwanie definicji konta bankowego...", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No) return;
             Cursor.Current = Cursors.WaitCursor;
 
             {
                 DataRow[] dr = Ds.Tables["KontaBankowe"].Select("Id = " + s_Id);
-                // Select never returns null. When no row matches the Id, dr[0] throws instead.
-                if (dr != null)
+                // Select never returns null. When no row matches the Id, nothing is deleted.
+                if (dr != null && dr.Length > 0)
                 {
                     DataRow drx = dr[0];
                     drx.Delete();
