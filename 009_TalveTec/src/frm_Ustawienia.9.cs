@@ -34,6 +34,7 @@ namespace TalveTec
 
 			string s_ID = "0";
 			s_ID = Convert.ToString(this.gridEX1.GetValue("Id"));
+			if (String.IsNullOrEmpty(s_ID)) return;
             
 			// The logged-in user cannot delete their own row, because DaneUsera would then refer
 			// to a row marked inactive.
@@ -51,10 +52,10 @@ namespace TalveTec
 			// Select to parse.
 			DataRow[] dr = Ds.Tables["Uzytkownicy"].Select("Id = " + s_ID);
 					
-			if (dr != null) 
+			if (dr != null && dr.Length > 0) 
 			{
-				// This assumes the selected Id is present in the table. Select returns an empty
-				// array, never null, when nothing matches.
+				// Select returns an empty array, never null, when nothing matches; then nothing is
+				// deleted.
 				DataRow dr1 = dr[0];
 				dr1.Delete();
 			}
