@@ -339,6 +339,8 @@ namespace TalveTec
             // Takes the Id from the row currently selected in gridEX2. A system still in use is
             // rejected before any confirmation is shown.
             IdToDelete = Convert.ToString(gridEX2.GetValue("Id"));
+            if (String.IsNullOrEmpty(IdToDelete))
+                return;
             if (CzySystemZajety(IdToDelete))
                 return;
             if (MessageBox.Show("Wykonanie operacji spowoduje usunięcie systemu bankowego z listy, jest to operacja nieodwracalna, czy kontynuować?", "Usuwanie definicji systemu bankowego...", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
@@ -349,7 +351,7 @@ namespace TalveTec
             // DataTable.Select never returns null. When the Id is not in the table, the array is
             // empty.
             d = Ds.Tables["SystemyBankowe"].Select("Id = " + IdToDelete);
-            if (d != null)
+            if (d != null && d.Length > 0)
             {
                 DataRow dr = d[0];
                 // Delete only marks the row as Deleted. The soft-delete command in ZapisSB then
