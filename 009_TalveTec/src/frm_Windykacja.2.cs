@@ -402,14 +402,20 @@ Where t.baza = 2 and
                 try
                 {
                     cmd.ExecuteNonQuery();
+                    cmb_znacznik.Tag = Convert.ToInt16(cmb_znacznik.SelectedValue);
                     //zmiana znacznika w głównej tabeli
                     DataRow[] eRow = Ds.Tables["Pozycje"].Select("id=" + IdTransakcji.ToString());
                     eRow[0]["Znacznik"] = cmb_znacznik.SelectedItem.Value;
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    bStop = true;
+                    cmb_znacznik.SelectedValue = Convert.ToInt16(cmb_znacznik.Tag);
+                    bStop = false;
+                    MessageBox.Show(ex.Message, "Uwaga....", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
                 finally
                 {
-                    cmb_znacznik.Tag = Convert.ToInt16(cmb_znacznik.SelectedValue);
                     MyOpenCnn.Close(); MyOpenCnn.Dispose();
                     cmd.Dispose();
                 }
