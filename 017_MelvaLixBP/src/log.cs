@@ -43,8 +43,10 @@ namespace MelvaLixBP
             }
             catch (Exception e1)
             {
-                // This fallback has no catch of its own, so a failure here, such as an unreachable
-                // database, reaches the caller.
+                // A failure of this fallback too, such as an unreachable database, is ignored so
+                // logging never breaks the caller.
+                try
+                {
                 using (SqlConnection con = new SqlConnection(cnnn))
                 {
                     using (SqlCommand cmd = new SqlCommand(myInsert, con))
@@ -59,6 +61,10 @@ namespace MelvaLixBP
                         cmd.ExecuteNonQuery();
                         con.Close();
                     }
+                }
+                }
+                catch
+                {
                 }
             }
         }
