@@ -95,6 +95,7 @@ namespace TalveTec
             }
             catch
             {
+                DialogResult = DialogResult.None;
             }
         }
         #endregion
