@@ -195,7 +195,7 @@ namespace TalveTec
 
                 this.Close();
             }
-            catch { }
+            catch { this.DialogResult = DialogResult.None; }
 		}
 
         private void cmd_Anuluj_Click(object sender, EventArgs e)
