@@ -203,6 +203,7 @@ namespace TalveTec
             }
             catch
             {
+                this.DialogResult = DialogResult.None;
             }
         }
 
