@@ -25,7 +25,7 @@ namespace TalveTec
                           + "left outer join tbl_uzytkownicy u1 on p.Utworzyl = u1.id "
                           + "left outer join tbl_uzytkownicy u2 on p.Modyfikowal = u2.id "
                           + "left outer join tbl_uzytkownicy u3 on p.Wyslal = u3.id where (p.status & 6) = 0 and Termin between convert(smalldatetime, '" +
-                          DTO.ToString("yyyy-MM-dd") + " 00:00:00',120) and convert(smalldatetime, '" + DTD.ToString("yyyy-MM-dd") + " 23:59:59',120) ";
+                          DTO.ToString("yyyy-MM-dd") + " 00:00:00',120) and convert(datetime, '" + DTD.ToString("yyyy-MM-dd") + " 23:59:59',120) ";
               // Each rights level narrows the filter appended to the date query, and the levels
               // are checked separately. "BRAK" hides employee ('P') and contractor ('K') items and
               // items of origin 1, "K" hides employee items and origin 1, and "P" hides contractor
