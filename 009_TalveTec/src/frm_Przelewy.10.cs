@@ -258,8 +258,8 @@ namespace TalveTec
 		}
 		/// <summary>
 		/// Covers whole days from DTO through DTD. For example 2-5 becomes 2 00:00:00 to 5
-		/// 23:59:59. smalldatetime rounds seconds 30 and up to the next minute, so the upper bound
-		/// becomes 00:00 of the next day.
+		/// 23:59:59. The upper bound is a datetime, as smalldatetime would round it up to 00:00 of
+		/// the next day.
 		/// </summary>
 		private void FindArchiwumDaty(DateTime DTO, DateTime DTD)
 		{
@@ -276,7 +276,7 @@ namespace TalveTec
 						   + " left outer join tbl_uzytkownicy u3 on p.Usunal = u3.id "
 						   + " where p.akt = 1 "
 						   + " and isnull(DataZapisaniaPliku,0) > 0 "
-						   + " and DataUtworzenia between convert(smalldatetime, '" + DTO.ToString("yyyy-MM-dd") + " 00:00:00',120) and convert(smalldatetime, '" + DTD.ToString("yyyy-MM-dd") + " 23:59:59',120) ";
+						   + " and DataUtworzenia between convert(smalldatetime, '" + DTO.ToString("yyyy-MM-dd") + " 00:00:00',120) and convert(datetime, '" + DTD.ToString("yyyy-MM-dd") + " 23:59:59',120) ";
 		}
 		/// <summary>
 		/// Takes a complete query text as given; lId is unused.
