@@ -180,7 +180,7 @@ namespace TalveTec
                 // Whole days are covered: From starts at 00:00:00 and To ends at 23:59:59, both
                 // parsed with style 120 (yyyy-mm-dd hh:mi:ss). Picking the same day in both boxes
                 // gives that single day.
-                sWarunek = sWarunek + " and DataUtworzenia between convert(smalldatetime, '" + txt_Od.Value.ToString("yyyy-MM-dd") + " 00:00:00',120) and convert(smalldatetime, '" + txt_Do.Value.ToString("yyyy-MM-dd") + " 23:59:59',120) ";
+                sWarunek = sWarunek + " and DataUtworzenia between convert(smalldatetime, '" + txt_Od.Value.ToString("yyyy-MM-dd") + " 00:00:00',120) and convert(datetime, '" + txt_Do.Value.ToString("yyyy-MM-dd") + " 23:59:59',120) ";
             }
             #endregion
 
