@@ -764,9 +764,9 @@ namespace NaszBankConnectorBGZ_BNPP
 
                 pi.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt = new RemittanceAmount13();
                 pi.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt.TaxAmt = new ActiveOrHistoricCurrencyAndAmount3();
-                // VAT is parsed with the current culture for the tax amount, and the tax currency
-                // is always PLN.
-                pi.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt.TaxAmt.Value = Convert.ToDecimal(VAT);
+                // VAT is parsed with either separator as the decimal point for the tax amount, and
+                // the tax currency is always PLN.
+                pi.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt.TaxAmt.Value = Convert.ToDecimal(VAT?.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
 
                 pi.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt.TaxAmt.Ccy = "PLN";
                 log.Log("nip", "", "", cnnNB.ConnectionString, "BGZ_BNPP", "PrepareBasicDomesticTrasfer", 942);
