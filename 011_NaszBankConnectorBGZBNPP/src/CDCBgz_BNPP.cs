@@ -392,8 +392,8 @@ namespace NaszBankConnectorBGZ_BNPP
             // Priority is mapped between the two enums by member name; a name missing from the
             // service enum throws.
             transfer.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].PmtTpInf.InstrPrty = (CALREBEXBankConnector.Priority2Code1)Enum.Parse(typeof(CALREBEXBankConnector.Priority2Code1), Priority.ToString());
-            // Charges are always sent as SHAR.
-            transfer.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].ChrgBr = CALREBEXBankConnector.ChargeBearerType1Code2.SHAR;
+            // Charges are mapped from RozliczenieOplat by member name.
+            transfer.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].ChrgBr = (CALREBEXBankConnector.ChargeBearerType1Code2)Enum.Parse(typeof(CALREBEXBankConnector.ChargeBearerType1Code2), RozliczenieOplat.ToString());
             transfer.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].ChrgBrSpecified = true; ;
             transfer.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].PmtTpInf.SvcLvl = new ServiceLevel8Choice1();
             transfer.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].PmtTpInf.SvcLvl.ItemElementName = ItemChoiceType50.Cd; ;
