@@ -918,13 +918,13 @@ namespace NaszBankConnectorBGZ_BNPP
                     {
                         // The contractor text is the name with the first address line glued on,
                         // with no separator between them.
-                        rpt.Kontrahent = stat?.NtryDtls[0]?.TxDtls[0]?.RltdPties?.Cdtr?.Nm + stat?.NtryDtls[0]?.TxDtls[0]?.RltdPties?.Cdtr?.PstlAdr?.AdrLine[0];
+                        rpt.Kontrahent = stat?.NtryDtls[0]?.TxDtls[0]?.RltdPties?.Cdtr?.Nm + stat?.NtryDtls[0]?.TxDtls[0]?.RltdPties?.Cdtr?.PstlAdr?.AdrLine?[0];
                         rpt.Kraj = stat?.NtryDtls[0]?.TxDtls[0]?.RltdPties?.Cdtr?.PstlAdr?.Ctry ?? "";
                         rpt.KontoKontrahenta = stat?.NtryDtls[0]?.TxDtls[0].RltdPties?.CdtrAcct?.Id?.Item?.ToString() ?? "";
                     }
                     if (stat.NtryDtls[0].TxDtls[0]?.RltdPties?.Dbtr != null)
                     {
-                        rpt.Kontrahent = stat?.NtryDtls[0]?.TxDtls[0]?.RltdPties?.Dbtr?.Nm + stat?.NtryDtls[0]?.TxDtls[0]?.RltdPties.Dbtr?.PstlAdr?.AdrLine[0];
+                        rpt.Kontrahent = stat?.NtryDtls[0]?.TxDtls[0]?.RltdPties?.Dbtr?.Nm + stat?.NtryDtls[0]?.TxDtls[0]?.RltdPties.Dbtr?.PstlAdr?.AdrLine?[0];
                         rpt.Kraj = stat?.NtryDtls[0]?.TxDtls[0]?.RltdPties.Dbtr?.PstlAdr?.Ctry ?? "";
                         rpt.KontoKontrahenta = stat?.NtryDtls[0]?.TxDtls[0].RltdPties?.DbtrAcct?.Id?.Item?.ToString();
                     }
