@@ -932,13 +932,13 @@ namespace NaszBankConnectorBGZ_BNPP
 
                     rpt.ReferenceNumber = stat?.NtryDtls[0].TxDtls[0].Refs?.InstrId ?? "";
 
-                    rpt.Szczegol = stat.NtryDtls[0].TxDtls[0].RmtInf.Ustrd[0];
+                    rpt.Szczegol = stat.NtryDtls[0].TxDtls[0].RmtInf?.Ustrd?[0];
                     // An empty title, or one made only of "|||", is replaced by the bank
                     // transaction code.
                     if (rpt.Szczegol == "" || rpt.Szczegol == "|||") rpt.Szczegol = operacja;
                     log.Log(stat.Amt.Value.ToString(), "", "", cnnNB.ConnectionString, "", "GetStatement", 1086);
                     rpt.Kwota = Convert.ToDecimal(stat.Amt.Value);
-                    rpt.IdPozycji = stat.NtryDtls[0].TxDtls[0].Refs.TxId;
+                    rpt.IdPozycji = stat.NtryDtls[0].TxDtls[0].Refs?.TxId;
                     rpt.Typ = stat.CdtDbtInd.ToString();
                     rpt.Waluta = stat.Amt.Ccy;
                     rpt.NumerWyciagu = account.Id;
