@@ -230,7 +230,7 @@ namespace NaszBankConnectorBGZ_BNPP
                 // first transaction detail of each entry are read.
                 foreach (AccountReport11 arp in resp.Document.BkToCstmrAcctRpt.Rpt)
                 {
-                    foreach (ReportEntry2 re in arp.Ntry)
+                    foreach (ReportEntry2 re in arp.Ntry ?? Enumerable.Empty<ReportEntry2>())
                     {
                         getAccountReportResponsePos rpt = new getAccountReportResponsePos();
                         rpt.Currency = re.Amt.Ccy;
