@@ -333,9 +333,9 @@ namespace NaszBankConnectorBGZ_BNPP
                 res.PrtryRef = response.Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].OrgnlInstrId;
                 res.ClientRef = response.Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].OrgnlEndToEndId;
                 res.Status = (LanteDex.DataStructures.TransactionIndividualStatus3Code)Enum.Parse(typeof(LanteDex.DataStructures.TransactionIndividualStatus3Code), response.Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].TxSts.ToString());
-                // The description is the first additional-info line of the first status reason, so
-                // the response must carry at least one reason.
-                res.Description = response.Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].StsRsnInf[0].AddtlInf[0];
+                // The description is the first additional-info line of the first status reason, or
+                // null when the response carries no reason.
+                res.Description = response.Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].StsRsnInf?.FirstOrDefault()?.AddtlInf?.FirstOrDefault();
 
                 return res;
             }
@@ -622,7 +622,7 @@ namespace NaszBankConnectorBGZ_BNPP
             // The transaction status is mapped to the interface enum by name; an unknown name
             // throws.
             res.Status = (LanteDex.DataStructures.TransactionIndividualStatus3Code)Enum.Parse(typeof(LanteDex.DataStructures.TransactionIndividualStatus3Code), Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].TxSts.ToString());
-            res.Description = Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].StsRsnInf[0].AddtlInf[0];
+            res.Description = Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].StsRsnInf?.FirstOrDefault()?.AddtlInf?.FirstOrDefault();
 
             return res;
         }
