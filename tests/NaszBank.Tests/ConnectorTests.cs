@@ -182,6 +182,22 @@ namespace NaszBank.Tests
         }
 
         [Fact]
+        public void Alior_ForeignTransfer_NamesTheCompanysBankAsDebtorAgentAndTheRequestedCharges()
+        {
+            var alior = new NaszBankConnectorALIOR.CDC_Alior(NoBank, "test", Pfx, "", "Alior Bank");
+            var capture = CaptureOn(NaszBankConnectorALIOR.CDC_Alior.CALREBEX_Client);
+
+            alior.ForeignTransfer(PaymentMethod3Code.TRF, new DateTime(2024, 5, 6), "INIT", "INITID", "Firma", "PL", FirmaAdres, "61109010140000071219812874",
+                "ALBPPLPW", "", "E2E-1", 100m, "Kontrahent", "DE", KhAdres, "DE", "DE89370400440532013000", "Zaplata", Priority2Code1.NORM,
+                ChargeBearerType1Code2.DEBT, "Commerzbank", "DE", new[] { "Frankfurt" }, "SDVA", "EUR", "Osoba", "osoba@example.pl", "Straight", "COBADEFF");
+
+            var doc = At(capture.Request, "Body/Document");
+            Assert.Equal("ALBPPLPW", At(doc, "DbtrAgt/FinInstnId/BIC").Value);
+            Assert.Equal("COBADEFF", At(doc, "CdtTrfTxInf/CdtrAgt/FinInstnId/BIC").Value);
+            Assert.Equal("DEBT", At(doc, "CdtTrfTxInf/ChrgBr").Value);
+        }
+
+        [Fact]
         public void Bph_DomesticTransfer_WrapsThePain001Document()
         {
             var bph = new NaszBankConnectorBPH.CDCBph(NoBank, "test", Pfx, "", "BPH");
