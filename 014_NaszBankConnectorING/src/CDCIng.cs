@@ -818,9 +818,8 @@ namespace NaszBankConnectorING
                     if (item.NtryDtls[0].TxDtls[0].RltdPties.Cdtr != null)
                     {
                         // The party name is joined directly to the first address line, with no
-                        // separator. On the creditor side AdrLine is not null-guarded, so an
-                        // address without lines throws.
-                        poz.Kontrahent = item.NtryDtls[0].TxDtls[0].RltdPties.Cdtr.Nm + item.NtryDtls[0].TxDtls[0].RltdPties?.Cdtr?.PstlAdr?.AdrLine[0];
+                        // separator.
+                        poz.Kontrahent = item.NtryDtls[0].TxDtls[0].RltdPties.Cdtr.Nm + item.NtryDtls[0].TxDtls[0].RltdPties?.Cdtr?.PstlAdr?.AdrLine?[0];
                         poz.Kraj = item.NtryDtls[0].TxDtls[0].RltdPties?.Cdtr?.PstlAdr?.Ctry;
                         // Account ids that are not the generic form fail the cast and fall back to
                         // the item's ToString(), which gives the IBAN text for a plain string.
