@@ -257,7 +257,7 @@ namespace NaszBankConnectorING
                     // report only. Each entry's details come from NtryDtls[0].TxDtls[0] alone.
                     foreach (NaszBankConnectorING.CALREBEXBankConnector.AccountReport11 z in response.Document.BkToCstmrAcctRpt.Rpt)
                 {
-                    foreach (NaszBankConnectorING.CALREBEXBankConnector.ReportEntry2 item in z.Ntry)
+                    foreach (NaszBankConnectorING.CALREBEXBankConnector.ReportEntry2 item in z.Ntry ?? Enumerable.Empty<NaszBankConnectorING.CALREBEXBankConnector.ReportEntry2>())
                     {
                         getAccountReportResponsePos poz = new getAccountReportResponsePos();
 
