@@ -846,12 +846,12 @@ namespace NaszBankConnectorING
                         }
                     }
 
-                    // If Refs is missing the reference becomes "", but the later Refs.TxId read
-                    // still throws.
+                    // If Refs is missing the reference becomes "" and IdPozycji stays null; an
+                    // entry without RmtInf gets no details.
                     poz.ReferenceNumber = item?.NtryDtls[0]?.TxDtls[0].Refs?.InstrId ?? "";
-                    poz.Szczegol = item.NtryDtls[0].TxDtls[0].RmtInf.Ustrd[0];
+                    poz.Szczegol = item.NtryDtls[0].TxDtls[0].RmtInf?.Ustrd?[0];
                     poz.Kwota = Convert.ToDecimal(item.Amt.Value);
-                    poz.IdPozycji = item.NtryDtls[0].TxDtls[0].Refs.TxId;
+                    poz.IdPozycji = item.NtryDtls[0].TxDtls[0].Refs?.TxId;
                     // The statement reports the direction as CdtDbtInd, while the account report
                     // derives In/Out from which party is present.
                     poz.Typ = item.CdtDbtInd.ToString();
