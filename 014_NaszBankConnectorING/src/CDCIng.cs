@@ -721,8 +721,8 @@ namespace NaszBankConnectorING
                     PmntInstr.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt = new NaszBankConnectorING.CALREBEXBankConnector.RemittanceAmount13();
                     PmntInstr.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt.TaxAmt = new NaszBankConnectorING.CALREBEXBankConnector.ActiveOrHistoricCurrencyAndAmount3();
                     // Convert.ToDecimal throws on a null or non-numeric VAT string, so split
-                    // payment requires a VAT value.
-                    PmntInstr.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt.TaxAmt.Value = Convert.ToDecimal(VAT);
+                    // payment requires a VAT value. A comma is read as the decimal point.
+                    PmntInstr.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt.TaxAmt.Value = Convert.ToDecimal(VAT?.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
                     PmntInstr.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt.TaxAmt.Ccy = "PLN";
                     PmntInstr.CdtTrfTxInf[0].RmtInf.Strd[0].Invcr = new NaszBankConnectorING.CALREBEXBankConnector.PartyIdentification325();
                     PmntInstr.CdtTrfTxInf[0].RmtInf.Strd[0].Invcr.Id = new NaszBankConnectorING.CALREBEXBankConnector.Party6Choice3
@@ -746,9 +746,8 @@ namespace NaszBankConnectorING
                     string cStr = "";
                     cStr += sTmp;
                     // VAT is written with a comma as the decimal separator here, while
-                    // Convert.ToDecimal(VAT) above parses it using the current culture, so the
-                    // same string must be readable both ways. Example: "23.00" becomes
-                    // "/VAT/23,00".
+                    // Convert.ToDecimal above reads either separator as the decimal point.
+                    // Example: "23.00" becomes "/VAT/23,00".
                     cStr += "/VAT/" + VAT.Replace(".", ",");
                     cStr += "/IDC/" + NIP;
                     // Invoice number and title are each cut to at most 33 characters. Example: VAT
