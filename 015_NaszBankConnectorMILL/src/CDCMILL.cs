@@ -787,7 +787,7 @@ namespace NaszBankConnectorMILL
 
                 // An additional reason text on the first transaction is recorded as an error, even
                 // when the overall status is accepted.
-                if (x.TxInfAndSts != null && x?.TxInfAndSts[0]?.StsRsnInf[0]?.AddtlStsRsnInf[0]?.Count() > 0)
+                if (x.TxInfAndSts != null && x?.TxInfAndSts[0]?.StsRsnInf?[0]?.AddtlStsRsnInf?[0]?.Count() > 0)
                 {
                     response.BLEDY.Add("Podczas zapisu przelewu wystąpił błąd : " + x?.TxInfAndSts[0]?.StsRsnInf[0]?.AddtlStsRsnInf[0].ToString());
                 }
