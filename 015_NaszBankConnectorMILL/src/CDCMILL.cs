@@ -252,9 +252,9 @@ namespace NaszBankConnectorMILL
 
 
                 GetAccountReportResponse response = new GetAccountReportResponse();
-                // Bal[0] is read as the opening balance and Bal[1] as the closing one. When Bal is
-                // null only the opening amount is set, to zero, and the other balance fields stay
-                // at their defaults.
+                // Bal[0] is read as the opening balance and Bal[1], if any, as the closing one. When
+                // Bal is null only the opening amount is set, to zero, and the other balance fields
+                // stay at their defaults.
                 if (xx.BkToCstmrAcctRpt.Rpt[0].Bal != null)
                     response.StartBalanceDate = xx.BkToCstmrAcctRpt.Rpt[0].Bal[0].Dt.Item;
                 if (xx.BkToCstmrAcctRpt.Rpt[0].Bal != null)
@@ -269,15 +269,15 @@ namespace NaszBankConnectorMILL
                 {
                     response.StartBalanceCurrency = xx.BkToCstmrAcctRpt.Rpt[0].Bal[0].Amt.Ccy;
                 }
-                if (xx.BkToCstmrAcctRpt.Rpt[0].Bal != null)
+                if (xx.BkToCstmrAcctRpt.Rpt[0].Bal != null && xx.BkToCstmrAcctRpt.Rpt[0].Bal.Length > 1)
                 {
                     response.EndBalanceDate = xx.BkToCstmrAcctRpt.Rpt[0].Bal[1].Dt.Item;
                 }
-                if (xx.BkToCstmrAcctRpt.Rpt[0].Bal != null)
+                if (xx.BkToCstmrAcctRpt.Rpt[0].Bal != null && xx.BkToCstmrAcctRpt.Rpt[0].Bal.Length > 1)
                 {
                     response.EndBalanceAmount = xx.BkToCstmrAcctRpt.Rpt[0].Bal[1].Amt.Value;
                 }
-                if (xx.BkToCstmrAcctRpt.Rpt[0].Bal != null)
+                if (xx.BkToCstmrAcctRpt.Rpt[0].Bal != null && xx.BkToCstmrAcctRpt.Rpt[0].Bal.Length > 1)
                 {
                     response.EndBalanceCurrency = xx.BkToCstmrAcctRpt.Rpt[0].Bal[1].Amt.Ccy;
                 }
