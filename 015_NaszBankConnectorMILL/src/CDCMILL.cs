@@ -748,10 +748,10 @@ namespace NaszBankConnectorMILL
                             PmtInf.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt = new Payments.RemittanceAmount1();
 
                             PmtInf.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt.TaxAmt = new Payments.ActiveOrHistoricCurrencyAndAmount();
-                            // VAT is parsed with the current culture, so "12,50" and "12.50" read
-                            // differently depending on the machine's settings. A null string gives
+                            // VAT is parsed with the invariant culture after a comma is turned into
+                            // a dot, so "12,50" and "12.50" read the same. A null string gives
                             // 0. Unparsable text throws and ends up in BLEDY.
-                            PmtInf.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt.TaxAmt.Value = Convert.ToDecimal(VAT);
+                            PmtInf.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt.TaxAmt.Value = Convert.ToDecimal(VAT?.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
                             PmtInf.CdtTrfTxInf[0].RmtInf.Strd[0].RfrdDocAmt.TaxAmt.Ccy = "PLN";
 
                             PmtInf.CdtTrfTxInf[0].RmtInf.Strd[0].Invcr = new Payments.PartyIdentification32();
