@@ -554,12 +554,12 @@ namespace NaszBankConnectorMILL
                 PmtInf.CdtTrfTxInf[0].PmtTpInf = new Payments.PaymentTypeInformation19();
                 PmtInf.CdtTrfTxInf[0].PmtTpInf.SvcLvl = new Payments.ServiceLevel8Choice();
                 PmtInf.CdtTrfTxInf[0].PmtTpInf.SvcLvl.ItemElementName = Payments.ItemChoiceType4.Cd;
-                // Service level, priority NORM and charge bearer SHAR are fixed values in this
-                // request.
+                // Service level and priority NORM are fixed values in this request; the charge
+                // bearer is mapped from RozliczenieOplat by member name.
                 PmtInf.CdtTrfTxInf[0].PmtTpInf.SvcLvl.Item = "SDVA";
                 PmtInf.CdtTrfTxInf[0].PmtTpInf.InstrPrtySpecified = true;
                 PmtInf.CdtTrfTxInf[0].PmtTpInf.InstrPrty = Payments.Priority2Code.NORM;
-                PmtInf.CdtTrfTxInf[0].ChrgBr = Payments.ChargeBearerType1Code.SHAR;
+                PmtInf.CdtTrfTxInf[0].ChrgBr = (Payments.ChargeBearerType1Code)Enum.Parse(typeof(Payments.ChargeBearerType1Code), RozliczenieOplat.ToString());
                 PmtInf.CdtTrfTxInf[0].ChrgBrSpecified = true;
                 if (tt != TransferType.Hidden)
                 {
