@@ -307,9 +307,8 @@ namespace MelvaLixSA
                 GetAccountReportResponse res = new GetAccountReportResponse();
 
                 // Balances come only from the first report. Bal[0] is taken as the opening balance
-                // and Bal[1] as the closing balance, so a non-null list must hold at least two
-                // entries. When the list is null, the start amount is 0 and the dates and
-                // currencies keep their defaults.
+                // and Bal[1], if any, as the closing balance. When the list is null, the start
+                // amount is 0 and the dates and currencies keep their defaults.
                 if (response.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null)
                     res.StartBalanceDate = response.Document.BkToCstmrAcctRpt.Rpt[0].Bal[0].Dt.Item;
 
@@ -325,15 +324,15 @@ namespace MelvaLixSA
                 {
                     res.StartBalanceCurrency = response.Document.BkToCstmrAcctRpt.Rpt[0].Bal[0].Amt.Ccy;
                 }
-                if (response.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null)
+                if (response.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null && response.Document.BkToCstmrAcctRpt.Rpt[0].Bal.Length > 1)
                 {
                     res.EndBalanceDate = response.Document.BkToCstmrAcctRpt.Rpt[0].Bal[1].Dt.Item;
                 }
-                if (response.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null)
+                if (response.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null && response.Document.BkToCstmrAcctRpt.Rpt[0].Bal.Length > 1)
                 {
                     res.EndBalanceAmount = response.Document.BkToCstmrAcctRpt.Rpt[0].Bal[1].Amt.Value;
                 }
-                if (response.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null)
+                if (response.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null && response.Document.BkToCstmrAcctRpt.Rpt[0].Bal.Length > 1)
                 {
                     res.EndBalanceCurrency = response.Document.BkToCstmrAcctRpt.Rpt[0].Bal[1].Amt.Ccy;
                 }
