@@ -339,11 +339,10 @@ namespace MelvaLixSA
                 
 
                 // Entries are collected from every report. Each entry reads only its first detail
-                // and its first transaction, and an entry list of null stops the loop with an
-                // exception.
+                // and its first transaction; a report without entries adds none.
                 foreach (AccountReport11 resPos in response.Document.BkToCstmrAcctRpt.Rpt)
                 {
-                    foreach (ReportEntry2 entry in resPos.Ntry)
+                    foreach (ReportEntry2 entry in resPos.Ntry ?? Enumerable.Empty<ReportEntry2>())
                     {
                         getAccountReportResponsePos dPos = new getAccountReportResponsePos();
                         dPos.Currency = entry.Amt.Ccy;
