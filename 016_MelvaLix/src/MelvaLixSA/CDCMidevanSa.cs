@@ -450,7 +450,7 @@ namespace MelvaLixSA
                 // program's enum throws ArgumentException.
                 Status.Status = (LanteDex.DataStructures.TransactionIndividualStatus3Code)Enum.Parse(typeof(LanteDex.DataStructures.TransactionIndividualStatus3Code),
                     response.Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].TxSts.ToString());
-                Status.Description = response.Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].StsRsnInf[0].AddtlInf[0];
+                Status.Description = response.Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].StsRsnInf?[0]?.AddtlInf?[0];
                 return Status;
 
             }
