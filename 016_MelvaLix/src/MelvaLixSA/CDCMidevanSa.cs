@@ -882,7 +882,7 @@ namespace MelvaLixSA
                         // name followed directly by the first address line, with no separator.
                         if (resPos.NtryDtls[0].TxDtls[0].RltdPties.Cdtr != null)
                         {//obciążenie - wychodzący
-                            dPos.Kontrahent = resPos.NtryDtls[0].TxDtls[0].RltdPties.Cdtr.Nm + resPos.NtryDtls[0].TxDtls[0].RltdPties?.Cdtr?.PstlAdr?.AdrLine[0];
+                            dPos.Kontrahent = resPos.NtryDtls[0].TxDtls[0].RltdPties.Cdtr.Nm + resPos.NtryDtls[0].TxDtls[0].RltdPties?.Cdtr?.PstlAdr?.AdrLine?[0];
                             dPos.Kraj = resPos.NtryDtls[0].TxDtls[0].RltdPties?.Cdtr?.PstlAdr?.Ctry;
                             dPos.KontoKontrahenta = resPos.NtryDtls[0].TxDtls[0]?.RltdPties?.CdtrAcct?.Id?.Item?.ToString() ?? ""; //IBAN
                         }
