@@ -325,7 +325,7 @@ namespace NaszBankConnectorTORTEBEX
 
                             if (re2.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct != null)
                             {
-                                grp.ContractorAccount = ((GenericAccountIdentification1)re2.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct.Id.Item).Id;
+                                grp.ContractorAccount = re2.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct.Id.Item is string ? re2.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct.Id.Item.ToString() : ((GenericAccountIdentification1)re2.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct.Id.Item).Id;
                             }
                             if (re2.NtryDtls[0].TxDtls[0].RltdPties.Dbtr.PstlAdr != null)
                             {
