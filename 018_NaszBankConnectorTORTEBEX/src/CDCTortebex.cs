@@ -848,7 +848,7 @@ namespace NaszBankConnectorTORTEBEX
                         // Falls back to an empty string when the references block is absent.
                         grp.ReferenceNumber = re?.NtryDtls[0]?.TxDtls[0].Refs?.InstrId ?? "";
 
-                        grp.Szczegol = re.NtryDtls[0].TxDtls[0].RmtInf.Ustrd[0];
+                        grp.Szczegol = re.NtryDtls[0].TxDtls[0].RmtInf?.Ustrd?[0];
                         grp.Kwota = Convert.ToDecimal(re.Amt.Value);
                         // IdPozycji is read from Refs and left null when the references block is
                         // absent.
