@@ -88,6 +88,25 @@ namespace NaszBank.Tests
         }
 
         [Fact]
+        public void ForeignTransfer_NamesTheCompanysBankAsDebtorAgentAndTheBeneficiarysBankAsCreditorAgent()
+        {
+            foreach (LanteDex.CDCInterface bank in new LanteDex.CDCInterface[] {
+                new NaszBankConnectorING.CDCIng(NoBank, "test", Pfx, "FIN1", "PART1", "PASS1", "", "ING"),
+                new NaszBankConnectorTORTEBEX.CDCTortebex(NoBank, "test", Pfx, "", "TORTEBEX") })
+            {
+                var capture = CaptureOn(Field(bank, "CALREBEXClient"));
+
+                Assert.Throws<OperationCanceledException>(() => bank.ForeignTransfer(PaymentMethod3Code.TRF, new DateTime(2024, 5, 6), "INIT", "INITID",
+                    "Firma", "PL", FirmaAdres, "PL61109010140000071219812874", "BPKOPLPW", "info", "E2E-1", 100m, "Kontrahent", "DE", KhAdres, "DE",
+                    "DE89370400440532013000", "Zaplata", Priority2Code1.NORM, ChargeBearerType1Code2.SHAR, "Commerzbank", "DE", new[] { "Frankfurt" },
+                    "SDVA", "EUR", "Osoba", "osoba@firma.pl", "Straight", "COBADEFF"));
+
+                Assert.Equal("BPKOPLPW", At(capture.Request, "PmtInf/DbtrAgt/FinInstnId/BIC").Value);
+                Assert.Equal("COBADEFF", At(capture.Request, "CdtTrfTxInf/CdtrAgt/FinInstnId/BIC").Value);
+            }
+        }
+
+        [Fact]
         public void Tortebex_SplitPayment_CarriesInvoiceVatAndTaggedTitle()
         {
             var bank = new NaszBankConnectorTORTEBEX.CDCTortebex(NoBank, "test", Pfx, "", "TORTEBEX");
