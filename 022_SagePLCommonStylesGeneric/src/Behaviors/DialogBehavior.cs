@@ -194,6 +194,11 @@ namespace Sage.PL.Common.Styles.Generic.Behaviors
             }
 
             var objectWindow = (d as DialogBehavior).sageDialog;
+            if (objectWindow == null)
+            {
+                return;
+            }
+
             // Assigning DialogResult is only valid on a window shown modally, so a modeless window
             // is closed directly instead.
             if (ComponentDispatcher.IsThreadModal)
