@@ -198,8 +198,7 @@ namespace NaszBankConnectorBGZ_BNPP
             {
                 GetAccountReportResponseType resp = CALREBEXClient.GetAccountReport(garrt);
                 GetAccountReportResponse rep = new GetAccountReportResponse();
-                // Bal[0] is read as the opening balance and Bal[1] as the closing balance. A
-                // non-null Bal is expected to hold at least two entries.
+                // Bal[0] is read as the opening balance and Bal[1], if any, as the closing balance.
                 if (resp.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null)
                     rep.StartBalanceDate = resp.Document.BkToCstmrAcctRpt.Rpt[0].Bal[0].Dt.Item;
 
@@ -217,13 +216,13 @@ namespace NaszBankConnectorBGZ_BNPP
                 {
                     rep.StartBalanceCurrency = resp.Document.BkToCstmrAcctRpt.Rpt[0].Bal[0].Amt.Ccy;
                 }
-                if (resp.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null)
+                if (resp.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null && resp.Document.BkToCstmrAcctRpt.Rpt[0].Bal.Length > 1)
                     rep.EndBalanceDate = resp.Document.BkToCstmrAcctRpt.Rpt[0].Bal[1].Dt.Item;
 
-                if (resp.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null)
+                if (resp.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null && resp.Document.BkToCstmrAcctRpt.Rpt[0].Bal.Length > 1)
                     rep.EndBalanceAmount = resp.Document.BkToCstmrAcctRpt.Rpt[0].Bal[1].Amt.Value;
 
-                if (resp.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null)
+                if (resp.Document.BkToCstmrAcctRpt.Rpt[0].Bal != null && resp.Document.BkToCstmrAcctRpt.Rpt[0].Bal.Length > 1)
                     rep.EndBalanceCurrency = resp.Document.BkToCstmrAcctRpt.Rpt[0].Bal[1].Amt.Ccy;
 
                 // Entries from every report are gathered, but only the first entry detail and
@@ -282,10 +281,10 @@ namespace NaszBankConnectorBGZ_BNPP
                             rpt.ContractorNameFinal = re.NtryDtls[0].TxDtls[0].RltdPties.UltmtDbtr != null ? re.NtryDtls[0].TxDtls[0].RltdPties.UltmtDbtr.Nm : "";
                             if (re.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct != null)
                             {
-                                // The debtor account is always cast to
+                                // The debtor account is a plain IBAN string or a
                                 // GenericAccountIdentification1. The null-conditional only covers
                                 // a missing Item.
-                                rpt.ContractorAccount = ((GenericAccountIdentification1)re.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct.Id.Item)?.Id;
+                                rpt.ContractorAccount = re.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct.Id.Item is string ? re.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct.Id.Item.ToString() : ((GenericAccountIdentification1)re.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct.Id.Item)?.Id;
                             }
                             if (re.NtryDtls[0].TxDtls[0].RltdPties.Dbtr.PstlAdr != null)
                             {
