@@ -235,13 +235,16 @@ namespace NaszBankConnectorBPH
                 DataStructures.GetAccountReportResponse GetAccountReportResponse = new DataStructures.GetAccountReportResponse();
                 // Bal[0] is taken as the opening balance and Bal[1] as the closing balance, and
                 // both come from the first report only. This depends on the order in which the
-                // bank lists balances. Fewer than two balances throws IndexOutOfRangeException.
+                // bank lists balances. With a single balance the closing fields stay at their defaults.
                 GetAccountReportResponse.StartBalanceDate = result.Document.BkToCstmrAcctRpt.Rpt[0].Bal[0].Dt.Item;
                 GetAccountReportResponse.StartBalanceAmount = result.Document.BkToCstmrAcctRpt.Rpt[0].Bal[0].Amt.Value;
                 GetAccountReportResponse.StartBalanceCurrency = result.Document.BkToCstmrAcctRpt.Rpt[0].Bal[0].Amt.Ccy;
-                GetAccountReportResponse.EndBalanceDate = result.Document.BkToCstmrAcctRpt.Rpt[0].Bal[1].Dt.Item;
-                GetAccountReportResponse.EndBalanceAmount = result.Document.BkToCstmrAcctRpt.Rpt[0].Bal[1].Amt.Value;
-                GetAccountReportResponse.EndBalanceCurrency = result.Document.BkToCstmrAcctRpt.Rpt[0].Bal[1].Amt.Ccy;
+                if (result.Document.BkToCstmrAcctRpt.Rpt[0].Bal.Length > 1)
+                {
+                    GetAccountReportResponse.EndBalanceDate = result.Document.BkToCstmrAcctRpt.Rpt[0].Bal[1].Dt.Item;
+                    GetAccountReportResponse.EndBalanceAmount = result.Document.BkToCstmrAcctRpt.Rpt[0].Bal[1].Amt.Value;
+                    GetAccountReportResponse.EndBalanceCurrency = result.Document.BkToCstmrAcctRpt.Rpt[0].Bal[1].Amt.Ccy;
+                }
 
                 // Entries are collected from every report, although the balances above come only
                 // from Rpt[0].
@@ -294,7 +297,7 @@ namespace NaszBankConnectorBPH
 
                             if (entry.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct != null)
                             {
-                                record.ContractorAccount = ((CALREBEXBankConnector.GenericAccountIdentification1)entry.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct.Id.Item).Id;
+                                record.ContractorAccount = entry.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct.Id.Item is string ? entry.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct.Id.Item.ToString() : ((CALREBEXBankConnector.GenericAccountIdentification1)entry.NtryDtls[0].TxDtls[0].RltdPties.DbtrAcct.Id.Item).Id;
                             }
                             if (entry.NtryDtls[0].TxDtls[0].RltdPties.Dbtr.PstlAdr != null)
                             {
