@@ -10,7 +10,7 @@ using Xunit;
 
 namespace NaszBank.Tests
 {
-    // Issue 5: 009's callers of the COM parts, on their stand-ins: the chart of accounts on the grid (004/006, stubs/MXGrid)
+    // 009's callers of the COM parts, on their stand-ins: the chart of accounts on the grid (004/006, stubs/MXGrid)
     // and the activation check on the licence component (003, stubs/VelriTro).
     public class ComPartsTests
     {

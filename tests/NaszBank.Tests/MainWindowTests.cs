@@ -11,7 +11,7 @@ using E = TalveTec.WelvaNex.E_Okna;
 
 namespace NaszBank.Tests
 {
-    // Issue 10: 009's start (Program.Main and its main frame), the frame's menu, the settings file.
+    // 009's start (Program.Main and its main frame), the frame's menu, the settings file.
     public class MainWindowTests
     {
         [Fact]

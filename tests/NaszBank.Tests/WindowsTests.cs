@@ -13,7 +13,7 @@ using E = TalveTec.WelvaNex.E_Okna;
 
 namespace NaszBank.Tests
 {
-    // Issue 9: 009's windows open under Xvfb through WelvaNex.WywolajOkno, inside the main frame, as the program
+    // 009's windows open under Xvfb through WelvaNex.WywolajOkno, inside the main frame, as the program
     // opens them. Behind the log-in: as the test's own setup, it marks the session logged in and sets the licence
     // and FK flags that a log-in would have read (the log-in's licence check itself is not touched). No SQL Server:
     // the connection points at 127.0.0.1 where nothing listens; the program's own error boxes are closed and
