@@ -137,10 +137,9 @@ namespace AxMXGRIDLib
         {
             get
             {
-                // OLE colours are unsigned 32-bit values; the cast makes the COM value fit
-                // GetColorFromOleColor.
+                // OLE colours are unsigned 32-bit values, which is what GetColorFromOleColor takes.
                 if (ocx != null && PropsValid())
-                    return GetColorFromOleColor((uint)ocx.ForeColor);
+                    return GetColorFromOleColor(ocx.ForeColor);
                 else
                     return base.ForeColor;
             }
@@ -158,7 +157,7 @@ namespace AxMXGRIDLib
             get
             {
                 if (ocx != null && PropsValid())
-                    return GetColorFromOleColor((uint)ocx.BackColor);
+                    return GetColorFromOleColor(ocx.BackColor);
                 else
                     return base.BackColor;
             }
@@ -181,7 +180,7 @@ namespace AxMXGRIDLib
                 if (ocx == null)
                     throw new AxHost.InvalidActiveXStateException("UnderlineColor", ActiveXInvokeKind.PropertyGet);
                 
-				return GetColorFromOleColor((uint)ocx.UnderlineColor);
+				return GetColorFromOleColor(ocx.UnderlineColor);
 			}
 			set
 			{
@@ -359,7 +358,7 @@ namespace AxMXGRIDLib
                 if (ocx == null)
                     throw new AxHost.InvalidActiveXStateException("ErrorColor", ActiveXInvokeKind.PropertyGet);
 
-                return GetColorFromOleColor((uint)ocx.ErrorColor);
+                return GetColorFromOleColor(ocx.ErrorColor);
             }
             set
             {
