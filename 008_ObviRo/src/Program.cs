@@ -63,8 +63,8 @@ namespace ObviRo
         }
         void NotifyIconInteracted(object sender, EventArgs e)
         {
-            var a = (MouseEventArgs)e;
-            if (a.Button == MouseButtons.Left)
+            var mouseArgs = (MouseEventArgs)e;
+            if (mouseArgs.Button == MouseButtons.Left)
             {
                 Open(sender, e);
             }

@@ -115,9 +115,9 @@ namespace ObviRo
                         PropagationFlags.InheritOnly,
                         AccessControlType.Allow);
 
-                dSecurity.ModifyAccessRule(AccessControlModification.Add, onlyApplyToChildrenAces, out var hasNoModification);
+                dSecurity.ModifyAccessRule(AccessControlModification.Add, onlyApplyToChildrenAces, out var hasChildrenModification);
 
-                if (!hasNoModification)
+                if (!hasChildrenModification)
                     throw new InvalidOperationException($"Failed to give full-control permission inheritance to all users for {path}");
 
                 info.SetAccessControl(dSecurity);

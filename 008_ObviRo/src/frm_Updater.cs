@@ -63,7 +63,7 @@ namespace ObviRo
             {
                 Completed = false;
                 cmd_Instaluj.Enabled = false;
-                string d = Path.Combine(WelvaNex.PathNew, "NB.zip");
+                string plikZip = Path.Combine(WelvaNex.PathNew, "NB.zip");
                 using (WebClient wc = new WebClient())
                 {
                     wc.Headers.Add("Accept: text/html, application/xhtml+xml, */*");
@@ -72,7 +72,7 @@ namespace ObviRo
 
                     wc.DownloadProgressChanged += new DownloadProgressChangedEventHandler(Wc_DownloadProgressChanged);
                     wc.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(Wc_DownloadFileCompleted);
-                    wc.DownloadFileAsync(new Uri(WelvaNex.AdresAktualizacji + "NB.zip"), d);
+                    wc.DownloadFileAsync(new Uri(WelvaNex.AdresAktualizacji + "NB.zip"), plikZip);
 
                     progressBar1.Visible = true;
 
@@ -96,7 +96,7 @@ namespace ObviRo
             {
                 Completed = false;
                 cmd_Instaluj.Enabled = false;
-                string d = Path.Combine(WelvaNex.PathOld, "NaszBank.exe");
+                string plikExe = Path.Combine(WelvaNex.PathOld, "NaszBank.exe");
                 
                 using (WebClient wc = new WebClient())
                 {
@@ -104,7 +104,7 @@ namespace ObviRo
                     wc.Headers.Add("User-Agent: Mozilla/5.0 (compatible; MSIE 9.0; Windows NT 6.1; WOW64; Trident/5.0)");
                     while (wc.IsBusy) Thread.Sleep(1000);
 
-                    wc.DownloadFileAsync(new Uri(WelvaNex.AdresAktualizacji + "NaszBank.exe"), d);
+                    wc.DownloadFileAsync(new Uri(WelvaNex.AdresAktualizacji + "NaszBank.exe"), plikExe);
 
                     progressBar1.Visible = true;
 
