@@ -180,11 +180,9 @@ namespace ObviRo
                         string text = File.ReadAllText(Path.Combine(WelvaNex.PathNew, "MAP_file_version.txt"));
                         string[] lines = text.Split('\n');
 
-                        string word = lines[1];
-                        string[] words = word.Split('\t');
-                        string x = words[3];
+                        string[] words = lines[1].Split('\t');
 
-                        lbl_ver_aktualna.Text = x;
+                        lbl_ver_aktualna.Text = words[3];
 
                     }
                     catch (Exception)
