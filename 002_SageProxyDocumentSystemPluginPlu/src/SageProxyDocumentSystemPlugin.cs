@@ -56,8 +56,8 @@ namespace SageProxy.DocumentSystemPlugin.Plugin
 
                 Sage.PL.Documents.IDocumentProvider provider = new BankTransferDocumentProvider();
                 IList<IDocument> docs;
-                Filtry a = new Filtry();
-                conditions = a.UstawFiltr(FiltrXml, WartosciXml, GuidyDoUsuniecia);
+                Filtry filtry = new Filtry();
+                conditions = filtry.UstawFiltr(FiltrXml, WartosciXml, GuidyDoUsuniecia);
 
                 provider.GetDocuments(
                     out docs,
