@@ -45,7 +45,7 @@ namespace DocumentRepositoryConnectors
             if (SagePlugin == null || !IsSagePluginActual)
             {
                 //Zaladwanie sageproxy
-                var MapToSageConnectorsDirectory = Path.GetFullPath(Assembly.GetExecutingAssembly().Location.ToString()).Replace("DocumentRepositoryConnectors.dll", "").Replace("DocumentRepositoryConnectors.exe", "") + "MapToSageConnectors";
+                var MapToSageConnectorsDirectory = Path.GetFullPath(Assembly.GetExecutingAssembly().Location).Replace("DocumentRepositoryConnectors.dll", "").Replace("DocumentRepositoryConnectors.exe", "") + "MapToSageConnectors";
                 var files = Directory.GetFiles(MapToSageConnectorsDirectory);
                 //Wybranie sageproxy
                 foreach (var file in files)
