@@ -498,16 +498,14 @@ namespace AxMXGRIDLib
         {
             if (ocx == null)
                 throw new AxHost.InvalidActiveXStateException("AddItem", ActiveXInvokeKind.MethodInvoke);
-            System.Int16 ret = ocx.AddItem(index, value);
-            return ret;
+            return ocx.AddItem(index, value);
         }
 
         public virtual System.Boolean RemoveItem(System.Int16 index)
         {
             if (ocx == null)
                 throw new AxHost.InvalidActiveXStateException("RemoveItem", ActiveXInvokeKind.MethodInvoke);
-            System.Boolean ret = ocx.RemoveItem(index);
-            return ret;
+            return ocx.RemoveItem(index);
         }
 
 
@@ -515,8 +513,7 @@ namespace AxMXGRIDLib
         {
             if (ocx == null)
                 throw new AxHost.InvalidActiveXStateException("ShowCalend", ActiveXInvokeKind.MethodInvoke);
-            System.Int16 ret = ocx.ShowCalend(value);
-            return ret;
+            return ocx.ShowCalend(value);
         }
         
 		/// <summary>
