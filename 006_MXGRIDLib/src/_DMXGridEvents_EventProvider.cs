@@ -47,7 +47,7 @@ namespace MXGRIDLib
             // and the add method that called Init propagates the exception after releasing the
             // lock.
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out cpoint);
-            m_ConnectionPoint = (IConnectionPoint)cpoint;
+            m_ConnectionPoint = cpoint;
             // The list is replaced only together with the connection point, so the list and the
             // connection point are either both live or both null.
             m_aEventSinkHelpers = new ArrayList();
