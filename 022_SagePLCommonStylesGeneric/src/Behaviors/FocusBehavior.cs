@@ -15,7 +15,7 @@ namespace Sage.PL.Common.Styles.Generic.Behaviors
                             DependencyProperty.Register("IsFocused",
                                                         typeof(Boolean),
                                                         typeof(FocusBehavior),
-                                                        new FrameworkPropertyMetadata((Boolean)false,
+                                                        new FrameworkPropertyMetadata(false,
                                                                                       FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
                                                                                       OnIsFocusedChanged));
 
