@@ -33,25 +33,25 @@ namespace NaszBankConnectorALIOR
         /// </summary>
         public CDC_Alior(string endpointAddress, string certPassword, string certFile, string sSciezka, string sBank)
         {
-            BasicHttpBinding WhitelistClientBinding = new BasicHttpBinding();
-            WhitelistClientBinding.Name = "cdc.001.01SOAP";
-            WhitelistClientBinding.Security = new BasicHttpSecurity();
-            WhitelistClientBinding.Security.Mode = BasicHttpSecurityMode.Transport;
-            WhitelistClientBinding.Security.Transport.ClientCredentialType = HttpClientCredentialType.Certificate;
-            WhitelistClientBinding.Security.Transport.ProxyCredentialType = HttpProxyCredentialType.None;
+            BasicHttpBinding httpsBinding = new BasicHttpBinding();
+            httpsBinding.Name = "cdc.001.01SOAP";
+            httpsBinding.Security = new BasicHttpSecurity();
+            httpsBinding.Security.Mode = BasicHttpSecurityMode.Transport;
+            httpsBinding.Security.Transport.ClientCredentialType = HttpClientCredentialType.Certificate;
+            httpsBinding.Security.Transport.ProxyCredentialType = HttpProxyCredentialType.None;
             // 256 * 1024 * 1024 = 268435456 bytes, so messages up to 256 MiB are accepted.
-            WhitelistClientBinding.MaxBufferPoolSize = 256 * 1024 * 1024; // 268435456;
-            WhitelistClientBinding.MaxBufferSize = 256 * 1024 * 1024; // 268435456;
-            WhitelistClientBinding.MaxReceivedMessageSize = 256 * 1024 * 1024; // 268435456;
-            WhitelistClientBinding.ReaderQuotas.MaxDepth = 64;
-            WhitelistClientBinding.ReaderQuotas.MaxArrayLength = 500000;
-            WhitelistClientBinding.ReaderQuotas.MaxBytesPerRead = 256 * 1024 * 1024; // 268435456;
+            httpsBinding.MaxBufferPoolSize = 256 * 1024 * 1024; // 268435456;
+            httpsBinding.MaxBufferSize = 256 * 1024 * 1024; // 268435456;
+            httpsBinding.MaxReceivedMessageSize = 256 * 1024 * 1024; // 268435456;
+            httpsBinding.ReaderQuotas.MaxDepth = 64;
+            httpsBinding.ReaderQuotas.MaxArrayLength = 500000;
+            httpsBinding.ReaderQuotas.MaxBytesPerRead = 256 * 1024 * 1024; // 268435456;
 
             byte[] certData = File.ReadAllBytes(certFile);
             X509Certificate2 clientCert = new X509Certificate2(certData, certPassword);
 
             EndpointAddress endpointToUse = new EndpointAddress(endpointAddress);
-            CALREBEX_Client = new servicesClient(WhitelistClientBinding, endpointToUse);
+            CALREBEX_Client = new servicesClient(httpsBinding, endpointToUse);
 
             CALREBEX_Client.ClientCredentials.ClientCertificate.Certificate = clientCert;
 
