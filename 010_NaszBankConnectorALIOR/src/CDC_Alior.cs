@@ -162,8 +162,7 @@ namespace NaszBankConnectorALIOR
             req.Document.CclTx.MsgId = new MessageIdentification3();
             req.Document.CclTx.MsgId.Id = System.Guid.NewGuid().ToString();
             req.Document.CclTx.InstrRef = new PaymentIdentification();
-            // The cast to long does nothing, since PrtryRef is already a long.
-            req.Document.CclTx.InstrRef.PrtryRef = (long)PrtryRef;
+            req.Document.CclTx.InstrRef.PrtryRef = PrtryRef;
             try
             {
                 CancelTransactionResponse x = CALREBEX_Client.CancelTransaction(req);
@@ -1111,7 +1110,7 @@ namespace NaszBankConnectorALIOR
                     // This reads the first unstructured remittance line, or null when the entry
                     // has no RmtInf.
                     pos.Szczegol = _pos.TxDtls[0].RmtInf?.Ustrd?[0];
-                    pos.Kwota = Convert.ToDecimal(_pos.Amt.Value);
+                    pos.Kwota = _pos.Amt.Value;
 
                     pos.IdPozycji = _pos.TxDtls[0].Refs?.TxId;
                     pos.Typ = _pos.CdtDbtInd.ToString(); // TransactionIndicator

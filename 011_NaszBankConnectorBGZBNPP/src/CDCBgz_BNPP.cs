@@ -890,7 +890,7 @@ namespace NaszBankConnectorBGZ_BNPP
             getSTRT.Document.GetStmt.StmtQryDef.StmtCrit.NewCrit.SchCrit.StmtValDt.DtSch.Item = new DatePeriodDetails2();
             // This assignment replaces the DatePeriodDetails2 set just above, so the search sends
             // the single date DataWyciagu.
-            getSTRT.Document.GetStmt.StmtQryDef.StmtCrit.NewCrit.SchCrit.StmtValDt.DtSch.Item = (object)DataWyciagu;
+            getSTRT.Document.GetStmt.StmtQryDef.StmtCrit.NewCrit.SchCrit.StmtValDt.DtSch.Item = DataWyciagu;
             getSTRT.Document.GetStmt.StmtQryDef.StmtCrit.NewCrit.SchCrit.StmtFrmt = StatementFormat.PDF;
 
 
@@ -936,7 +936,7 @@ namespace NaszBankConnectorBGZ_BNPP
                     // transaction code.
                     if (rpt.Szczegol == "" || rpt.Szczegol == "|||") rpt.Szczegol = operacja;
                     log.Log(stat.Amt.Value.ToString(), "", "", cnnNB.ConnectionString, "", "GetStatement", 1086);
-                    rpt.Kwota = Convert.ToDecimal(stat.Amt.Value);
+                    rpt.Kwota = stat.Amt.Value;
                     rpt.IdPozycji = stat.NtryDtls[0].TxDtls[0].Refs?.TxId;
                     rpt.Typ = stat.CdtDbtInd.ToString();
                     rpt.Waluta = stat.Amt.Ccy;

@@ -849,7 +849,7 @@ namespace NaszBankConnectorING
                     // entry without RmtInf gets no details.
                     poz.ReferenceNumber = item?.NtryDtls[0]?.TxDtls[0].Refs?.InstrId ?? "";
                     poz.Szczegol = item.NtryDtls[0].TxDtls[0].RmtInf?.Ustrd?[0];
-                    poz.Kwota = Convert.ToDecimal(item.Amt.Value);
+                    poz.Kwota = item.Amt.Value;
                     poz.IdPozycji = item.NtryDtls[0].TxDtls[0].Refs?.TxId;
                     // The statement reports the direction as CdtDbtInd, while the account report
                     // derives In/Out from which party is present.

@@ -849,7 +849,7 @@ namespace NaszBankConnectorTORTEBEX
                         grp.ReferenceNumber = re?.NtryDtls[0]?.TxDtls[0].Refs?.InstrId ?? "";
 
                         grp.Szczegol = re.NtryDtls[0].TxDtls[0].RmtInf?.Ustrd?[0];
-                        grp.Kwota = Convert.ToDecimal(re.Amt.Value);
+                        grp.Kwota = re.Amt.Value;
                         // IdPozycji is read from Refs and left null when the references block is
                         // absent.
                         grp.IdPozycji = re.NtryDtls[0].TxDtls[0].Refs?.TxId;

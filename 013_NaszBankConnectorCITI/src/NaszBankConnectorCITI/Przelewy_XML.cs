@@ -198,7 +198,7 @@ namespace NaszBankConnectorCITI
                     // Math.Round uses banker's rounding by default, so 10.125 becomes 10.12 and
                     // 10.135 becomes 10.14. The comma is replaced because cultures with a decimal
                     // comma would otherwise write "10,12".
-                    xml.WriteValue(Math.Round(Convert.ToDecimal(Kwota), 2).ToString().Replace(",", "."));
+                    xml.WriteValue(Math.Round(Kwota, 2).ToString().Replace(",", "."));
                     xml.WriteEndElement(); // InstdAmt
                     xml.WriteEndElement(); // Amt
 
@@ -474,7 +474,7 @@ namespace NaszBankConnectorCITI
                     xml.WriteStartElement("Amt", urnCitiPain);
                     xml.WriteStartElement("InstdAmt", urnCitiPain);
                     xml.WriteAttributeString("Ccy", Waluta);
-                    xml.WriteValue(Math.Round(Convert.ToDecimal(Kwota), 2).ToString().Replace(",", "."));
+                    xml.WriteValue(Math.Round(Kwota, 2).ToString().Replace(",", "."));
                     xml.WriteEndElement(); // InstdAmt
                     xml.WriteEndElement(); // Amt
 
@@ -735,7 +735,7 @@ namespace NaszBankConnectorCITI
                     xml.WriteStartElement("Amt", urnCitiPain);
                     xml.WriteStartElement("InstdAmt", urnCitiPain);
                     xml.WriteAttributeString("Ccy", Waluta);
-                    xml.WriteValue(Math.Round(Convert.ToDecimal(Kwota), 2).ToString().Replace(",", "."));
+                    xml.WriteValue(Math.Round(Kwota, 2).ToString().Replace(",", "."));
                     xml.WriteEndElement(); // InstdAmt
                     xml.WriteEndElement(); // Amt
 
@@ -756,7 +756,7 @@ namespace NaszBankConnectorCITI
                     // Then 8 characters are taken from index 2. For example "PL12 3456 7890 12"
                     // becomes "123456789012", which gives "34567890". An account shorter than 10
                     // characters after trimming throws, and the error goes to the dialog.
-                    xml.WriteValue(Convert.ToString(KH_NrRachunku.Replace(" ", string.Empty).Trim('P', 'L').Substring(2, 8)));
+                    xml.WriteValue(KH_NrRachunku.Replace(" ", string.Empty).Trim('P', 'L').Substring(2, 8));
                     xml.WriteEndElement(); // MmbId
                     xml.WriteEndElement(); // ClrSysMmbId
 
@@ -1043,7 +1043,7 @@ namespace NaszBankConnectorCITI
                     xml.WriteStartElement("Amt", urnCitiPain);
                     xml.WriteStartElement("InstdAmt", urnCitiPain);
                     xml.WriteAttributeString("Ccy", Waluta);
-                    xml.WriteValue(Math.Round(Convert.ToDecimal(Kwota), 2).ToString().Replace(",", "."));
+                    xml.WriteValue(Math.Round(Kwota, 2).ToString().Replace(",", "."));
                     xml.WriteEndElement(); // InstdAmt
                     xml.WriteEndElement(); // Amt
 
@@ -1058,7 +1058,7 @@ namespace NaszBankConnectorCITI
                     xml.WriteStartElement("MmbId", urnCitiPain);
                     // Same derivation as in the foreign file. Leading and trailing 'P' and 'L' are
                     // trimmed, then 8 characters are taken from index 2.
-                    xml.WriteValue(Convert.ToString(KH_NrRachunku.Replace(" ", string.Empty).Trim('P', 'L').Substring(2, 8)));
+                    xml.WriteValue(KH_NrRachunku.Replace(" ", string.Empty).Trim('P', 'L').Substring(2, 8));
                     xml.WriteEndElement(); // MmbId
                     xml.WriteEndElement(); // ClrSysMmbId
 
