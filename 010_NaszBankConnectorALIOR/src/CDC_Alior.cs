@@ -415,9 +415,7 @@ namespace NaszBankConnectorALIOR
                 Doc.CstmrCdtTrfInitn.GrpHdr.InitgPty = new PartyIdentification32();
                 Doc.CstmrCdtTrfInitn.GrpHdr.InitgPty.Nm = ZleceniodawcaNazwa;
                 PersonIdentification5 p1 = new PersonIdentification5();
-                GenericPersonIdentification1[] x4 = new GenericPersonIdentification1[1];
-                GenericPersonIdentification1[] g1 = x4;
-                p1.Othr = g1;
+                p1.Othr = new GenericPersonIdentification1[1];
                 p1.Othr[0] = new GenericPersonIdentification1();
                 Party6Choice p6 = new Party6Choice();
                 Doc.CstmrCdtTrfInitn.GrpHdr.InitgPty.Id = new Party6Choice();
@@ -631,8 +629,7 @@ namespace NaszBankConnectorALIOR
             {
                 DomesticTransferResponse Resp = CALREBEX_Client.DomesticTransfer(req);
 
-                LanteDex.DataStructures.GetPaymentStatusReportResponse ReturnPaymentStatus = ParsePaymentStatusReportResponse((Document)Resp.Item);
-                return ReturnPaymentStatus;
+                return ParsePaymentStatusReportResponse((Document)Resp.Item);
             }
             catch (FaultException ex)
             {
@@ -705,9 +702,7 @@ namespace NaszBankConnectorALIOR
             Doc.CstmrCdtTrfInitn.GrpHdr.InitgPty = new PartyIdentification32();
             Doc.CstmrCdtTrfInitn.GrpHdr.InitgPty.Nm = ZleceniodawcaNazwa;
             PersonIdentification5 p1 = new PersonIdentification5();
-            GenericPersonIdentification1[] x4 = new GenericPersonIdentification1[1];
-            GenericPersonIdentification1[] g1 = x4;
-            p1.Othr = g1;
+            p1.Othr = new GenericPersonIdentification1[1];
             p1.Othr[0] = new GenericPersonIdentification1();
             Party6Choice p6 = new Party6Choice();
             Doc.CstmrCdtTrfInitn.GrpHdr.InitgPty.Id = new Party6Choice();
@@ -1130,9 +1125,7 @@ namespace NaszBankConnectorALIOR
                 System.ServiceModel.Channels.MessageFault messageFault = ex.CreateMessageFault();
 
                 System.Xml.XmlElement d = messageFault.GetDetail<System.Xml.XmlElement>();
-                string ress = d.InnerText;
-
-                if (ress.Contains("No operations"))
+                if (d.InnerText.Contains("No operations"))
                     return null;
 
                 throw new Exception(ParseFaultException(ex));

@@ -133,10 +133,8 @@ namespace NaszBankConnectorBGZ_BNPP
             acct.SchCrit[0].Bal[0].BalTp = new BalanceType3Choice[2];
             acct.SchCrit[0].Bal[0].BalTp[0] = new BalanceType3Choice();
             acct.SchCrit[0].Bal[0].BalTp[1] = new BalanceType3Choice();
-            BalanceType10Code temp1 = BalanceType10Code.AVLB;
-            acct.SchCrit[0].Bal[0].BalTp[0].Item = temp1;
-            BalanceType10Code temp2 = BalanceType10Code.BOOK;
-            acct.SchCrit[0].Bal[0].BalTp[1].Item = temp2;
+            acct.SchCrit[0].Bal[0].BalTp[0].Item = BalanceType10Code.AVLB;
+            acct.SchCrit[0].Bal[0].BalTp[1].Item = BalanceType10Code.BOOK;
 
             try
             {

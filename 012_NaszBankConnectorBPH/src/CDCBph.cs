@@ -120,9 +120,7 @@ namespace NaszBankConnectorBPH
             accountCriteria4.SchCrit[0].AcctId[0].Item = accountIdentification1Choice;
             // Maps between the two enums by member name, not by numeric value. Enum.Parse throws
             // ArgumentException if the name has no counterpart in the service enum.
-            CALREBEXBankConnector.ItemChoiceType ItemChoiceTypeMapped = (CALREBEXBankConnector.ItemChoiceType)Enum.Parse(typeof(CALREBEXBankConnector.ItemChoiceType), ItemChoiceType.ToString());
-
-            accountIdentification1Choice.ItemElementName = ItemChoiceTypeMapped;
+            accountIdentification1Choice.ItemElementName = (CALREBEXBankConnector.ItemChoiceType)Enum.Parse(typeof(CALREBEXBankConnector.ItemChoiceType), ItemChoiceType.ToString());
             accountIdentification1Choice.Item = AccountNo;
             accountCriteria4.SchCrit[0].Bal = new CALREBEXBankConnector.BalanceDetails4[1];
             accountCriteria4.SchCrit[0].Bal[0] = new CALREBEXBankConnector.BalanceDetails4();

@@ -158,8 +158,7 @@ namespace NaszBankConnectorING
 
             try
             {
-                var response1 = CALREBEXClient.GetAccountBalance(ccsHeader, request);
-                response = response1;
+                response = CALREBEXClient.GetAccountBalance(ccsHeader, request);
             }
             catch (FaultException fe)
             {
@@ -866,11 +865,10 @@ namespace NaszBankConnectorING
                 MessageFault mf = fe.CreateMessageFault();
                 System.Xml.XmlElement det = mf.GetDetail<System.Xml.XmlElement>();
 
-                string sTest = det.InnerText;
                 // A fault whose detail text contains "No operations" means no statement exists for
                 // that day and returns null instead of throwing. The detail must be readable as an
                 // XmlElement.
-                if (sTest.Contains("No operations"))
+                if (det.InnerText.Contains("No operations"))
                     return null;
 
                 throw new Exception(ParseFaultException(fe));

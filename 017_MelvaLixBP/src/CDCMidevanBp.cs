@@ -324,9 +324,7 @@ namespace MelvaLixBP
             // number.
             if (zgrupowany)
             {
-                string NrFV = "";
-                NrFV = MySubstring(TXT, 0, 33);
-                INV = NrFV;
+                INV = MySubstring(TXT, 0, 33);
             }
 
             // Both "." and "," in the VAT amount are replaced with the separator, so "23.00" with
@@ -518,8 +516,7 @@ namespace MelvaLixBP
                     log.Log("s5", "", "", cnnNB.ConnectionString, "PKOBP");
                     // All exceptions, including parse errors, end in the catch below and return
                     // null, which is the same result as a day with no statement.
-                    GetStatementResponse r = m.MT940_To_Object(MT940string, cnnNB);
-                    return r;
+                    return m.MT940_To_Object(MT940string, cnnNB);
                 }
             }
             catch (Exception err)

@@ -109,8 +109,7 @@ namespace LanteDex
       {
          using (System.Security.Cryptography.MD5 md5Hash = System.Security.Cryptography.MD5.Create())
          {
-            byte[] hash = md5Hash.ComputeHash(data);
-            return hash;
+            return md5Hash.ComputeHash(data);
          }
       }
 

@@ -247,8 +247,7 @@ namespace WebServices.MidevanBp
 
          try
          {
-            Parameters Response = aClientV10.getConf(context);
-            return Response;
+            return aClientV10.getConf(context);
          }
          finally
          {
@@ -263,8 +262,7 @@ namespace WebServices.MidevanBp
          B2BService_v1_0PortTypeClient aClientV10 = PrepareClient();
          try
          {
-            OrderGroupTaskResult Response = aClientV10.checkPaymentSendResult(context, id, orderGroupID);
-            return Response;
+            return aClientV10.checkPaymentSendResult(context, id, orderGroupID);
          }
          finally
          {

@@ -133,9 +133,7 @@ namespace NaszBankConnectorCITI
             XmlElement signature = (XmlElement)doc.GetElementsByTagName("Signature")[0];
             var signedXml = new SignedXml(doc);
             signedXml.LoadXml(signature);
-            bool result = signedXml.CheckSignature(SIGN_VERIFY_CERT, false);
-
-            return result;
+            return signedXml.CheckSignature(SIGN_VERIFY_CERT, false);
         }
 
         public static string RemoveSpecialCharacters(this string str)
@@ -199,8 +197,7 @@ namespace NaszBankConnectorCITI
 				XmlElement signature = (XmlElement)xmldoc.GetElementsByTagName("Signature")[0];
                 var signedXml = new SignedXml(xmldoc);
                 signedXml.LoadXml(signature);
-                bool result = signedXml.CheckSignature(tdx, true);
-                return result;
+                return signedXml.CheckSignature(tdx, true);
             }
             catch (Exception ex)
             {

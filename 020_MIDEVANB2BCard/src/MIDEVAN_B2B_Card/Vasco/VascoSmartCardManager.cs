@@ -86,15 +86,13 @@ namespace MIDEVAN_B2B_Card.Vasco
         private bool IsTokenLabelVasco(String tokenLabel)
         {
             if (tokenLabel == null) return false;
-            bool result = tokenLabel.Trim().ToLower().Equals(this.midevanTokenLabel);
-            return result;
+            return tokenLabel.Trim().ToLower().Equals(this.midevanTokenLabel);
         }
 
         private bool IsManufacturerIdVasco(String manId)
         {
             if (manId == null) return false;
-            bool result = manId.ToLower().Contains("vasco");
-            return result;
+            return manId.ToLower().Contains("vasco");
         }
 
         public void Dispose()

@@ -32,8 +32,7 @@ namespace MIDEVAN_B2B_Card.Vasco
 
         public VascoSmartCardStore GetStore()
         {
-            VascoSmartCardStore store = new VascoSmartCardStore(vscManager, this);
-            return store;
+            return new VascoSmartCardStore(vscManager, this);
         }
     }
 }

@@ -57,8 +57,7 @@ namespace MIDEVAN_B2B_Card.Vasco
             // v1.5 padding, so msg must be the raw data, not a digest.
             Mechanism mechanism = session.Factories.MechanismFactory.Create(CKM.CKM_SHA256_RSA_PKCS);
             ObjectHandle privateKey = FindCorrespondingPrivateKey(certificate);
-            byte[] signedData = session.Sign(mechanism, privateKey, msg);
-            return signedData;
+            return session.Sign(mechanism, privateKey, msg);
         }
 
         private ObjectHandle FindCorrespondingPrivateKey(VascoSmartCardCertificate certificate)
