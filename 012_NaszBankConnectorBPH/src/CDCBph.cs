@@ -253,7 +253,7 @@ namespace NaszBankConnectorBPH
                         DataStructures.getAccountReportResponsePos record = new DataStructures.getAccountReportResponsePos();
                         record.Currency = entry.Amt.Ccy;
                         record.Amount = entry.Amt.Value;
-                        record.Status = entry.Sts.ToString(); ;
+                        record.Status = entry.Sts.ToString();
                         record.BookingDate = entry.BookgDt.Item;
                         record.OperationDate = entry.ValDt.Item;
                         record.BankOperationCode = entry.BkTxCd.Domn.Cd;
@@ -330,7 +330,7 @@ namespace NaszBankConnectorBPH
             request.Document.GetPayStsRpt.OrgnlGrpInfAndSts = new CALREBEXBankConnector.OriginalGrpInfoAndStatus();
             request.Document.GetPayStsRpt.OrgnlGrpInfAndSts.OrgnlMsgId = OrgMessageId;
 
-            request.Document.GetPayStsRpt.GrpHdr = new CALREBEXBankConnector.GrpHeader(); ;
+            request.Document.GetPayStsRpt.GrpHdr = new CALREBEXBankConnector.GrpHeader();
             request.Document.GetPayStsRpt.GrpHdr.MsgId = new CALREBEXBankConnector.MessageId();
             request.Document.GetPayStsRpt.GrpHdr.MsgId.Id = Guid.NewGuid().ToString();
             request.Document.GetPayStsRpt.GrpHdr.CreDtTm = System.DateTime.Now;

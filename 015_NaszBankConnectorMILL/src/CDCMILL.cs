@@ -378,7 +378,7 @@ namespace NaszBankConnectorMILL
             request.GrpHdr = new Payments.GrpHeader1();
             request.GrpHdr.MsgId = new Payments.MessageId1();
             // A GUID with its hyphens removed is 32 hex characters.
-            request.GrpHdr.MsgId.Id = System.Guid.NewGuid().ToString().Replace("-", ""); ;
+            request.GrpHdr.MsgId.Id = System.Guid.NewGuid().ToString().Replace("-", "");
             request.OrgnlGrpInfAndSts = new Payments.OriginalGrpInfoAndStatus1();
             request.OrgnlGrpInfAndSts.OrgnlMsgId = OrgMessageId;
 
@@ -436,7 +436,7 @@ namespace NaszBankConnectorMILL
                 #region Payments.CustomerCreditTransferInitiationV03 request = new CustomerCreditTransferInitiationV03();
                 request = new Payments.CustomerCreditTransferInitiationV03();
                 request.GrpHdr = new Payments.GroupHeader32();
-                request.GrpHdr.MsgId = System.Guid.NewGuid().ToString().Replace("-", ""); ;
+                request.GrpHdr.MsgId = System.Guid.NewGuid().ToString().Replace("-", "");
                 request.GrpHdr.CreDtTm = System.DateTime.Now;
                 request.GrpHdr.NbOfTxs = "1";
 
@@ -636,7 +636,7 @@ namespace NaszBankConnectorMILL
                 Payments.CustomerCreditTransferInitiationV03 request = new Payments.CustomerCreditTransferInitiationV03();
                 request = new Payments.CustomerCreditTransferInitiationV03();
                 request.GrpHdr = new Payments.GroupHeader32();
-                request.GrpHdr.MsgId = System.Guid.NewGuid().ToString().Replace("-", ""); ;
+                request.GrpHdr.MsgId = System.Guid.NewGuid().ToString().Replace("-", "");
                 request.GrpHdr.CreDtTm = System.DateTime.Now;
                 request.GrpHdr.NbOfTxs = "1";
 
