@@ -21,7 +21,7 @@ namespace TalveTec
 			public bool WyslijDanePLN(ref SqlConnection cnn, int iIdSystemu, int IdPaczki)
 			{
 				Kursorek2 kursorek = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
-				bool flag = true;
+				bool wyslano = true;
 				SqlDataAdapter sqlDataAdapter = new SqlDataAdapter();
 				// The query is built from the field lIdPaczki, not from the IdPaczki parameter.
 				// The parameter is used only for the resend reset below.
@@ -29,44 +29,44 @@ namespace TalveTec
 				sqlDataAdapter.SelectCommand.Connection = cnn;
 				DataSet dataSet = new DataSet();
 				sqlDataAdapter.Fill(dataSet);
-				string text = "";
-				string text2 = "";
-				string text3 = "";
+				string adresSerwera = "";
+				string plikKlucza = "";
+				string haslo = "";
 				string firma = "";
-				string text4 = "";
-				string text5 = "";
-				string text6 = "";
-				text6 = "";
-				string text7 = "";
+				string idInstytucjiFinansowej = "";
+				string idPartnera = "";
+				string hasloPartnera = "";
+				hasloPartnera = "";
+				string idKonta = "";
 				GetPaymentStatusReportResponse getPaymentStatusReportResponse = new GetPaymentStatusReportResponse();
 				foreach (DataRow dataRow in dataSet.Tables[0].Rows)
 				{
-					text = Convert.ToString(dataRow["AdresSerweraOnline"]);
-					text2 = Convert.ToString(dataRow["PlikKluczaOnline"]);
-					text3 = Convert.ToString(dataRow["HasloOnline"]);
+					adresSerwera = Convert.ToString(dataRow["AdresSerweraOnline"]);
+					plikKlucza = Convert.ToString(dataRow["PlikKluczaOnline"]);
+					haslo = Convert.ToString(dataRow["HasloOnline"]);
 					firma = Convert.ToString(dataRow["KontoFirma"]);
 					// Passwords are stored encrypted and are decrypted here. If the query returns
 					// several rows, the values from the last row win.
-					text3 = KodowanieRSA.RSADecrypt(text3);
-					text4 = Convert.ToString(dataRow["IdInstytucjiFinansowej"]);
-					text5 = Convert.ToString(dataRow["IdPartnera"]);
-					text6 = Convert.ToString(dataRow["HasloPartnera"]);
-					text6 = KodowanieRSA.RSADecrypt(text6);
-					text7 = Convert.ToString(dataRow["idKonta"]);
+					haslo = KodowanieRSA.RSADecrypt(haslo);
+					idInstytucjiFinansowej = Convert.ToString(dataRow["IdInstytucjiFinansowej"]);
+					idPartnera = Convert.ToString(dataRow["IdPartnera"]);
+					hasloPartnera = Convert.ToString(dataRow["HasloPartnera"]);
+					hasloPartnera = KodowanieRSA.RSADecrypt(hasloPartnera);
+					idKonta = Convert.ToString(dataRow["idKonta"]);
 				}
 				log.Log("1");
 				SqlCommand sqlCommand = new SqlCommand("", cnn);
 				frm_ProgressBar frm_ProgressBar = new frm_ProgressBar("Trwa przetwarzanie...");
 				frm_ProgressBar.Show();
 				frm_ProgressBar.Refresh();
-				int num = 0;
+				int nrPrzelewu = 0;
 				log.Log("Ilość przelewów:" + dataSet.Tables[0].Rows.Count);
 				foreach (DataRow dataRow2 in dataSet.Tables[0].Rows)
 				{
-					num++;
+					nrPrzelewu++;
 					frm_ProgressBar.UstalMax(dataSet.Tables[0].Rows.Count);
-					frm_ProgressBar.UstawPostep(num);
-					frm_ProgressBar.UstawText1("Przelew " + num + " z " + dataSet.Tables[0].Rows.Count);
+					frm_ProgressBar.UstawPostep(nrPrzelewu);
+					frm_ProgressBar.UstawText1("Przelew " + nrPrzelewu + " z " + dataSet.Tables[0].Rows.Count);
 					// Only items whose stored reference is "0", "-1" or empty are sent.
 					// Convert.ToString turns DBNull into an empty string, so a NULL reference also
 					// counts as unsent. Any other value is a bank reference from an earlier send.
@@ -74,15 +74,15 @@ namespace TalveTec
 					{
 						try
 						{
-							CDCInterface id = WelvaNex.GetOnLineBankingObjectByIdKonta(Convert.ToInt32(text7));
+							CDCInterface bank = WelvaNex.GetOnLineBankingObjectByIdKonta(Convert.ToInt32(idKonta));
 							Random random = new Random();
 							log.Log("2");
 							// A due date in the past is replaced by the current time, so the bank
 							// never receives an execution date earlier than now.
 							DateTime dateTime = ((!(Convert.ToDateTime(dataRow2["Termin"]) < DateTime.Now)) ? Convert.ToDateTime(dataRow2["Termin"]) : DateTime.Now);
-							string text8 = "Customer" + Convert.ToString(random.Next(100000, 999999));
-							string text9 = Convert.ToString(random.Next(100000, 999999));
-							string text10 = Convert.ToString(dataRow2["Firma1"]) + Convert.ToString(dataRow2["Firma2"]);
+							string idZlecenia = "Customer" + Convert.ToString(random.Next(100000, 999999));
+							string inicjatorId = Convert.ToString(random.Next(100000, 999999));
+							string firmaNazwa = Convert.ToString(dataRow2["Firma1"]) + Convert.ToString(dataRow2["Firma2"]);
 							string[] creditorAddress = new string[2]
 							{
 								Convert.ToString(dataRow2["Firma3"] + " "),
@@ -102,7 +102,7 @@ namespace TalveTec
 								.Substring(2, 8);
 							// The marker is built only when the "xxx" column is exactly "0". Every
 							// other value gives an empty reference.
-							string text11 = ((!(dataRow2["xxx"].ToString() == "0")) ? "" : Convert.ToString("xxx" + dataRow2["Id"] + "xxx"));
+							string referencja = ((!(dataRow2["xxx"].ToString() == "0")) ? "" : Convert.ToString("xxx" + dataRow2["Id"] + "xxx"));
 							// The comma is replaced with a dot and the value is read with the
 							// invariant culture, whatever the current culture. Example: "1234,5"
 							// becomes "1234.5", which parses to 1234.50 after rounding to 2 places.
@@ -117,12 +117,12 @@ namespace TalveTec
 								Convert.ToString(dataRow2["Kontrahent4"])
 							};
 							string accountNoDebitor = Convert.ToString(dataRow2["KontoKontrahent"]).Trim('P', 'L').Replace(" ", string.Empty);
-							// The description is cut to 140 characters. The text11 marker is
+							// The description is cut to 140 characters. The reference marker is
 							// appended last, so with long details it is the first thing to be cut
 							// off.
-							string desc = MySubstring(Convert.ToString(dataRow2["Szczegol1"]) + " " + Convert.ToString(dataRow2["Szczegol2"]) + " " + Convert.ToString(dataRow2["Szczegol3"]) + " " + Convert.ToString(dataRow2["Szczegol4"]) + text11, 0, 140);
+							string desc = MySubstring(Convert.ToString(dataRow2["Szczegol1"]) + " " + Convert.ToString(dataRow2["Szczegol2"]) + " " + Convert.ToString(dataRow2["Szczegol3"]) + " " + Convert.ToString(dataRow2["Szczegol4"]) + referencja, 0, 140);
 							log.Log("3");
-							bool flag2 = dataRow2["CzySP"]?.ToString() == "True";
+							bool czySP = dataRow2["CzySP"]?.ToString() == "True";
 							if (string.IsNullOrEmpty(dataRow2["VAT"].ToString()))
                             {
 								dataRow2["VAT"] = "0";
@@ -138,21 +138,21 @@ namespace TalveTec
 							// The contractor's SWIFT code read above is always replaced with an
 							// empty value before sending.
 							beneficiaryBankSwiftCode = "";
-							log.Log("Typ=" + PaymentMethod3Code.TRF + "\nTermin=" + dateTime + "\ninicjatorZlecenia=" + text8 + "\ninicjatorZleceniaID=" + text9 + "\nZleceniodawcaNazwa=" + text10 + "\nKraj_Firma= " + krajBankuFirma + "\nZleceniodawcaAdres=" + ((creditorAddress == null) ? ((object)null) : creditorAddress.ToString()) + "\nZleceniodawcaRachunek=" + creditorAccountNo + "\nSwiftFirma=" + swift + "\nZleceniodawcaClearingID_2_8=" + creditorClearingIdFrom2To8 + "\ninf dodatkowa=   notprovided\nrefer=" + text11 + "\nkwota=" + sum + "\nSwift_KH=" + beneficiaryBankSwiftCode + "\nClearingID_KH_2_8=" + beneficiaryClientIdFrom2To8 + "\nNazwa_KH=" + debtorName + "\nKraj_KH_BANKU=" + krajBankuKontrahent + "\nAdres_KH=" + ((debtorAddress == null) ? ((object)null) : debtorAddress.ToString()) + "\nKraj_KH=" + krajBankuKontrahent + "\nKonto_KH=" + accountNoDebitor + "\nTytul=" + desc + "\nsWaluta=" + sWaluta + "\nCzySp=" + flag2 + "\nVAT=" + akt + "\nNIP=" + nip + "\nNrFaktury=" + nrFaktury);
+							log.Log("Typ=" + PaymentMethod3Code.TRF + "\nTermin=" + dateTime + "\ninicjatorZlecenia=" + idZlecenia + "\ninicjatorZleceniaID=" + inicjatorId + "\nZleceniodawcaNazwa=" + firmaNazwa + "\nKraj_Firma= " + krajBankuFirma + "\nZleceniodawcaAdres=" + ((creditorAddress == null) ? ((object)null) : creditorAddress.ToString()) + "\nZleceniodawcaRachunek=" + creditorAccountNo + "\nSwiftFirma=" + swift + "\nZleceniodawcaClearingID_2_8=" + creditorClearingIdFrom2To8 + "\ninf dodatkowa=   notprovided\nrefer=" + referencja + "\nkwota=" + sum + "\nSwift_KH=" + beneficiaryBankSwiftCode + "\nClearingID_KH_2_8=" + beneficiaryClientIdFrom2To8 + "\nNazwa_KH=" + debtorName + "\nKraj_KH_BANKU=" + krajBankuKontrahent + "\nAdres_KH=" + ((debtorAddress == null) ? ((object)null) : debtorAddress.ToString()) + "\nKraj_KH=" + krajBankuKontrahent + "\nKonto_KH=" + accountNoDebitor + "\nTytul=" + desc + "\nsWaluta=" + sWaluta + "\nCzySp=" + czySP + "\nVAT=" + akt + "\nNIP=" + nip + "\nNrFaktury=" + nrFaktury);
 
 							log.Log("3,5");
-							log.Log(id?.ToString());
+							log.Log(bank?.ToString());
 
-							getPaymentStatusReportResponse = id.DomesticTransfer(PaymentMethod3Code.TRF, dateTime, text8, text9, text10, "PL", creditorAddress, creditorAccountNo, swift, creditorClearingIdFrom2To8, "notprovided", text11, sum, beneficiaryBankSwiftCode, beneficiaryClientIdFrom2To8, debtorName, "PL", debtorAddress, "PL", accountNoDebitor, desc, sWaluta, flag2, akt, nip, nrFaktury, false);
+							getPaymentStatusReportResponse = bank.DomesticTransfer(PaymentMethod3Code.TRF, dateTime, idZlecenia, inicjatorId, firmaNazwa, "PL", creditorAddress, creditorAccountNo, swift, creditorClearingIdFrom2To8, "notprovided", referencja, sum, beneficiaryBankSwiftCode, beneficiaryClientIdFrom2To8, debtorName, "PL", debtorAddress, "PL", accountNoDebitor, desc, sWaluta, czySP, akt, nip, nrFaktury, false);
 							log.Log("4");
-							String zapytanie = getPaymentStatusReportResponse?.PrtryRef?.ToString() ?? "";
+							String referencjaBanku = getPaymentStatusReportResponse?.PrtryRef?.ToString() ?? "";
 							log.Log("update tbl_Pozycje set IdReferencjiOnline");
 							sqlCommand.Parameters.Clear();
 							sqlCommand.CommandText = "update tbl_Pozycje set IdReferencjiOnline = @IdReferencji where Id = @Id";
 							// Only the digits of the bank's reference are stored, and the result
 							// may be empty if the reference has none. An empty value still counts
 							// as unsent on the next run.
-							sqlCommand.Parameters.AddWithValue("@IdReferencji", Regex.Replace(zapytanie, "[^0-9]", ""));
+							sqlCommand.Parameters.AddWithValue("@IdReferencji", Regex.Replace(referencjaBanku, "[^0-9]", ""));
 							sqlCommand.Parameters.AddWithValue("@Id", Convert.ToString(dataRow2["Id"]));
 							sqlCommand.ExecuteNonQuery();
 							log.Log("update tbl_Pozycje set IdWeryfikacjiPrzelewu ");
@@ -164,7 +164,7 @@ namespace TalveTec
 						}
 						catch (Exception ex)
 						{
-							flag = false;
+							wyslano = false;
 							log.Log("Bląd przy zapisie paczki" + ex.Message + "\n W linii" + new System.Diagnostics.StackTrace(ex, fNeedFileInfo: true).GetFrame(0).GetFileLineNumber());
 							MessageBox.Show(ex.ToString());
 							sqlCommand.Parameters.Clear();
@@ -245,7 +245,7 @@ namespace TalveTec
 				// getPaymentStatusReportResponse holds only the response to the last successful
 				// DomesticTransfer call. If nothing was sent, it is the empty instance created
 				// above, so BLEDY must not be null on a fresh instance.
-				if (flag && getPaymentStatusReportResponse.BLEDY.Count == 0)
+				if (wyslano && getPaymentStatusReportResponse.BLEDY.Count == 0)
 				{
 					MessageBox.Show("Paczka wysłana poprawnie", "Wysyłanie zakończone...", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
 				}
@@ -258,13 +258,13 @@ namespace TalveTec
 					{
 						MessageBox.Show("Błąd: " + str);
 					}
-					flag = false;
+					wyslano = false;
 				}
 				if (!string.IsNullOrEmpty(getPaymentStatusReportResponse?.Description))
 				{
 					MessageBox.Show("Status:" + getPaymentStatusReportResponse?.Description);
 				}
-				return flag;
+				return wyslano;
 			}
 		}
 	}
