@@ -239,7 +239,7 @@ namespace TalveTec
 
         private void Cmd_WczytajWyciag_Click(object sender, EventArgs e)
         {
-            DodajLog("Rozpoczęcie wczytywania wyciągów", 2);
+            DodajLog("Rozpoczęcie wczytywania wyciągów", (int)WelvaNex.enum_obrazki_WB_LOG.Info);
             this.Blokada_i_Zapis_Do_INI();
             if (!bBlokadaUzyskana) return;
 
@@ -360,7 +360,7 @@ namespace TalveTec
                 // whole batch.
                 Cmd.CommandTimeout = 2000;
                 wynik = Cmd.ExecuteScalar();
-                this.DodajLog("Wywołanie procedury użytkownika", 3);
+                this.DodajLog("Wywołanie procedury użytkownika", (int)WelvaNex.enum_obrazki_WB_LOG.DataBase);
                 if (wynik == null)
                 {
                     wynik = "^Wystąpił błąd - procedura użytkownika nie zwróciła żadnej wartości";
@@ -378,12 +378,12 @@ namespace TalveTec
                     {
                         foreach (string l in lista)
                         {
-                            DodajLog(l, 3);
+                            DodajLog(l, (int)WelvaNex.enum_obrazki_WB_LOG.DataBase);
                         }
                     }
                     else
                     {
-                        DodajLog(wynik != null?wynik.ToString():"", 3);
+                        DodajLog(wynik != null?wynik.ToString():"", (int)WelvaNex.enum_obrazki_WB_LOG.DataBase);
                     }
                         
                     log.Log("sp3", "", "", "WywolanieProceduryUzytkownika", 331);
@@ -539,7 +539,7 @@ namespace TalveTec
                     if (Ile > 0)
                     {
 
-                        this.DodajLog("Znaleziono nowe konta.", 2);
+                        this.DodajLog("Znaleziono nowe konta.", (int)WelvaNex.enum_obrazki_WB_LOG.Info);
                     }
                     // The loop keeps asking until every account is mapped or the user answers No.
                     // Answering No deletes all unmapped rows from tbl_Wyciagi, including rows
@@ -551,7 +551,7 @@ namespace TalveTec
                             pkom.CommandText = "DELETE FROM TBL_WYCIAGI WHERE IDMAPOWANIAKONTA = 0";
                             pkom.ExecuteNonQuery();
                             Ile = 0;
-                            this.DodajLog("Nie wszystkie nowe konta zostały dodane!", 1);
+                            this.DodajLog("Nie wszystkie nowe konta zostały dodane!", (int)WelvaNex.enum_obrazki_WB_LOG.Uwaga);
                         }
                         else
                         {
@@ -578,7 +578,7 @@ namespace TalveTec
             }
             catch (Exception ex)
             {
-                this.DodajLog("Podczas sprawdzania pozycji wyciągów wystąpił błąd: " + ex.Message, 0);
+                this.DodajLog("Podczas sprawdzania pozycji wyciągów wystąpił błąd: " + ex.Message, (int)WelvaNex.enum_obrazki_WB_LOG.Stop);
             }
             finally
             {
@@ -625,13 +625,13 @@ namespace TalveTec
                     {
                         k.ZerujKursor(this);
                         MessageBox.Show("Brak zdefiniowanych szablonów ksiegowania wyciągów - operacja nie może być kontynuowana!", "Wczytywanie wyciągów...", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
-                        this.DodajLog("Brak zdefinowanych szablonów księgowania wyciągów.", 0);
+                        this.DodajLog("Brak zdefinowanych szablonów księgowania wyciągów.", (int)WelvaNex.enum_obrazki_WB_LOG.Stop);
                         return 0;
                     }
                 }
                 catch
                 {
-                    this.DodajLog("Błąd połączenia z bazą danych!", 0);
+                    this.DodajLog("Błąd połączenia z bazą danych!", (int)WelvaNex.enum_obrazki_WB_LOG.Stop);
                     MessageBox.Show("Błąd połączenia z bazą danych!", "Wczytywanie wyciągów...", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                     i = 0;
                     k.ZerujKursor(this);
@@ -673,7 +673,7 @@ namespace TalveTec
                             string SysFW = (string)datagridrow[0]["Skrot"];
                             int StatusSystemu = (int)datagridrow[0]["Status"];
 
-                            this.DodajLog("System bankowy: " + SysFW, 2);
+                            this.DodajLog("System bankowy: " + SysFW, (int)WelvaNex.enum_obrazki_WB_LOG.Info);
                             // For FU the import code is taken from the system's FWyciagi column,
                             // so that code decides which branch below runs.
                             if (SysFW == "FU")
@@ -769,9 +769,9 @@ namespace TalveTec
                                         // released on this path.
                                         if (RetVal.Length > 0 && RetVal.Substring(0, 1) == "^")
                                         {
-                                            this.DodajLog("Wczytywanie wyciagów zostanie przerwane, procedura użytkownika zwróciła komunikat: ", 0);
+                                            this.DodajLog("Wczytywanie wyciagów zostanie przerwane, procedura użytkownika zwróciła komunikat: ", (int)WelvaNex.enum_obrazki_WB_LOG.Stop);
                                             RetVal.Remove(0);
-                                            this.DodajLog(RetVal, 0);
+                                            this.DodajLog(RetVal, (int)WelvaNex.enum_obrazki_WB_LOG.Stop);
 
                                             UsunProgresBar();
                                             return 0;
@@ -837,7 +837,7 @@ namespace TalveTec
                                 }
                                 catch
                                 {
-                                    this.DodajLog("Błąd konfiguracji opisu pozycji 1!", 1);
+                                    this.DodajLog("Błąd konfiguracji opisu pozycji 1!", (int)WelvaNex.enum_obrazki_WB_LOG.Uwaga);
                                 }
                                 finally
                                 {
@@ -867,7 +867,7 @@ namespace TalveTec
                                 else
                                 {
                                     FileNames = "";
-                                    this.DodajLog("Plik nie został wybrany", 1);
+                                    this.DodajLog("Plik nie został wybrany", (int)WelvaNex.enum_obrazki_WB_LOG.Uwaga);
                                 }
                             }
 
@@ -882,14 +882,14 @@ namespace TalveTec
 
                                     foreach (string fn in OpenFileDialog.FileNames)
                                     {
-                                        this.DodajLog("Plik:  " + fn, 2);
+                                        this.DodajLog("Plik:  " + fn, (int)WelvaNex.enum_obrazki_WB_LOG.Info);
 
                                         // The existence check uses FileNames, which holds the path
                                         // of the first selected file, while the import itself uses
                                         // fn.
                                         if (FileOperator.CzySciezkaIstnieje(FileNames))
                                         {
-                                            this.DodajLog("Weryfikacja istnienia pliku na dysku zakończona prawidłowo", 2);
+                                            this.DodajLog("Weryfikacja istnienia pliku na dysku zakończona prawidłowo", (int)WelvaNex.enum_obrazki_WB_LOG.Info);
                                             k.UstawKursor(Kursorek2.E_Kursorki.IDC_WAIT, this);
 
                                             this.Refresh();
@@ -945,7 +945,7 @@ namespace TalveTec
                                             }
                                             catch
                                             {
-                                                this.DodajLog("Błąd konfiguracji opisu pozycji 2!", 1);
+                                                this.DodajLog("Błąd konfiguracji opisu pozycji 2!", (int)WelvaNex.enum_obrazki_WB_LOG.Uwaga);
                                             }
                                             finally
                                             {
@@ -963,11 +963,11 @@ namespace TalveTec
                                                 if (!FileOperator.UsunPlik(fn))
                                                 {
                                                     MessageBox.Show("Usunięcie pliku " + fn + " nie powiodło się", "Wczytywanie wyciągów...", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                                    this.DodajLog("Usuwanie pliku " + fn + " nie powiodło się!", 1);
+                                                    this.DodajLog("Usuwanie pliku " + fn + " nie powiodło się!", (int)WelvaNex.enum_obrazki_WB_LOG.Uwaga);
                                                 }
                                                 else
                                                 {
-                                                    this.DodajLog("Usunięto plik " + fn, 2);
+                                                    this.DodajLog("Usunięto plik " + fn, (int)WelvaNex.enum_obrazki_WB_LOG.Info);
                                                 }
                                             }
 
@@ -975,7 +975,7 @@ namespace TalveTec
                                         }
                                         else
                                         {
-                                            this.DodajLog("Plik nie został odnaleziony na dysku!", 1);
+                                            this.DodajLog("Plik nie został odnaleziony na dysku!", (int)WelvaNex.enum_obrazki_WB_LOG.Uwaga);
                                         }
 
                                         // The steps below run once per file, inside the file loop,
@@ -997,9 +997,9 @@ namespace TalveTec
                                         {
                                             if (RetVal.Substring(0, 1) == "^")
                                             {
-                                                this.DodajLog("Wczytywanie wyciagów zostanie przerwane, procedura użytkownika zwróciła komunikat: ", 0);
+                                                this.DodajLog("Wczytywanie wyciagów zostanie przerwane, procedura użytkownika zwróciła komunikat: ", (int)WelvaNex.enum_obrazki_WB_LOG.Stop);
                                                 RetVal.Remove(0);
-                                                this.DodajLog(RetVal, 0);
+                                                this.DodajLog(RetVal, (int)WelvaNex.enum_obrazki_WB_LOG.Stop);
 
                                                 UsunProgresBar();
                                                 return 0;
