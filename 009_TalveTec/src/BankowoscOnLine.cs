@@ -85,7 +85,7 @@ namespace TalveTec
 							string firmaNazwa = Convert.ToString(dataRow2["Firma1"]) + Convert.ToString(dataRow2["Firma2"]);
 							string[] creditorAddress = new string[2]
 							{
-								Convert.ToString(dataRow2["Firma3"] + " "),
+								dataRow2["Firma3"] + " ",
 								Convert.ToString(dataRow2["Firma4"])
 							};
 							// Trim('P','L') strips any run of leading or trailing P and L
@@ -102,7 +102,7 @@ namespace TalveTec
 								.Substring(2, 8);
 							// The marker is built only when the "xxx" column is exactly "0". Every
 							// other value gives an empty reference.
-							string referencja = ((!(dataRow2["xxx"].ToString() == "0")) ? "" : Convert.ToString("xxx" + dataRow2["Id"] + "xxx"));
+							string referencja = ((!(dataRow2["xxx"].ToString() == "0")) ? "" : "xxx" + dataRow2["Id"] + "xxx");
 							// The comma is replaced with a dot and the value is read with the
 							// invariant culture, whatever the current culture. Example: "1234,5"
 							// becomes "1234.5", which parses to 1234.50 after rounding to 2 places.
@@ -138,7 +138,7 @@ namespace TalveTec
 							// The contractor's SWIFT code read above is always replaced with an
 							// empty value before sending.
 							beneficiaryBankSwiftCode = "";
-							log.Log("Typ=" + PaymentMethod3Code.TRF + "\nTermin=" + dateTime + "\ninicjatorZlecenia=" + idZlecenia + "\ninicjatorZleceniaID=" + inicjatorId + "\nZleceniodawcaNazwa=" + firmaNazwa + "\nKraj_Firma= " + krajBankuFirma + "\nZleceniodawcaAdres=" + ((creditorAddress == null) ? ((object)null) : creditorAddress.ToString()) + "\nZleceniodawcaRachunek=" + creditorAccountNo + "\nSwiftFirma=" + swift + "\nZleceniodawcaClearingID_2_8=" + creditorClearingIdFrom2To8 + "\ninf dodatkowa=   notprovided\nrefer=" + referencja + "\nkwota=" + sum + "\nSwift_KH=" + beneficiaryBankSwiftCode + "\nClearingID_KH_2_8=" + beneficiaryClientIdFrom2To8 + "\nNazwa_KH=" + debtorName + "\nKraj_KH_BANKU=" + krajBankuKontrahent + "\nAdres_KH=" + ((debtorAddress == null) ? ((object)null) : debtorAddress.ToString()) + "\nKraj_KH=" + krajBankuKontrahent + "\nKonto_KH=" + accountNoDebitor + "\nTytul=" + desc + "\nsWaluta=" + sWaluta + "\nCzySp=" + czySP + "\nVAT=" + akt + "\nNIP=" + nip + "\nNrFaktury=" + nrFaktury);
+							log.Log("Typ=" + PaymentMethod3Code.TRF + "\nTermin=" + dateTime + "\ninicjatorZlecenia=" + idZlecenia + "\ninicjatorZleceniaID=" + inicjatorId + "\nZleceniodawcaNazwa=" + firmaNazwa + "\nKraj_Firma= " + krajBankuFirma + "\nZleceniodawcaAdres=" + ((creditorAddress == null) ? null : creditorAddress.ToString()) + "\nZleceniodawcaRachunek=" + creditorAccountNo + "\nSwiftFirma=" + swift + "\nZleceniodawcaClearingID_2_8=" + creditorClearingIdFrom2To8 + "\ninf dodatkowa=   notprovided\nrefer=" + referencja + "\nkwota=" + sum + "\nSwift_KH=" + beneficiaryBankSwiftCode + "\nClearingID_KH_2_8=" + beneficiaryClientIdFrom2To8 + "\nNazwa_KH=" + debtorName + "\nKraj_KH_BANKU=" + krajBankuKontrahent + "\nAdres_KH=" + ((debtorAddress == null) ? null : debtorAddress.ToString()) + "\nKraj_KH=" + krajBankuKontrahent + "\nKonto_KH=" + accountNoDebitor + "\nTytul=" + desc + "\nsWaluta=" + sWaluta + "\nCzySp=" + czySP + "\nVAT=" + akt + "\nNIP=" + nip + "\nNrFaktury=" + nrFaktury);
 
 							log.Log("3,5");
 							log.Log(bank?.ToString());

@@ -83,8 +83,8 @@ namespace TalveTec
 
                     ss = drTest[0]["WarunekPolaryzacji"].ToString();
                     separatorAktualny = Convert.ToInt16(drTest[0]["KolumnaPolaryzacji"]);
-                    iLiniaStart = Convert.ToInt16(drTest[0]["LiniaStart"]==System.DBNull.Value ? (object)0 : (object)drTest[0]["LiniaStart"]);
-                    iLiniaStart = Convert.ToInt16(drTest[0]["LiniaStart"] == System.DBNull.Value ? (object)0 : (object)drTest[0]["LiniaStart"]);
+                    iLiniaStart = Convert.ToInt16(drTest[0]["LiniaStart"]==System.DBNull.Value ? (object)0 : drTest[0]["LiniaStart"]);
+                    iLiniaStart = Convert.ToInt16(drTest[0]["LiniaStart"] == System.DBNull.Value ? (object)0 : drTest[0]["LiniaStart"]);
 
                     bool cssv = Convert.ToInt16(drTest[0]["CzyStalaSzerokosc"]) == 1;
 

@@ -237,7 +237,7 @@ namespace TalveTec
                         treci++;
                     int b = treci += 5;
                     string kryt = text.Substring(a, b - a);
-                    string lp = (string)"";
+                    string lp = "";
                     int i = 0;
                     int l = 0;
                     if (DS.Tables["Transakcje"] != null)

@@ -185,7 +185,7 @@ namespace TalveTec
                 // The delegate is invoked with exactly three arguments in this order: phrase
                 // (string), column (string), exact flag (bool); its target method must match that
                 // signature.
-                object[] p = { (string)txt_Fraza.Text, sColumn, chk_exact.Checked };
+                object[] p = { txt_Fraza.Text, sColumn, chk_exact.Checked };
 
                 System.Delegate f = (System.Delegate)ooo;
                 // Invoking through Method.Invoke with Target calls the handler by reflection, so
