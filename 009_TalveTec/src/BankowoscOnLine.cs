@@ -36,7 +36,6 @@ namespace TalveTec
 				string idInstytucjiFinansowej = "";
 				string idPartnera = "";
 				string hasloPartnera = "";
-				hasloPartnera = "";
 				string idKonta = "";
 				GetPaymentStatusReportResponse getPaymentStatusReportResponse = new GetPaymentStatusReportResponse();
 				foreach (DataRow dataRow in dataSet.Tables[0].Rows)
@@ -230,8 +229,7 @@ namespace TalveTec
 						else
 						{
 							frm_ProgressBar.Close();
-							bool result = false;
-							return result;
+							return false;
 						}
 					}
 				}

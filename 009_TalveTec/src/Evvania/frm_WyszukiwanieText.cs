@@ -29,7 +29,6 @@ namespace Evvania
         public frm_WyszukiwanieText(Delegate del, string scolumn)
         {
             InitializeComponent();
-            Delegate a = (Delegate)del;
             this.ooo = del;            
             this.sColumn = scolumn;            
             this.txt_Fraza.Select();
