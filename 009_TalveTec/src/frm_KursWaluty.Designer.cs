@@ -208,7 +208,7 @@ namespace TalveTec
 
             InitializeComponent();
             WelvaNex.ZapiszUchwytOkna(WelvaNex.E_Okna.KursyWalut, this);
-            ooo = param[0];
+            wywolanieZwrotne = param[0];
             ((frm_MainWindow)WelvaNex.DajOkno(WelvaNex.E_Okna.PanelSterownia)).UstawPanelStatusu = "Pobieranie listy walut";
             ZaczytajDane();
             labelInfo.Text = StatusInfo;
@@ -413,9 +413,9 @@ namespace TalveTec
                 gridEX1.EditMode = EditMode.EditOn;
                 if (!ZapisDane()) { e.Cancel = true; return; }
             }
-            if (ooo != null)
+            if (wywolanieZwrotne != null)
             {
-                Delegate mi = (Delegate)ooo;
+                Delegate mi = (Delegate)wywolanieZwrotne;
                 object[] parametry = null;
                 mi.Method.Invoke(mi.Target, parametry);
             }
@@ -438,7 +438,7 @@ namespace TalveTec
         private UIButton cmd_Usun;
         private UIButton cmd_Dodaj;
         private DataSet Ds = new DataSet();
-        private object ooo;
+        private object wywolanieZwrotne;
         private Label labelInfo;
 
         /// <summary>

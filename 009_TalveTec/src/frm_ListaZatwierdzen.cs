@@ -57,7 +57,7 @@ namespace TalveTec
 		int iZmiany = 0;
 
 
-		public frm_ListaZatwierdzen(object[] ooo)
+		public frm_ListaZatwierdzen(object[] param)
 		{
 			InitializeComponent();
 			WelvaNex.ZapiszUchwytOkna(WelvaNex.E_Okna.DokumentyZatwierdzanie, this);

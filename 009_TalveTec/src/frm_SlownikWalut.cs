@@ -26,7 +26,7 @@ public class frm_SlownikWalut : Form
     private UIButton cmd_Usun;
     private UIButton cmd_Dodaj;
 
-    private object ooo;
+    private object wywolanieZwrotne;
     private IContainer components = null;
     private DataSet Ds = new DataSet();
 
@@ -42,7 +42,7 @@ public class frm_SlownikWalut : Form
         WelvaNex.ZapiszUchwytOkna(WelvaNex.E_Okna.Waluty, this);
         if (param != null)
         {
-            ooo = param[0];
+            wywolanieZwrotne = param[0];
         }
         frm_MainWindow.UstawPanelStatusu = "Pobieranie listy walut";
         ZaczytajDane();
@@ -356,9 +356,9 @@ public class frm_SlownikWalut : Form
                     return;
                 }
 
-        if (ooo != null)
+        if (wywolanieZwrotne != null)
         {
-            var del2 = (Delegate)ooo;
+            var del2 = (Delegate)wywolanieZwrotne;
             object[] objParam = null;
             // The callback is invoked with no arguments, so a delegate that takes parameters would
             // throw here.

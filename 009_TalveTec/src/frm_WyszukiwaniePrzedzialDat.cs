@@ -20,7 +20,7 @@ namespace TalveTec
         private System.Windows.Forms.Label Lab_Do;
         private Janus.Windows.CalendarCombo.CalendarCombo txt_Od;
         private Janus.Windows.CalendarCombo.CalendarCombo txt_Do;
-		private object ooo = null;
+		private object wywolanieZwrotne = null;
 		
 		/// <summary>
 		/// Required designer variable.
@@ -44,7 +44,7 @@ namespace TalveTec
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			ooo=dDel;
+			wywolanieZwrotne=dDel;
 			
             // Replaces the fixed dates set in InitializeComponent with today. Only this
             // constructor does this; the other keeps the designer values.
@@ -69,7 +69,7 @@ namespace TalveTec
             // Required for Windows Form Designer support
             //
             InitializeComponent();
-            ooo = dDel;
+            wywolanieZwrotne = dDel;
         }
 
         #region private void cmd_Anuluj_Click(object sender, System.EventArgs e)
@@ -86,7 +86,7 @@ namespace TalveTec
                 object[] Param = new object[2];
                 Param[0] = txt_Od.Value;
                 Param[1] = txt_Do.Value;
-                Delegate d = (Delegate)ooo;
+                Delegate d = (Delegate)wywolanieZwrotne;
                 // Invoked by reflection with exactly two arguments, start then end. The target
                 // method must take two parameters that accept DateTime. Any exception from a
                 // mismatch or from the callback itself is swallowed, and Close is then skipped.

@@ -11,14 +11,14 @@ namespace TalveTec
         private System.Windows.Forms.Label Lab_Do;
         private Janus.Windows.GridEX.EditControls.NumericEditBox txt_Od;
         private Janus.Windows.GridEX.EditControls.NumericEditBox txt_Do;
-        object ooo = null;
+        object wywolanieZwrotne = null;
 
         private System.ComponentModel.IContainer components = null;
 
         public frm_WyszukiwaniePrzedzialKwot(Delegate dDel)
         {
             InitializeComponent();
-            ooo = dDel;
+            wywolanieZwrotne = dDel;
         }
 
         private void cmd_Anuluj_Click(object sender, EventArgs e)
@@ -34,7 +34,7 @@ namespace TalveTec
                 // The callback gets the lower amount first and the upper second, both as double,
                 // so its method must take two parameters that accept double in that order.
                 object[] _params = { Convert.ToDouble(txt_Od.Value), Convert.ToDouble(txt_Do.Value) };
-                Delegate dele = (Delegate)ooo;
+                Delegate dele = (Delegate)wywolanieZwrotne;
                 // If the conversion or the callback throws, the two lines below that set OK and
                 // close are skipped.
                 dele.Method.Invoke(dele.Target, _params);

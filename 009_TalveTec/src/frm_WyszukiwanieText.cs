@@ -19,7 +19,7 @@ namespace TalveTec
         /// Required designer variable.
         /// </summary>
         private System.ComponentModel.Container components = null;
-        private object ooo = null;
+        private object wywolanieZwrotne = null;
         private string sColumn = "";
 
         public frm_WyszukiwanieText(System.Delegate del, string scolumn, string sLabel)
@@ -28,7 +28,7 @@ namespace TalveTec
             // Required for Windows Form Designer support
             //
             InitializeComponent();
-            ooo = del;
+            wywolanieZwrotne = del;
             sColumn = scolumn;
             Lab_Fraza.Text = sLabel;
             // In the Forte edition the checkbox is hidden but still read, so the exact flag is
@@ -44,7 +44,7 @@ namespace TalveTec
             //
             InitializeComponent();
 
-            ooo = del;
+            wywolanieZwrotne = del;
             sColumn = scolumn;
             txt_Fraza.Select();
         }
@@ -58,7 +58,7 @@ namespace TalveTec
             //
             InitializeComponent();
 
-            ooo = del;
+            wywolanieZwrotne = del;
             txt_Fraza.Select();
         }
 
@@ -187,7 +187,7 @@ namespace TalveTec
                 // signature.
                 object[] p = { txt_Fraza.Text, sColumn, chk_exact.Checked };
 
-                System.Delegate f = (System.Delegate)ooo;
+                System.Delegate f = (System.Delegate)wywolanieZwrotne;
                 // Invoking through Method.Invoke with Target calls the handler by reflection, so
                 // an instance method runs on its own object and a static one gets a null target.
                 f.Method.Invoke(f.Target, p);

@@ -16,7 +16,7 @@ namespace TalveTec
         private Janus.Windows.EditControls.UIButton cmd_Find;
         private Janus.Windows.EditControls.UIButton cmd_Anuluj;
         public System.Windows.Forms.Label Lab_Fraza;
-        private object ooo = null;
+        private object wywolanieZwrotne = null;
         protected internal Janus.Windows.EditControls.UIComboBox txt_Fraza;
 
         /// <summary>
@@ -31,7 +31,7 @@ namespace TalveTec
         public frm_WyszukiwanieZapytanieIDTekst(Delegate dDel, ref System.Data.DataTable Dt, string sLabel, bool bLimitToList)
         {
             InitializeComponent();
-            ooo = dDel;
+            wywolanieZwrotne = dDel;
             Lab_Fraza.Text = sLabel;
             txt_Fraza.DataSource = Dt;
             txt_Fraza.DisplayMember = "Nazwa";
@@ -49,7 +49,7 @@ namespace TalveTec
             // Required for Windows Form Designer support
             //
             InitializeComponent();
-            ooo = dDel;
+            wywolanieZwrotne = dDel;
             Lab_Fraza.Text = sLabel;
             txt_Fraza.DataSource = Dt;
             txt_Fraza.DisplayMember = "Nazwa";
@@ -100,7 +100,7 @@ namespace TalveTec
                 object[] Param = new object[2];
                 Param[0] = txt_Fraza.Text;
                 Param[1] = _key;
-                Delegate d = (Delegate)ooo;
+                Delegate d = (Delegate)wywolanieZwrotne;
                 d.Method.Invoke(d.Target, Param);
                 Close();
             }

@@ -32,7 +32,7 @@ namespace TalveTec
 		private Janus.Windows.EditControls.UICheckBox Chk_Termin;
         private string sSqlPaczki = "";
         #endregion
-        private object ooo = null;
+        private object wywolanieZwrotne = null;
 
 		public frm_WyszukiwanieZlozonePaczki(Delegate dDel, string sSQL)
 		{
@@ -40,7 +40,7 @@ namespace TalveTec
 			Kursorek2 kk = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
 
 			InitializeComponent();
-            ooo = dDel;
+            wywolanieZwrotne = dDel;
             sSqlPaczki = sSQL;
             // Both dates default to today and are used only while Chk_Termin is checked.
             txt_Do.Value = DateTime.Now;
@@ -187,7 +187,7 @@ namespace TalveTec
             try
             {
                 object[] par = new object[] { sWarunek, 0 };
-                Delegate del = (Delegate)ooo;
+                Delegate del = (Delegate)wywolanieZwrotne;
                 // The callback is invoked by reflection with (filter text, 0), so its method must
                 // take a string and an int-compatible second parameter. If it throws, the dialog
                 // stays open.

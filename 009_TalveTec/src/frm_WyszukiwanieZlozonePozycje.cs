@@ -19,7 +19,7 @@ namespace TalveTec
         private Janus.Windows.EditControls.UIComboBox txt_Kontrahent;
         private System.Windows.Forms.Label Lab_Fraza;
         private System.Data.DataSet Ds = new System.Data.DataSet();
-        private object ooo = null;
+        private object wywolanieZwrotne = null;
 
         private Janus.Windows.EditControls.UIComboBox txt_Waluta;
         private System.Windows.Forms.Label label1;
@@ -49,7 +49,7 @@ namespace TalveTec
         {
             Kursorek2 j = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
             InitializeComponent();
-            this.ooo = dDel;
+            this.wywolanieZwrotne = dDel;
             // Both ends of the range start at today. The pickers stay disabled until Chk_Termin is
             // ticked.
             this.txt_Do.Value = DateTime.Now;
@@ -162,8 +162,8 @@ namespace TalveTec
                 {
                     // A non-numeric or missing value throws and is ignored, and ids of 0 or less
                     // add no filter, so the user condition is simply left out.
-                    long nnn = Convert.ToInt64(this.txt_Wprowadzajacy.SelectedValue);
-                    if (nnn > 0) _Pochodzenie += " and p.utworzyl = " + nnn;
+                    long idWprowadzajacego = Convert.ToInt64(this.txt_Wprowadzajacy.SelectedValue);
+                    if (idWprowadzajacego > 0) _Pochodzenie += " and p.utworzyl = " + idWprowadzajacego;
                 }
                 catch { }
             }
@@ -196,8 +196,8 @@ namespace TalveTec
             {
                 // If the delegate call throws, the error is swallowed and Close is skipped.
                 object[] o1 = new object[] { _Pochodzenie, 0 };
-                Delegate nnn = (Delegate)this.ooo;
-                nnn.Method.Invoke(nnn.Target, o1);
+                Delegate d = (Delegate)this.wywolanieZwrotne;
+                d.Method.Invoke(d.Target, o1);
 
                 this.Close();
             }

@@ -19,7 +19,7 @@ namespace TalveTec
         private Label label52;
         ImageList Obrazki;
 
-        System.Object ooo = null;
+        System.Object wywolanieZwrotne = null;
 
         #region ZMIENNE LOKALNE
 
@@ -34,14 +34,14 @@ namespace TalveTec
         public frm_WyszukiwanieZnacznik(ref DataSet ds, Delegate del)
         {
             this.InitializeComponent();
-            this.ooo = del;
+            this.wywolanieZwrotne = del;
             this.Ds = ds;
         }
 
         public frm_WyszukiwanieZnacznik()
         {
             this.InitializeComponent();
-            this.ooo = null;
+            this.wywolanieZwrotne = null;
         }
         #endregion
 
@@ -359,7 +359,7 @@ namespace TalveTec
                 // 0, and letters give their stored codes.
                 tablica[1] = Convert.ToInt16( cmb_znacznik.SelectedValue);
 
-                Delegate d = (Delegate)ooo;
+                Delegate d = (Delegate)wywolanieZwrotne;
 
                 // Invoked through reflection, so the callback must take exactly (DataSet, short)
                 // in that order. A mismatch throws here and the dialog simply stays open.

@@ -10,7 +10,7 @@ namespace Evvania
         private Janus.Windows.GridEX.EditControls.EditBox txt_Fraza;
         private System.Windows.Forms.Label Lab_Fraza;
 
-        object ooo = null;
+        object wywolanieZwrotne = null;
         string sColumn = "";
 
         public frm_WyszukiwanieText(Delegate del, string scolumn, string sLabel)
@@ -19,7 +19,7 @@ namespace Evvania
             // Required for Windows Form Designer support
             //
             InitializeComponent();
-            ooo = del;            
+            wywolanieZwrotne = del;            
             this.sColumn = scolumn;
             // The other constructors keep the designer's default label text.
             this.Lab_Fraza.Text = sLabel;            
@@ -29,7 +29,7 @@ namespace Evvania
         public frm_WyszukiwanieText(Delegate del, string scolumn)
         {
             InitializeComponent();
-            this.ooo = del;            
+            this.wywolanieZwrotne = del;            
             this.sColumn = scolumn;            
             this.txt_Fraza.Select();
         }
@@ -41,7 +41,7 @@ namespace Evvania
         public frm_WyszukiwanieText(Delegate del)
         {
             InitializeComponent();            
-            this.ooo = del;            
+            this.wywolanieZwrotne = del;            
             this.txt_Fraza.Select();
         }             
 
@@ -148,7 +148,7 @@ namespace Evvania
             try
             {
                 object[] mParams = new object[] { txt_Fraza.Text, sColumn  };
-                Delegate a = (Delegate)ooo;
+                Delegate a = (Delegate)wywolanieZwrotne;
                 // The delegate is called by reflection with exactly two arguments, the phrase and
                 // the column, so its method must take two parameters that accept a string each. An
                 // exception thrown inside the callback arrives wrapped in a
