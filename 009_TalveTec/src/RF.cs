@@ -54,7 +54,7 @@ namespace TalveTec
                 if (sWaluta == "PLN")
                     sWynik = FileOperator.FindFirstFreeFile(sKatalog + "\\" + sprefiks, sFileExtPLN);
                 else
-                    sWynik = FileOperator.FindFirstFreeFile(sKatalog + "\\" + "RFNPLA", sFileExtWAL);
+                    sWynik = FileOperator.FindFirstFreeFile(sKatalog + "\\" + sFileName, sFileExtWAL);
 
                 return sWynik;
                 
