@@ -292,13 +292,13 @@ namespace TalveTec
             int iRetValue = 0;
             int iNumer = Convert.ToInt32(dataRow["Typ"]);
             if (iNumer == 0) iRetValue++;
-            if (iNumer == 1) iRetValue = iRetValue + 2;
-            if (iNumer == 2) iRetValue = iRetValue + 4;
+            if (iNumer == 1) iRetValue = iRetValue + (int)E_RodzajeKont.bilansowe;
+            if (iNumer == 2) iRetValue = iRetValue + (int)E_RodzajeKont.wynikowe;
             if (iNumer > 0)
             {
                 iNumer = Convert.ToInt32(dataRow["PodTyp"]);
-                if (iNumer == 0) iRetValue = iRetValue + 8;
-                if (iNumer == 1) iRetValue = iRetValue + 16;
+                if (iNumer == 0) iRetValue = iRetValue + (int)E_RodzajeKont.zwykłe;
+                if (iNumer == 1) iRetValue = iRetValue + (int)E_RodzajeKont.rozrachunkowe;
             }
             return iRetValue;
         }
