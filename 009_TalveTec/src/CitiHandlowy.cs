@@ -288,10 +288,10 @@ namespace TalveTec
                                     data = "20" + MySubstring(linie[i], 4, 2) + "-" + MySubstring(linie[i], 6, 2) + "-" + MySubstring(linie[i], 8, 2);
                             }
 
-                            // Offset 14 holds the debit/credit mark. In mey21 an "N" is replaced
+                            // Offset 14 holds the debit/credit mark. In znacznikDC an "N" is replaced
                             // by the first mark character, so for example "DN" becomes "DD". The
                             // branches below try each known layout in turn until one sets fFch.
-                            string mey21 = MySubstring(linie[i], 14, 2).Replace("N", MySubstring(linie[i], 14, 1));
+                            string znacznikDC = MySubstring(linie[i], 14, 2).Replace("N", MySubstring(linie[i], 14, 1));
                             opis = "";
                             // The line after :61: becomes the default detail text. A following
                             // :86: block overwrites it.
@@ -304,18 +304,18 @@ namespace TalveTec
                             #region 1 column1.2
                             bool fFch = false;
 
-                            string my36 = "";
+                            string znakKwoty = "";
 
-                            // my36 is the sign flag: "1" means debit, "0" means credit, and "B"
+                            // znakKwoty is the sign flag: "1" means debit, "0" means credit, and "B"
                             // means the layout has not been recognised yet.
-                            if (MySubstring(mey21, 0, 1) == "D")
-                                my36 = "1";
+                            if (MySubstring(znacznikDC, 0, 1) == "D")
+                                znakKwoty = "1";
                             else
-                                my36 = "B";
+                                znakKwoty = "B";
 
-                            if (my36 != "B")
+                            if (znakKwoty != "B")
                             {
-                                if (MySubstring(mey21, 1, 1) == "D")
+                                if (MySubstring(znacznikDC, 1, 1) == "D")
                                 {
                                     if (linie[i].IndexOf(",", 16) == -1)
                                     {
@@ -355,14 +355,14 @@ namespace TalveTec
                             }
                             if (!fFch)
                             {
-                                if (MySubstring(mey21, 0, 1) == "C")
-                                    my36 = "0";
+                                if (MySubstring(znacznikDC, 0, 1) == "C")
+                                    znakKwoty = "0";
                                 else
-                                    my36 = "B";
+                                    znakKwoty = "B";
 
-                                if (my36 != "B")
+                                if (znakKwoty != "B")
                                 {
-                                    if (MySubstring(mey21, 1, 1) == "C")
+                                    if (MySubstring(znacznikDC, 1, 1) == "C")
                                     {
                                         if (linie[i].IndexOf(",", 16) == -1)
                                         {
@@ -396,14 +396,14 @@ namespace TalveTec
                             }
                             if (!fFch)
                             {
-                                mey21 = MySubstring(linie[i], 14, 2).Replace("N", MySubstring(linie[i], 15, 1));
-                                if (MySubstring(mey21, 0, 1) == "D")
-                                    my36 = "1";
+                                znacznikDC = MySubstring(linie[i], 14, 2).Replace("N", MySubstring(linie[i], 15, 1));
+                                if (MySubstring(znacznikDC, 0, 1) == "D")
+                                    znakKwoty = "1";
                                 else
-                                    my36 = "B";
-                                if (my36 != "B")
+                                    znakKwoty = "B";
+                                if (znakKwoty != "B")
                                 {
-                                    if (MySubstring(mey21, 1, 1) == "D")
+                                    if (MySubstring(znacznikDC, 1, 1) == "D")
                                         wart = MySubstring(linie[i], 16, linie[i].IndexOf(",", 16) - 13);
                                     else {
                                         wart = MySubstring(linie[i], 15, linie[i].IndexOf(",", 15) - 12);
@@ -414,13 +414,13 @@ namespace TalveTec
                             }
                             if (!fFch)
                             {
-                                if (MySubstring(mey21, 0, 1) == "C")
-                                    my36 = "0";
+                                if (MySubstring(znacznikDC, 0, 1) == "C")
+                                    znakKwoty = "0";
                                 else
-                                    my36 = "B";
-                                if (my36 != "B")
+                                    znakKwoty = "B";
+                                if (znakKwoty != "B")
                                 {
-                                    if (MySubstring(mey21, 1, 1) == "C")
+                                    if (MySubstring(znacznikDC, 1, 1) == "C")
                                         wart = MySubstring(linie[i], 16, linie[i].IndexOf(",", 16) - 13);
                                     else {
                                         wart = MySubstring(linie[i], 15, linie[i].IndexOf(",", 15) - 12);
@@ -433,21 +433,21 @@ namespace TalveTec
                             }
                             if (!fFch)
                             {
-                                my36 = "B";
+                                znakKwoty = "B";
                                 // Fallback for short layouts without a full date block: the mark
                                 // is searched for at offset 10, again with "N" replaced by the
                                 // first character.
                                 string searchStr = MySubstring(linie[i], 10, 2);
                                 if (searchStr.IndexOf("N") >= 0)
                                 {
-                                    mey21 = MySubstring(linie[i], 10, 2).Replace("N", MySubstring(linie[i], 10, 1));
-                                    if (MySubstring(mey21, 0, 1) == "D")
-                                        my36 = "1";
+                                    znacznikDC = MySubstring(linie[i], 10, 2).Replace("N", MySubstring(linie[i], 10, 1));
+                                    if (MySubstring(znacznikDC, 0, 1) == "D")
+                                        znakKwoty = "1";
 
-                                    if (MySubstring(mey21, 0, 1) == "C")
-                                        my36 = "0";
+                                    if (MySubstring(znacznikDC, 0, 1) == "C")
+                                        znakKwoty = "0";
 
-                                    if (my36 != "B")
+                                    if (znakKwoty != "B")
                                     {
                                         wart = MySubstring(linie[i], 12, linie[i].IndexOf(",", 12) - 9);
                                         fFch = true;
@@ -456,16 +456,16 @@ namespace TalveTec
                             }
                             if (!fFch)
                             {
-                                my36 = "B";
-                                mey21 = MySubstring(linie[i], 10, 1);
+                                znakKwoty = "B";
+                                znacznikDC = MySubstring(linie[i], 10, 1);
 
-                                if (MySubstring(mey21, 0, 1) == "D")
-                                    my36 = "1";
+                                if (MySubstring(znacznikDC, 0, 1) == "D")
+                                    znakKwoty = "1";
 
-                                if (MySubstring(mey21, 0, 1) == "C")
-                                    my36 = "0";
+                                if (MySubstring(znacznikDC, 0, 1) == "C")
+                                    znakKwoty = "0";
 
-                                if (my36 != "B")
+                                if (znakKwoty != "B")
                                 {
                                     wart = MySubstring(linie[i], 11, linie[i].IndexOf(",", 12) - 8);
                                     wart = wart.Replace("R", "");
@@ -485,20 +485,20 @@ namespace TalveTec
                             }
                             if (!fFch)
                             {
-                                my36 = "B";
+                                znakKwoty = "B";
                                 // Last resort: the sign comes from a "-" at offset 15. The date is
                                 // rebuilt from offset 4 because none of the mark-based layouts
                                 // matched.
-                                mey21 = MySubstring(linie[i], 14, 2);
-                                if (MySubstring(mey21, 1, 1) == "-")
-                                    my36 = "1";
-                                else my36 = "0";
+                                znacznikDC = MySubstring(linie[i], 14, 2);
+                                if (MySubstring(znacznikDC, 1, 1) == "-")
+                                    znakKwoty = "1";
+                                else znakKwoty = "0";
 
                                 if (MySubstring(linie[i], 4, 3) != "201")
                                     data = "20" + MySubstring(linie[i], 4, 2) + "-" + MySubstring(linie[i], 6, 2) + "-" + MySubstring(linie[i], 8, 2);
                                 else
                                     data = "20" + MySubstring(linie[i], 4, 2) + "-" + MySubstring(linie[i], 6, 2) + "-" + MySubstring(linie[i], 8, 2);
-                                if (my36 != "B")
+                                if (znakKwoty != "B")
                                 {
                                     wart = MySubstring(linie[i], 16, linie[i].IndexOf(",", 12) - 13);
                                     wart = wart.Replace(" ", "");
@@ -512,12 +512,12 @@ namespace TalveTec
                             if (MySubstring(wart, 0, 1) == "D")
                             {
                                 wart = MySubstring(wart, 1);
-                                my36 = "1";
+                                znakKwoty = "1";
                             }
                             if (MySubstring(wart, 0, 1) == "C")
                             {
                                 wart = MySubstring(wart, 1);
-                                my36 = "0";
+                                znakKwoty = "0";
                             }
 
                             wart = KwotaDoZnaku(wart);
@@ -526,7 +526,7 @@ namespace TalveTec
                             // amount that already carried its own minus from ending up doubly
                             // negative. The decimal comma then becomes a dot, and leading zeros
                             // are trimmed. For example, "0000123,45" debit gives "-123.45".
-                            if (my36 == "1")
+                            if (znakKwoty == "1")
                                 wart = ("-" + wart).Replace("--", "-");
                             wart = wart.Replace(",", ".");
                             wart = wart.TrimStart("0".ToCharArray());
