@@ -104,7 +104,7 @@ namespace TalveTec
 
                     // The progress delegate takes (total, current, visible). It is shown here with
                     // the match count as the total and zero as the current step.
-                    object[] prms = new object[3] { iOpen, 0, Convert.ToBoolean(true) };
+                    object[] prms = new object[3] { iOpen, 0, true };
 
                     PD.Method.Invoke(PD.Target, prms);
 
@@ -112,8 +112,8 @@ namespace TalveTec
                     {
                         // The progress step is reported before i is advanced, so the bar runs from
                         // 0 to count-1.
-                        PD.Method.Invoke(PD.Target, new object[3] { iOpen, i, Convert.ToBoolean(true) });
-                        DataRow myRowD = (DataRow)ds.Tables["Kontrahenci"].NewRow();
+                        PD.Method.Invoke(PD.Target, new object[3] { iOpen, i, true });
+                        DataRow myRowD = ds.Tables["Kontrahenci"].NewRow();
 
                         long l = 0;
                         // From integration version 600 onward, matches are addressed by position
@@ -145,7 +145,7 @@ namespace TalveTec
                     }
                     // A total of zero with visible=false hides the progress display once the loop
                     // ends.
-                    PD.Method.Invoke(PD.Target, new object[3] { 0, 0, Convert.ToBoolean(false) });
+                    PD.Method.Invoke(PD.Target, new object[3] { 0, 0, false });
 
                     Marshal.ReleaseComObject(itg);
                     Marshal.ReleaseComObject(syn);
@@ -435,13 +435,13 @@ namespace TalveTec
 
                     // Progress here is a fixed percentage out of 100: 5 before loading, 40 after,
                     // 90, 95 and 99 near the end, then hidden.
-                    prms2 = new object[3] { 100, 5, Convert.ToBoolean(true) };
+                    prms2 = new object[3] { 100, 5, true };
 
                     PD.Method.Invoke(PD.Target, prms2);
 
                     synType.InvokeMember("Load", BindingFlags.InvokeMethod, null, syn, null);
 
-                    prms2 = new object[3] { 100, 40, Convert.ToBoolean(true) };
+                    prms2 = new object[3] { 100, 40, true };
 
                     PD.Method.Invoke(PD.Target, prms2);
 
@@ -625,7 +625,7 @@ namespace TalveTec
                         iOpen = Convert.ToInt32(synType.InvokeMember("MoveNext", BindingFlags.InvokeMethod, null, syn, null));
                     }
 
-                    prms2 = new object[3] { 100, 90, Convert.ToBoolean(true) };
+                    prms2 = new object[3] { 100, 90, true };
                     PD.Method.Invoke(PD.Target, prms2);
 
                     // The COM objects are released before the data is handed over. DD receives
@@ -633,18 +633,18 @@ namespace TalveTec
                     Marshal.ReleaseComObject(itg);
                     Marshal.ReleaseComObject(syn);
 
-                    prms2 = new object[3] { 100, 95, Convert.ToBoolean(true) };
+                    prms2 = new object[3] { 100, 95, true };
                     PD.Method.Invoke(PD.Target, prms2);
 
                     // DD is called before Ds is disposed, so it must finish its work with the
                     // DataSet during this call.
                     DD.Method.Invoke(DD.Target, new object[1] { Ds });
-                    prms2 = new object[3] { 100, 99, Convert.ToBoolean(true) };
+                    prms2 = new object[3] { 100, 99, true };
                     PD.Method.Invoke(PD.Target, prms2);
 
                     Ds.Dispose();
 
-                    prms2 = new object[3] { 100, 0, Convert.ToBoolean(false) };
+                    prms2 = new object[3] { 100, 0, false };
                     PD.Method.Invoke(PD.Target, prms2);
                 }
             }

@@ -239,10 +239,10 @@ namespace TalveTec
                 // "Kow" becomes "Kow%" and a null or empty value with like matches every row. An
                 // exact search passes the value unchanged.
                 da.SelectCommand.Parameters.AddWithValue("@wartosc", (sWartosc ?? "") + (bExact ? "" : "%"));
-                object[] objPar = new object[] { (int)100, (int)50, (bool)true };
+                object[] objPar = new object[] { 100, 50, true };
                 PD.Method.Invoke(PD.Target, objPar);
                 da.Fill(ds, "Pracownicy");
-                objPar = new object[] { (int)100, (int)100, (bool)true };
+                objPar = new object[] { 100, 100, true };
                 PD.Method.Invoke(PD.Target, objPar);
             }
 
@@ -254,7 +254,7 @@ namespace TalveTec
             {
                 // This runs even after an error, so the progress display is always hidden with (0,
                 // 0, false).
-                PD.Method.Invoke(PD.Target, new object[] { (int)0, (int)0, (bool)false });
+                PD.Method.Invoke(PD.Target, new object[] { 0, 0, false });
             }
         }
 
@@ -368,7 +368,7 @@ namespace TalveTec
                     // they are left to the garbage collector.
                     Marshal.ReleaseComObject(objDisp);
                     Marshal.ReleaseComObject(objRecord);
-                    PD.Method.Invoke(PD.Target, new object[] { (int)0, (int)0, (bool)false });
+                    PD.Method.Invoke(PD.Target, new object[] { 0, 0, false });
                 }
             }
             catch (Exception Ex)
@@ -484,7 +484,7 @@ namespace TalveTec
                         dr["Miasto"] = (string)objRecordType.InvokeMember("Value", System.Reflection.BindingFlags.GetProperty, null, objRecord, new object[] { "Miejscowosc" });
                         ds.Tables["Pracownicy"].Rows.Add(dr);
                     }
-                    PD.Method.Invoke(PD.Target, new object[] { (int)0, (int)0, (bool)false });
+                    PD.Method.Invoke(PD.Target, new object[] { 0, 0, false });
 
                     Marshal.ReleaseComObject(objDisp);
                     Marshal.ReleaseComObject(objRecord);

@@ -276,7 +276,7 @@ namespace TalveTec
 					Obj = System.Activator.CreateInstance ( t  );
 					Parametry = new object[2];
 					Parametry[0] = iteDisp ;
-					Parametry[1] = ( ( int ) 4 );
+					Parametry[1] = 4;
 
 					t.InvokeMember ( "Open", BindingFlags.InvokeMethod , null, Obj , Parametry);
 
@@ -386,7 +386,7 @@ namespace TalveTec
 					Obj = System.Activator.CreateInstance ( t );
 					Parametry = new object[2];
 					Parametry[0] = oC ;
-					Parametry[1] = ( ( int ) levelID );
+					Parametry[1] = levelID;
 
 					t.InvokeMember ( "Open", BindingFlags.InvokeMethod , null, Obj , Parametry);
 			
@@ -506,7 +506,7 @@ namespace TalveTec
 					Obj = System.Activator.CreateInstance ( t );
 					Parametry = new object[2];
 					Parametry[0] = oC ;
-					Parametry[1] = ( ( int ) levelID );
+					Parametry[1] = levelID;
 
 					t.InvokeMember ( "Open", BindingFlags.InvokeMethod , null, Obj , Parametry);
 			
@@ -625,7 +625,7 @@ namespace TalveTec
 					Obj = System.Activator.CreateInstance ( t );
 					Parametry = new object[2];
 					Parametry[0] = oC ;
-					Parametry[1] = ( ( int ) levelID );
+					Parametry[1] = levelID;
 
 					t.InvokeMember ( "Open", BindingFlags.InvokeMethod , null, Obj , Parametry);
 

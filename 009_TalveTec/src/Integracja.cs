@@ -911,7 +911,7 @@ namespace TalveTec
 
                         // Apostrophes are doubled to keep the DataTable.Select filter valid, and a
                         // null account is compared as an empty string.
-                        ss = (DataRow[])Sys.Tables["Systemy"].Select("Konto ='" + (dd[2] ?? "").Replace("'", "''") + "'");
+                        ss = Sys.Tables["Systemy"].Select("Konto ='" + (dd[2] ?? "").Replace("'", "''") + "'");
 
                         // Only accounts with no active mapping (akt = 1) open the reconciliation
                         // window. All five fields are handed over through WelvaNex.ParametrArray.
@@ -919,8 +919,7 @@ namespace TalveTec
                         {
                             // string[] converts to object[] through array covariance; the elements
                             // are not copied.
-                            object[] pp = (object[])dd;
-                            WelvaNex.ParametrArray = pp;
+                            WelvaNex.ParametrArray = dd;
                             WelvaNex.WywolajOkno(WelvaNex.E_Okna.UzgadnianieKont);
                         }
                         iResult = Convert.ToInt32(gg2.InvokeMember("GetNext", BindingFlags.InvokeMethod, null, Disp2, null));
