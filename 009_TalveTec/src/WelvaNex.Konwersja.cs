@@ -143,8 +143,8 @@ namespace TalveTec
 
             if (FKForte && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
-                // A Tryb value of "0" maps to enum value 1, and any other value maps to 2.
-                eTrybyProgramu = (E_TrybyProgramu)(ds.Tables[0].Rows[0]["Tryb"].ToString() == "0" ? 1 : 2);
+                // A Tryb value of "0" maps to Normalny, and any other value maps to ZnacznikiFKF.
+                eTrybyProgramu = ds.Tables[0].Rows[0]["Tryb"].ToString() == "0" ? E_TrybyProgramu.Normalny : E_TrybyProgramu.ZnacznikiFKF;
                 sZnacznikiTrybu = ds.Tables[0].Rows[0]["Znaczniki"].ToString();
                 iIloscAkceptacji = Convert.ToInt16(ds.Tables[0].Rows[0]["IloscAkceptacji"]);
             }
