@@ -215,9 +215,7 @@ namespace TalveTec
                             #endregion
                             // Year 1900 marks a missing due date. It is turned into DBNull, which
                             // is why AllowDBNull is switched on for TerminTr before the loop.
-                            string xq = Convert.ToDateTime(rozrachunKI["Termin"]).ToString("yyyy");
-                            
-                            if (xq == "1900")
+                            if (Convert.ToDateTime(rozrachunKI["Termin"]).ToString("yyyy") == "1900")
                             {
                                 row["TerminTr"] = DBNull.Value;
                             }

@@ -283,8 +283,7 @@ Where t.baza = 2 and
                         SqlConnection ConnectionSap = new SqlConnection(WelvaNex.BazaFKCnnStr);
                         ConnectionSap.Open();
                         SqlCommand comSap = new SqlCommand("select id from " + sFK + "fk_kontrahenci where pozycja = " + Convert.ToString(IdSlownika), ConnectionSap);
-                        object ress = comSap.ExecuteScalar();
-                        IdSlownika = Convert.ToInt32(ress);
+                        IdSlownika = Convert.ToInt32(comSap.ExecuteScalar());
                         ConnectionSap.Close(); ConnectionSap.Dispose(); comSap.Dispose();
                         sSqlDane = WpiszTransakcjeFKF(" and k.id = " + Convert.ToString(IdSlownika), false);
                         PobierzDanePozycji();
@@ -625,8 +624,7 @@ Where t.baza = 2 and
         {
             for (int i = 0; i < Lista.Count; i++)
             {
-                DataRow[] ddd = Ds.Tables["Pozycje"].Select("id=" + Lista[i].ToString());
-                ddd[0]["TypOdsetek"] = napis;
+                Ds.Tables["Pozycje"].Select("id=" + Lista[i].ToString())[0]["TypOdsetek"] = napis;
             }
         }
         #endregion

@@ -264,8 +264,7 @@ namespace TalveTec
             {
                 // Only the first row supplies the header fields. An empty result throws here and
                 // is reported as "no data".
-                DataRow[] wiersze = Ds.Tables["DaneDokumentu"].Select();
-                DataRow dr = wiersze[0];
+                DataRow dr = Ds.Tables["DaneDokumentu"].Select()[0];
                 IdDok = System.Convert.ToInt32(dr["IdDok"]);
                 // IdRok and IdDlaRozliczen go through Int16, so values outside the Int16 range
                 // throw and end up in the "no data" message.

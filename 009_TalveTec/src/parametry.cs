@@ -461,13 +461,11 @@ namespace TalveTec
         public static void UsunWiersz(string Tabela, string warunek)
         {
             SqlConnection sqlConnect01 = new SqlConnection(WelvaNex.CurrCnnStr);
-            string sdddd;
             try
             {
 
                 sqlConnect01.Open();
-                sdddd = "Delete from " + Tabela + " where 1=1 and " + warunek;
-                SqlCommand sqlcwwwww = new SqlCommand(sdddd, sqlConnect01);
+                SqlCommand sqlcwwwww = new SqlCommand("Delete from " + Tabela + " where 1=1 and " + warunek, sqlConnect01);
                 sqlcwwwww.ExecuteNonQuery();
                 sqlConnect01.Close();
                 sqlConnect01.Dispose();
@@ -502,13 +500,11 @@ namespace TalveTec
         {
 
             SqlConnection sqlConnect01 = new SqlConnection(WelvaNex.CurrCnnStr);
-            string sdddd;
             try
             {
 
                 sqlConnect01.Open();
-                sdddd = Zapytanie;
-                SqlCommand sqlcwwwww = new SqlCommand(sdddd, sqlConnect01);
+                SqlCommand sqlcwwwww = new SqlCommand(Zapytanie, sqlConnect01);
                 sqlcwwwww.ExecuteScalar();
                 sqlConnect01.Close();
                 sqlConnect01.Dispose();
