@@ -216,12 +216,12 @@ namespace TalveTec
             {
                 SqlDataAdapter SqlDAt_Col = new SqlDataAdapter(SQL_Col, WelvaNex.CurrCnnStr);
 
-                DataSet dsttt = new DataSet();
+                DataSet ds = new DataSet();
                 SqlDAt_Col.SelectCommand.CommandTimeout = 0;
                 SqlDAt_Col.SelectCommand.Parameters.AddWithValue("@IdPozycji", IdPozycji);
-                SqlDAt_Col.Fill(dsttt, "statusy");
+                SqlDAt_Col.Fill(ds, "statusy");
                 System.Collections.Generic.List<string> lStatusy = new System.Collections.Generic.List<string>();
-                foreach (DataRow kol in dsttt.Tables["statusy"].Rows)
+                foreach (DataRow kol in ds.Tables["statusy"].Rows)
                 {
                     if (kol["usuniety"]?.ToString() == "1") lStatusy.Add("usunięty");
                     if (kol["spakowany"]?.ToString() == "1") lStatusy.Add("spakowany");
@@ -260,9 +260,9 @@ namespace TalveTec
             try
             {
                 SqlDataAdapter SqlDAPrzelew_Col = new SqlDataAdapter(Zapytanie, CurrCnnStr);
-                DataSet dsttt = new DataSet();
-                SqlDAPrzelew_Col.Fill(dsttt, NazwaTabeli);
-                return dsttt;
+                DataSet ds = new DataSet();
+                SqlDAPrzelew_Col.Fill(ds, NazwaTabeli);
+                return ds;
             }
             catch (Exception ee)
             {
@@ -288,9 +288,9 @@ namespace TalveTec
             try
             {
                 SqlDataAdapter SqlDAPrzelew_Col = new SqlDataAdapter(Zapytanie, cnn);
-                DataSet dsttt = new DataSet();
-                SqlDAPrzelew_Col.Fill(dsttt, NazwaTabeli);
-                return dsttt;
+                DataSet ds = new DataSet();
+                SqlDAPrzelew_Col.Fill(ds, NazwaTabeli);
+                return ds;
             }
             catch (Exception ee)
             {
@@ -323,8 +323,8 @@ namespace TalveTec
             try
             {
 	            sqlConnect01.Open();
-				SqlCommand sqlcwwwww = new SqlCommand(Zapytanie, sqlConnect01);
-				obiekt = sqlcwwwww.ExecuteScalar();
+				SqlCommand cmd = new SqlCommand(Zapytanie, sqlConnect01);
+				obiekt = cmd.ExecuteScalar();
                 sqlConnect01.Close();
                 sqlConnect01.Dispose();
                 if (obiekt == null)
@@ -373,8 +373,8 @@ namespace TalveTec
             try
             {
                 sqlConnect01.Open();
-                SqlCommand sqlcwwwww = new SqlCommand(Zapytanie, sqlConnect01);
-                obiekt = sqlcwwwww.ExecuteScalar();
+                SqlCommand cmd = new SqlCommand(Zapytanie, sqlConnect01);
+                obiekt = cmd.ExecuteScalar();
                 sqlConnect01.Close();
                 sqlConnect01.Dispose();
                 if (obiekt == null)
@@ -418,9 +418,9 @@ namespace TalveTec
             try
             {
                 sqlConnect01.Open();
-                SqlCommand sqlcwwwww = new SqlCommand(Zapytanie, sqlConnect01);
-                sqlcwwwww.Parameters.AddWithValue(nazwaParametru, (object)wartosc ?? DBNull.Value);
-                object obiekt = sqlcwwwww.ExecuteScalar();
+                SqlCommand cmd = new SqlCommand(Zapytanie, sqlConnect01);
+                cmd.Parameters.AddWithValue(nazwaParametru, (object)wartosc ?? DBNull.Value);
+                object obiekt = cmd.ExecuteScalar();
                 return obiekt == null ? "NULL" : obiekt.ToString();
             }
             catch (Exception error)
@@ -465,8 +465,8 @@ namespace TalveTec
             {
 
                 sqlConnect01.Open();
-                SqlCommand sqlcwwwww = new SqlCommand("Delete from " + Tabela + " where 1=1 and " + warunek, sqlConnect01);
-                sqlcwwwww.ExecuteNonQuery();
+                SqlCommand cmd = new SqlCommand("Delete from " + Tabela + " where 1=1 and " + warunek, sqlConnect01);
+                cmd.ExecuteNonQuery();
                 sqlConnect01.Close();
                 sqlConnect01.Dispose();
             }
@@ -504,8 +504,8 @@ namespace TalveTec
             {
 
                 sqlConnect01.Open();
-                SqlCommand sqlcwwwww = new SqlCommand(Zapytanie, sqlConnect01);
-                sqlcwwwww.ExecuteScalar();
+                SqlCommand cmd = new SqlCommand(Zapytanie, sqlConnect01);
+                cmd.ExecuteScalar();
                 sqlConnect01.Close();
                 sqlConnect01.Dispose();
             }
@@ -540,8 +540,8 @@ namespace TalveTec
             {
 
                 sqlConnect01.Open();
-                SqlCommand sqlcwwwww = new SqlCommand(Zapytanie, sqlConnect01);
-                obiekt = sqlcwwwww.ExecuteScalar();
+                SqlCommand cmd = new SqlCommand(Zapytanie, sqlConnect01);
+                obiekt = cmd.ExecuteScalar();
                 sqlConnect01.Close();
                 sqlConnect01.Dispose();
             }
@@ -598,17 +598,17 @@ namespace TalveTec
         public static DateTime? KonwertujDate (string format, string sData)
         {
             format = format.Replace("r", "y");
-            DateTime ddddddddddddddddddddddd = new DateTime();
+            DateTime data = new DateTime();
             try
             {
-                ddddddddddddddddddddddd=  DateTime.ParseExact(sData, format, CultureInfo.InvariantCulture, DateTimeStyles.None);
+                data=  DateTime.ParseExact(sData, format, CultureInfo.InvariantCulture, DateTimeStyles.None);
 
             }
             catch 
             {
                 return null;
             }
-            return ddddddddddddddddddddddd;
+            return data;
         }
 
         public static string DajKlasezZapytaniaSQL(string tabela)
@@ -620,32 +620,32 @@ namespace TalveTec
 		{
 			try
 			{
-			string sdddd=@" Select s.nazwa + '  (' + m.konto + ') - ' + m.symbol as nazwa  ,s.nazwa as KontoNazwa, s.nazwa + '  (' + m.konto + ') - ' + m.symbol as PelnaNazwa,s.skrot, m.symbol, m.id as id , m.konto, m.bank, m.domyslny,s.id as IdSystemu from tbl_WybraneSystemy s inner join tbl_mapowaniekont m on s.id = m.idsystem inner join tbl_UzytkownicyMapowanieKont k on m.id = k.IdKonta and m.akt = 1 and s.akt = 1 and k.idUzytkownika = " + DaneUsera.Id.ToString() + @" and k.uprawnienie = 1 order by Nazwa";
+			string zapytanie=@" Select s.nazwa + '  (' + m.konto + ') - ' + m.symbol as nazwa  ,s.nazwa as KontoNazwa, s.nazwa + '  (' + m.konto + ') - ' + m.symbol as PelnaNazwa,s.skrot, m.symbol, m.id as id , m.konto, m.bank, m.domyslny,s.id as IdSystemu from tbl_WybraneSystemy s inner join tbl_mapowaniekont m on s.id = m.idsystem inner join tbl_UzytkownicyMapowanieKont k on m.id = k.IdKonta and m.akt = 1 and s.akt = 1 and k.idUzytkownika = " + DaneUsera.Id.ToString() + @" and k.uprawnienie = 1 order by Nazwa";
 
-			DataSet KontaSystemuMoija = DajDataSet(sdddd,"DostepneKontoBankoweFirmy");
+			DataSet KontaSystemuMoija = DajDataSet(zapytanie,"DostepneKontoBankoweFirmy");
 			
 			DataRow[] wyszukaneDane = KontaSystemuMoija.Tables["DostepneKontoBankoweFirmy"].Select();
 
 			foreach(DataRow wyszukaneDaneRow in wyszukaneDane)
 			{
-				string sss = wyszukaneDaneRow["konto"].ToString();
+				string sMojeKonto = wyszukaneDaneRow["konto"].ToString();
 				string sMojNumerBankowy="";
 				string sKontrahentNumerBankowy="";
 
-				if (sss.Length > 2 && KontoKontrahent.Length > 2 )
+				if (sMojeKonto.Length > 2 && KontoKontrahent.Length > 2 )
 				{
 					int value;
 
-					if (!Int32.TryParse(sss.Substring(0, 2), out value))
+					if (!Int32.TryParse(sMojeKonto.Substring(0, 2), out value))
 					{
-						sss = sss.Remove(0, 2);
+						sMojeKonto = sMojeKonto.Remove(0, 2);
 					}
 
 					if (!Int32.TryParse(KontoKontrahent.Substring(0, 2), out value))
 					{
 						KontoKontrahent = KontoKontrahent.Remove(0, 2);
 					}
-					sMojNumerBankowy = sss.Substring(2, 4);
+					sMojNumerBankowy = sMojeKonto.Substring(2, 4);
 					if (KontoKontrahent.Length > 4)
 						sKontrahentNumerBankowy = KontoKontrahent.Substring(2, 4);
 				}
@@ -659,24 +659,24 @@ namespace TalveTec
 			}
 			foreach (DataRow wyszukaneDaneRow in wyszukaneDane)
 			{
-				string sss = wyszukaneDaneRow["konto"].ToString();
+				string sMojeKonto = wyszukaneDaneRow["konto"].ToString();
 				string sMojNumerBankowy = "";
 				string sKontrahentNumerBankowy = "";
 
-				if ( sss.Length > 2 &&  KontoKontrahent.Length > 2 )
+				if ( sMojeKonto.Length > 2 &&  KontoKontrahent.Length > 2 )
 				{
 					int value;
 
-					if (!Int32.TryParse(sss.Substring(0, 2), out value))
+					if (!Int32.TryParse(sMojeKonto.Substring(0, 2), out value))
 					{
-						sss = sss.Remove(0, 2);
+						sMojeKonto = sMojeKonto.Remove(0, 2);
 					}
 
 					if (!Int32.TryParse(KontoKontrahent.Substring(0, 2), out value))
 					{
 						KontoKontrahent = KontoKontrahent.Remove(0, 2);
 					}
-					sMojNumerBankowy = sss.Substring(2, 4);
+					sMojNumerBankowy = sMojeKonto.Substring(2, 4);
 					sKontrahentNumerBankowy = KontoKontrahent.Substring(2, 4);
 				}
 				//tylko dla CITI BANKU
