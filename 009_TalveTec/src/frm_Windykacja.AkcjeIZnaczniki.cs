@@ -298,13 +298,13 @@ namespace TalveTec
 
         private void cmb_Rodzaj_SelectedItemChanged(object sender, EventArgs e)
         {
-            Kursorek2 Co = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
+            Kursorek2 eKursor = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
             // Reloads only transactions whose due date is today or earlier. Comparing yyyy-mm-dd
             // strings (style 120) drops the time of day, so this is a date-only comparison.
             sSqlDane = WpiszTransakcjeFKF(" and convert(varchar(10),t.termin,120)<=convert(varchar(10),getdate(),120) ", false);
             PobierzDanePozycji();
-            Co.ZerujKursor(this);
-            Co = null;
+            eKursor.ZerujKursor(this);
+            eKursor = null;
         }
 
         protected override void Dispose(bool disposing)

@@ -527,14 +527,14 @@ Where t.baza = 2 and
 
                     if (kontrahenciBezEmaila.Count > 0)
                     {
-                        frm_Windykacja_LOG aaa = new frm_Windykacja_LOG("Kontrahenci bez podanego adresu email...", kontrahenciBezEmaila);
-                        DialogResult result = aaa.ShowDialog();
+                        frm_Windykacja_LOG oknoLog = new frm_Windykacja_LOG("Kontrahenci bez podanego adresu email...", kontrahenciBezEmaila);
+                        DialogResult result = oknoLog.ShowDialog();
 
                         if (result == DialogResult.Cancel) // Nie chce kontynuowac operacji
                         {
                             return;
                         }
-                        try { aaa.Close(); } catch { }
+                        try { oknoLog.Close(); } catch { }
                     }
                 }
                 WelvaNex.ParametrArray = new object[] { sWybor, sTypDzialania, Delegata,Del };
