@@ -150,12 +150,12 @@ namespace TalveTec
 					if ( ItgWersja >= 770 )
 						sFk = "FK.";
 
-					string xxx = "";
+					string zapytanie = "";
 					// From version 820 the company data lives in the shared SSCommon schema and
 					// has no address, so both address slots come back empty.
 					if ( ItgWersja >= 820 )
 					{
-						xxx = "select top 1 ShortName as NazwaSkrocona, Name as Nazwa, NIP, '' as Adres1, '' as Adres2  " +
+						zapytanie = "select top 1 ShortName as NazwaSkrocona, Name as Nazwa, NIP, '' as Adres1, '' as Adres2  " +
 						"from  [SSCommon].[STCompanydata] order by id asc ";
 					}
 					else
@@ -163,13 +163,13 @@ namespace TalveTec
 						// Older versions join the short name from config with the newest FDANEADR
 						// row (highest id), building address line 1 as "postal code city" and line
 						// 2 as "street house number".
-						xxx = "select t.nazwa as NazwaSkrocona, a.* from " +
+						zapytanie = "select t.nazwa as NazwaSkrocona, a.* from " +
 							"(select top 1 nazwa from " + sFk + "config) t, " +
 							"(select nazwaPelna as Nazwa, kod + ' ' + miejscowosc as adres1, ulica  + ' ' + dom  as adres2, nip " +
 							"from " + sFk + "FDANEADR WHERE\tid = (select max(id) from " + sFk + "FDANEADR))a";
 					}
 
-					SqlDataAdapter sdaxx = new SqlDataAdapter(xxx
+					SqlDataAdapter sdaxx = new SqlDataAdapter(zapytanie
 						,WelvaNex.BazaFKCnnStr );
 					DataSet ds=new DataSet();
 					try

@@ -439,7 +439,7 @@ namespace TalveTec
             
             int iResult = 0;
 
-            object db11 = null;
+            object Db = null;
             try
             {
                 System.Type DocumentType = System.Type.GetTypeFromProgID("MXDokFKForte.BtDatabase");
@@ -451,8 +451,8 @@ namespace TalveTec
                 string sConn = "Driver=SQL Server;Server=" + server + ";Database=" + baza + ";";
 
                 object[] args = new object[] { sConn, Firma, WersjaFirmy };
-                db11 = Activator.CreateInstance(DocumentType);
-                iResult = (int)DocumentType.InvokeMember("Check", BindingFlags.InvokeMethod, null, db11, args);
+                Db = Activator.CreateInstance(DocumentType);
+                iResult = (int)DocumentType.InvokeMember("Check", BindingFlags.InvokeMethod, null, Db, args);
 
             }
             catch
@@ -461,9 +461,9 @@ namespace TalveTec
             }
             finally
             {
-                if (db11 != null)
-                    Marshal.ReleaseComObject(db11);
-                db11 = null;
+                if (Db != null)
+                    Marshal.ReleaseComObject(Db);
+                Db = null;
             }
             return iResult;
         }
@@ -472,7 +472,7 @@ namespace TalveTec
             
             int iResult = 0;
 
-            object db11 = null;
+            object Db = null;
             try
             {
                 System.Type DocumentType = System.Type.GetTypeFromProgID("ITGSage50.BtDatabase");
@@ -481,8 +481,8 @@ namespace TalveTec
                 string sConn = "Driver=SQL Server;Server=" + server + ";Database=" + baza + ";";
 
                 object[] args = new object[] { sConn, Firma, WersjaFirmy };
-                db11 = Activator.CreateInstance(DocumentType);
-                iResult = (int)DocumentType.InvokeMember("Check", BindingFlags.InvokeMethod, null, db11, args);
+                Db = Activator.CreateInstance(DocumentType);
+                iResult = (int)DocumentType.InvokeMember("Check", BindingFlags.InvokeMethod, null, Db, args);
 
             }
             catch(System.Exception ex)
@@ -491,9 +491,9 @@ namespace TalveTec
             }
             finally
             {
-                if (db11 != null)
-                    Marshal.ReleaseComObject(db11);
-                db11 = null;
+                if (Db != null)
+                    Marshal.ReleaseComObject(Db);
+                Db = null;
             }
             return iResult;
         }
@@ -507,8 +507,8 @@ namespace TalveTec
                 return false;
 
             }
-            System.Type gg = null;
-            bool d = false;
+            System.Type typBazy = null;
+            bool blad = false;
             int i = 0;
             try
             {
@@ -516,22 +516,22 @@ namespace TalveTec
                 {
 
                     if (WelvaNex.Sage50c)
-                        gg = System.Type.GetTypeFromProgID("ITGSage50.BtDatabase");
+                        typBazy = System.Type.GetTypeFromProgID("ITGSage50.BtDatabase");
                     else
-                        gg = System.Type.GetTypeFromProgID("MXDokFKForte.BtDatabase");
+                        typBazy = System.Type.GetTypeFromProgID("MXDokFKForte.BtDatabase");
                 }
                 else
                 {
-                    gg = System.Type.GetTypeFromProgID("MXDokFK.BtDatabase");
+                    typBazy = System.Type.GetTypeFromProgID("MXDokFK.BtDatabase");
 
                 }
                 try
                 {
 
-                    if (gg != null)
+                    if (typBazy != null)
                     {
 
-                        dynamic dd = Activator.CreateInstance(gg);
+                        dynamic dd = Activator.CreateInstance(typBazy);
 
 
                         if (dd != null)
@@ -560,20 +560,20 @@ namespace TalveTec
             }
             catch
             {
-                d = true;
+                blad = true;
                 MessageBox.Show("Błąd podczas próby dostępu do danych FK przy użyciu obiektu integracji\n  prawidłowość instalacji i spróbuj ponownie", "Integracja...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
 
             // The result depends only on whether the ProgID resolved, not on whether the version
-            // could be read. The flag d stops a second message after the outer catch.
-            if (gg == null)
+            // could be read. The flag blad stops a second message after the outer catch.
+            if (typBazy == null)
             {
-                if (!d) MessageBox.Show("Błąd podczas próby dostępu do danych FK przy użyciu obiektu integracji\n Sprawdź prawidłowość instalacji i spróbuj ponownie", "Integracja...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                if (!blad) MessageBox.Show("Błąd podczas próby dostępu do danych FK przy użyciu obiektu integracji\n Sprawdź prawidłowość instalacji i spróbuj ponownie", "Integracja...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
             else
             {
-                gg = null;
+                typBazy = null;
                 return true;
             }
         }
@@ -585,7 +585,7 @@ namespace TalveTec
         /// </summary>
         public static System.Type GetIntegracjaType()
         {
-            System.Type X = null;
+            System.Type typBazy = null;
             bool blad = false;
             try
             {
@@ -593,13 +593,13 @@ namespace TalveTec
                 {
 
                     if (WelvaNex.Sage50c)
-                        X = System.Type.GetTypeFromProgID("ITGSage50.BtDatabase");
+                        typBazy = System.Type.GetTypeFromProgID("ITGSage50.BtDatabase");
                     else
-                        X = System.Type.GetTypeFromProgID("MXDokFKForte.BtDatabase");
+                        typBazy = System.Type.GetTypeFromProgID("MXDokFKForte.BtDatabase");
                 }
                 else
                 {
-                    X = System.Type.GetTypeFromProgID("MXDokFK.BtDatabase");
+                    typBazy = System.Type.GetTypeFromProgID("MXDokFK.BtDatabase");
 
                 }
             }
@@ -609,7 +609,7 @@ namespace TalveTec
                 MessageBox.Show("Błąd podczas próby dostępu do danych FK przy użyciu obiektu integracji\n Sprawdź prawidłowość instalacji i spróbuj ponownie", "Integracja...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             // The user is told here, so callers that get null just return.
-            if (X == null)
+            if (typBazy == null)
             {
                 if (!blad)
                     MessageBox.Show("Błąd podczas próby dostępu do danych FK przy użyciu obiektu integracji\n Sprawdź prawidłowość instalacji i spróbuj ponownie", "Integracja...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -617,7 +617,7 @@ namespace TalveTec
             }
 
 
-            return X;
+            return typBazy;
         }
 
         public int SprawdzBt(ref string info, string baza, string haslo, string user)
@@ -628,26 +628,26 @@ namespace TalveTec
             string sFirma = "";
 
             object Db = null;
-            System.Type gg = null;
+            System.Type typBazy = null;
             try
             {
 
 
 
-                 gg = System.Type.GetTypeFromProgID("MXDokFK.BtDatabase");
+                 typBazy = System.Type.GetTypeFromProgID("MXDokFK.BtDatabase");
 
                 // Open expects database, user, password. That differs from the order of this
                 // method's own parameters (baza, haslo, user).
                 object[] Param = new object[] {baza, user, haslo };
-                Db = Activator.CreateInstance(gg);
-                gg.InvokeMember("Open", BindingFlags.InvokeMethod, null, Db, Param);
+                Db = Activator.CreateInstance(typBazy);
+                typBazy.InvokeMember("Open", BindingFlags.InvokeMethod, null, Db, Param);
                 Param = null;
-                iResult = (int)gg.InvokeMember("isOpen", BindingFlags.InvokeMethod, null, Db, null);
+                iResult = (int)typBazy.InvokeMember("isOpen", BindingFlags.InvokeMethod, null, Db, null);
                 // Returns the integration version when the database opens, and 0 when it doesn't.
                 // The message text goes to info.
                 if (iResult > 0)
                 {
-                    object Wer = gg.InvokeMember("Version", BindingFlags.GetProperty, null, Db, null);
+                    object Wer = typBazy.InvokeMember("Version", BindingFlags.GetProperty, null, Db, null);
                     iResult = Convert.ToInt32(Wer);
 
                     // Here baza is a folder, and the company name is read from its Firma.fk file.
@@ -688,25 +688,25 @@ namespace TalveTec
         public bool OtworzForte(ref string komunikat, string server, string baza, string user, string haslo)
         {
             bool Result = false;
-            object db11 = null;
-            System.Type gg = null;
+            object Db = null;
+            System.Type typBazy = null;
             try
             {
 
-                gg = System.Type.GetTypeFromProgID("MXDokFKForte.BtDatabase");
+                typBazy = System.Type.GetTypeFromProgID("MXDokFKForte.BtDatabase");
 
 
                 string sConn = "Driver=SQL Server;Server=" + server + ";Database=" + baza + ";";
 
                 object[] args = new object[] { sConn, user, haslo };
-                db11 = Activator.CreateInstance(gg);
-                gg.InvokeMember("Open", BindingFlags.InvokeMethod, null, db11, args);
+                Db = Activator.CreateInstance(typBazy);
+                typBazy.InvokeMember("Open", BindingFlags.InvokeMethod, null, Db, args);
 
 
                 int iResult = 0;
 
                 // Success means isOpen returned a value above 0.
-                iResult = (int)gg.InvokeMember("isOpen", BindingFlags.InvokeMethod, null, db11, null);
+                iResult = (int)typBazy.InvokeMember("isOpen", BindingFlags.InvokeMethod, null, Db, null);
 
 
                 if (iResult > 0)
@@ -717,7 +717,7 @@ namespace TalveTec
                 }
                 else
                 {
-                    komunikat = (string)gg.InvokeMember("db.ErrorDesc", BindingFlags.GetProperty, null, db11, null);
+                    komunikat = (string)typBazy.InvokeMember("db.ErrorDesc", BindingFlags.GetProperty, null, Db, null);
                     Result = false;
 
                 }
@@ -725,7 +725,7 @@ namespace TalveTec
             catch (System.Exception ex)
             {
 
-                komunikat = (gg != null && db11 != null) ? (string)gg.InvokeMember("ErrorDesc", BindingFlags.GetProperty, null, db11, null) : "";
+                komunikat = (typBazy != null && Db != null) ? (string)typBazy.InvokeMember("ErrorDesc", BindingFlags.GetProperty, null, Db, null) : "";
                 if (komunikat == "") komunikat = ex.InnerException != null ? ex.InnerException.Message : ex.Message;
 
                 Result = false;
@@ -734,9 +734,9 @@ namespace TalveTec
             }
             finally
             {
-                if (db11 != null)
-                    Marshal.ReleaseComObject(db11);
-                db11 = null;
+                if (Db != null)
+                    Marshal.ReleaseComObject(Db);
+                Db = null;
             }
             return Result;
         }
@@ -744,24 +744,24 @@ namespace TalveTec
         public bool Otworz50c(ref string komunikat, string server, string baza, string user, string haslo)
         {
             bool Result = false;
-            object db11 = null;
-            System.Type gg = null;
+            object Db = null;
+            System.Type typBazy = null;
             try
             {
 
-                gg = System.Type.GetTypeFromProgID("ITGSage50.BtDatabase");
+                typBazy = System.Type.GetTypeFromProgID("ITGSage50.BtDatabase");
 
 
                 string sConn = "Driver=SQL Server;Server=" + server + ";Database=" + baza + ";";
 
                 object[] args = new object[] { sConn, user, haslo };
-                db11 = Activator.CreateInstance(gg);
-                gg.InvokeMember("Open", BindingFlags.InvokeMethod, null, db11, args);
+                Db = Activator.CreateInstance(typBazy);
+                typBazy.InvokeMember("Open", BindingFlags.InvokeMethod, null, Db, args);
 
 
                 int iResult = 0;
 
-                iResult = (int)gg.InvokeMember("isOpen", BindingFlags.InvokeMethod, null, db11, null);
+                iResult = (int)typBazy.InvokeMember("isOpen", BindingFlags.InvokeMethod, null, Db, null);
 
 
                 if (iResult > 0)
@@ -772,14 +772,14 @@ namespace TalveTec
                 }
                 else
                 {
-                    komunikat = (string)gg.InvokeMember("db.ErrorDesc", BindingFlags.GetProperty, null, db11, null);
+                    komunikat = (string)typBazy.InvokeMember("db.ErrorDesc", BindingFlags.GetProperty, null, Db, null);
                     Result = false;
 
                 }
             }
             catch (System.Exception ex)
             {
-                komunikat = (gg != null && db11 != null) ? (string)gg.InvokeMember("ErrorDesc", BindingFlags.GetProperty, null, db11, null) : "";
+                komunikat = (typBazy != null && Db != null) ? (string)typBazy.InvokeMember("ErrorDesc", BindingFlags.GetProperty, null, Db, null) : "";
                 if (komunikat == "") komunikat = ex.InnerException != null ? ex.InnerException.Message : ex.Message;
                 Result = false;
 
@@ -787,9 +787,9 @@ namespace TalveTec
             }
             finally
             {
-                if (db11 != null)
-                    Marshal.ReleaseComObject(db11);
-                db11 = null;
+                if (Db != null)
+                    Marshal.ReleaseComObject(Db);
+                Db = null;
             }
             return Result;
         }
@@ -821,23 +821,23 @@ namespace TalveTec
 
             object Disp = null;
             object Disp2 = null;
-            System.Type gg = null;
-            System.Type gg2 = null;
+            System.Type typBazy = null;
+            System.Type typSyncro = null;
 
             try
             {
-                gg = GetIntegracjaType();
-                if (gg == null)
+                typBazy = GetIntegracjaType();
+                if (typBazy == null)
                 {
                     return;
                 }
 
                 object[] Param = new object[] { WelvaNex.BazaFK, WelvaNex.UserFK, WelvaNex.HasloFK };
-                Disp = Activator.CreateInstance(gg);
+                Disp = Activator.CreateInstance(typBazy);
 
                 try
                 {
-                    gg.InvokeMember("Open", BindingFlags.InvokeMethod, null, Disp, Param);
+                    typBazy.InvokeMember("Open", BindingFlags.InvokeMethod, null, Disp, Param);
 
                 }
                 catch (System.Exception ex)
@@ -853,14 +853,14 @@ namespace TalveTec
                     // The object whose Open failed is released before returning, because the
                     // finally block is never reached with a value here.
                     Marshal.ReleaseComObject(Disp);
-                    gg = null;
+                    typBazy = null;
                     return;
                 }
 
                 Param = null;
 
 
-                iResult = (int)gg.InvokeMember("isOpen", BindingFlags.InvokeMethod, null, Disp, null);
+                iResult = (int)typBazy.InvokeMember("isOpen", BindingFlags.InvokeMethod, null, Disp, null);
 
                 if (iResult > 0)
                 {
@@ -870,27 +870,27 @@ namespace TalveTec
                     if (WelvaNex.FKForte)
                     {
                         if (WelvaNex.Sage50c)
-                            gg2 = System.Type.GetTypeFromProgID("ITGSage50.SyncroSubject");
+                            typSyncro = System.Type.GetTypeFromProgID("ITGSage50.SyncroSubject");
                         else
-                            gg2 = System.Type.GetTypeFromProgID("MXDokFKForte.SyncroSubject");
+                            typSyncro = System.Type.GetTypeFromProgID("MXDokFKForte.SyncroSubject");
                     }
                     else
                     {
-                        gg2 = System.Type.GetTypeFromProgID("MXDokFK.SyncroSubject");
+                        typSyncro = System.Type.GetTypeFromProgID("MXDokFK.SyncroSubject");
                     }
 
 
 
-                    Disp2 = Activator.CreateInstance(gg2);
+                    Disp2 = Activator.CreateInstance(typSyncro);
                    
                     // The subject is opened over the already open database object, so Disp must
                     // stay alive until Disp2 has been released in the finally block.
                     object[] Param2 = new object[] { Disp , 3 };
-                    gg2.InvokeMember("Open", BindingFlags.InvokeMethod, null, Disp2, Param2);
+                    typSyncro.InvokeMember("Open", BindingFlags.InvokeMethod, null, Disp2, Param2);
 
                     // GetFirstRec and GetNext return 0 while a record is positioned. Any other
                     // value ends the loop.
-                    iResult = Convert.ToInt32(gg2.InvokeMember("GetFirstRec", BindingFlags.InvokeMethod, null, Disp2, null));
+                    iResult = Convert.ToInt32(typSyncro.InvokeMember("GetFirstRec", BindingFlags.InvokeMethod, null, Disp2, null));
                     while (iResult == 0)
                     {
                         DataRow[] ss;
@@ -898,15 +898,15 @@ namespace TalveTec
                         string[] dd = new string[5];
                         // Fields 1 to 5 of the current record go into dd[0] to dd[4]. Field 3
                         // (dd[2]) is the bank account that is compared with the mappings.
-                        dd[0] = (string)gg2.InvokeMember("Value", BindingFlags.GetProperty, null, Disp2, Param3);
+                        dd[0] = (string)typSyncro.InvokeMember("Value", BindingFlags.GetProperty, null, Disp2, Param3);
                         Param3[0] = 2;
-                        dd[1] = (string)gg2.InvokeMember("Value", BindingFlags.GetProperty, null, Disp2, Param3);
+                        dd[1] = (string)typSyncro.InvokeMember("Value", BindingFlags.GetProperty, null, Disp2, Param3);
                         Param3[0] = 3;
-                        dd[2] = (string)gg2.InvokeMember("Value", BindingFlags.GetProperty, null, Disp2, Param3);
+                        dd[2] = (string)typSyncro.InvokeMember("Value", BindingFlags.GetProperty, null, Disp2, Param3);
                         Param3[0] = 4;
-                        dd[3] = (string)gg2.InvokeMember("Value", BindingFlags.GetProperty, null, Disp2, Param3);
+                        dd[3] = (string)typSyncro.InvokeMember("Value", BindingFlags.GetProperty, null, Disp2, Param3);
                         Param3[0] = 5;
-                        dd[4] = (string)gg2.InvokeMember("Value", BindingFlags.GetProperty, null, Disp2, Param3);
+                        dd[4] = (string)typSyncro.InvokeMember("Value", BindingFlags.GetProperty, null, Disp2, Param3);
 
 
                         // Apostrophes are doubled to keep the DataTable.Select filter valid, and a
@@ -922,7 +922,7 @@ namespace TalveTec
                             WelvaNex.ParametrArray = dd;
                             WelvaNex.WywolajOkno(WelvaNex.E_Okna.UzgadnianieKont);
                         }
-                        iResult = Convert.ToInt32(gg2.InvokeMember("GetNext", BindingFlags.InvokeMethod, null, Disp2, null));
+                        iResult = Convert.ToInt32(typSyncro.InvokeMember("GetNext", BindingFlags.InvokeMethod, null, Disp2, null));
                     }
                 }
                 else
@@ -944,8 +944,8 @@ namespace TalveTec
                     Marshal.ReleaseComObject(Disp2);
                 Disp = null;
                 Disp2 = null;
-                gg2 = null;
-                gg = null;
+                typSyncro = null;
+                typBazy = null;
             }
 
 
