@@ -134,8 +134,8 @@ namespace TalveTec
                         if (h_Haslo == null)
                         {
                             // The dialog gets the single parametr value, not the array.
-                            frm_ZmianaHasla frm_login = new frm_ZmianaHasla(parametr);
-                            frm_login.ShowDialog();
+                            frm_ZmianaHasla frm_zmianahasla = new frm_ZmianaHasla(parametr);
+                            frm_zmianahasla.ShowDialog();
                         }
                         break;
                     }
@@ -143,8 +143,8 @@ namespace TalveTec
                     {
                         if (h_OProgramie == null)
                         {
-                            frm_OProgramie frm_login = new frm_OProgramie();
-                            frm_login.ShowDialog();
+                            frm_OProgramie frm_oprogramie = new frm_OProgramie();
+                            frm_oprogramie.ShowDialog();
                         }
                         break;
                     }
@@ -174,9 +174,9 @@ namespace TalveTec
                         Cursor.Current = Cursors.WaitCursor;
                         if (h_PlanKont == null)
                         {
-                            frm_PlanKont frm_trybbtr = new frm_PlanKont(paramArray);
-                            frm_trybbtr.ShowInTaskbar = false;
-                            frm_trybbtr.ShowDialog();
+                            frm_PlanKont frm_plankont = new frm_PlanKont(paramArray);
+                            frm_plankont.ShowInTaskbar = false;
+                            frm_plankont.ShowDialog();
                         }
                     }
                     break;

@@ -814,13 +814,13 @@ namespace TalveTec
 			try
 			{
 				///// ************   http://api.nbp.pl/api/exchangerates/rates/{table}/{code}/{date}/?format=xml   *************
-				string niewiadomo = "C";
+				string typTabeli = "C";
 				if (KursWalutyUstawienia.Kurs == "kurs sredni")
 				{
-					niewiadomo = "A";
+					typTabeli = "A";
 				}
 				// The date is inserted in the yyyy-MM-dd format that the API expects.
-				wywolanie = "http://api.nbp.pl/api/exchangerates/rates/" + niewiadomo + "/" + waluta + "/" + data.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) +
+				wywolanie = "http://api.nbp.pl/api/exchangerates/rates/" + typTabeli + "/" + waluta + "/" + data.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) +
 				                      "/?format=xml";
 				log.Log(wywolanie, "", "", "DajKursZNBP", 962);
 				XmlDocument xDoc = new XmlDocument();
