@@ -469,10 +469,8 @@ namespace TalveTec
 
                             myRow["Termin"] = synType.InvokeMember("Value", BindingFlags.GetProperty, null, syn, new object[1] { "Termin" });
 
-                            string t4 = Convert.ToDateTime(synType.InvokeMember("Value", BindingFlags.GetProperty, null, syn, new object[1] { "Termin" })).ToString("yyyy");
-
                             // A due date in year 1900 is treated as no due date.
-                            if (t4 == "1900")
+                            if (Convert.ToDateTime(synType.InvokeMember("Value", BindingFlags.GetProperty, null, syn, new object[1] { "Termin" })).ToString("yyyy") == "1900")
                                 myRow["Termin"] = DBNull.Value;
 
                             int stronaTrans = Convert.ToInt32(synType.InvokeMember("Value", BindingFlags.GetProperty, null, syn, new object[1] { "Strona" }));
