@@ -565,19 +565,19 @@ namespace TalveTec
                                             // Counterparty account and country are assigned only
                                             // when present. Otherwise they keep the previous
                                             // position's value.
-                                            if ((object)wyciag.ReportPositions[poz].KontoKontrahenta != null)
+                                            if (wyciag.ReportPositions[poz].KontoKontrahenta != null)
                                             {
                                                 kontoKontrahenta = wyciag.ReportPositions[poz].KontoKontrahenta.ToString().Replace(" ", string.Empty).Trim(new char[] { 'P', 'L' });
                                             }
                                             kontrahent = wyciag.ReportPositions[poz]?.Kontrahent?.ToString()?.Replace("(", "")?.Replace(")", "")?.Replace("|", " ");
                                             numerWyciagu = wyciag.ReportPositions[poz].NumerWyciagu?.ToString() + "(nr." + nrWyciagu.ToString() + ")";
-                                            if ((object)wyciag.ReportPositions[poz].Kraj != null)
+                                            if (wyciag.ReportPositions[poz].Kraj != null)
                                             {
                                                 kraj = wyciag.ReportPositions[poz].Kraj.ToString() + s_KontoFirma.Replace(" ", string.Empty).Trim(new char[] { 'P', 'L' });
                                             }
                                             szczegol = wyciag.ReportPositions[poz].Szczegol?.ToString().Replace("'", "").Replace("(", "").Replace(")", "").Replace("|", " ") ?? "";
                                             szczegol = szczegol.Replace("PRZELEW PRZYCHODZ?CY", "").Replace("PRZEKSI?GOWANIE VAT", "").Replace("Z R-ku:", "").Replace("Na R-ku", "");
-                                            idPozycji = (object)wyciag.ReportPositions[poz].IdPozycji == null ? "0" : wyciag.ReportPositions[poz].IdPozycji.ToString();
+                                            idPozycji = wyciag.ReportPositions[poz].IdPozycji == null ? "0" : wyciag.ReportPositions[poz].IdPozycji.ToString();
                                             if (!idPozycji.Contains("xxx"))
                                             {
                                                 idPozycji = "0";

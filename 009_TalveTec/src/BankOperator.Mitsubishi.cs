@@ -565,7 +565,7 @@ namespace TalveTec
                             }
                         }
                     }
-                    object[] am1 = { "W pliku znaleziono " + iPLN.ToString() + " pozycji w PLN", (int)2 };
+                    object[] am1 = { "W pliku znaleziono " + iPLN.ToString() + " pozycji w PLN", 2 };
                     // The delegate is called by reflection with a message and a level (2 for
                     // information, 1 for error), so its target must take (string, int).
                     del.Method.Invoke(del.Target, am1);
@@ -590,7 +590,7 @@ namespace TalveTec
                 }
                 catch (Exception e27)
                 {
-                    object[] om1 = { "Wystąpił błąd: " + e27.Message + " wczytywanie pliku zostało przerwane!", (int)1 };
+                    object[] om1 = { "Wystąpił błąd: " + e27.Message + " wczytywanie pliku zostało przerwane!", 1 };
                     del.Method.Invoke(del.Target, om1);
                     iS = 1;
                 }

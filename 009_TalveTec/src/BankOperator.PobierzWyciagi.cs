@@ -723,16 +723,16 @@ namespace TalveTec
 
 
                             XmlNodeList nl = WYCIAG.SelectNodes("NAGLOWEK");
-                            XmlNode NAGLOWEK = (XmlNode)nl[0];
+                            XmlNode NAGLOWEK = nl[0];
 
-                            strKontoNadawcze = ((XmlNode)NAGLOWEK["NR_RACHUNKU"]).InnerText;
+                            strKontoNadawcze = NAGLOWEK["NR_RACHUNKU"].InnerText;
                             // Every entry from this format is stored as PLN, so iWAL stays 0.
                             strWaluta = "PLN";
-                            strNrWyciagu = ((XmlNode)NAGLOWEK["NR_WYCIAGU"]).InnerText; ;
+                            strNrWyciagu = NAGLOWEK["NR_WYCIAGU"].InnerText; ;
                             // Only the first ten characters of DATA_OD are parsed, which drops any
                             // time part. That date becomes the statement date of every entry in
                             // the block.
-                            strDataWyciagu = Convert.ToDateTime(((XmlNode)NAGLOWEK["DATA_OD"]).InnerText.Substring(0, 10)).ToString("yyyy-MM-dd");
+                            strDataWyciagu = Convert.ToDateTime(NAGLOWEK["DATA_OD"].InnerText.Substring(0, 10)).ToString("yyyy-MM-dd");
 
                             nl = WYCIAG.SelectNodes("POZYCJE/POZYCJA");
 
@@ -748,34 +748,34 @@ namespace TalveTec
                                 // gets a minus sign in front. If both are missing, an exception
                                 // skips the rest of the block.
                                 if (xnPozycja["UZNANIE"] != null)
-                                    strKwota = ((XmlNode)xnPozycja["UZNANIE"]).InnerText;
+                                    strKwota = xnPozycja["UZNANIE"].InnerText;
                                 else
-                                    strKwota = "-" + ((XmlNode)xnPozycja["OBCIAZENIE"]).InnerText;
+                                    strKwota = "-" + xnPozycja["OBCIAZENIE"].InnerText;
 
 
                                 // NR_KLIENTA and TYTUL are required here; if either is missing,
                                 // the rest of this block is skipped.
-                                string strSzczegoly = "ID=" + UsunZbedneZnaki(((XmlNode)xnPozycja["NR_KLIENTA"]).InnerText);
+                                string strSzczegoly = "ID=" + UsunZbedneZnaki(xnPozycja["NR_KLIENTA"].InnerText);
 
-                                strSzczegoly += " " + UsunZbedneZnaki( ((XmlNode)xnPozycja["TYTUL"]).InnerText);
+                                strSzczegoly += " " + UsunZbedneZnaki( xnPozycja["TYTUL"].InnerText);
 
                                 strSzczegoly = strSzczegoly.Trim();
 
                                 string Kontrahent = "";
 
                                 if(xnPozycja["KLIENT_NAZWA"] != null)
-                                    Kontrahent =UsunZbedneZnaki( ((XmlNode)xnPozycja["KLIENT_NAZWA"]).InnerText);
+                                    Kontrahent =UsunZbedneZnaki( xnPozycja["KLIENT_NAZWA"].InnerText);
 
                                 Kontrahent = Kontrahent.Trim();
                                 if (xnPozycja["KLIENT_ADRES"] != null)
-                                    Kontrahent += " " + UsunZbedneZnaki(((XmlNode)xnPozycja["KLIENT_ADRES"]).InnerText);
+                                    Kontrahent += " " + UsunZbedneZnaki(xnPozycja["KLIENT_ADRES"].InnerText);
 
                                 Kontrahent = Kontrahent.Trim();
 
                                 string KontoKontrahenta = "";
 
                                 if (xnPozycja["KLIENT_RACHUNEK"] != null)
-                                    KontoKontrahenta = UsunZbedneZnaki(((XmlNode)xnPozycja["KLIENT_RACHUNEK"]).InnerText);
+                                    KontoKontrahenta = UsunZbedneZnaki(xnPozycja["KLIENT_RACHUNEK"].InnerText);
 
                                 int idPozycji = 0;
 

@@ -467,7 +467,7 @@ namespace TalveTec
             var ds = new DaneSWIFT();
             SqlCommand cmd;
             cmd = new SqlCommand("select * from tbl_SWIFTDefinicje d inner join tbl_SWIFTPowiazania p on d.id = p.IdSWIFT where p.Konto = @Konto", cnn);
-            cmd.Parameters.AddWithValue("@Konto", (object)sKonto ?? "");
+            cmd.Parameters.AddWithValue("@Konto", sKonto ?? "");
             try
             {
                 cnn.Open();
@@ -511,7 +511,7 @@ namespace TalveTec
             var ds = new DaneSWIFT();
             SqlCommand cmd; 
             cmd = new SqlCommand("select top 1 * from tbl_SWIFTDefinicje where replace(Swift,' ','') = @Swift", cnn);
-            cmd.Parameters.AddWithValue("@Swift", (object)sSwift ?? "");
+            cmd.Parameters.AddWithValue("@Swift", sSwift ?? "");
           
             try
             {
