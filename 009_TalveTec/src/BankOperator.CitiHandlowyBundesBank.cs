@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.IO;
 using System.Security;
-using System.Text;
 using System.Data.OleDb;
 using System.Xml;
 using Newtonsoft.Json;
