@@ -154,8 +154,7 @@ namespace TalveTec
 						cn5.Dispose(); 
 						cmd5.Dispose(); 
 					} 
-					string str7 = "Select * from tbl_Pozycje"; 
-					dad2 = new System.Data.SqlClient.SqlDataAdapter(str7, WelvaNex.CurrCnnStr); 
+					dad2 = new System.Data.SqlClient.SqlDataAdapter("Select * from tbl_Pozycje", WelvaNex.CurrCnnStr); 
 					try 
 					{ 
 						cn5 = new System.Data.SqlClient.SqlConnection(WelvaNex.CurrCnnStr); 

@@ -75,8 +75,7 @@ namespace TalveTec
 
                     }
 
-                    string znp = "Select * from tbl_Pozycje";
-                    da = new SqlDataAdapter(znp, WelvaNex.CurrCnnStr);
+                    da = new SqlDataAdapter("Select * from tbl_Pozycje", WelvaNex.CurrCnnStr);
                     try
                     {
                         cnn1 = new SqlConnection(WelvaNex.CurrCnnStr);

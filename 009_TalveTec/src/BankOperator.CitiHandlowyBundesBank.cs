@@ -241,8 +241,7 @@ namespace TalveTec
                     }
 
                     // koszt przelewu zapisany w pozycji ma pierwszeństwo
-                    string sqlKoszt = "Select * from tbl_Pozycje";
-                    da = new SqlDataAdapter(sqlKoszt, WelvaNex.CurrCnnStr);
+                    da = new SqlDataAdapter("Select * from tbl_Pozycje", WelvaNex.CurrCnnStr);
 
                     try
                     {

@@ -415,8 +415,7 @@ namespace TalveTec
                         cm2.Dispose();
                     }
 
-                    string sTmpQueryPozycje = "Select * from tbl_Pozycje";
-                    dAdapter = new SqlDataAdapter(sTmpQueryPozycje, WelvaNex.CurrCnnStr);
+                    dAdapter = new SqlDataAdapter("Select * from tbl_Pozycje", WelvaNex.CurrCnnStr);
                     try
                     {
                         cn2 = new SqlConnection(WelvaNex.CurrCnnStr);
@@ -573,8 +572,7 @@ namespace TalveTec
                         cm2.Dispose();
                     }
 
-                    string sTmpQueryPozycje = "Select * from tbl_Pozycje";
-                    dAdapter = new SqlDataAdapter(sTmpQueryPozycje, WelvaNex.CurrCnnStr);
+                    dAdapter = new SqlDataAdapter("Select * from tbl_Pozycje", WelvaNex.CurrCnnStr);
                     try
                     {
                         cn2 = new SqlConnection(WelvaNex.CurrCnnStr);

@@ -67,8 +67,7 @@ namespace TalveTec {
                     }
 
                     //---> Pobierz poprawną treść "nalicz koszty" dla póla w tabeli tbl_Pozycje
-                    string SQLStr = "Select * from tbl_Pozycje";
-                    Zapytanie = new SqlDataAdapter(SQLStr, WelvaNex.CurrCnnStr);
+                    Zapytanie = new SqlDataAdapter("Select * from tbl_Pozycje", WelvaNex.CurrCnnStr);
                     try {
                         cnn2 = new SqlConnection(WelvaNex.CurrCnnStr);
                         cmd2 = new SqlCommand("select KosztPrzelewu from tbl_Pozycje w where w.id = @id", cnn2);

@@ -437,8 +437,7 @@ namespace TalveTec
                     #endregion
 
                     #region zmien na przedstawiciela obciążającego
-                    String sql = "Select * from tbl_Pozycje";
-                    SqlDataAdapter da = new SqlDataAdapter(sql, WelvaNex.CurrCnnStr);
+                    SqlDataAdapter da = new SqlDataAdapter("Select * from tbl_Pozycje", WelvaNex.CurrCnnStr);
 
 
                     try

@@ -387,8 +387,7 @@ namespace TalveTec
                     }
 
                     // koszt per pojedyńczy przelew
-                    string sqlte = "Select * from tbl_Pozycje";
-                    da = new System.Data.SqlClient.SqlDataAdapter(sqlte, WelvaNex.CurrCnnStr);
+                    da = new System.Data.SqlClient.SqlDataAdapter("Select * from tbl_Pozycje", WelvaNex.CurrCnnStr);
 
                     try
                     {

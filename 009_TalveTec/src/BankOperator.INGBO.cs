@@ -493,8 +493,7 @@ namespace TalveTec
                     }
 
 
-                    string sqlstr = "Select * from tbl_Pozycje";
-                    da = new SqlDataAdapter(sqlstr, WelvaNex.CurrCnnStr);
+                    da = new SqlDataAdapter("Select * from tbl_Pozycje", WelvaNex.CurrCnnStr);
                     try
                     {
 

@@ -255,8 +255,7 @@ namespace TalveTec
                         conn.Dispose();
                         cmd.Dispose();
                     }
-                    string sql = "Select * from tbl_Pozycje";
-                    da = new SqlDataAdapter(sql, WelvaNex.CurrCnnStr);
+                    da = new SqlDataAdapter("Select * from tbl_Pozycje", WelvaNex.CurrCnnStr);
                     try
                     {
                         try

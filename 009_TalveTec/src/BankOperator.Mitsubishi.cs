@@ -80,8 +80,7 @@ namespace TalveTec
                         cmd_.Dispose();
                     }
                     #endregion
-                    string sSql = "Select * from tbl_Pozycje";
-                    da = new SqlDataAdapter(sSql, WelvaNex.CurrCnnStr);
+                    da = new SqlDataAdapter("Select * from tbl_Pozycje", WelvaNex.CurrCnnStr);
                     try
                     {
                         cnn_ = new SqlConnection(WelvaNex.CurrCnnStr);
@@ -763,8 +762,7 @@ namespace TalveTec
                         cmd_.Dispose();
                     }
                     #endregion
-                    string sSql = "Select * from tbl_Pozycje";
-                    da = new SqlDataAdapter(sSql, WelvaNex.CurrCnnStr);
+                    da = new SqlDataAdapter("Select * from tbl_Pozycje", WelvaNex.CurrCnnStr);
                     try
                     {
                         cnn_ = new SqlConnection(WelvaNex.CurrCnnStr);

@@ -86,8 +86,7 @@ namespace TalveTec
 
                     // This adapter is only created and disposed here and never filled. Its try
                     // block exists to wrap the per-item cost lookup below.
-                    string sSQL = "Select * from tbl_Pozycje";
-                    da = new System.Data.SqlClient.SqlDataAdapter(sSQL, WelvaNex.CurrCnnStr);
+                    da = new System.Data.SqlClient.SqlDataAdapter("Select * from tbl_Pozycje", WelvaNex.CurrCnnStr);
                     try
                     {
 

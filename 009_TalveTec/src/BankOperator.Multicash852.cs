@@ -481,8 +481,7 @@ namespace TalveTec
                         cmd.Dispose();
                     }
 
-                    string sQ = "Select * from tbl_Pozycje";
-                    aSQLDataAdapter = new SqlDataAdapter(sQ, WelvaNex.CurrCnnStr);
+                    aSQLDataAdapter = new SqlDataAdapter("Select * from tbl_Pozycje", WelvaNex.CurrCnnStr);
 
                     try
                     {

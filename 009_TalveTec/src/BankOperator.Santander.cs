@@ -263,9 +263,7 @@ namespace TalveTec
                     }
 
                     // ustalam koszt przeliewu
-                    string sql2 = "Select * from tbl_Pozycje";
-
-                    cda = new SqlDataAdapter(sql2, WelvaNex.CurrCnnStr);
+                    cda = new SqlDataAdapter("Select * from tbl_Pozycje", WelvaNex.CurrCnnStr);
                     try
                     {
                         cnn1 = new SqlConnection(WelvaNex.CurrCnnStr);
@@ -503,9 +501,7 @@ namespace TalveTec
                     }
 
                     // ustalam koszt przeliewu
-                    string sql2 = "Select * from tbl_Pozycje";
-
-                    cda = new SqlDataAdapter(sql2, WelvaNex.CurrCnnStr);
+                    cda = new SqlDataAdapter("Select * from tbl_Pozycje", WelvaNex.CurrCnnStr);
                     try
                     {
                         cnn1 = new SqlConnection(WelvaNex.CurrCnnStr);
