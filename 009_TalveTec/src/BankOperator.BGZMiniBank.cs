@@ -77,8 +77,7 @@ namespace TalveTec
 
 				ds2.Dispose(); dad2.Dispose();
 
-				string[] _RetVal = { sLinia };
-				return _RetVal;
+				return new string[] { sLinia };
 			}
 
 			public string[] DajDanePlikuWAL(ref System.Data.SqlClient.SqlConnection cnn)
@@ -296,8 +295,7 @@ namespace TalveTec
 
 
 			// The whole file is upper-cased, including the tags and the "xxx" Id marker.
-			string[] _RetVal = { payments.ToUpper() };
-			return _RetVal;
+			return new string[] { payments.ToUpper() };
 
 
 
@@ -348,8 +346,7 @@ namespace TalveTec
 
 				ds2.Dispose(); dad2.Dispose();
 
-				string[] _RetVal = { sLinia };
-				return _RetVal;
+				return new string[] { sLinia };
 			}
 		}
 
@@ -884,8 +881,7 @@ namespace TalveTec
 
 				ds2.Dispose(); dad2.Dispose();
 
-				string[] _RetVal = { sLinia };
-				return _RetVal;
+				return new string[] { sLinia };
 			}
 		}
 	}

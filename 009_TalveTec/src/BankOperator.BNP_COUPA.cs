@@ -436,8 +436,7 @@ namespace TalveTec
                 da.Dispose();
 
                 // Zwracamy nazwę pliku
-                string[] result = new string[] { sSysBank };
-                return result;
+                return new string[] { sSysBank };
             }
         }
     }

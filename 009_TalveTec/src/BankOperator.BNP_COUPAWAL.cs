@@ -342,9 +342,7 @@ namespace TalveTec
 
                 // The returned array always holds the empty string wynik. The XML exists only as
                 // the file written to sKatalog.
-                string[] plikiDoWyslania = { wynik };
-
-                return plikiDoWyslania;
+                return new string[] { wynik };
             } 
         }
     }

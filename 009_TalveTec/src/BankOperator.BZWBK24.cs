@@ -173,8 +173,7 @@ namespace TalveTec
                 }
                 ds.Dispose();
                 da.Dispose();
-                string[] ss = { sInfo };
-                return ss;
+                return new string[] { sInfo };
             }
 
 
@@ -894,8 +893,7 @@ namespace TalveTec
                 }
                 ds.Dispose();
                 da.Dispose();
-                string[] ss = { sInfo };
-                return ss;
+                return new string[] { sInfo };
             }
 
             public string[] DajDanePlikuWAL(ref SqlConnection cnn)

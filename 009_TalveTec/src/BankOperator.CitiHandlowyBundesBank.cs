@@ -170,8 +170,7 @@ namespace TalveTec
 
                 dsPaczka.Dispose();
                 da.Dispose();
-                string[] tabRO = { sRet };
-                return tabRO;
+                return new string[] { sRet };
 
 
 
@@ -354,8 +353,7 @@ namespace TalveTec
                 }
                 dsPaczka.Dispose();
                 da.Dispose();
-                string[] tabRO = { sRet };
-                return tabRO;
+                return new string[] { sRet };
             }
         }
 
@@ -418,8 +416,7 @@ namespace TalveTec
 
                 dsPaczka.Dispose();
                 da.Dispose();
-                string[] tabRO = { sRet };
-                return tabRO;
+                return new string[] { sRet };
 
 
 
@@ -722,8 +719,7 @@ namespace TalveTec
                 // A writer over a StringBuilder declares utf-16 in the XML declaration, and this
                 // rewrites it as utf-8.
                 sRet = sRet.Replace("utf-16", "utf-8");
-                string[] tabRO = { sRet };
-                return tabRO;
+                return new string[] { sRet };
             }
         }
 
@@ -783,8 +779,7 @@ namespace TalveTec
 
                 dsPaczka.Dispose();
                 da.Dispose();
-                string[] tabRO = { sRet };
-                return tabRO;
+                return new string[] { sRet };
 
 
 

@@ -367,8 +367,7 @@ namespace TalveTec
                 ds.Dispose();
                 dAdapter.Dispose();
 
-                string[] o = new string[] { lok };
-                return o;
+                return new string[] { lok };
             }
             /// <summary>
             /// Builds a foreign transfer record of type TT in the same numbered-field layout, with
@@ -525,8 +524,7 @@ namespace TalveTec
                 dstemp.Dispose();
                 dAdapter.Dispose();
 
-                string[] o = new string[] { lok };
-                return o;
+                return new string[] { lok };
             }
 
             /// <summary>
@@ -678,8 +676,7 @@ namespace TalveTec
                 dstemp.Dispose();
                 dAdapter.Dispose();
 
-                string[] o = new string[] { lok };
-                return o;
+                return new string[] { lok };
             }
         }
         /// <summary>
@@ -989,8 +986,7 @@ namespace TalveTec
                 
                 ds.Dispose();
                 dAdapter.Dispose();
-                string[] o = new string[] { lok };
-                return o;
+                return new string[] { lok };
                     
             }
         }

@@ -183,8 +183,7 @@ namespace TalveTec {
 
                 // The whole text is upper-cased here, so payee names and details written in mixed
                 // case still come out in capitals.
-                string[] PlikWAL = { NordStrg.ToUpper() };
-                return PlikWAL;
+                return new string[] { NordStrg.ToUpper() };
             }
 
         }

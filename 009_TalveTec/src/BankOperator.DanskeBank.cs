@@ -136,8 +136,7 @@ namespace TalveTec
             // This strips the trailing CRLF. If there are no rows, srec stays empty.
             if (srec.Length >= 2) srec = srec.Substring(0, srec.Length - 2);// remove last newline
 
-            string[] s = new string[1] { srec };
-            return s;
+            return new string[1] { srec };
         }
         }
     }

@@ -714,8 +714,7 @@ namespace TalveTec
                 zbior.Dispose();
                 adapter.Dispose();
                 // The whole file is returned as a single string in a one-element array.
-                var lista = new[] {sPlik};
-                return lista;
+                return new[] {sPlik};
             }
 
             /// <summary>
@@ -1159,8 +1158,7 @@ namespace TalveTec
 
                 zbior.Dispose();
                 adapter.Dispose();
-                var lista = new[] {sPlik};
-                return lista;
+                return new[] {sPlik};
             }
         }
 

@@ -513,8 +513,7 @@ namespace TalveTec
 
                 ds.Dispose();
                 da.Dispose();
-                string[] sWynik = new string[1] { sDanePliku };
-                return sWynik;
+                return new string[1] { sDanePliku };
             }
         }
         /// <summary>
@@ -722,8 +721,7 @@ namespace TalveTec
 
                 ds.Dispose();
                 da.Dispose();
-                string[] sWynik = new string[1] { sDanePliku };
-                return sWynik;
+                return new string[1] { sDanePliku };
             }
 
             /// <summary>
@@ -831,8 +829,7 @@ namespace TalveTec
 
                 ds.Dispose();
                 da.Dispose();
-                string[] sWynik = new string[1] { sDanePliku };
-                return sWynik;
+                return new string[1] { sDanePliku };
             }
         }
         internal partial class DBDirect

@@ -429,8 +429,7 @@ namespace TalveTec
                 //Zamiana na niemieckie znaki
                 s = WelvaNex.ZamienNiemieckieDozwoloneZnaki(s);
 
-                string[] sContent = { s };
-                return sContent;
+                return new string[] { s };
             }
 
             /// <summary>
@@ -624,8 +623,7 @@ namespace TalveTec
                 ds.Dispose();
                 da.Dispose();
                 s = WelvaNex.ZamienNiemieckieDozwoloneZnaki(s);
-                string[] sContent = { s.ToUpper() };
-                return sContent;
+                return new string[] { s.ToUpper() };
             }
         }
         #endregion INGBO

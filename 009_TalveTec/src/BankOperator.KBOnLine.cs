@@ -90,8 +90,7 @@ namespace TalveTec
             if (srec.Length >= 2)
                 srec = srec.Substring(0, srec.Length - 2);// remove last newline
 
-            string[] s = new string[1] { srec };
-            return s;
+            return new string[1] { srec };
         }
         }
     }

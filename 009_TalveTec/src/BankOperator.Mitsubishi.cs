@@ -189,8 +189,7 @@ namespace TalveTec
 
                 ds.Dispose();
                 da.Dispose();
-                string[] ret = new string[] { rStr };
-                return ret;
+                return new string[] { rStr };
             }
         }
         #endregion  Metody wydruku walutowego
@@ -696,8 +695,7 @@ namespace TalveTec
 
                 ds.Dispose();
                 da.Dispose();
-                string[] ret = new string[] { rStr };
-                return ret;
+                return new string[] { rStr };
             }
 
             #endregion  Metody wydruku PLN
@@ -870,8 +868,7 @@ namespace TalveTec
 
                 ds.Dispose();
                 da.Dispose();
-                string[] ret = new string[] { rStr };
-                return ret;
+                return new string[] { rStr };
             }
             #endregion  Metody wydruku walutowego
             #endregion Metody wydruku

@@ -323,8 +323,7 @@ namespace TalveTec
 
                 ds.Dispose();
                 da.Dispose();
-                string[] s = new string[1] { sRet.ToUpper() };
-                return s;
+                return new string[1] { sRet.ToUpper() };
             }
 
             /// <summary>
@@ -447,8 +446,7 @@ namespace TalveTec
 
                 ds.Dispose();
                 da.Dispose();
-                string[] s = new string[1] { sRet };
-                return s;
+                return new string[1] { sRet };
             }
         }
     }

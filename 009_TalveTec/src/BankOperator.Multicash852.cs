@@ -410,8 +410,7 @@ namespace TalveTec
                 aDataSet.Dispose();
                 aSQLDataAdapter.Dispose();
                 if (linia.Length >= 2) linia = linia.Substring(0, linia.Length - 2);
-                string[] tab = new string[1] { linia };
-                return tab;
+                return new string[1] { linia };
             }
 
 
@@ -587,8 +586,7 @@ namespace TalveTec
                 }
                 aDataSet.Dispose();
                 aSQLDataAdapter.Dispose();
-                string[] tab = new string[1] { linia };
-                return tab;
+                return new string[1] { linia };
             }
 
 

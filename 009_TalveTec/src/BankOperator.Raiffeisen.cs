@@ -145,8 +145,7 @@ namespace TalveTec {
                 oDataSet.Dispose();
                 o_SelectCommand.Dispose();
                 // Callers get the whole file as one element.
-                String[] Wynik = { Wynik_Wew };
-                return Wynik;
+                return new String[] { Wynik_Wew };
 
             }
         }

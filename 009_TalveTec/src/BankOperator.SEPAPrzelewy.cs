@@ -85,8 +85,7 @@ namespace TalveTec
                 ds.Dispose();
                 datsqlData.Dispose();
 
-                string[] strPisz = { sPisz };
-                return strPisz;
+                return new string[] { sPisz };
             }
 
             /// <summary>
@@ -129,8 +128,7 @@ namespace TalveTec
                 ds.Dispose();
                 datsqlData.Dispose();
 
-                string[] strPisz = { sPisz };
-                return strPisz;
+                return new string[] { sPisz };
             }
         }
         #endregion
@@ -196,8 +194,7 @@ namespace TalveTec
                 ds.Dispose();
                 datsqlData.Dispose();
 
-                string[] strPisz = { sPisz };
-                return strPisz;
+                return new string[] { sPisz };
             }
 
             public string[] DajDanePlikuWAL(ref SqlConnection cnn)
@@ -455,8 +452,7 @@ namespace TalveTec
                 ds.Dispose();
                 datsqlData.Dispose();
 
-                string[] strPisz = { sPisz };
-                return strPisz;
+                return new string[] { sPisz };
             }
         }
         #endregion
@@ -519,8 +515,7 @@ namespace TalveTec
                 ds.Dispose();
                 datsqlData.Dispose();
 
-                string[] strPisz = { sPisz };
-                return strPisz;
+                return new string[] { sPisz };
             }
 
             /// <summary>
@@ -847,8 +842,7 @@ namespace TalveTec
                 ds.Dispose();
                 datsqlData.Dispose();
 
-                string[] strPisz = { sPisz };
-                return strPisz;
+                return new string[] { sPisz };
             }
         }
         #endregion

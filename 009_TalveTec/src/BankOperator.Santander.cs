@@ -193,8 +193,7 @@ namespace TalveTec
                 rs.Dispose();
                 cda.Dispose();
 
-                string[] result = { sText };
-                return result;
+                return new string[] { sText };
             }
 
             /// <summary>
@@ -434,8 +433,7 @@ namespace TalveTec
 
                 rs.Dispose();
                 cda.Dispose();
-                string[] result = { sText.ToUpper() };
-                return result;
+                return new string[] { sText.ToUpper() };
             }
 
             /// <summary>
@@ -607,8 +605,7 @@ namespace TalveTec
 
                 rs.Dispose();
                 cda.Dispose();
-                string[] result = { sText };
-                return result;
+                return new string[] { sText };
             }
         }
 

@@ -320,8 +320,7 @@ namespace TalveTec
                 da.Dispose();
 
 
-                string[] s = new string[1] { srec };
-                return s;
+                return new string[1] { srec };
             }
         }
     }

@@ -89,8 +89,7 @@ namespace TalveTec
                 // i adaptera
                 da.Dispose();
                 // ustawienie elementu zwracenego
-                string[] r_sBody = { d_tmp };
-                return r_sBody;
+                return new string[] { d_tmp };
             }
         }     // (*namespace Videotel*-->)
 
@@ -481,8 +480,7 @@ namespace TalveTec
 				// i adaptera
 				da.Dispose();
 				// ustawienie elementu zwracenego
-				string[] r_sBody = { d_tmp };
-				return r_sBody;
+				return new string[] { d_tmp };
 			}
 
 			/// <summary>
@@ -547,8 +545,7 @@ namespace TalveTec
 				// i adaptera
 				da.Dispose();
 				// ustawienie elementu zwracenego
-				string[] r_sBody = { d_tmp };
-				return r_sBody;
+				return new string[] { d_tmp };
 			}
 
 			#region Private methods
@@ -830,8 +827,7 @@ namespace TalveTec
 				// i adaptera
 				da.Dispose();
 				// ustawienie elementu zwracenego
-				string[] r_sBody = { d_tmp };
-				return r_sBody;
+				return new string[] { d_tmp };
 			}
 
 			/// <summary>
@@ -894,8 +890,7 @@ namespace TalveTec
 				// i adaptera
 				da.Dispose();
 				// ustawienie elementu zwracenego
-				string[] r_sBody = { d_tmp };
-				return r_sBody;
+				return new string[] { d_tmp };
 			}
 		}
 
