@@ -176,7 +176,7 @@ namespace TalveTec
                                      dodinf, 0, 140);
 
           
-          string Uslugad2 = Prom["xxx"].ToString() == "0" ? Convert.ToString("xxx" + Prom["Id"] + "xxx") : "";
+          string EndToEndId = Prom["xxx"].ToString() == "0" ? Convert.ToString("xxx" + Prom["Id"] + "xxx") : "";
 
           log.Log("3", "", "", "WyslijDaneWAL", 26870);
 
@@ -187,22 +187,22 @@ namespace TalveTec
             Prom["VAT"]="0";
           // With this format 0 gives ".00" and 23.5 gives "23.50"; there is never a leading zero
           // before the point.
-          string cel = Convert.ToDouble(Prom["VAT"]).ToString("##########.00");
-          string cem = Convert.ToString(Prom["Waluta"]);
+          string VAT = Convert.ToDouble(Prom["VAT"]).ToString("##########.00");
+          string Waluta = Convert.ToString(Prom["Waluta"]);
           // Only digits and dots are kept from the tax id, so "PL 123-456-78-90" becomes
           // "1234567890".
-          string cen = System.Text.RegularExpressions.Regex.Replace(Prom["NIP"]?.ToString(), "[^0-9.]", "");
-          string ceo = Prom["NrFaktury"]?.ToString();
-          string cep = Prom["KrajBankuKontrahent"]?.ToString();
-          string ceq = Prom["KrajBankuFirma"]?.ToString();
-          string cer = Convert.ToString(Prom["BankKontrahent"]);
-          string[] ces = new string[] { Convert.ToString(Prom["AdresBanku1Kontrahent"]?.ToString() + " ") + Convert.ToString(Prom["AdresBanku2Kontrahent"]) + Convert.ToString(Prom["AdresBanku3Kontrahent"]) };
+          string NIP = System.Text.RegularExpressions.Regex.Replace(Prom["NIP"]?.ToString(), "[^0-9.]", "");
+          string NrFaktury = Prom["NrFaktury"]?.ToString();
+          string KrajBanku_KH = Prom["KrajBankuKontrahent"]?.ToString();
+          string Kraj_Firma = Prom["KrajBankuFirma"]?.ToString();
+          string Bank_KH = Convert.ToString(Prom["BankKontrahent"]);
+          string[] AdresBanku_KH = new string[] { Convert.ToString(Prom["AdresBanku1Kontrahent"]?.ToString() + " ") + Convert.ToString(Prom["AdresBanku2Kontrahent"]) + Convert.ToString(Prom["AdresBanku3Kontrahent"]) };
           LanteDex.DataStructures.ChargeBearerType1Code2 chargeBearerType1Code = objBankOnLine.ToString()== "MelvaLixSA.CDCMidevanSa"? ChargeBearerType1Code2.SHAR : ChargeBearerType1Code2.SHAR;
           // These warnings do not stop the row from being sent; the bank decides whether a missing
           // country is fatal.
-          if (cep == "")
+          if (KrajBanku_KH == "")
             MessageBox.Show("Nie wypełniony kraj kontrahenta (należy wypełnić w menu Kartoteki -> Swift Definicje))");
-          if (ceq == "")
+          if (Kraj_Firma == "")
             MessageBox.Show("Nie wypełniony kraj Firmy (należy wypełnić w ustawieniach systemu bankowego)");
           // Only rows never sent, or marked -1 after a failed attempt, are sent. Rows that already
           // hold a bank reference are skipped, so re-sending a package does not duplicate
@@ -217,23 +217,23 @@ namespace TalveTec
                                                   "\ninicjatorZlecenia=" + InicjatorZlecenia +
                                                   "\ninicjatorZleceniaID=" + InicjatorZleceniaID +
                                                   "\nZleceniodawcaNazwa=" + ZleceniodawcaNazwa+
-                                                  "\nKraj_Firma= "+ ceq +
+                                                  "\nKraj_Firma= "+ Kraj_Firma +
                                                   "\nZleceniodawcaAdres=" + ZleceniodawcaAdres+
                                                   "\nZleceniodawcaRachunek=" + ZleceniodawcaRachunek +
                                                   "\nSwiftFirma=" + ZleceniodawcaSWIFT +
                                                   "\nZleceniodawcaClearingID_2_8=" + ZleceniodawcaClearingID_2_8 +
-                                                  "\ninf dodatkowa=   \nrefer=" + Uslugad2 +
+                                                  "\ninf dodatkowa=   \nrefer=" + EndToEndId +
                                                   "\nkwota=" + Kwota +
                                                   "\nSwift_KH=" + Kontrahent_SWIFT_BIC +
                                                   "\nClearingID_KH_2_8=" + Kontrahent_ClearingID_2_8 +
                                                   "\nNazwa_KH=" + Nazwa_KH +
-                                                  "\nKraj_KH_BANKU=" + cep +
+                                                  "\nKraj_KH_BANKU=" + KrajBanku_KH +
                                                   "\nAdres_KH=" + Adres_KH +
-                                                  "\nKraj_KH=" + cep +
+                                                  "\nKraj_KH=" + KrajBanku_KH +
                                                   "\nKonto_KH=" + Konto_KH +
                                                   "\nTytul=" + Tytul +
                                                   "\nsWaluta=" + sWaluta +
-                                                  "\nCzySp=" + czysp + "\nVAT=" + cel + "\nNIP=" + cen+"\nNrFaktury="+ceo, "", "", "WyslijDaneWAL", 26890);
+                                                  "\nCzySp=" + czysp + "\nVAT=" + VAT + "\nNIP=" + NIP+"\nNrFaktury="+NrFaktury, "", "", "WyslijDaneWAL", 26890);
             log.Log("3,5", "", "", "WyslijDaneWAL", 26916);
             log.Log(objBankOnLine?.ToString(), "", "", "WyslijDaneWAL", 26917);
 
@@ -254,25 +254,25 @@ namespace TalveTec
                           "Customer " + Convert.ToString(RandomInicjatorZlecenia.Next(100000, 999999)),
                           Convert.ToString(RandomInicjatorZlecenia.Next(100000, 999999)),
                           ZleceniodawcaNazwa,
-                          ceq,
+                          Kraj_Firma,
                           ZleceniodawcaAdres,
                           ZleceniodawcaRachunek,
                           ZleceniodawcaSWIFT,
                           "",//dostepne tylko przy przelewach ekspresowych
-                          Uslugad2,
+                          EndToEndId,
                           Kwota,
                           Nazwa_KH,
-                          cep,
+                          KrajBanku_KH,
                           Adres_KH,
-                          cep,
+                          KrajBanku_KH,
                           Konto_KH,
                           Tytul,
                           LanteDex.DataStructures.Priority2Code1.NORM,
                           chargeBearerType1Code,
-                          cer,
-                          cep,
-                          ces, "SDVA",
-                          cem, "Osoba do kontaktu", "Osoba@doKontaktu.pl", "Straight",
+                          Bank_KH,
+                          KrajBanku_KH,
+                          AdresBanku_KH, "SDVA",
+                          Waluta, "Osoba do kontaktu", "Osoba@doKontaktu.pl", "Straight",
                           Kontrahent_SWIFT_BIC);
 
               // A missing reference gives "", and after stripping non-digits an empty string is
