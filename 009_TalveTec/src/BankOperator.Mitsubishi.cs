@@ -271,31 +271,31 @@ namespace TalveTec
                     string textRead = "";
                     string Waluta = "PLN";
                     string Kontomarker = "";
-                    string Konto28 = "";
+                    string NrWyciagu = "";
                     string Konto = "";
                     string Kwota = "";
                     string Data = "";
                     string Kontrahent = "";
                     string Tytul = "";
-                    string xxx = "";
+                    string zawartoscPliku = "";
 
                     #region wczytanie pliku do lini
                     while ((textRead = tr.ReadLine()) != null)
                     {
-                        xxx = xxx + "\n" + textRead;
+                        zawartoscPliku = zawartoscPliku + "\n" + textRead;
                     }
 
                     // Every line was prefixed with "\n", so the first character is dropped; \x01
                     // and carriage returns are then stripped before the text is split back into
                     // lines.
-                    if (xxx.Length > 2)
+                    if (zawartoscPliku.Length > 2)
                     {
-                        xxx = BankOperator.MySubstring(xxx, 1);
-                        xxx = xxx.Replace("\x01", "");
-                        xxx = xxx.Replace("\r", "");
+                        zawartoscPliku = BankOperator.MySubstring(zawartoscPliku, 1);
+                        zawartoscPliku = zawartoscPliku.Replace("\x01", "");
+                        zawartoscPliku = zawartoscPliku.Replace("\r", "");
                     }
 
-                    string[] lines = xxx.Split("\n".ToCharArray());
+                    string[] lines = zawartoscPliku.Split("\n".ToCharArray());
                     #endregion
 
                     // Starts at 1, so the first line of the file is never checked for tags.
@@ -318,7 +318,7 @@ namespace TalveTec
                             string[] strs = lines[c].Replace(":28C:", "").Split("/".ToCharArray());
                             // Only the part of :28C: before '/' is kept, without its leading
                             // zeros; an empty result is stored as "0".
-                            Konto28 = strs[0].TrimStart("0".ToCharArray());
+                            NrWyciagu = strs[0].TrimStart("0".ToCharArray());
                         }
 
                         if (BankOperator.MySubstring(lines[c], 0, 5) == ":60F:")
@@ -553,7 +553,7 @@ namespace TalveTec
                                 cmd.Parameters.AddWithValue("@KontoKontrahenta", AccNo);
                                 cmd.Parameters.AddWithValue("@IdPozycji", kontcounter);
                                 cmd.Parameters.AddWithValue("@DataWyc", Data);
-                                cmd.Parameters.AddWithValue("@NrWyc", (Konto28 == "" ? "0" : Konto28));
+                                cmd.Parameters.AddWithValue("@NrWyc", (NrWyciagu == "" ? "0" : NrWyciagu));
                                 cmd.Parameters.AddWithValue("@KontoFirmy", Kontomarker);
                                 cmd.ExecuteNonQuery();
                                 if (Waluta == "PLN")
@@ -586,9 +586,9 @@ namespace TalveTec
                     da.Dispose();
                     ds.Dispose();
                 }
-                catch (Exception e27)
+                catch (Exception ex)
                 {
-                    object[] om1 = { "Wystąpił błąd: " + e27.Message + " wczytywanie pliku zostało przerwane!", 1 };
+                    object[] om1 = { "Wystąpił błąd: " + ex.Message + " wczytywanie pliku zostało przerwane!", 1 };
                     del.Method.Invoke(del.Target, om1);
                     iS = 1;
                 }
