@@ -221,7 +221,7 @@ namespace TalveTec
                 // table lives only for that session.
                 string sSM = BankOperator.HashSMCreate();
                 SqlCommand cmd = null;
-                int xxx = 0;
+                int idPozycji = 0;
                 try
                 {
                     cnn.Open();
@@ -322,7 +322,7 @@ namespace TalveTec
                         sKontrahent = sKontrahent.Trim();
                         sKontrahent = sKontrahent.Replace("  ", " ");
                         string sKontoKontrahenta = arrDane[4].Replace(" ", "").Trim();
-                        xxx = 0;
+                        idPozycji = 0;
                         // The marker is searched for only after position 0. The Id is the text
                         // between the first two xxx markers with spaces removed, and a non-number
                         // gives 0. The details are cut just before the first marker.
@@ -336,11 +336,11 @@ namespace TalveTec
                                 string temp = sSzczegol.Substring(poz1, poz2 - poz1);
                                 try
                                 {
-                                    xxx = Convert.ToInt32(temp.Replace(" ", ""));
+                                    idPozycji = Convert.ToInt32(temp.Replace(" ", ""));
                                 }
                                 catch
                                 {
-                                    xxx = 0;
+                                    idPozycji = 0;
                                 }
                                 sSzczegol = sSzczegol.Substring(0, poz1 - 3);
 
@@ -358,7 +358,7 @@ namespace TalveTec
                         cmd.Parameters.AddWithValue("@Szczegol", BankOperator.MySubstring(sSzczegol, 0, 200));
                         cmd.Parameters.AddWithValue("@Waluta", sKonwert);
                         cmd.Parameters.AddWithValue("@KontoKontrahenta", sKontoKontrahenta);
-                        cmd.Parameters.AddWithValue("@IdPozycji", xxx);
+                        cmd.Parameters.AddWithValue("@IdPozycji", idPozycji);
                         cmd.Parameters.AddWithValue("@DataWyc", sTermin);
                         cmd.Parameters.AddWithValue("@NrWyc", (sNrWyc == "" ? "0" : sNrWyc));
                         cmd.Parameters.AddWithValue("@KontoFirmy", sKontoFirmy);
@@ -412,7 +412,7 @@ namespace TalveTec
 
                 string sSM = BankOperator.HashSMCreate();
                 SqlCommand cmd = null;
-                int xxx = 0;
+                int idPozycji = 0;
                 try
                 {
                     cnn.Open();
@@ -527,7 +527,7 @@ namespace TalveTec
                         sKontrahent2 = sKontrahent2.Replace("  ", " ");
                         sKontrahent2 = sKontrahent2.Replace("  ", " ");
                         string sKontoKontrahenta = arrDane[5].Replace(" ", "").Trim();
-                        xxx = 0;
+                        idPozycji = 0;
                         if (sSzczegol.ToLower().IndexOf("xxx") > 0)
                         {
                             int poz1 = sSzczegol.ToLower().IndexOf("xxx") + 3;
@@ -538,11 +538,11 @@ namespace TalveTec
                                 string temp = sSzczegol.Substring(poz1, poz2 - poz1);
                                 try
                                 {
-                                    xxx = Convert.ToInt32(temp.Replace(" ", ""));
+                                    idPozycji = Convert.ToInt32(temp.Replace(" ", ""));
                                 }
                                 catch
                                 {
-                                    xxx = 0;
+                                    idPozycji = 0;
                                 }
                                 sSzczegol = sSzczegol.Substring(0, poz1 - 3);
 
@@ -567,7 +567,7 @@ namespace TalveTec
                             cmd.Parameters.AddWithValue("@Szczegol", BankOperator.MySubstring(sSzczegol, 0, 200));
                             cmd.Parameters.AddWithValue("@Waluta", sKonwert);
                             cmd.Parameters.AddWithValue("@KontoKontrahenta", sKontoKontrahenta);
-                            cmd.Parameters.AddWithValue("@IdPozycji", xxx);
+                            cmd.Parameters.AddWithValue("@IdPozycji", idPozycji);
                             cmd.Parameters.AddWithValue("@DataWyc", sTermin);
                             cmd.Parameters.AddWithValue("@NrWyc", (sNrWyc == "" ? "0" : sNrWyc));
                             cmd.Parameters.AddWithValue("@KontoFirmy", sKontoFirmy);
@@ -623,7 +623,7 @@ namespace TalveTec
 
                 string sSM = BankOperator.HashSMCreate();
                 SqlCommand cmd = null;
-                int xxx = 0;
+                int idPozycji = 0;
                 try
                 {
                     cnn.Open();
@@ -698,7 +698,7 @@ namespace TalveTec
                         sKontrahent = sKontrahent.Replace("  ", " ");
                         sKontrahent = sKontrahent.Replace("  ", " ");
                         string sKontoKontrahenta = arrDane[4].Replace(" ", "").Trim();
-                        xxx = 0;
+                        idPozycji = 0;
                         if (sSzczegol.ToLower().IndexOf("xxx") > 0)
                         {
                             int poz1 = sSzczegol.ToLower().IndexOf("xxx") + 3;
@@ -709,11 +709,11 @@ namespace TalveTec
                                 string temp = sSzczegol.Substring(poz1, poz2 - poz1);
                                 try
                                 {
-                                    xxx = Convert.ToInt32(temp.Replace(" ", ""));
+                                    idPozycji = Convert.ToInt32(temp.Replace(" ", ""));
                                 }
                                 catch
                                 {
-                                    xxx = 0;
+                                    idPozycji = 0;
                                 }
                                 sSzczegol = sSzczegol.Substring(0, poz1 - 3);
 
@@ -729,7 +729,7 @@ namespace TalveTec
                         cmd.Parameters.AddWithValue("@Szczegol", BankOperator.MySubstring(sSzczegol, 0, 200));
                         cmd.Parameters.AddWithValue("@Waluta", sKonwert);
                         cmd.Parameters.AddWithValue("@KontoKontrahenta", sKontoKontrahenta);
-                        cmd.Parameters.AddWithValue("@IdPozycji", xxx);
+                        cmd.Parameters.AddWithValue("@IdPozycji", idPozycji);
                         cmd.Parameters.AddWithValue("@DataWyc", sTermin);
                         cmd.Parameters.AddWithValue("@NrWyc", (sNrWyc == "" ? "0" : sNrWyc));
                         cmd.Parameters.AddWithValue("@KontoFirmy", sKontoFirmy);

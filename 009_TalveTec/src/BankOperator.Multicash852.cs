@@ -22,7 +22,7 @@ namespace TalveTec
                 int error = 0;
                 int plnc = 0;
                 int walc = 0;
-                int xxx = 0;
+                int idPozycji = 0;
 
 
                 if (!FileOperator.CzySciezkaIstnieje(sPlik))
@@ -117,21 +117,21 @@ namespace TalveTec
                         // and the description is cut back to "Invoice ". A marker at index 0 is
                         // not matched because the test is "> 0". If the text between the markers
                         // is not a number, the id becomes 0 but the description is still cut.
-                        xxx = 0;
+                        idPozycji = 0;
                         if (opis.ToLower().IndexOf("xxx") > 0)
                         {
                             int j = opis.ToLower().IndexOf("xxx") + 3;
                             int z = opis.ToLower().IndexOf("xxx", j);
                             if (z > j)
                             {
-                                string sxxx = opis.Substring(j, z - j);
+                                string sIdPozycji = opis.Substring(j, z - j);
                                 try
                                 {
-                                    xxx = Convert.ToInt32(sxxx.Replace(" ", ""));
+                                    idPozycji = Convert.ToInt32(sIdPozycji.Replace(" ", ""));
                                 }
                                 catch
                                 {
-                                    xxx = 0;
+                                    idPozycji = 0;
                                 }
                                 opis = opis.Substring(0, (j - 3));
                             }
@@ -163,7 +163,7 @@ namespace TalveTec
                             cmd.Parameters.AddWithValue("@Szczegol", BankOperator.MySubstring(opis, 0, 200));
                             cmd.Parameters.AddWithValue("@Waluta", waluta);
                             cmd.Parameters.AddWithValue("@KontoKontrahenta", konkont);
-                            cmd.Parameters.AddWithValue("@IdPozycji", xxx);
+                            cmd.Parameters.AddWithValue("@IdPozycji", idPozycji);
                             cmd.Parameters.AddWithValue("@DataWyc", dataTransakcji);
                             // An empty statement number is stored as "0".
                             cmd.Parameters.AddWithValue("@NrWyc", nrWyc == "" ? "0" : nrWyc);
