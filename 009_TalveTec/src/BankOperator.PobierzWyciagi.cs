@@ -174,9 +174,9 @@ namespace TalveTec
                 try
                 {
                     BankowoscOnLine b = new BankowoscOnLine();
-                    SqlConnection cnTemp8 = new SqlConnection(WelvaNex.CurrCnnStr);
+                    SqlConnection cnTemp = new SqlConnection(WelvaNex.CurrCnnStr);
                     
-                    SqlDataAdapter trans = new SqlDataAdapter("select w.id, o.AdresSerweraOnline,o.PlikKluczaOnline,o.HasloOnline,o.IdInstytucjiFinansowej,o.IdPartnera, o.HasloPartnera, w.kodowanieprzelewow,m.Konto as Konto, w.status as wstatus, p.* from  tbl_Paczki p  inner join tbl_mapowanieKont m on p.idsystembankowy = m.id inner join tbl_wybranesystemy w on m.idSystem = w.id inner join tbl_WybraneSystemyParametryOnLine o on w.id=o.IdSystemu where m.idSystem = " + idSystemu.ToString() + "  and p.akt = 1", cnTemp8);
+                    SqlDataAdapter trans = new SqlDataAdapter("select w.id, o.AdresSerweraOnline,o.PlikKluczaOnline,o.HasloOnline,o.IdInstytucjiFinansowej,o.IdPartnera, o.HasloPartnera, w.kodowanieprzelewow,m.Konto as Konto, w.status as wstatus, p.* from  tbl_Paczki p  inner join tbl_mapowanieKont m on p.idsystembankowy = m.id inner join tbl_wybranesystemy w on m.idSystem = w.id inner join tbl_WybraneSystemyParametryOnLine o on w.id=o.IdSystemu where m.idSystem = " + idSystemu.ToString() + "  and p.akt = 1", cnTemp);
 
                     string sURL = "";
                     string sPlikKonfiguracyjny = "";

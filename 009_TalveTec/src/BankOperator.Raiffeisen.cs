@@ -38,12 +38,12 @@ namespace TalveTec {
 
                 // First pass only: the header needs the total and count before any transfer is
                 // written.
-                foreach (System.Data.DataRow oRow0 in oDataSet.Tables[0].Rows) {
+                foreach (System.Data.DataRow oRow in oDataSet.Tables[0].Rows) {
                     //zliczamy linie
                     Cpt += 1;
                     // Sums as double across currencies in the batch; e.g. 100.10 and 200.20 may
                     // print with binary rounding digits.
-                    Suma = Suma + System.Convert.ToDouble(oRow0["Kwota"]);
+                    Suma = Suma + System.Convert.ToDouble(oRow["Kwota"]);
                 }
                 /// przechodzimy wierszami
                 foreach (System.Data.DataRow oRow in oDataSet.Tables[0].Rows) {
