@@ -30,7 +30,7 @@ namespace TalveTec
 				// Holds the highest #sm id at the last :62F:. The next :62F:
 				// updates only the #sm rows with an id above it, so each closing balance dates its
 				// own block of rows.
-				Int32 DataWyc = 0;
+				Int32 ostatnieIdSm = 0;
 				Boolean bEnter = false;
 
 				if (!FileOperator.CzySciezkaIstnieje(sPlik)) return 2;
@@ -54,7 +54,7 @@ namespace TalveTec
 					// reset to _iCmd_TimeOut before the conversion procedure runs.
 					cmd.CommandText = str; cmd.CommandTimeout = 6000; cmd.ExecuteNonQuery();
 					System.IO.TextReader czytaj = new System.IO.StreamReader(sPlik, System.Text.Encoding.Default);
-					string line, Waluta = "PLN", dt1 = "", kt = "", kwot = "", stin = "", z28 = "", kontoKontr = "", em = "", tytul = "";
+					string line, Waluta = "PLN", dt1 = "", kontoFirmy = "", kwot = "", dodatkowe = "", z28 = "", kontoKontr = "", kontrahent = "", tytul = "";
 					Char[] delimiter20 = { '\n' };
 					Boolean czyOperacja = false;
 					string linia = "";
@@ -83,8 +83,8 @@ namespace TalveTec
 						if (L[i].Length < 5) L[i] += "     ";
 						if (BankOperator.MySubstring(L[i], 0, 4) == ":25:")
 						{
-							kt = L[i].Replace(":25:", "");
-							kt = kt.Replace("/", ""); kt = kt.Replace("'", "");
+							kontoFirmy = L[i].Replace(":25:", "");
+							kontoFirmy = kontoFirmy.Replace("/", ""); kontoFirmy = kontoFirmy.Replace("'", "");
 						}
 						if (BankOperator.MySubstring(L[i], 0, 4) == ":28:")
 						{
@@ -98,7 +98,7 @@ namespace TalveTec
 						}
 						if (BankOperator.MySubstring(L[i], 0, 4) == ":63:")
 						{
-							stin = BankOperator.MySubstring(L[i], 4);
+							dodatkowe = BankOperator.MySubstring(L[i], 4);
 						}
 						if (BankOperator.MySubstring(L[i], 0, 4) == ":60:")
 						{
@@ -155,12 +155,12 @@ namespace TalveTec
 							// Stamps the closing date of this balance on the rows inserted since
 							// the previous :62F:. If a statement has no :62F:, its rows keep the
 							// date sent at insert time.
-							str = "update #sm set DataWyc = @DataWyc where id > " + DataWyc.ToString();
+							str = "update #sm set DataWyc = @DataWyc where id > " + ostatnieIdSm.ToString();
 							cmd.Parameters.Clear();
 							cmd.Parameters.AddWithValue("@DataWyc", dt1);
 							cmd.CommandText = str; cmd.ExecuteNonQuery();
 							cmd.CommandText = "select isnull(max(id), 0) from #sm";
-							DataWyc = Convert.ToInt32(cmd.ExecuteScalar());
+							ostatnieIdSm = Convert.ToInt32(cmd.ExecuteScalar());
 						}
 						if (BankOperator.MySubstring(L[i], 0, 4) == ":64:")
 						{
@@ -177,7 +177,7 @@ namespace TalveTec
 								// A :61: that was not closed by :86: (czyOperacja still true) is
 								// inserted with the fields read so far before the new line
 								// overwrites them.
-								str = PrzygotujWstawieniePozycji(cmd, idSystemu, kwot, em, tytul, Waluta, kontoKontr, iDo, dt1, z28, kt, stin);
+								str = PrzygotujWstawieniePozycji(cmd, idSystemu, kwot, kontrahent, tytul, Waluta, kontoKontr, iDo, dt1, z28, kontoFirmy, dodatkowe);
 								cmd.CommandText = str;
 								if (!is63)
 								{
@@ -201,7 +201,7 @@ namespace TalveTec
 							// block runs only when no earlier one matched (czytajKwote is false).
 							// In this first try an 'N' is replaced by the character at offset 14.
 							string t = BankOperator.MySubstring(L[i], 14, 2).Replace("N", BankOperator.MySubstring(L[i], 14, 1));
-							em = ""; kontoKontr = ""; tytul = i + 1 < L.Length ? L[i + 1] : ""; iDo = 0; czyOperacja = true; is63 = false;
+							kontrahent = ""; kontoKontr = ""; tytul = i + 1 < L.Length ? L[i + 1] : ""; iDo = 0; czyOperacja = true; is63 = false;
 							Boolean czytajKwote = false;
 							string wstawStatus = "";
 							if (BankOperator.MySubstring(t, 0, 1) == "D") wstawStatus = "1"; else wstawStatus = "B";
@@ -409,7 +409,7 @@ namespace TalveTec
 							// format marker found below overwrites them, so later checks win over
 							// earlier ones.
 							tytul = sTmp;
-							em = sTmp;
+							kontrahent = sTmp;
 							Int32 p = sTmp.ToUpper().IndexOf("TYT.:");
 							// Most markers count only at position > 0. A marker at the very start
 							// of the text is ignored, except where the test is > -1 or >= 0.
@@ -458,7 +458,7 @@ namespace TalveTec
 							p = sTmp.ToUpper().IndexOf("^63");
 							if (p > 0)
 							{
-								stin = BankOperator.MySubstring(sTmp, p + 3);
+								dodatkowe = BankOperator.MySubstring(sTmp, p + 3);
 							}
 							p = sTmp.ToUpper().IndexOf("^20");
 							if (p > 0)
@@ -484,7 +484,7 @@ namespace TalveTec
 							p = sTmp.ToUpper().IndexOf("~63");
 							if (p > 0)
 							{
-								stin = BankOperator.MySubstring(sTmp, p + 3);
+								dodatkowe = BankOperator.MySubstring(sTmp, p + 3);
 							}
 							p = sTmp.ToUpper().IndexOf("~20");
 							if (p > 0)
@@ -514,7 +514,7 @@ namespace TalveTec
 							p = sTmp.ToUpper().IndexOf("?63");
 							if (p > 0)
 							{
-								stin = BankOperator.MySubstring(sTmp, p + 3);
+								dodatkowe = BankOperator.MySubstring(sTmp, p + 3);
 							}
 							p = sTmp.ToUpper().IndexOf("?26");
 							if (p > 0)
@@ -539,7 +539,7 @@ namespace TalveTec
 							p = sTmp.ToUpper().IndexOf(">63");
 							if (p > 0)
 							{
-								stin = BankOperator.MySubstring(sTmp, p + 3);
+								dodatkowe = BankOperator.MySubstring(sTmp, p + 3);
 							}
 							p = sTmp.ToUpper().IndexOf(">20");
 							if (p > -1)
@@ -566,7 +566,7 @@ namespace TalveTec
 							p = sTmp.ToUpper().IndexOf("<63");
 							if (p > 0)
 							{
-								stin = BankOperator.MySubstring(sTmp, p + 3);
+								dodatkowe = BankOperator.MySubstring(sTmp, p + 3);
 							}
 							p = sTmp.ToUpper().IndexOf("<20");
 							if (p > 0)
@@ -601,7 +601,7 @@ namespace TalveTec
 							p = sTmp.ToUpper().IndexOf("+63");
 							if (p > 0)
 							{
-								stin = BankOperator.MySubstring(sTmp, p + 3);
+								dodatkowe = BankOperator.MySubstring(sTmp, p + 3);
 							}
 							p = sTmp.ToUpper().IndexOf("+20");
 							if (p > 0)
@@ -632,26 +632,26 @@ namespace TalveTec
 								Int32 p1 = sTmp.ToUpper().IndexOf("TYT.:");
 								if (p1 > p)
 								{
-									em = BankOperator.MySubstring(sTmp, p, p1 - p);
+									kontrahent = BankOperator.MySubstring(sTmp, p, p1 - p);
 								}
 								else
 								{
-									em = BankOperator.MySubstring(sTmp, p);
+									kontrahent = BankOperator.MySubstring(sTmp, p);
 								}
-								em = em.Replace("OD:", ""); em = em.Replace(";", "").Trim();
+								kontrahent = kontrahent.Replace("OD:", ""); kontrahent = kontrahent.Replace(";", "").Trim();
 							}
 							p = sTmp.ToUpper().IndexOf("DLA:"); if (p > 0)
 							{
 								Int32 p1 = sTmp.ToUpper().IndexOf("TYT.:");
 								if (p1 > p)
 								{
-									em = BankOperator.MySubstring(sTmp, p, p1 - p);
+									kontrahent = BankOperator.MySubstring(sTmp, p, p1 - p);
 								}
 								else
 								{
-									em = BankOperator.MySubstring(sTmp, p);
+									kontrahent = BankOperator.MySubstring(sTmp, p);
 								}
-								em = em.Replace("DLA:", ""); em = em.Replace(";", "").Trim();
+								kontrahent = kontrahent.Replace("DLA:", ""); kontrahent = kontrahent.Replace(";", "").Trim();
 							}
 							p = sTmp.ToUpper().IndexOf("/BENM/");
 							if (p > -1)
@@ -659,13 +659,13 @@ namespace TalveTec
 								Int32 p1 = sTmp.ToUpper().IndexOf("//", p);
 								if (p1 > p)
 								{
-									em = BankOperator.MySubstring(sTmp, p, p1 - p);
+									kontrahent = BankOperator.MySubstring(sTmp, p, p1 - p);
 								}
 								else
 								{
-									em = BankOperator.MySubstring(sTmp, p);
+									kontrahent = BankOperator.MySubstring(sTmp, p);
 								}
-								em = em.Replace("/BENM/", ""); em = em.Replace("/", "").Trim();
+								kontrahent = kontrahent.Replace("/BENM/", ""); kontrahent = kontrahent.Replace("/", "").Trim();
 							}
 							p = sTmp.ToUpper().IndexOf("/OB/");
 							if (p > -1)
@@ -673,19 +673,19 @@ namespace TalveTec
 								Int32 p1 = sTmp.ToUpper().IndexOf("/BO/", p);
 								if (p1 > p)
 								{
-									em = BankOperator.MySubstring(sTmp, p, p1 - p);
+									kontrahent = BankOperator.MySubstring(sTmp, p, p1 - p);
 								}
 								else
 								{
-									em = BankOperator.MySubstring(sTmp, p);
+									kontrahent = BankOperator.MySubstring(sTmp, p);
 								}
-								em = em.Replace("/OB/", "");
-								em = em.Replace("/OB1/", "");
-								em = em.Replace("/OB2/", "");
-								em = em.Replace("/OB3/", "");
-								em = em.Replace("/OB4/", "");
+								kontrahent = kontrahent.Replace("/OB/", "");
+								kontrahent = kontrahent.Replace("/OB1/", "");
+								kontrahent = kontrahent.Replace("/OB2/", "");
+								kontrahent = kontrahent.Replace("/OB3/", "");
+								kontrahent = kontrahent.Replace("/OB4/", "");
 
-								em = em.Replace("/BO/", "").Trim();
+								kontrahent = kontrahent.Replace("/BO/", "").Trim();
 							}
 							p = sTmp.ToUpper().IndexOf("NADAWCA");
 							if (p > -1)
@@ -697,13 +697,13 @@ namespace TalveTec
 								Int32 p1 = sTmp.ToUpper().IndexOf(" TRE", Math.Min(p, sTmp.Length));
 								if (p1 > p)
 								{
-									em = BankOperator.MySubstring(sTmp, p, p1 - p);
+									kontrahent = BankOperator.MySubstring(sTmp, p, p1 - p);
 								}
 								else
 								{
-									em = BankOperator.MySubstring(sTmp, p);
+									kontrahent = BankOperator.MySubstring(sTmp, p);
 								}
-								em = em.Replace("Nadawca", ""); em = em.Replace(" Tre", "").Trim();
+								kontrahent = kontrahent.Replace("Nadawca", ""); kontrahent = kontrahent.Replace(" Tre", "").Trim();
 							}
 							p = sTmp.ToUpper().IndexOf("ADRESAT");
 							if (p > -1)
@@ -712,28 +712,28 @@ namespace TalveTec
 								Int32 p1 = sTmp.ToUpper().IndexOf(" TRE", Math.Min(p, sTmp.Length));
 								if (p1 > p)
 								{
-									em = BankOperator.MySubstring(sTmp, p, p1 - p);
+									kontrahent = BankOperator.MySubstring(sTmp, p, p1 - p);
 								}
 								else
 								{
-									em = BankOperator.MySubstring(sTmp, p);
+									kontrahent = BankOperator.MySubstring(sTmp, p);
 								}
-								em = em.Replace("Adresat", ""); em = em.Replace(" Tre", "").Trim();
+								kontrahent = kontrahent.Replace("Adresat", ""); kontrahent = kontrahent.Replace(" Tre", "").Trim();
 							}
 							p = sTmp.ToUpper().IndexOf("^32");
 							if (p > 0)
 							{
-								em = BankOperator.MySubstring(sTmp, p + 3);
-								p = em.ToUpper().IndexOf("^38");
+								kontrahent = BankOperator.MySubstring(sTmp, p + 3);
+								p = kontrahent.ToUpper().IndexOf("^38");
 								if (p >= 0)
 								{
-									em = em.Substring(0, p);
+									kontrahent = kontrahent.Substring(0, p);
 								}
-								em = em.Replace("^33", "");
-								em = em.Replace("^34", "");
-								em = em.Replace("^35", "");
-								em = em.Replace("^36", "");
-								em = em.Replace("^62", ""); em = em.Replace("^", "");
+								kontrahent = kontrahent.Replace("^33", "");
+								kontrahent = kontrahent.Replace("^34", "");
+								kontrahent = kontrahent.Replace("^35", "");
+								kontrahent = kontrahent.Replace("^36", "");
+								kontrahent = kontrahent.Replace("^62", ""); kontrahent = kontrahent.Replace("^", "");
 							}
 							p = sTmp.ToUpper().IndexOf("~38");
 							if (p >= 0)
@@ -761,46 +761,46 @@ namespace TalveTec
 								if (p2==-1) p2 = sTmp.ToUpper().IndexOf("~34");
 								if (p2 > p1)
 								{
-									em = BankOperator.MySubstring(sTmp, p1 + 3, p2 - p1 - 3);
+									kontrahent = BankOperator.MySubstring(sTmp, p1 + 3, p2 - p1 - 3);
 								}
 								else
 								{
-									em = BankOperator.MySubstring(sTmp, p1 + 3);
+									kontrahent = BankOperator.MySubstring(sTmp, p1 + 3);
 								}
-								em = em.Replace("~33", "");
-								em = em.Replace("~34", "");
-								em = em.Replace("~35", "");
-								em = em.Replace("~36", "");
-								em = em.Replace("~62", ""); em = em.Replace("~", "");
+								kontrahent = kontrahent.Replace("~33", "");
+								kontrahent = kontrahent.Replace("~34", "");
+								kontrahent = kontrahent.Replace("~35", "");
+								kontrahent = kontrahent.Replace("~36", "");
+								kontrahent = kontrahent.Replace("~62", ""); kontrahent = kontrahent.Replace("~", "");
 							}
 							p = sTmp.ToUpper().IndexOf("?32");
 							if (p > 0)
 							{
-								em = BankOperator.MySubstring(sTmp, p + 3);
-								em = em.Replace("?33", "");
-								p = em.ToUpper().IndexOf("?30");
+								kontrahent = BankOperator.MySubstring(sTmp, p + 3);
+								kontrahent = kontrahent.Replace("?33", "");
+								p = kontrahent.ToUpper().IndexOf("?30");
 								if (p >= 0)
 								{
-									em = em.Substring(0, p);
+									kontrahent = kontrahent.Substring(0, p);
 								}
-								em = em.Replace("?32", "");
-								em = em.Replace("?33", "");
-								em = em.Replace("?34", ""); em = em.Replace("?", "");
+								kontrahent = kontrahent.Replace("?32", "");
+								kontrahent = kontrahent.Replace("?33", "");
+								kontrahent = kontrahent.Replace("?34", ""); kontrahent = kontrahent.Replace("?", "");
 							}
 							p = sTmp.ToUpper().IndexOf(">32");
 							if (p > 0)
 							{
-								em = BankOperator.MySubstring(sTmp, p + 3);
-								em = em.Replace(">33", "");
-								p = em.ToUpper().IndexOf(">34");
+								kontrahent = BankOperator.MySubstring(sTmp, p + 3);
+								kontrahent = kontrahent.Replace(">33", "");
+								p = kontrahent.ToUpper().IndexOf(">34");
 								if (p >= 0)
 								{
-									em = em.Substring(0, p);
+									kontrahent = kontrahent.Substring(0, p);
 								}
-								em = em.Replace(">34", "");
-								em = em.Replace(">35", "");
-								em = em.Replace(">36", "");
-								em = em.Replace(">62", ""); em = em.Replace(">", "");
+								kontrahent = kontrahent.Replace(">34", "");
+								kontrahent = kontrahent.Replace(">35", "");
+								kontrahent = kontrahent.Replace(">36", "");
+								kontrahent = kontrahent.Replace(">62", ""); kontrahent = kontrahent.Replace(">", "");
 
 								p = sTmp.ToUpper().IndexOf(">31");
 								if (p >= 0)
@@ -821,11 +821,11 @@ namespace TalveTec
 								p = sTmp.ToUpper().IndexOf(">34");
 								if (p > 0)
 								{
-									em = BankOperator.MySubstring(sTmp, p + 3);
-									em = em.Replace(">34", "");
-									em = em.Replace(">35", "");
-									em = em.Replace(">36", "");
-									em = em.Replace(">62", ""); em = em.Replace(">", "");
+									kontrahent = BankOperator.MySubstring(sTmp, p + 3);
+									kontrahent = kontrahent.Replace(">34", "");
+									kontrahent = kontrahent.Replace(">35", "");
+									kontrahent = kontrahent.Replace(">36", "");
+									kontrahent = kontrahent.Replace(">62", ""); kontrahent = kontrahent.Replace(">", "");
 								}
 							}
 							p = sTmp.ToUpper().IndexOf("/INFO/");
@@ -858,24 +858,24 @@ namespace TalveTec
 							p = sTmp.ToUpper().IndexOf("<32");
 							if (p > 0)
 							{
-								em = BankOperator.MySubstring(sTmp, p + 3);
-								p = em.ToUpper().IndexOf("<38");
+								kontrahent = BankOperator.MySubstring(sTmp, p + 3);
+								p = kontrahent.ToUpper().IndexOf("<38");
 								if (p >= 0)
 								{
-									em = em.Substring(0, p);
+									kontrahent = kontrahent.Substring(0, p);
 								}
-								em = em.Replace("<33", "");
-								em = em.Replace("<34", "");
-								em = em.Replace("<35", "");
-								em = em.Replace("<36", "");
-								em = em.Replace("<62", "");
-								em = em.Replace("<60", " ");
-								em = em.Replace("<38", " ");
-								p = em.IndexOf("<61");
+								kontrahent = kontrahent.Replace("<33", "");
+								kontrahent = kontrahent.Replace("<34", "");
+								kontrahent = kontrahent.Replace("<35", "");
+								kontrahent = kontrahent.Replace("<36", "");
+								kontrahent = kontrahent.Replace("<62", "");
+								kontrahent = kontrahent.Replace("<60", " ");
+								kontrahent = kontrahent.Replace("<38", " ");
+								p = kontrahent.IndexOf("<61");
 								if (p > 0)
 								{
 									Int32 i63 = 0;
-									i63 = em.IndexOf("<63");
+									i63 = kontrahent.IndexOf("<63");
 									if (i63 == -1)
 									{
 										i63 = 0;
@@ -887,14 +887,14 @@ namespace TalveTec
 										// from 29 characters after <61.
 										i63 = i63 - p - 29;
 									}
-									kontoKontr = BankOperator.MySubstring(em, p + 3, 26 + i63); em = BankOperator.MySubstring(em, 0, p - 1);
+									kontoKontr = BankOperator.MySubstring(kontrahent, p + 3, 26 + i63); kontrahent = BankOperator.MySubstring(kontrahent, 0, p - 1);
 								}
 								else
 								{
-									p = em.IndexOf("<63");
+									p = kontrahent.IndexOf("<63");
 									if (p>0)
 									{
-										em = BankOperator.MySubstring(em, 0, p - 1);
+										kontrahent = BankOperator.MySubstring(kontrahent, 0, p - 1);
 									}
 									p = sTmp.ToUpper().IndexOf("<38");
 									if (p >= 0)
@@ -911,7 +911,7 @@ namespace TalveTec
 										}
 									}
 								}
-								em = em.Replace("<", "");
+								kontrahent = kontrahent.Replace("<", "");
 							}
 							p = sTmp.IndexOf("<61");
 							if (p > 0)
@@ -932,20 +932,20 @@ namespace TalveTec
 							if (p == -1) p = sTmp.ToUpper().IndexOf("+30");
 							if (p > 0)
 							{
-								em = BankOperator.MySubstring(sTmp, p + 3);
-								em = em.Replace("+31", "");
-								em = em.Replace("+32", "");
-								em = em.Replace("+33", "");
-								em = em.Replace("+34", ""); em = em.Replace("+", "");
+								kontrahent = BankOperator.MySubstring(sTmp, p + 3);
+								kontrahent = kontrahent.Replace("+31", "");
+								kontrahent = kontrahent.Replace("+32", "");
+								kontrahent = kontrahent.Replace("+33", "");
+								kontrahent = kontrahent.Replace("+34", ""); kontrahent = kontrahent.Replace("+", "");
 							}
-							em = em.Trim(); em = em.Replace("  ", " ");
+							kontrahent = kontrahent.Trim(); kontrahent = kontrahent.Replace("  ", " ");
 							// Maps the statement account text to a company account through
 							// tbl_MapowanieKont. With no match, the text from :25: is kept. A
-							// quote in kt would break this filter expression.
-							System.Data.DataRow[] rs = dt.Tables["Konta"].Select("OdpowiednikTekstowy = '" + kt + "'");
+							// quote in kontoFirmy would break this filter expression.
+							System.Data.DataRow[] rs = dt.Tables["Konta"].Select("OdpowiednikTekstowy = '" + kontoFirmy + "'");
 							if (rs.Length > 0)
 							{
-								kt = Convert.ToString(rs[0]["Konto"]);
+								kontoFirmy = Convert.ToString(rs[0]["Konto"]);
 							}
 							rs = null;
 							iDo = 0;
@@ -968,7 +968,7 @@ namespace TalveTec
 							}
 							// :86: completes the position, so it is inserted here and czyOperacja,
 							// cleared above, stops a second insert.
-							str = PrzygotujWstawieniePozycji(cmd, idSystemu, kwot, em, tytul, Waluta, kontoKontr, iDo, dt1, z28, kt, stin);
+							str = PrzygotujWstawieniePozycji(cmd, idSystemu, kwot, kontrahent, tytul, Waluta, kontoKontr, iDo, dt1, z28, kontoFirmy, dodatkowe);
 							cmd.CommandText = str;
 							if (!is63)
 							{
@@ -982,7 +982,7 @@ namespace TalveTec
 					// :86:.
 					if (czyOperacja)
 					{
-						str = PrzygotujWstawieniePozycji(cmd, idSystemu, kwot, em, tytul, Waluta, kontoKontr, iDo, dt1, z28, kt, stin);
+						str = PrzygotujWstawieniePozycji(cmd, idSystemu, kwot, kontrahent, tytul, Waluta, kontoKontr, iDo, dt1, z28, kontoFirmy, dodatkowe);
 						cmd.CommandText = str;
 						if (!is63)
 						{
@@ -1031,20 +1031,20 @@ namespace TalveTec
 			/// for #sm. Counterparty and title are cut to 8000 characters, and an empty statement
 			/// number becomes "0".
 			/// </summary>
-			private static string PrzygotujWstawieniePozycji(System.Data.SqlClient.SqlCommand cmd, int idSystemu, string kwot, string em, string tytul, string waluta, string kontoKontr, int iDo, string dt1, string z28, string kt, string stin)
+			private static string PrzygotujWstawieniePozycji(System.Data.SqlClient.SqlCommand cmd, int idSystemu, string kwot, string kontrahent, string tytul, string waluta, string kontoKontr, int iDo, string dt1, string z28, string kontoFirmy, string dodatkowe)
 			{
 				cmd.Parameters.Clear();
 				cmd.Parameters.AddWithValue("@IdSystemu", idSystemu);
 				cmd.Parameters.AddWithValue("@Kwota", kwot);
-				cmd.Parameters.AddWithValue("@Kontrahent", BankOperator.MySubstring(em, 0, 8000));
+				cmd.Parameters.AddWithValue("@Kontrahent", BankOperator.MySubstring(kontrahent, 0, 8000));
 				cmd.Parameters.AddWithValue("@Szczegol", BankOperator.MySubstring(tytul, 0, 8000));
 				cmd.Parameters.AddWithValue("@Waluta", waluta);
 				cmd.Parameters.AddWithValue("@KontoKontrahenta", kontoKontr);
 				cmd.Parameters.AddWithValue("@IdPozycji", iDo);
 				cmd.Parameters.AddWithValue("@DataWyc", dt1);
 				cmd.Parameters.AddWithValue("@NrWyc", z28 == "" ? "0" : z28);
-				cmd.Parameters.AddWithValue("@KontoFirmy", kt);
-				cmd.Parameters.AddWithValue("@Dodatkowe", stin);
+				cmd.Parameters.AddWithValue("@KontoFirmy", kontoFirmy);
+				cmd.Parameters.AddWithValue("@Dodatkowe", dodatkowe);
 				return "set nocount on set dateformat ymd insert into #sm (IdSystemu, Kwota,Kontrahent,Szczegol,Waluta,KontoKontrahenta,IdPozycji,DataWyc,NrWyc,KontoFirmy,Dodatkowe) values (@IdSystemu,@Kwota,@Kontrahent,@Szczegol,@Waluta,@KontoKontrahenta,@IdPozycji,@DataWyc,@NrWyc,@KontoFirmy,@Dodatkowe)";
 			}
 		}
