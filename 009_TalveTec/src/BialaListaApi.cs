@@ -8,7 +8,6 @@ using System.Data;
 using LicenseServerModels.ViewModels;
 using System.Runtime;
 using System.Diagnostics;
-using TalveTec.LORLARIA;
 using System.Net;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Http.Headers;
