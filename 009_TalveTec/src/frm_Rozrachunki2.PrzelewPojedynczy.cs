@@ -47,7 +47,7 @@ namespace TalveTec
             // quietly.
             if (Convert.ToDouble(row.Cells["Kwota"].Value) <= 0) return; //Nie reagujemy gdy kwota wynosi 0 
 
-            //#7921  Pobieramy podpisy tylko przy znacznikach FK bo w innym przypaden pojedynczy TB jest dokumentem ostatecznym ]
+            // Pobieramy podpisy tylko przy znacznikach FK bo w innym przypaden pojedynczy TB jest dokumentem ostatecznym ]
             if (WelvaNex.TrybyProgramu == WelvaNex.E_TrybyProgramu.ZnacznikiFKF)
             {
                 // In the FK markers mode, the transfer needs at least two approvals.
@@ -133,7 +133,7 @@ namespace TalveTec
                 }
                 // An empty or null VAT is stored as "0" so the money column accepts it. The value
                 // is otherwise copied unchanged from the transaction.
-                dr["VAT"] = String.IsNullOrEmpty(rTrans[0]["VAT"]?.ToString()) ? "0" : (rTrans[0]["VAT"]?.ToString()); //BUG 5649 VAT w FK > 0 psuje zobowiązania, a VAT = 0 psuje przelew
+                dr["VAT"] = String.IsNullOrEmpty(rTrans[0]["VAT"]?.ToString()) ? "0" : (rTrans[0]["VAT"]?.ToString()); // VAT w FK > 0 psuje zobowiązania, a VAT = 0 psuje przelew
                 dr["NIP"] = rTrans[0]["NIP"] != null ? rTrans[0]["NIP"].ToString() : "";
                 dr["NrFaktury"] = rTrans[0]["NrDokum"] != null ? rTrans[0]["NrDokum"].ToString() : "";
                 dr["GuidSP"] = "";
@@ -553,7 +553,7 @@ namespace TalveTec
 
                 Cursor.Current = Cursors.Default;
 
-                //17799 - Sypałem warninami o niezawyfikowanym rachunku odbiorcy, itp. Dodałem sprawdzenie ini, aby nie puszczać tego komunikatu w produkcji
+                // Sypałem warninami o niezawyfikowanym rachunku odbiorcy, itp. Dodałem sprawdzenie ini, aby nie puszczać tego komunikatu w produkcji
                 string checkbla=IniOperator.CzytajIni(WelvaNex.GlbalIni, "Podstawowe", "PominSprawdzanieBialejListyFK");
                 // A value of 1 in the global ini skips the whitelist check of the payee's account.
                 if (checkbla != "1")
