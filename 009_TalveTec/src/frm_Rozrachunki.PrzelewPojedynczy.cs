@@ -538,7 +538,7 @@ namespace TalveTec
                 object[] Pola = {
                   rp, ""
                 };
-                System.Delegate d = (System.Delegate) del;
+                System.Delegate d = del;
                 d.Method.Invoke(d.Target, Pola);
                 d = null;
 

@@ -561,7 +561,7 @@ namespace TalveTec
                     BialaLista.Check_RACHUNEK(dr["kontrahent1"].ToString() + dr["kontrahent2"].ToString(), dr["NIP"]?.ToString(), dr["KontoKontrahent"]?.ToString(), DateTime.Now, "-2");
                 }
                 object[] parameters = { dr, "" };
-                System.Delegate d = (System.Delegate)this.del;
+                System.Delegate d = this.del;
                 // The delegate is invoked through reflection with the filled row and an empty
                 // string. It is the step that actually hands the transfer on.
                 d.Method.Invoke(d.Target, parameters);

@@ -949,7 +949,7 @@ namespace TalveTec
 
                         PasekPostepu(list.Count + 5, list.Count + 5, true);
 
-                        ((Delegate)delR).DynamicInvoke();
+                        delR.DynamicInvoke();
 
                         PasekPostepu(list.Count + 5, list.Count + 5, false);
                     }
