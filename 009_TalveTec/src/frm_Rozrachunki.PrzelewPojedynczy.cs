@@ -493,8 +493,7 @@ namespace TalveTec
                 PobierzRozliczeniaPozaFK(id);
                 // The cast needs pozostalo to be stored as a double. The transfer amount is what
                 // remains outstanding, not the document total.
-                double Price =(double) rw[0]["pozostalo"];
-                rp["Kwota"] = Price;
+                rp["Kwota"] = (double)rw[0]["pozostalo"];
                 // The "zł" label is mapped to the code PLN. Any other currency is passed on
                 // unchanged.
                 if(rw[0]["Waluta"].ToString() == "zł")

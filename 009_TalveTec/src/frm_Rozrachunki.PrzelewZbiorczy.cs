@@ -610,9 +610,7 @@ namespace TalveTec
 
                     // This is a direct cast, so the "pozostalo" column must hold a double. The
                     // amount sent is the remaining balance, not the original Kwota.
-                    double wp = (double)drTransakcja[0]["pozostalo"];
-
-                    dr["Kwota"] = wp;
+                    dr["Kwota"] = (double)drTransakcja[0]["pozostalo"];
 
                     // The symbol "zł" is stored as the ISO code PLN. Other currencies are copied
                     // unchanged.
@@ -666,11 +664,9 @@ namespace TalveTec
 
                     if (bTerminFK)
                     {
-                        object x = drTransakcja[0]["Termin"];
-
                         // An empty or DBNull due date becomes the current time. When bTerminFK is
                         // off, the shared dtTerminFK is used for every row instead.
-                        if (x.ToString() == "")
+                        if (drTransakcja[0]["Termin"].ToString() == "")
                         {
                             dr["Termin"] = DateTime.Now;
                         }
@@ -684,9 +680,7 @@ namespace TalveTec
                         dr["Termin"] = dtTerminFK;
                     }
 
-                    string kp = WelvaNex.DomyslnyKosztPrzelewu(Convert.ToInt32(dr["IDSystemBankowy"]));
-
-                    dr["KosztPrzelewu"] = kp;
+                    dr["KosztPrzelewu"] = WelvaNex.DomyslnyKosztPrzelewu(Convert.ToInt32(dr["IDSystemBankowy"]));
 
                     dr["Guid"] = "";
                     dr["Modul"] = "";

@@ -28,7 +28,6 @@ namespace TalveTec
                     // rows contribute their Id.
                     if (item.GetRow().Table.Key != "Rozrachunki")
                     {
-                        string sss = item.GetRow().Table.Key;
                         iId = Convert.ToInt32(item.GetRow().Cells["Id"].Value);
                         al.Add(iId);
                     }
@@ -144,8 +143,7 @@ namespace TalveTec
 
         private void gridEX1_FormattingRow(object sender, RowLoadEventArgs e)
         {
-            object cnt = e.Row.Cells.Count;
-            if (Convert.ToInt16(cnt) > 15) //kolumna znacznik wystepuje tylko te szubtable
+            if (Convert.ToInt16(e.Row.Cells.Count) > 15) //kolumna znacznik wystepuje tylko te szubtable
             {
                 // A positive Znacznik value is mapped to an image index by subtracting 65, so 66
                 // gives image 1. A null value counts as 0 and shows no image.

@@ -147,8 +147,7 @@ namespace TalveTec
                         cnn.Open();
                         SqlCommand cmd = new SqlCommand("select id from dbo.fk_kontrahenci where pozycja = @pozycja", cnn);
                         cmd.Parameters.AddWithValue("@pozycja", IdSlownika);
-                        object obj = cmd.ExecuteScalar();
-                        IdSlownika = Convert.ToInt32(obj);
+                        IdSlownika = Convert.ToInt32(cmd.ExecuteScalar());
                         cnn.Close();
                         cnn.Dispose();
                         cmd.Dispose();
@@ -193,8 +192,7 @@ namespace TalveTec
                         cnn.Open();
                         SqlCommand cmd = new SqlCommand("select id from dbo.fk_pracownicy where pozycja = @pozycja", cnn);
                         cmd.Parameters.AddWithValue("@pozycja", IdSlownika);
-                        object obj = cmd.ExecuteScalar();
-                        IdSlownika = Convert.ToInt32(obj);
+                        IdSlownika = Convert.ToInt32(cmd.ExecuteScalar());
                         cnn.Close();
                         cnn.Dispose();
                         cmd.Dispose();
@@ -222,8 +220,7 @@ namespace TalveTec
                         cnn.Open();
                         SqlCommand cmd = new SqlCommand("select id from dbo.fk_urzad_sk where pozycja = @pozycja", cnn);
                         cmd.Parameters.AddWithValue("@pozycja", IdSlownika);
-                        object obj = cmd.ExecuteScalar();
-                        IdSlownika = Convert.ToInt32(obj);
+                        IdSlownika = Convert.ToInt32(cmd.ExecuteScalar());
                         cnn.Close();
                         cnn.Dispose();
                         cmd.Dispose();

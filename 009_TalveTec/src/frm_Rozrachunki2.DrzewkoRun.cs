@@ -93,8 +93,7 @@ namespace TalveTec
                             SqlConnection CnnFK = new SqlConnection(WelvaNex.BazaFKCnnStr);
                             CnnFK.Open();
                             SqlCommand ceCnn = new SqlCommand("select id from " + WlaciwaTabela + "fk_kontrahenci where pozycja = " + Convert.ToString(IdSlownika), CnnFK);
-                            object oRetVal = ceCnn.ExecuteScalar();
-                            IdSlownika = Convert.ToInt32(oRetVal);
+                            IdSlownika = Convert.ToInt32(ceCnn.ExecuteScalar());
                             CnnFK.Close();
                             CnnFK.Dispose();
                             ceCnn.Dispose();
@@ -137,8 +136,7 @@ namespace TalveTec
                         SqlConnection CnnFK = new SqlConnection(WelvaNex.BazaFKCnnStr);
                         CnnFK.Open();
                         SqlCommand ceCnn = new SqlCommand("select id from " + WlaciwaTabela + "fk_pracownicy where pozycja = " + Convert.ToString(IdSlownika), CnnFK);
-                        object oRetVal = ceCnn.ExecuteScalar();
-                        IdSlownika = Convert.ToInt32(oRetVal);
+                        IdSlownika = Convert.ToInt32(ceCnn.ExecuteScalar());
                         CnnFK.Close();
                         CnnFK.Dispose();
                         ceCnn.Dispose();
@@ -176,8 +174,7 @@ namespace TalveTec
                         SqlConnection CnnFK = new SqlConnection(WelvaNex.BazaFKCnnStr);
                         CnnFK.Open();
                         SqlCommand ceCnn = new SqlCommand("select id from " + WlaciwaTabela + "fk_urzad_sk where pozycja = " + Convert.ToString(IdSlownika), CnnFK);
-                        object oRetVal = ceCnn.ExecuteScalar();
-                        IdSlownika = Convert.ToInt32(oRetVal);
+                        IdSlownika = Convert.ToInt32(ceCnn.ExecuteScalar());
                         CnnFK.Close();
                         CnnFK.Dispose();
                         ceCnn.Dispose();
@@ -480,9 +477,7 @@ namespace TalveTec
 
             foreach (DataRow R in Ds.Tables["Rozliczenia"].Rows)
             {
-                string s = R["opis_zapisu"].ToString();
-                string s1 = WelvaNex.Daj_ID_XXX_ZE_SZCZEGOLOW(s).ToString();
-                sWarunek = sWarunek + "," + s1;
+                sWarunek = sWarunek + "," + WelvaNex.Daj_ID_XXX_ZE_SZCZEGOLOW(R["opis_zapisu"].ToString()).ToString();
             }
             sWarunek = sWarunek + ",-1";
             string sSQLNie = "SELECT * FROM(" +

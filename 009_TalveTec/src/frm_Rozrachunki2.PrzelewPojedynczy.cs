@@ -494,8 +494,7 @@ namespace TalveTec
 
                 // This is a direct cast, so pozostalo must be stored as a double. A decimal or
                 // DBNull value would throw here.
-                double tmpSaldo = (double)rTrans[0]["pozostalo"];
-                dr["Kwota"] = tmpSaldo;
+                dr["Kwota"] = (double)rTrans[0]["pozostalo"];
 
                 // "zł" is mapped to the ISO code PLN. Any other currency text is copied as it is.
                 if (rTrans[0]["Waluta"].ToString() == "zł")

@@ -719,8 +719,7 @@ namespace TalveTec
                                 // dtTerminFK applies to every row.
                                 if (bTerminFK)
                                 {
-                                    object dt = transakcja[0]["Termin"];
-                                    if (dt.ToString() == "")
+                                    if (transakcja[0]["Termin"].ToString() == "")
                                         r["Termin"] = DateTime.Now;
                                     else
                                         r["Termin"] = transakcja[0]["Termin"];

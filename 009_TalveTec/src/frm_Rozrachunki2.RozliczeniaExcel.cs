@@ -114,8 +114,7 @@ namespace TalveTec
         {
             if (e.KeyCode == Keys.Space)
             {
-                var z = gridEX1.SelectedItems;
-                foreach (GridEXSelectedItem it in z)
+                foreach (GridEXSelectedItem it in gridEX1.SelectedItems)
                 {
                     var drw = gridEX1.GetRow(it.Position);
                     // If a row cannot be edited, the exception is swallowed so the remaining

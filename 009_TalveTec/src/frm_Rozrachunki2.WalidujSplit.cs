@@ -57,13 +57,11 @@ namespace TalveTec
             ArrayList AJusDeleted = new ArrayList();
             if (WelvaNex.DsTR != null)
             {
-                Janus.Windows.GridEX.GridEXSelectedItemCollection MySelItemyMy = gridEX1.SelectedItems;
-                foreach (Janus.Windows.GridEX.GridEXSelectedItem myItem in MySelItemyMy)
+                foreach (Janus.Windows.GridEX.GridEXSelectedItem myItem in gridEX1.SelectedItems)
                 {
                     int iRecordID = 0;
                     if (myItem.GetRow().Table.Key != "Rozrachunki")
                     {
-                        string sTableName = myItem.GetRow().Table.Key;
                         iRecordID = Convert.ToInt32(myItem.GetRow().Cells["Id"].Value);
                         AJusDeleted.Add(iRecordID);
                     }

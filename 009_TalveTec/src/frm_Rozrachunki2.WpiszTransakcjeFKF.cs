@@ -532,9 +532,7 @@ namespace TalveTec
                         double k1 = Convert.ToDouble(zn[0]["Kwota"]);
 
 
-                        string by2 = WelvaNex.CzytajINI("cb_UkryjRozlZNB");
-
-                        if (by2 == "1")
+                        if (WelvaNex.CzytajINI("cb_UkryjRozlZNB") == "1")
                         {
 
                         }
@@ -563,9 +561,7 @@ namespace TalveTec
                                 {
                                     double kr = Convert.ToDouble(Rozliczenie["Kwota"]);
                                     double kax = Convert.ToDouble(axD["Kwota"]);
-                                    string ax = axD["opis"].ToString();
-
-                                    string ax3 = WelvaNex.Daj_ID_XXX_ZE_SZCZEGOLOW(ax).ToString();
+                                    string ax3 = WelvaNex.Daj_ID_XXX_ZE_SZCZEGOLOW(axD["opis"].ToString()).ToString();
                                     string ax4 = Rozliczenie["ID_XXX"].ToString();
                                     if (ax3 == ax4 && kax == kr)
                                     {

@@ -224,8 +224,7 @@ namespace TalveTec
 
 				// With the ini flag set to "1" the settlements are still fetched and then
 				// discarded. The table keeps its schema but has no rows.
-				String sX = WelvaNex.CzytajINI("cb_UkryjRozlZNB");
-				if (sX == "1")
+				if (WelvaNex.CzytajINI("cb_UkryjRozlZNB") == "1")
 				{
 					Ds.Tables["KwotyRoz"].Rows.Clear();
 				}
