@@ -346,8 +346,7 @@ namespace TalveTec
                                         VALUES
                                             (@IdPozycji,@NIP,@Rachunek,@KluczAPI,@Response,@DataSprawdzenia,@Kontrahent)";
 
-                string pom = IniOperator.CzytajIni(WelvaNex.GlbalIni, "Podstawowe", "PominSprawdzanieBialejListy");
-                if (pom != "1")
+                if (IniOperator.CzytajIni(WelvaNex.GlbalIni, "Podstawowe", "PominSprawdzanieBialejListy") != "1")
                 {
                     string adres = "";
                     try

@@ -248,8 +248,7 @@ namespace TalveTec
                 // With ComboRachunek=1, the payee's bank is looked up from the FK account that
                 // matches RachunekKH. Otherwise the account-picker dialog fills GBank, GKonto and
                 // GSWIFT through the KontaBankowe delegate.
-                string scheme = WelvaNex.CzytajINI("ComboRachunek");
-                if (scheme == "1")
+                if (WelvaNex.CzytajINI("ComboRachunek") == "1")
                 {
 
                     string sql;
@@ -553,9 +552,8 @@ namespace TalveTec
                 Cursor.Current = Cursors.Default;
 
                 // Sypałem warninami o niezawyfikowanym rachunku odbiorcy, itp. Dodałem sprawdzenie ini, aby nie puszczać tego komunikatu w produkcji
-                string checkbla=IniOperator.CzytajIni(WelvaNex.GlbalIni, "Podstawowe", "PominSprawdzanieBialejListyFK");
                 // A value of 1 in the global ini skips the whitelist check of the payee's account.
-                if (checkbla != "1")
+                if (IniOperator.CzytajIni(WelvaNex.GlbalIni, "Podstawowe", "PominSprawdzanieBialejListyFK") != "1")
                 {
                     BialaLista.Check_RACHUNEK(dr["kontrahent1"].ToString() + dr["kontrahent2"].ToString(), dr["NIP"]?.ToString(), dr["KontoKontrahent"]?.ToString(), DateTime.Now, "-2");
                 }

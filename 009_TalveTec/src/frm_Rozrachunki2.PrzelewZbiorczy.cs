@@ -581,13 +581,12 @@ namespace TalveTec
                                     r["SWIFTKontrahent"] = "";
 
                                     DataSet PrzWewnetrznyTy = new DataSet();
-                                    string d = WelvaNex.CzytajINI("ComboRachunek");
                                     // With ComboRachunek set to "1" the account is taken straight
                                     // from the transaction, and bank name and SWIFT are looked up
                                     // by exact account number, skipping accounts whose name starts
                                     // with '#' and empty numbers. Otherwise the user picks the
                                     // account in a dialog for each row.
-                                    if (d == "1")
+                                    if (WelvaNex.CzytajINI("ComboRachunek") == "1")
                                     {
                                         sql = "select a.Id, a.BankName as Symbol, a.AccountNo as Numer, a.Swift_BIC as SWIFT from "
                                         + "sscommon.staccounts a inner join SSCommon.STContractors c on a.BankingInfosGuid=c.BankingInfoGuid "

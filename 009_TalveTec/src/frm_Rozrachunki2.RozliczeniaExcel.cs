@@ -64,8 +64,7 @@ namespace TalveTec
             DodajParametryId(da3, lWartosci);
             // When this setting is "1", rows from the transfer records are left out and only the
             // ledger and electronic-document rows are shown.
-            var sS = WelvaNex.CzytajINI("cb_UkryjRozlZNB");
-            if (sS == "1")
+            if (WelvaNex.CzytajINI("cb_UkryjRozlZNB") == "1")
             {
 
             }
@@ -76,9 +75,8 @@ namespace TalveTec
 
             da2.Fill(Ds, "Rozliczenia_z_NB_FK");
             da3.Fill(Ds, "Rozliczenia_z_NB_FK");
-            var frmRozrachunkiak = new frm_TabelaSQL("Rozliczenia...",
-                Ds.Tables["Rozliczenia_z_NB_FK"], 900, 500);
-            frmRozrachunkiak.Show();
+            new frm_TabelaSQL("Rozliczenia...",
+                Ds.Tables["Rozliczenia_z_NB_FK"], 900, 500).Show();
         }
 
         private static void DodajParametryId(SqlDataAdapter da, List<object> lWartosci)
@@ -136,8 +134,7 @@ namespace TalveTec
             // actions that read the selection work on the checked rows instead.
             if (e.KeyCode == Keys.Menu)
             {
-                var sTerybZachowaniaPrawegoPrzycisku = WelvaNex.CzytajINI("CheckBoxWOknieRozrachunkow");
-                if (sTerybZachowaniaPrawegoPrzycisku == "1")
+                if (WelvaNex.CzytajINI("CheckBoxWOknieRozrachunkow") == "1")
                 {
                     var rCh = gridEX1.GetCheckedRows();
                     gridEX1.SelectedItems.Clear();
@@ -171,8 +168,7 @@ namespace TalveTec
                 var gr = new GridEXExporter();
                 // Uses the same setting as the Alt key handling, so the export takes checked rows
                 // when checkboxes drive the window and selected rows otherwise.
-                var sTerybZachowaniaPrawegoPrzycisku = WelvaNex.CzytajINI("CheckBoxWOknieRozrachunkow");
-                if (sTerybZachowaniaPrawegoPrzycisku == "1")
+                if (WelvaNex.CzytajINI("CheckBoxWOknieRozrachunkow") == "1")
                     gr.ExportMode = ExportMode.CheckedRows;
                 else
                     gr.ExportMode = ExportMode.SelectedRows;
