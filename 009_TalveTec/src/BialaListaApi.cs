@@ -236,7 +236,7 @@ namespace TalveTec
                         // Reads the error body that the service sent with a non-success status.
                         // When the response is null, as on a timeout or connection failure, this
                         // throws and the generic message below is used instead.
-                        plik = new StreamReader(exWE.Response.GetResponseStream()).ReadToEnd().ToString();
+                        plik = new StreamReader(exWE.Response.GetResponseStream()).ReadToEnd();
                     }
                     catch (Exception xx)
                     {
@@ -291,8 +291,8 @@ namespace TalveTec
                                 // par.Value.ToString() throws if any parameter value is null, for
                                 // example a null KH. That exception escapes to the outer catch and
                                 // no error row is written.
-                                log.Log(par.ParameterName.ToString() + "     " + par.Value.ToString(), "", "", "Check_RACHUNEK", 185);
-                                test = test.Replace(par.ParameterName.ToString(), "'" + par.Value.ToString() + "'");
+                                log.Log(par.ParameterName + "     " + par.Value.ToString(), "", "", "Check_RACHUNEK", 185);
+                                test = test.Replace(par.ParameterName, "'" + par.Value.ToString() + "'");
                                 log.Log(test, "", "", "Check_RACHUNEK", 188);
                             }
                             log.Log(test, "", "", "Check_RACHUNEK", 190);
@@ -456,8 +456,8 @@ namespace TalveTec
                                 string test = insQuery;
                                 foreach (System.Data.SqlClient.SqlParameter par in cmd.Parameters)
                                 {
-                                    log.Log(par.ParameterName.ToString() + "     " + par.Value.ToString(), "", "", "Check_RACHUNEK_OLD", 347);
-                                    test = test.Replace(par.ParameterName.ToString(), "'" + par.Value.ToString() + "'");
+                                    log.Log(par.ParameterName + "     " + par.Value.ToString(), "", "", "Check_RACHUNEK_OLD", 347);
+                                    test = test.Replace(par.ParameterName, "'" + par.Value.ToString() + "'");
                                     log.Log(test, "", "", "Check_RACHUNEK_OLD", 350);
                                 }
                                 log.Log(test, "", "", "Check_RACHUNEK_OLD", 352);
