@@ -1,5 +1,3 @@
-#pragma warning disable CS0465 // Introducing a 'Finalize' method can interfere with destructor invocation
-
 using System;
 using System.Data;
 using System.Linq;
