@@ -57,48 +57,48 @@ public partial class frm_Rozrachunki : Form
         bool walidujSplitRozliczenieOlD;
         try
         {
-            var rota = gridEX1.SelectedItems[0].GetRow();
-            if (rota.RowType == RowType.Record)
+            var selectedRow = gridEX1.SelectedItems[0].GetRow();
+            if (selectedRow.RowType == RowType.Record)
             {
-                rota.BeginEdit();
+                selectedRow.BeginEdit();
                 double VatKw = 0.0;
-                double.TryParse(rota.Cells["VAT"]?.Value?.ToString() ?? "0", out VatKw);
+                double.TryParse(selectedRow.Cells["VAT"]?.Value?.ToString() ?? "0", out VatKw);
                 double kw = 0.0;
-                double.TryParse(rota.Cells["Kwota"]?.Value?.ToString() ?? "0", out kw);
+                double.TryParse(selectedRow.Cells["Kwota"]?.Value?.ToString() ?? "0", out kw);
 
-                string czysp = rota.Cells["CzySP"].Value?.ToString().ToLower();
-                string nip = rota.Cells["NIP"].Value?.ToString();
+                string czysp = selectedRow.Cells["CzySP"].Value?.ToString().ToLower();
+                string nip = selectedRow.Cells["NIP"].Value?.ToString();
 
-                var rt = Ds.Tables["Transakcje"].Select("id = " + rota.Cells["idt"]?.Value?.ToString());
+                var rt = Ds.Tables["Transakcje"].Select("id = " + selectedRow.Cells["idt"]?.Value?.ToString());
                 // Split payment cannot be chosen without a NIP: the flag is switched off, a
                 // tooltip explains why, and the row stays in edit.
                 if (czysp == "true" && nip == "")
                 {
-                    rota.Cells["CzySP"].Value = false;
-                    rota.Cells["CzySP"].ToolTipText =
+                    selectedRow.Cells["CzySP"].Value = false;
+                    selectedRow.Cells["CzySP"].ToolTipText =
                         "Aby utworzyć przelew Split Payment wymagany jest NIP Kontrahenta";
                     walidujSplitRozliczenieOlD = false;
                     return false;
                 }
                 else
                 {
-                    double schodek = 0;
+                    double proporcja = 0;
                     try
                     {
                         // An empty ProporcjaVat falls back to the constant, treated as the VAT
                         // rate. VAT is then the gross amount times rate / (1 + rate), so for a
                         // rate of 0.23 and a Kwota of 123.00 the result is 123 * 0.23 / 1.23 =
                         // 23.00.
-                        schodek = rt[0]["ProporcjaVat"].ToString() == ""
+                        proporcja = rt[0]["ProporcjaVat"].ToString() == ""
                             ? 0.23
                             : Convert.ToDouble(rt[0]["ProporcjaVat"]); // stawka 23%
-                        kw = Convert.ToDouble(rota.Cells["Kwota"].Value);
-                        VatKw = Math.Round(Convert.ToDouble(rota.Cells["Kwota"].Value) * schodek / (1 + schodek), 2);
+                        kw = Convert.ToDouble(selectedRow.Cells["Kwota"].Value);
+                        VatKw = Math.Round(Convert.ToDouble(selectedRow.Cells["Kwota"].Value) * proporcja / (1 + proporcja), 2);
                     }
                     catch
                     {
                         VatKw = 0;
-                        schodek = 0;
+                        proporcja = 0;
                     }
 
                     // edycja kwoty
@@ -111,39 +111,39 @@ public partial class frm_Rozrachunki : Form
                             // cell reads its new value rather than the one it had before the
                             // click.
                             gridEX1.UpdateData();
-                            rota.BeginEdit();
-                            czysp = rota.Cells["CzySP"].Value?.ToString().ToLower();
-                            VatKw = Math.Round(Convert.ToDouble(rota.Cells["Kwota"].Value) * schodek / (1 + schodek), 2);
-                            kw = Convert.ToDouble(rota.Cells["Kwota"].Value);
+                            selectedRow.BeginEdit();
+                            czysp = selectedRow.Cells["CzySP"].Value?.ToString().ToLower();
+                            VatKw = Math.Round(Convert.ToDouble(selectedRow.Cells["Kwota"].Value) * proporcja / (1 + proporcja), 2);
+                            kw = Convert.ToDouble(selectedRow.Cells["Kwota"].Value);
                         }
 
 
                         if (czysp.ToLower() == "false")
                         {
-                            rota.Cells["VAT"].Value = 0;
-                            rota.Cells["VAT"].Column.EditType = EditType.NoEdit;
+                            selectedRow.Cells["VAT"].Value = 0;
+                            selectedRow.Cells["VAT"].Column.EditType = EditType.NoEdit;
                         }
                         else
                         {
-                            rota.Cells["VAT"].Column.EditType = EditType.TextBox;
-                            rota.Cells["VAT"].Value = VatKw;
+                            selectedRow.Cells["VAT"].Column.EditType = EditType.TextBox;
+                            selectedRow.Cells["VAT"].Value = VatKw;
                         }
                     }
 
 
                     // VAT is recomputed from the current Kwota with the same gross formula as
                     // above.
-                    VatKw = Math.Round(Convert.ToDouble(rota.Cells["Kwota"].Value) * schodek / (1 + schodek), 2);
-                    if (rota.Cells["czySP"].Text.ToLower() == "true")
+                    VatKw = Math.Round(Convert.ToDouble(selectedRow.Cells["Kwota"].Value) * proporcja / (1 + proporcja), 2);
+                    if (selectedRow.Cells["czySP"].Text.ToLower() == "true")
                     {
-                        double sumaKw = Convert.ToDouble(gridEX1.GetTotal(rota.Cells["Kwota"].Column,
+                        double sumaKw = Convert.ToDouble(gridEX1.GetTotal(selectedRow.Cells["Kwota"].Column,
                             AggregateFunction.Sum));
                         double sumaVat =
                             Math.Round(
-                                Convert.ToDouble(gridEX1.GetTotal(rota.Cells["VAT"].Column, AggregateFunction.Sum)), 2);
+                                Convert.ToDouble(gridEX1.GetTotal(selectedRow.Cells["VAT"].Column, AggregateFunction.Sum)), 2);
                         // The grid totals are compared with the VAT implied by the summed amounts,
                         // both rounded to 2 places; any difference turns the totals row red.
-                        if (Math.Round(sumaKw * schodek / (1 + schodek), 2) != Math.Round(sumaVat, 2))
+                        if (Math.Round(sumaKw * proporcja / (1 + proporcja), 2) != Math.Round(sumaVat, 2))
                             gridEX1.TotalRowFormatStyle.ForeColor = Color.Red;
                         else
                             gridEX1.TotalRowFormatStyle.ForeColor = Color.Black;
@@ -152,8 +152,8 @@ public partial class frm_Rozrachunki : Form
                     else
                     {
                         gridEX1.TotalRowFormatStyle.ForeColor = Color.Black;
-                        rota.Cells["VAT"].FormatStyle = new GridEXFormatStyle();
-                        rota.Cells["VAT"].FormatStyle.ForeColor = Color.Black;
+                        selectedRow.Cells["VAT"].FormatStyle = new GridEXFormatStyle();
+                        selectedRow.Cells["VAT"].FormatStyle.ForeColor = Color.Black;
                     }
 
                     // The amount limit is checked only when the edit is not in the Kwota or VAT
@@ -162,8 +162,8 @@ public partial class frm_Rozrachunki : Form
                         gridEX1.CurrentColumn?.Caption.ToLower() != "vat")
                     {
                         gridEX1.UpdateData();
-                        rota.BeginEdit();
-                        if (Convert.ToDouble(rota.Cells["Kwota"]?.Value) > Convert.ToDouble(rt[0]["Kwota"]))
+                        selectedRow.BeginEdit();
+                        if (Convert.ToDouble(selectedRow.Cells["Kwota"]?.Value) > Convert.ToDouble(rt[0]["Kwota"]))
                         {
                             MessageBox.Show("Kwota rozliczenia przewyższa kwotę transakcji.");
                             walidujSplitRozliczenieOlD = false;
@@ -172,7 +172,7 @@ public partial class frm_Rozrachunki : Form
                     }
                 }
 
-                rota.EndEdit();
+                selectedRow.EndEdit();
             }
 
             walidujSplitRozliczenieOlD = true;

@@ -517,7 +517,7 @@ namespace TalveTec
 
                 System.Data.DataRow[] zn1 = Ds.Tables["Transakcje"].Select();
                 log.Log("Transakcje", "", "", "WpiszTransakcjeFKF", 2143);
-                string glnbfvatzr = WelvaNex.CzytajINI("PobierajVatZRejestru");
+                string sPobierajZRejestru = WelvaNex.CzytajINI("PobierajVatZRejestru");
                 log.Log(zn1.Length.ToString(), "", "", "WpiszTransakcjeFKF", 2145);
                 foreach (System.Data.DataRow w in zn1)
                 {
@@ -598,19 +598,19 @@ namespace TalveTec
                     }
 
 
-                        double dcr = 0;
-                    double aba = 0;
+                        double dPozostalo = 0;
+                    double dProporcjaVat = 0;
 
-                    double.TryParse(w["Pozostalo"].ToString(), out dcr);
-                    double.TryParse(w["ProporcjaVat"].ToString(), out aba);
-
-
-
-                    if (w["CzySp"].ToString() == "True") w["vat"] = (aba * dcr) / (1 + aba);
+                    double.TryParse(w["Pozostalo"].ToString(), out dPozostalo);
+                    double.TryParse(w["ProporcjaVat"].ToString(), out dProporcjaVat);
 
 
 
-                    if (glnbfvatzr == "1")
+                    if (w["CzySp"].ToString() == "True") w["vat"] = (dProporcjaVat * dPozostalo) / (1 + dProporcjaVat);
+
+
+
+                    if (sPobierajZRejestru == "1")
                     {
                         if (w["CzySp"].ToString() == "True")
                         {
