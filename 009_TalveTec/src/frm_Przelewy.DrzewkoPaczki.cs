@@ -26,7 +26,7 @@ namespace TalveTec
             this.gridEXPaczki.RootTable.Columns["DataZapisaniaPliku"].Visible = false;
             if (eNode.Tag.ToString() == "APC")
             {
-                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
                 // Pending packages are those whose file has not been saved yet (DataZapisaniaPliku
                 // null or 0); the archive tree uses "> 0" for the opposite set. PaczkaOK is the
                 // sign of the smallest number formed from the first 10 characters of
@@ -37,12 +37,12 @@ namespace TalveTec
                 // rows still being written by another session can appear.
                 this.sSqlPaczki = "Select p.* ,(select sign(min(cast (Left(IdReferencjiOnline,10) as bigint))) from tbl_pozycje k inner join tbl_PaczkiPozycje a on k.id= a.idPozycji where a.idPaczki = p.id ) as PaczkaOK,\t(select sum(k.kwota) as Kwota from tbl_pozycje k inner join tbl_PaczkiPozycje a on k.id= a.idPozycji where a.idPaczki = p.id and a.akt = 1) as Kwota, isnull(u1.Nazwisko, '') + ' ' + isnull(u1.imie,'') + ' (' + isnull(u1.login,'') + ')' as sUtworzyl,isnull(u2.Nazwisko, '') + ' ' + isnull(u2.imie,'') as sZapisal,isnull(u3.Nazwisko, '') + ' ' + isnull(u3.imie,'') as sUsunal, s.Nazwa as SystemBankowy from tbl_Paczki p(nolock) left outer join tbl_MapowanieKont w on p.idSystemBankowy = w.id  left outer join Tbl_WybraneSystemy s on w.idSystem = s.id left outer join tbl_uzytkownicy u1 on p.Utworzyl = u1.id left outer join tbl_uzytkownicy u2 on p.ZapisalPlik = u2.id left outer join tbl_uzytkownicy u3 on p.Usunal = u3.id where p.akt = 1  and isnull(DataZapisaniaPliku,0) = 0";
                 this.UstawWidocznyPanel(frm_Przelewy.E_Przelacznik.Paczki);
-                kursorek2.ZerujKursor((Form)this);
-                kursorek2 = (Kursorek2)null;
+                kursorek2.ZerujKursor(this);
+                kursorek2 = null;
             }
             if (eNode.Tag.ToString() == "RHC")
             {
-                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
                 string selectCommandText = "";
                 // Pending dictionaries require status bit 4 set and bit 2 clear; the archive
                 // versions test bit 8 instead. Keep the two trees' bit tests in step with the
@@ -73,24 +73,24 @@ namespace TalveTec
                 frm_WyszukiwanieZapytanieIDTekstRachunek form = new frm_WyszukiwanieZapytanieIDTekstRachunek(d, ref gType, "Proszę wybrać konto bankowe", true);
                 // The wait cursor is dropped while the modal dialog is up so the user can pick
                 // normally. It is set again only for the panel reload after a confirmed choice.
-                kursorek2.ZerujKursor((Form)this);
+                kursorek2.ZerujKursor(this);
                 // Cancel leaves the current panel and its query untouched; any other result
                 // reloads with the filter the callback stored.
                 if (form.ShowDialog() != DialogResult.Cancel)
                 {
-                    kursorek2.UstawKursor(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                    kursorek2.UstawKursor(Kursorek2.E_Kursorki.IDC_WAIT, this);
                     this.UstawWidocznyPanel(frm_Przelewy.E_Przelacznik.Paczki);
-                    kursorek2.ZerujKursor((Form)this);
+                    kursorek2.ZerujKursor(this);
                 }
                 form.Dispose();
                 gType.Dispose();
-                kursorek2 = (Kursorek2)null;
-                d = (frm_Przelewy.FindPozycjeDelegate)null;
-                form = (frm_WyszukiwanieZapytanieIDTekstRachunek)null;
+                kursorek2 = null;
+                d = null;
+                form = null;
             }
             if (eNode.Tag.ToString() == "WPC")
             {
-                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
                 string selectCommandText = "";
                 string selectCommandText2 = "select distinct 0 as id, Waluta as nazwa from tbl_Pozycje inner join tbl_PaczkiPozycje on tbl_Pozycje.id = tbl_PaczkiPozycje.idPozycji where tbl_Pozycje.akt = 1 and  (tbl_Pozycje.status & 2) = 0 and (tbl_Pozycje.status & 4) > 0 order by nazwa";
                 using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText2, WelvaNex.CurrCnnStr))
@@ -110,40 +110,40 @@ namespace TalveTec
                 }
                 DataTable gType = Ds.Tables["SlownikWalut"];
                 frm_Przelewy.FindPozycjeDelegate findPozycjeDelegate = new FindPozycjeDelegate(FindPaczkiWaluty);
-                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst((Delegate)findPozycjeDelegate, ref gType, "Proszę wybrać walutę", true);
-                kursorek2.ZerujKursor((Form)this);
+                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst(findPozycjeDelegate, ref gType, "Proszę wybrać walutę", true);
+                kursorek2.ZerujKursor(this);
                 if (wyszukiwanieZapytanieIdTekst.ShowDialog() != DialogResult.Cancel)
                 {
-                    kursorek2.UstawKursor(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                    kursorek2.UstawKursor(Kursorek2.E_Kursorki.IDC_WAIT, this);
                     this.UstawWidocznyPanel(frm_Przelewy.E_Przelacznik.Paczki);
-                    kursorek2.ZerujKursor((Form)this);
+                    kursorek2.ZerujKursor(this);
                 }
                 wyszukiwanieZapytanieIdTekst.Dispose();
                 gType.Dispose();
-                kursorek2 = (Kursorek2)null;
-                findPozycjeDelegate = (frm_Przelewy.FindPozycjeDelegate)null;
-                wyszukiwanieZapytanieIdTekst = (frm_WyszukiwanieZapytanieIDTekst)null;
+                kursorek2 = null;
+                findPozycjeDelegate = null;
+                wyszukiwanieZapytanieIdTekst = null;
             }
             if (eNode.Tag.ToString() == "DPC")
             {
-                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
                 frm_Przelewy.FindPrzedzialDatDelegate findDatyDelegate = new FindPrzedzialDatDelegate(FindPaczkiDaty);
-                frm_WyszukiwaniePrzedzialDat form = new frm_WyszukiwaniePrzedzialDat((Delegate)findDatyDelegate, frm_WyszukiwaniePrzedzialDat.E_RodzajDat.PrzedzialDat);
-                kursorek2.ZerujKursor((Form)this);
+                frm_WyszukiwaniePrzedzialDat form = new frm_WyszukiwaniePrzedzialDat(findDatyDelegate, frm_WyszukiwaniePrzedzialDat.E_RodzajDat.PrzedzialDat);
+                kursorek2.ZerujKursor(this);
                 if (form.ShowDialog() != DialogResult.Cancel)
                 {
-                    kursorek2.UstawKursor(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                    kursorek2.UstawKursor(Kursorek2.E_Kursorki.IDC_WAIT, this);
                     this.UstawWidocznyPanel(frm_Przelewy.E_Przelacznik.Paczki);
-                    kursorek2.ZerujKursor((Form)this);
+                    kursorek2.ZerujKursor(this);
                 }
                 form.Dispose();
-                kursorek2 = (Kursorek2)null;
-                findDatyDelegate = (frm_Przelewy.FindPrzedzialDatDelegate)null;
-                form = (frm_WyszukiwaniePrzedzialDat)null;
+                kursorek2 = null;
+                findDatyDelegate = null;
+                form = null;
             }
             if (eNode.Tag.ToString() == "KPC")
             {
-                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
                 string selectCommandText = "";
                 // Only creators of positions that sit in a package are offered, and only active
                 // users, labelled "surname name(login)".
@@ -165,23 +165,23 @@ namespace TalveTec
                 }
                 DataTable gType = Ds.Tables["SlownikWprowadzajacy"];
                 frm_Przelewy.FindPozycjeDelegate findPozycjeDelegate = new FindPozycjeDelegate(FindPaczkiSkladajacy);
-                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst((Delegate)findPozycjeDelegate, ref gType, "Proszę wybrać użytkownika", true);
-                kursorek2.ZerujKursor((Form)this);
+                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst(findPozycjeDelegate, ref gType, "Proszę wybrać użytkownika", true);
+                kursorek2.ZerujKursor(this);
                 if (wyszukiwanieZapytanieIdTekst.ShowDialog() != DialogResult.Cancel)
                 {
-                    kursorek2.UstawKursor(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                    kursorek2.UstawKursor(Kursorek2.E_Kursorki.IDC_WAIT, this);
                     this.UstawWidocznyPanel(frm_Przelewy.E_Przelacznik.Paczki);
-                    kursorek2.ZerujKursor((Form)this);
+                    kursorek2.ZerujKursor(this);
                 }
                 wyszukiwanieZapytanieIdTekst.Dispose();
                 gType.Dispose();
-                kursorek2 = (Kursorek2)null;
-                findPozycjeDelegate = (frm_Przelewy.FindPozycjeDelegate)null;
-                wyszukiwanieZapytanieIdTekst = (frm_WyszukiwanieZapytanieIDTekst)null;
+                kursorek2 = null;
+                findPozycjeDelegate = null;
+                wyszukiwanieZapytanieIdTekst = null;
             }
             if (eNode.Tag.ToString() == "SPC")
             {
-                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
                 string selectCommandText = "";
                 // Lists active systems plus any inactive system still referenced by an active
                 // position in a package, so packages tied to a retired system stay searchable.
@@ -203,19 +203,19 @@ namespace TalveTec
                 }
                 DataTable gType = Ds.Tables["SlownikSystemow"];
                 frm_Przelewy.FindPozycjeDelegate findPozycjeDelegate = new FindPozycjeDelegate(FindPaczkiSystemBankowy);
-                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst((Delegate)findPozycjeDelegate, ref gType, "Proszę wybrać system bankowy", true);
-                kursorek2.ZerujKursor((Form)this);
+                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst(findPozycjeDelegate, ref gType, "Proszę wybrać system bankowy", true);
+                kursorek2.ZerujKursor(this);
                 if (wyszukiwanieZapytanieIdTekst.ShowDialog() != DialogResult.Cancel)
                 {
-                    kursorek2.UstawKursor(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                    kursorek2.UstawKursor(Kursorek2.E_Kursorki.IDC_WAIT, this);
                     this.UstawWidocznyPanel(frm_Przelewy.E_Przelacznik.Paczki);
-                    kursorek2.ZerujKursor((Form)this);
+                    kursorek2.ZerujKursor(this);
                 }
                 wyszukiwanieZapytanieIdTekst.Dispose();
                 gType.Dispose();
-                kursorek2 = (Kursorek2)null;
-                findPozycjeDelegate = (frm_Przelewy.FindPozycjeDelegate)null;
-                wyszukiwanieZapytanieIdTekst = (frm_WyszukiwanieZapytanieIDTekst)null;
+                kursorek2 = null;
+                findPozycjeDelegate = null;
+                wyszukiwanieZapytanieIdTekst = null;
             }
             // The Tag holds a single code, so at most one of the branches above ran; anything
             // other than ZPC ends here.
@@ -227,16 +227,16 @@ namespace TalveTec
             frm_WyszukiwanieZlozonePaczki wyszukiwanieZlozonePaczki = new frm_WyszukiwanieZlozonePaczki(findPozycjeDelegate1, this.sSqlPaczki0);
             // The dialog is owned by the control panel window rather than this form, so it stays
             // in front of that window.
-            if (wyszukiwanieZlozonePaczki.ShowDialog((IWin32Window)WelvaNex.DajOkno(WelvaNex.E_Okna.PanelSterownia)) != DialogResult.Cancel)
+            if (wyszukiwanieZlozonePaczki.ShowDialog(WelvaNex.DajOkno(WelvaNex.E_Okna.PanelSterownia)) != DialogResult.Cancel)
             {
-                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
                 this.UstawWidocznyPanel(frm_Przelewy.E_Przelacznik.Paczki);
-                kursorek2.ZerujKursor((Form)this);
-                kursorek2 = (Kursorek2)null;
+                kursorek2.ZerujKursor(this);
+                kursorek2 = null;
             }
             wyszukiwanieZlozonePaczki.Dispose();
-            findPozycjeDelegate1 = (frm_Przelewy.FindPozycjeDelegate)null;
-            wyszukiwanieZlozonePaczki = (frm_WyszukiwanieZlozonePaczki)null;
+            findPozycjeDelegate1 = null;
+            wyszukiwanieZlozonePaczki = null;
         }
 
         /// <summary>
@@ -248,7 +248,7 @@ namespace TalveTec
         {
             if (this.DrzewkoArchiwum.SelectedNode == null)
                 return;
-            if (!this.DrzewkoArchiwum.SelectedNode.Equals((object)e.Node))
+            if (!this.DrzewkoArchiwum.SelectedNode.Equals(e.Node))
                 return;
             this.DrzewkoArchiwumRun(e.Node);
         }
@@ -259,7 +259,7 @@ namespace TalveTec
             this.DrzewkoArchiwumRun(e.Node);
             // Clearing the selection lets a second click on the same node raise AfterSelect again,
             // so a filter can be re-run.
-            this.DrzewkoArchiwum.SelectedNode = (TreeNode)null;
+            this.DrzewkoArchiwum.SelectedNode = null;
         }
 
         /// <summary>
@@ -274,18 +274,18 @@ namespace TalveTec
                 return;
             if (eNode.Tag.ToString() == "APC")
             {
-                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
                 // Archived packages are ordered newest save first. The system column here comes
                 // from Symbol in the account mapping, whereas the pending query takes Nazwa from
                 // the systems table, so the grid shows different text for the same system.
                 this.sSqlPaczki = "Select p.*,(select sum(k.kwota) as Kwota from tbl_pozycje k inner join tbl_PaczkiPozycje a on k.id= a.idPozycji where a.idPaczki = p.id and a.akt = 1) as Kwota, isnull(u1.Nazwisko, '') + ' ' + isnull(u1.imie,'') + ' (' + isnull(u1.login,'') + ')' as sUtworzyl,isnull(u2.Nazwisko, '') + ' ' + isnull(u2.imie,'') as sZapisal,isnull(u3.Nazwisko, '') + ' ' + isnull(u3.imie,'') as sUsunal, s.Symbol as SystemBankowy from tbl_Paczki p(nolock) left outer join Tbl_MapowanieKont s on p.idSystemBankowy = s.id left outer join tbl_uzytkownicy u1 on p.Utworzyl = u1.id left outer join tbl_uzytkownicy u2 on p.ZapisalPlik = u2.id left outer join tbl_uzytkownicy u3 on p.Usunal = u3.id where p.akt = 1  and isnull(DataZapisaniaPliku,0) > 0 order by DataZapisaniaPliku desc ";
                 this.UstawWidocznyPanel(frm_Przelewy.E_Przelacznik.Archiwum);
-                kursorek2.ZerujKursor((Form)this);
-                kursorek2 = (Kursorek2)null;
+                kursorek2.ZerujKursor(this);
+                kursorek2 = null;
             }
             if (eNode.Tag.ToString() == "RHC")
             {
-                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
                 string selectCommandText = "";
                 string selectCommandText2 = "select distinct 0 as id, KontoFirma as nazwa from tbl_Pozycje inner join tbl_PaczkiPozycje on tbl_Pozycje.id = tbl_PaczkiPozycje.idPozycji where  tbl_Pozycje.akt = 1 and  (tbl_Pozycje.status & 2) = 0 and (tbl_Pozycje.status & 8) > 0 order by nazwa";
                 using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText2, WelvaNex.CurrCnnStr))
@@ -306,22 +306,22 @@ namespace TalveTec
                 DataTable gType = Ds.Tables["SlownikBankow"];
                 frm_Przelewy.FindPozycjeDelegate d = new FindPozycjeDelegate(FindArchiwumRachunek);
                 frm_WyszukiwanieZapytanieIDTekstRachunek form = new frm_WyszukiwanieZapytanieIDTekstRachunek(d, ref gType, "Proszę wybrać konto bankowe", true);
-                kursorek2.ZerujKursor((Form)this);
+                kursorek2.ZerujKursor(this);
                 if (form.ShowDialog() != DialogResult.Cancel)
                 {
-                    kursorek2.UstawKursor(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                    kursorek2.UstawKursor(Kursorek2.E_Kursorki.IDC_WAIT, this);
                     this.UstawWidocznyPanel(frm_Przelewy.E_Przelacznik.Archiwum);
-                    kursorek2.ZerujKursor((Form)this);
+                    kursorek2.ZerujKursor(this);
                 }
                 form.Dispose();
                 gType.Dispose();
-                kursorek2 = (Kursorek2)null;
-                d = (frm_Przelewy.FindPozycjeDelegate)null;
-                form = (frm_WyszukiwanieZapytanieIDTekstRachunek)null;
+                kursorek2 = null;
+                d = null;
+                form = null;
             }
             if (eNode.Tag.ToString() == "WPC")
             {
-                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
                 string selectCommandText = "";
                 string selectCommandText2 = "select distinct 0 as id, Waluta as nazwa from tbl_Pozycje inner join tbl_PaczkiPozycje on tbl_Pozycje.id = tbl_PaczkiPozycje.idPozycji where tbl_Pozycje.akt = 1 and  (tbl_Pozycje.status & 2) = 0 and (tbl_Pozycje.status & 8) > 0 order by nazwa";
                 using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText2, WelvaNex.CurrCnnStr))
@@ -341,40 +341,40 @@ namespace TalveTec
                 }
                 DataTable gType = Ds.Tables["SlownikWalut"];
                 frm_Przelewy.FindPozycjeDelegate findPozycjeDelegate = new FindPozycjeDelegate(FindArchiwumWaluty);
-                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst((Delegate)findPozycjeDelegate, ref gType, "Proszę wybrać walutę", true);
-                kursorek2.ZerujKursor((Form)this);
+                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst(findPozycjeDelegate, ref gType, "Proszę wybrać walutę", true);
+                kursorek2.ZerujKursor(this);
                 if (wyszukiwanieZapytanieIdTekst.ShowDialog() != DialogResult.Cancel)
                 {
-                    kursorek2.UstawKursor(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                    kursorek2.UstawKursor(Kursorek2.E_Kursorki.IDC_WAIT, this);
                     this.UstawWidocznyPanel(frm_Przelewy.E_Przelacznik.Archiwum);
-                    kursorek2.ZerujKursor((Form)this);
+                    kursorek2.ZerujKursor(this);
                 }
                 wyszukiwanieZapytanieIdTekst.Dispose();
                 gType.Dispose();
-                kursorek2 = (Kursorek2)null;
-                findPozycjeDelegate = (frm_Przelewy.FindPozycjeDelegate)null;
-                wyszukiwanieZapytanieIdTekst = (frm_WyszukiwanieZapytanieIDTekst)null;
+                kursorek2 = null;
+                findPozycjeDelegate = null;
+                wyszukiwanieZapytanieIdTekst = null;
             }
             if (eNode.Tag.ToString() == "DPC")
             {
-                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
                 frm_Przelewy.FindPrzedzialDatDelegate findDatyDelegate = new FindPrzedzialDatDelegate(FindArchiwumDaty);
-                frm_WyszukiwaniePrzedzialDat form = new frm_WyszukiwaniePrzedzialDat((Delegate)findDatyDelegate, frm_WyszukiwaniePrzedzialDat.E_RodzajDat.PrzedzialDat);
-                kursorek2.ZerujKursor((Form)this);
+                frm_WyszukiwaniePrzedzialDat form = new frm_WyszukiwaniePrzedzialDat(findDatyDelegate, frm_WyszukiwaniePrzedzialDat.E_RodzajDat.PrzedzialDat);
+                kursorek2.ZerujKursor(this);
                 if (form.ShowDialog() != DialogResult.Cancel)
                 {
-                    kursorek2.UstawKursor(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                    kursorek2.UstawKursor(Kursorek2.E_Kursorki.IDC_WAIT, this);
                     this.UstawWidocznyPanel(frm_Przelewy.E_Przelacznik.Archiwum);
-                    kursorek2.ZerujKursor((Form)this);
+                    kursorek2.ZerujKursor(this);
                 }
                 form.Dispose();
-                kursorek2 = (Kursorek2)null;
-                findDatyDelegate = (frm_Przelewy.FindPrzedzialDatDelegate)null;
-                form = (frm_WyszukiwaniePrzedzialDat)null;
+                kursorek2 = null;
+                findDatyDelegate = null;
+                form = null;
             }
             if (eNode.Tag.ToString() == "KPC")
             {
-                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
                 string selectCommandText = "";
                 string selectCommandText2 = "select distinct u.id, u.nazwisko + ' ' + u.imie + '(' + u.Login + ')'  as nazwa from tbl_Uzytkownicy u inner join tbl_Pozycje p on u.id = p.Utworzyl inner join tbl_PaczkiPozycje on p.id = tbl_PaczkiPozycje.idPozycji  where u.akt = 1 and  (p.status & 2) = 0 and (p.status & 8) > 0 order by u.nazwisko + ' ' + u.imie + '(' + u.Login + ')'";
                 using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText2, WelvaNex.CurrCnnStr))
@@ -394,23 +394,23 @@ namespace TalveTec
                 }
                 DataTable gType = Ds.Tables["SlownikWprowadzajacy"];
                 frm_Przelewy.FindPozycjeDelegate findPozycjeDelegate = new FindPozycjeDelegate(FindArchiwumSkladajacy);
-                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst((Delegate)findPozycjeDelegate, ref gType, "Proszę wybrać użytkownika", true);
-                kursorek2.ZerujKursor((Form)this);
+                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst(findPozycjeDelegate, ref gType, "Proszę wybrać użytkownika", true);
+                kursorek2.ZerujKursor(this);
                 if (wyszukiwanieZapytanieIdTekst.ShowDialog() != DialogResult.Cancel)
                 {
-                    kursorek2.UstawKursor(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                    kursorek2.UstawKursor(Kursorek2.E_Kursorki.IDC_WAIT, this);
                     this.UstawWidocznyPanel(frm_Przelewy.E_Przelacznik.Archiwum);
-                    kursorek2.ZerujKursor((Form)this);
+                    kursorek2.ZerujKursor(this);
                 }
                 wyszukiwanieZapytanieIdTekst.Dispose();
                 gType.Dispose();
-                kursorek2 = (Kursorek2)null;
-                findPozycjeDelegate = (frm_Przelewy.FindPozycjeDelegate)null;
-                wyszukiwanieZapytanieIdTekst = (frm_WyszukiwanieZapytanieIDTekst)null;
+                kursorek2 = null;
+                findPozycjeDelegate = null;
+                wyszukiwanieZapytanieIdTekst = null;
             }
             if (eNode.Tag.ToString() == "SPC")
             {
-                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
                 string selectCommandText = "";
                 string selectCommandText2 = "select distinct id, nazwa  from tbl_WybraneSystemy where akt = 1 or id in (select s.idsystem from tbl_mapowaniekont s inner join tbl_pozycje p on s.id = p.idsystembankowy inner join tbl_paczkipozycje a on p.id = a.idpozycji where p.akt = 1 ) order by nazwa";
                 using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText2, WelvaNex.CurrCnnStr))
@@ -430,19 +430,19 @@ namespace TalveTec
                 }
                 DataTable gType = Ds.Tables["SlownikSystemow"];
                 frm_Przelewy.FindPozycjeDelegate findPozycjeDelegate = new FindPozycjeDelegate(FindArchiwumSystemBankowy);
-                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst((Delegate)findPozycjeDelegate, ref gType, "Proszę wybrać system bankowy", true);
-                kursorek2.ZerujKursor((Form)this);
+                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst(findPozycjeDelegate, ref gType, "Proszę wybrać system bankowy", true);
+                kursorek2.ZerujKursor(this);
                 if (wyszukiwanieZapytanieIdTekst.ShowDialog() != DialogResult.Cancel)
                 {
-                    kursorek2.UstawKursor(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                    kursorek2.UstawKursor(Kursorek2.E_Kursorki.IDC_WAIT, this);
                     this.UstawWidocznyPanel(frm_Przelewy.E_Przelacznik.Archiwum);
-                    kursorek2.ZerujKursor((Form)this);
+                    kursorek2.ZerujKursor(this);
                 }
                 wyszukiwanieZapytanieIdTekst.Dispose();
                 gType.Dispose();
-                kursorek2 = (Kursorek2)null;
-                findPozycjeDelegate = (frm_Przelewy.FindPozycjeDelegate)null;
-                wyszukiwanieZapytanieIdTekst = (frm_WyszukiwanieZapytanieIDTekst)null;
+                kursorek2 = null;
+                findPozycjeDelegate = null;
+                wyszukiwanieZapytanieIdTekst = null;
             }
             if (eNode.Tag.ToString() != "ZPC")
                 return;
@@ -450,16 +450,16 @@ namespace TalveTec
             // Starts from sSqlArchiwum0 for the same reason the pending search starts from its own
             // base query.
             frm_WyszukiwanieZlozonePaczki wyszukiwanieZlozonePaczki = new frm_WyszukiwanieZlozonePaczki(findPozycjeDelegate1, this.sSqlArchiwum0);
-            if (wyszukiwanieZlozonePaczki.ShowDialog((IWin32Window)WelvaNex.DajOkno(WelvaNex.E_Okna.PanelSterownia)) != DialogResult.Cancel)
+            if (wyszukiwanieZlozonePaczki.ShowDialog(WelvaNex.DajOkno(WelvaNex.E_Okna.PanelSterownia)) != DialogResult.Cancel)
             {
-                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, (Form)this);
+                Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
                 this.UstawWidocznyPanel(frm_Przelewy.E_Przelacznik.Archiwum);
-                kursorek2.ZerujKursor((Form)this);
-                kursorek2 = (Kursorek2)null;
+                kursorek2.ZerujKursor(this);
+                kursorek2 = null;
             }
             wyszukiwanieZlozonePaczki.Dispose();
-            findPozycjeDelegate1 = (frm_Przelewy.FindPozycjeDelegate)null;
-            wyszukiwanieZlozonePaczki = (frm_WyszukiwanieZlozonePaczki)null;
+            findPozycjeDelegate1 = null;
+            wyszukiwanieZlozonePaczki = null;
         }
 
         private string WCiapy(string slowo)
@@ -496,7 +496,7 @@ namespace TalveTec
             int count = num2 = selectedItems.Count;
             this.StatusBarPozycje.Panels[2].Text = "Zaznaczonych wierszy: " + num2.ToString();
             double num3 = 0.0;
-            foreach (GridEXSelectedItem gridExSelectedItem in (IEnumerable)selectedItems)
+            foreach (GridEXSelectedItem gridExSelectedItem in selectedItems)
             {
                 // Rows the grid cannot place (Position below 0) or cannot return are skipped so
                 // they add nothing to the total.
@@ -531,7 +531,7 @@ namespace TalveTec
             int count = num;
             this.StatusBarPozycje.Panels[2].Text = "Zaznaczonych wierszy: " + selectedItems.Count.ToString();
             double Suma = 0.0;
-            foreach (GridEXSelectedItem gridExSelectedItem in (IEnumerable)selectedItems)
+            foreach (GridEXSelectedItem gridExSelectedItem in selectedItems)
                 Suma += gridExSelectedItem.GetRow().Cells["Kwota"].Value is DBNull ? 0.0 : Convert.ToDouble(gridExSelectedItem.GetRow().Cells["Kwota"].Value);
             this.StatusBarPozycje.Panels[3].Text = "Suma zaznaczonych: " + Suma.ToString("###,###,###,##0.00");
         }
@@ -550,7 +550,7 @@ namespace TalveTec
             int count = num2 = selectedItems.Count;
             this.StatusBarPaczki.Panels[2].Text = "Zaznaczonych wierszy: " + num2.ToString();
             double num3 = 0.0;
-            foreach (GridEXSelectedItem gridExSelectedItem in (IEnumerable)selectedItems)
+            foreach (GridEXSelectedItem gridExSelectedItem in selectedItems)
             {
                 try
                 {
@@ -577,7 +577,7 @@ namespace TalveTec
             int count = num2 = selectedItems.Count;
             this.StatusBarPaczkiPozycje.Panels[1].Text = "Zaznaczonych wierszy: " + num2.ToString();
             double num3 = 0.0;
-            foreach (GridEXSelectedItem gridExSelectedItem in (IEnumerable)selectedItems)
+            foreach (GridEXSelectedItem gridExSelectedItem in selectedItems)
             {
                 object obj = gridExSelectedItem.GetRow().Cells[3].Value;
                 // A row adds its amount only when cell 3 has a value; rows with nothing there are
@@ -595,7 +595,7 @@ namespace TalveTec
             int count = num;
             this.StatusBarPaczkiPozycje.Panels[1].Text = "Zaznaczonych wierszy: " + selectedItems.Count.ToString();
             double Suma = 0.0;
-            foreach (GridEXSelectedItem gridExSelectedItem in (IEnumerable)selectedItems)
+            foreach (GridEXSelectedItem gridExSelectedItem in selectedItems)
                 Suma += gridExSelectedItem.GetRow().Cells["Kwota"].Value is DBNull ? 0.0 : Convert.ToDouble(gridExSelectedItem.GetRow().Cells["Kwota"].Value);
             this.StatusBarPaczkiPozycje.Panels[2].Text = "Suma zaznaczonych: " + Suma.ToString("###,###,###,##0.00");
         }

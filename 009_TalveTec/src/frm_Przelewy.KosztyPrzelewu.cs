@@ -497,15 +497,15 @@ namespace TalveTec
 			if (E_LastPanel == E_Przelacznik.Paczki)
 			{
 				// GetRow() returns null when nothing is selected; the id then defaults to 0.
-				long idPaczki = Convert.ToInt64(Convert.ToInt64(gridEXPaczki.GetRow()?.Cells["Id"].Value));
-				long idPozycji = Convert.ToInt64(Convert.ToInt64(gridEXPaczkiPozycje.GetRow()?.Cells["Id"].Value));
+				long idPaczki = Convert.ToInt64(gridEXPaczki.GetRow()?.Cells["Id"].Value);
+				long idPozycji = Convert.ToInt64(gridEXPaczkiPozycje.GetRow()?.Cells["Id"].Value);
 				PobierzDanePaczek();
 				ZaznaczPaczke(idPaczki, idPozycji);
 			}
 			if (E_LastPanel == E_Przelacznik.Archiwum)
 			{
-				long idPaczki2 = Convert.ToInt64(Convert.ToInt64(gridEXPaczki.GetRow()?.Cells["Id"].Value));
-				long idPozycji2 = Convert.ToInt64(Convert.ToInt64(gridEXPaczkiPozycje.GetRow()?.Cells["Id"].Value));
+				long idPaczki2 = Convert.ToInt64(gridEXPaczki.GetRow()?.Cells["Id"].Value);
+				long idPozycji2 = Convert.ToInt64(gridEXPaczkiPozycje.GetRow()?.Cells["Id"].Value);
 				PobierzDaneArchiwum();
 				ZaznaczPaczke(idPaczki2, idPozycji2);
 			}
@@ -572,7 +572,7 @@ namespace TalveTec
 					}
 					sqlDataAdapter.Fill(Ds, "Paczki");
 					gridEXPaczki.DataSource = Ds;
-					((GridEX)gridEXPaczki).DataMember = "Paczki";
+					gridEXPaczki.DataMember = "Paczki";
 					((Control)gridEXPaczki).Refresh();
 					gridEXPaczkiPozycje.DataSource = Ds.Tables["PaczkiPozycje"].DefaultView;
 					((Control)gridEXPaczkiPozycje).Refresh();
@@ -618,7 +618,7 @@ namespace TalveTec
 			double num2 = 0.0;
 			// Rows whose Kwota can't be converted, such as DBNull, are skipped, so the total
 			// covers only the readable amounts.
-			foreach (GridEXSelectedItem item in (IEnumerable)selectedItems)
+			foreach (GridEXSelectedItem item in selectedItems)
 			{
 				try
 				{

@@ -174,7 +174,7 @@ namespace TalveTec
       int licznik = 0;
       SqlDataAdapter adapter;
       SqlConnection polaczenie;
-      foreach (GridEXSelectedItem element in (IEnumerable)zaznaczone)
+      foreach (GridEXSelectedItem element in zaznaczone)
       {
         GridEXRow wiersz = element.GetRow();
         idPozycji[licznik] = Convert.ToInt32(wiersz.Cells["Id"].Value);
@@ -209,12 +209,12 @@ namespace TalveTec
           // The parameter is bound to the Id column in its Original version because a deleted row
           // has no Current version left to read. Each call of the procedure therefore gets the id
           // of the row being removed.
-          cmd.Parameters.Add(new SqlParameter("@Original_Id", SqlDbType.Int, 4, ParameterDirection.Input, false, (byte)0, (byte)0, "Id", DataRowVersion.Original, null));
+          cmd.Parameters.Add(new SqlParameter("@Original_Id", SqlDbType.Int, 4, ParameterDirection.Input, false, 0, 0, "Id", DataRowVersion.Original, null));
           cmd.Parameters.Add(new SqlParameter("@User", SqlDbType.Int, 4));
           cmd.Parameters.Add(new SqlParameter("@Paczka", SqlDbType.Int, 4));
           // @ret is InputOutput and starts at 0. Every row's call can overwrite it, so after
           // Update it holds the value from the last call made.
-          cmd.Parameters.Add(new SqlParameter("@ret", SqlDbType.Int, 4, ParameterDirection.InputOutput, false, (byte)0, (byte)0, "", DataRowVersion.Current, 0));
+          cmd.Parameters.Add(new SqlParameter("@ret", SqlDbType.Int, 4, ParameterDirection.InputOutput, false, 0, 0, "", DataRowVersion.Current, 0));
           cmd.Connection = polaczenie;
           adapter.DeleteCommand = cmd;
           cmd.Parameters["@User"].Value = DaneUsera.Id;
@@ -286,7 +286,7 @@ namespace TalveTec
           string sql = "create table #sm (id int not null default 0)";
           SqlCommand cmd = new SqlCommand(sql, polaczenie);
           cmd.ExecuteNonQuery();
-          foreach (GridEXSelectedItem element in (IEnumerable)zaznaczone)
+          foreach (GridEXSelectedItem element in zaznaczone)
           {
             GridEXRow wiersz = element.GetRow();
             long id = Convert.ToInt64(wiersz.Cells["Id"].Value);
@@ -295,9 +295,9 @@ namespace TalveTec
           }
           cmd.CommandType = CommandType.StoredProcedure;
           cmd.CommandText = "sp_UsunPozycjePaczki";
-          cmd.Parameters.Add(new SqlParameter("@Original_Id", SqlDbType.Int, 4, ParameterDirection.Input, false, (byte)0, (byte)0, "Id", DataRowVersion.Original, null));
+          cmd.Parameters.Add(new SqlParameter("@Original_Id", SqlDbType.Int, 4, ParameterDirection.Input, false, 0, 0, "Id", DataRowVersion.Original, null));
           cmd.Parameters.Add(new SqlParameter("@User", SqlDbType.Int, 4));
-          cmd.Parameters.Add(new SqlParameter("@ret", SqlDbType.Int, 4, ParameterDirection.InputOutput, false, (byte)0, (byte)0, "", DataRowVersion.Current, 0));
+          cmd.Parameters.Add(new SqlParameter("@ret", SqlDbType.Int, 4, ParameterDirection.InputOutput, false, 0, 0, "", DataRowVersion.Current, 0));
           cmd.Dispose();
         }
         catch
@@ -335,7 +335,7 @@ namespace TalveTec
       try
       {
         // Ids are cast to int to fit the int array and the Int parameter.
-        foreach (GridEXSelectedItem element in (IEnumerable)zaznaczone)
+        foreach (GridEXSelectedItem element in zaznaczone)
         {
           GridEXRow wiersz = element.GetRow();
           idPaczek[licznik] = Convert.ToInt32(wiersz.Cells["Id"].Value);
@@ -369,7 +369,7 @@ namespace TalveTec
           cmd.CommandText = "sp_UsunPaczki";
           // Same binding as for items: the Original Id of each deleted Paczki row is passed to
           // sp_UsunPaczki, one call per row, with the current user.
-          cmd.Parameters.Add(new SqlParameter("@Original_Id", SqlDbType.Int, 4, ParameterDirection.Input, false, (byte)0, (byte)0, "Id", DataRowVersion.Original, null));
+          cmd.Parameters.Add(new SqlParameter("@Original_Id", SqlDbType.Int, 4, ParameterDirection.Input, false, 0, 0, "Id", DataRowVersion.Original, null));
           cmd.Parameters.Add(new SqlParameter("@User", SqlDbType.Int, 4));
           cmd.Connection = polaczenie;
           adapter.DeleteCommand = cmd;

@@ -548,9 +548,9 @@ namespace TalveTec
             foreach (GridEXSelectedItem item in vpozycja)
             {
                 GridEXRow dr = item.GetRow();
-                string idpozycji=((object)dr.Cells["ID"].Value).ToString();
-                string kh = ((object)dr.Cells["Kontrahent"].Value).ToString();
-                string nip = ((object)dr.Cells["NIP"].Value)?.ToString();
+                string idpozycji=dr.Cells["ID"].Value.ToString();
+                string kh = dr.Cells["Kontrahent"].Value.ToString();
+                string nip = dr.Cells["NIP"].Value?.ToString();
                 string konto = WelvaNex.DajWartosc("select kontokontrahent from tbl_pozycje where id =  " + idpozycji);
                 BialaLista.Check_RACHUNEK(kh, nip, konto, DateTime.Now, idpozycji);
             }

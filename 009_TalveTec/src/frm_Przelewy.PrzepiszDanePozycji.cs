@@ -458,13 +458,13 @@ namespace TalveTec
                 ddr = Ds.Tables["DostepneKontoBankoweFirmy"].Select("id = " + Convert.ToString(dr["IdSystemBankowy"]).ToString());
                 if (ddr.Length != 0)
                 {
-                    ((Janus.Windows.GridEX.EditControls.MultiColumnCombo)multiColumnCmbKontoBankowe).Tag = 0;
+                    multiColumnCmbKontoBankowe.Tag = 0;
                     multiColumnCmbKontoBankowe.Value = Convert.ToInt32(ddr[0]["id"]);
 
                     Lab_BankEdit.Text = Convert.ToString(ddr[0]["Bank"]);
                     Lab_KontoEdit.Text = Convert.ToString(ddr[0]["Konto"]);
                 }
-                ((Janus.Windows.GridEX.EditControls.MultiColumnCombo)multiColumnCmbKontoBankowe).Tag = 0;
+                multiColumnCmbKontoBankowe.Tag = 0;
 
 
                 int idSystemB = 0;
@@ -554,7 +554,7 @@ namespace TalveTec
                     ddr = Ds.Tables["DostepneKontoBankoweFirmy"].Select("id=" + iid.ToString());
                     if (ddr.Length != 0)
                     {
-                        ((Janus.Windows.GridEX.EditControls.MultiColumnCombo)multiColumnCmbKontoBankowe).Tag = 0;
+                        multiColumnCmbKontoBankowe.Tag = 0;
                         multiColumnCmbKontoBankowe.Value = iid;
 
                         Lab_BankEdit.Text = Convert.ToString(ddr[0]["Bank"]);
