@@ -305,7 +305,7 @@ namespace TalveTec
                 updateCommand.Parameters.Add(new SqlParameter("@IDSystem", SqlDbType.Int, 1, "IDSystem"));
                 // Original_Id reads the row's Original version, so the UPDATE targets the Id the
                 // row had when it was loaded, even if the column was edited.
-                updateCommand.Parameters.Add(new SqlParameter("@Original_Id", SqlDbType.Int, 4, ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "Id", DataRowVersion.Original, null));
+                updateCommand.Parameters.Add(new SqlParameter("@Original_Id", SqlDbType.Int, 4, ParameterDirection.Input, false, 0, 0, "Id", DataRowVersion.Original, null));
 
                 updateCommand.Connection = MyCnn;
                 da.UpdateCommand = updateCommand;
@@ -314,7 +314,7 @@ namespace TalveTec
                 // Deleting a row in the DataSet does not remove the record. It sets akt = 0, and
                 // the other queries here filter on akt = 1.
                 deleteCommand.CommandText = "update tbl_MapowanieKont set akt = 0 WHERE Id = @Original_Id;";
-                deleteCommand.Parameters.Add(new SqlParameter("@Original_Id", SqlDbType.Int, 4, ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "Id", DataRowVersion.Original, null));
+                deleteCommand.Parameters.Add(new SqlParameter("@Original_Id", SqlDbType.Int, 4, ParameterDirection.Input, false, 0, 0, "Id", DataRowVersion.Original, null));
 
                 deleteCommand.Connection = MyCnn;
                 da.DeleteCommand = deleteCommand;

@@ -95,7 +95,7 @@ namespace TalveTec
             cmd.Dispose();
             C_K.ZerujKursor(this); C_K = null;
             frm_Raportowanie oknoReport = new frm_Raportowanie(frm_Raportowanie.E_Raporty.WydrukHistoriiZmian, cnn);
-            oknoReport.Show((IWin32Window)WelvaNex.DajOkno(WelvaNex.E_Okna.PanelSterownia));
+            oknoReport.Show(WelvaNex.DajOkno(WelvaNex.E_Okna.PanelSterownia));
 
         }
         private void cmd_HistoriaZmianUprawnien_Click(object sender, EventArgs e)
@@ -477,7 +477,7 @@ namespace TalveTec
         {
             ZaladujDostepneKontaSplitPayment();
 
-            var drw = (DataRowView)(object)multiColumnCmbKontoBankowe.SelectedItem;
+            var drw = (DataRowView)multiColumnCmbKontoBankowe.SelectedItem;
             var IdKonta = drw?["ID"]?.ToString() ?? "0";
 
             ZaladujKontaVAT(IdKonta);

@@ -237,7 +237,7 @@ namespace TalveTec
 				SqlCommand delCmd = new SqlCommand("update tbl_Uzytkownicy set UserMod = " + DaneUsera.Id.ToString() + ", akt = 0 WHERE Id = @Original_Id;", sqlCnn);
                 // Bound to the Original version of Id because a deleted DataRow has no Current
                 // version to read from.
-                delCmd.Parameters.Add(new SqlParameter("@Original_Id", SqlDbType.Int, 4, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "Id", DataRowVersion.Original, null));
+                delCmd.Parameters.Add(new SqlParameter("@Original_Id", SqlDbType.Int, 4, ParameterDirection.Input, false, 0, 0, "Id", DataRowVersion.Original, null));
 
 				dA.DeleteCommand = delCmd;
 
