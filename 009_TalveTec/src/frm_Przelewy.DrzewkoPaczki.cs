@@ -43,7 +43,6 @@ namespace TalveTec
             if (eNode.Tag.ToString() == "RHC")
             {
                 Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
-                string selectCommandText = "";
                 // Pending dictionaries require status bit 4 set and bit 2 clear; the archive
                 // versions test bit 8 instead. Keep the two trees' bit tests in step with the
                 // package queries. The id is always 0 because an account is identified only by its
@@ -65,7 +64,7 @@ namespace TalveTec
                     {
                         // On a failed load the message is shown and the dialog still opens with
                         // whatever the table holds.
-                        int num = (int)MessageBox.Show("Podczas pobierania listy rachunków bankowych wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show("Podczas pobierania listy rachunków bankowych wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
                 DataTable gType = Ds.Tables["SlownikBankow"];
@@ -91,7 +90,6 @@ namespace TalveTec
             if (eNode.Tag.ToString() == "WPC")
             {
                 Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
-                string selectCommandText = "";
                 string selectCommandText2 = "select distinct 0 as id, Waluta as nazwa from tbl_Pozycje inner join tbl_PaczkiPozycje on tbl_Pozycje.id = tbl_PaczkiPozycje.idPozycji where tbl_Pozycje.akt = 1 and  (tbl_Pozycje.status & 2) = 0 and (tbl_Pozycje.status & 4) > 0 order by nazwa";
                 using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText2, WelvaNex.CurrCnnStr))
                 {
@@ -105,7 +103,7 @@ namespace TalveTec
                     }
                     catch
                     {
-                        int num = (int)MessageBox.Show("Podczas pobierania listy walut wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show("Podczas pobierania listy walut wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
                 DataTable gType = Ds.Tables["SlownikWalut"];
@@ -144,7 +142,6 @@ namespace TalveTec
             if (eNode.Tag.ToString() == "KPC")
             {
                 Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
-                string selectCommandText = "";
                 // Only creators of positions that sit in a package are offered, and only active
                 // users, labelled "surname name(login)".
                 string selectCommandText2 = "select distinct u.id, u.nazwisko + ' ' + u.imie + '(' + u.Login + ')'  as nazwa from tbl_Uzytkownicy u inner join tbl_Pozycje p on u.id = p.Utworzyl inner join tbl_PaczkiPozycje on p.id = tbl_PaczkiPozycje.idPozycji  where u.akt = 1 and  (p.status & 2) = 0 and (p.status & 4) > 0 order by u.nazwisko + ' ' + u.imie + '(' + u.Login + ')'";
@@ -160,7 +157,7 @@ namespace TalveTec
                     }
                     catch
                     {
-                        int num = (int)MessageBox.Show("Podczas pobierania listy użytkowników wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show("Podczas pobierania listy użytkowników wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
                 DataTable gType = Ds.Tables["SlownikWprowadzajacy"];
@@ -182,7 +179,6 @@ namespace TalveTec
             if (eNode.Tag.ToString() == "SPC")
             {
                 Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
-                string selectCommandText = "";
                 // Lists active systems plus any inactive system still referenced by an active
                 // position in a package, so packages tied to a retired system stay searchable.
                 string selectCommandText2 = "select distinct id, nazwa  from tbl_WybraneSystemy where akt = 1 or id in (select s.idsystem from tbl_mapowaniekont s inner join tbl_pozycje p on s.id = p.idsystembankowy inner join tbl_paczkipozycje a on p.id = a.idpozycji where p.akt = 1 ) order by nazwa";
@@ -198,7 +194,7 @@ namespace TalveTec
                     }
                     catch
                     {
-                        int num = (int)MessageBox.Show("Podczas pobierania listy systemów bankowych wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show("Podczas pobierania listy systemów bankowych wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
                 DataTable gType = Ds.Tables["SlownikSystemow"];
@@ -286,7 +282,6 @@ namespace TalveTec
             if (eNode.Tag.ToString() == "RHC")
             {
                 Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
-                string selectCommandText = "";
                 string selectCommandText2 = "select distinct 0 as id, KontoFirma as nazwa from tbl_Pozycje inner join tbl_PaczkiPozycje on tbl_Pozycje.id = tbl_PaczkiPozycje.idPozycji where  tbl_Pozycje.akt = 1 and  (tbl_Pozycje.status & 2) = 0 and (tbl_Pozycje.status & 8) > 0 order by nazwa";
                 using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText2, WelvaNex.CurrCnnStr))
                 {
@@ -300,7 +295,7 @@ namespace TalveTec
                     }
                     catch
                     {
-                        int num = (int)MessageBox.Show("Podczas pobierania listy rachunków bankowych wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show("Podczas pobierania listy rachunków bankowych wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
                 DataTable gType = Ds.Tables["SlownikBankow"];
@@ -322,7 +317,6 @@ namespace TalveTec
             if (eNode.Tag.ToString() == "WPC")
             {
                 Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
-                string selectCommandText = "";
                 string selectCommandText2 = "select distinct 0 as id, Waluta as nazwa from tbl_Pozycje inner join tbl_PaczkiPozycje on tbl_Pozycje.id = tbl_PaczkiPozycje.idPozycji where tbl_Pozycje.akt = 1 and  (tbl_Pozycje.status & 2) = 0 and (tbl_Pozycje.status & 8) > 0 order by nazwa";
                 using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText2, WelvaNex.CurrCnnStr))
                 {
@@ -336,7 +330,7 @@ namespace TalveTec
                     }
                     catch
                     {
-                        int num = (int)MessageBox.Show("Podczas pobierania listy walut wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show("Podczas pobierania listy walut wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
                 DataTable gType = Ds.Tables["SlownikWalut"];
@@ -375,7 +369,6 @@ namespace TalveTec
             if (eNode.Tag.ToString() == "KPC")
             {
                 Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
-                string selectCommandText = "";
                 string selectCommandText2 = "select distinct u.id, u.nazwisko + ' ' + u.imie + '(' + u.Login + ')'  as nazwa from tbl_Uzytkownicy u inner join tbl_Pozycje p on u.id = p.Utworzyl inner join tbl_PaczkiPozycje on p.id = tbl_PaczkiPozycje.idPozycji  where u.akt = 1 and  (p.status & 2) = 0 and (p.status & 8) > 0 order by u.nazwisko + ' ' + u.imie + '(' + u.Login + ')'";
                 using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText2, WelvaNex.CurrCnnStr))
                 {
@@ -389,7 +382,7 @@ namespace TalveTec
                     }
                     catch
                     {
-                        int num = (int)MessageBox.Show("Podczas pobierania listy użytkowników wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show("Podczas pobierania listy użytkowników wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
                 DataTable gType = Ds.Tables["SlownikWprowadzajacy"];
@@ -411,7 +404,6 @@ namespace TalveTec
             if (eNode.Tag.ToString() == "SPC")
             {
                 Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
-                string selectCommandText = "";
                 string selectCommandText2 = "select distinct id, nazwa  from tbl_WybraneSystemy where akt = 1 or id in (select s.idsystem from tbl_mapowaniekont s inner join tbl_pozycje p on s.id = p.idsystembankowy inner join tbl_paczkipozycje a on p.id = a.idpozycji where p.akt = 1 ) order by nazwa";
                 using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText2, WelvaNex.CurrCnnStr))
                 {
@@ -425,7 +417,7 @@ namespace TalveTec
                     }
                     catch
                     {
-                        int num = (int)MessageBox.Show("Podczas pobierania listy systemów bankowych wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show("Podczas pobierania listy systemów bankowych wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
                 DataTable gType = Ds.Tables["SlownikSystemow"];
@@ -490,10 +482,8 @@ namespace TalveTec
             this.StatusBarPozycje.Panels[1].Text = "Razem wierszy: " + this.gridEXPozycje.RowCount.ToString();
             this.cmd_SzczegolyPozycje.Enabled = this.gridEXPozycje.RowCount > 0;
             this.cmd_Edytuj.Enabled = this.gridEXPozycje.RowCount > 0;
-            int num1 = 0;
             GridEXSelectedItemCollection selectedItems = this.gridEXPozycje.SelectedItems;
-            int num2;
-            int count = num2 = selectedItems.Count;
+            int num2 = selectedItems.Count;
             this.StatusBarPozycje.Panels[2].Text = "Zaznaczonych wierszy: " + num2.ToString();
             double num3 = 0.0;
             foreach (GridEXSelectedItem gridExSelectedItem in selectedItems)
@@ -526,9 +516,7 @@ namespace TalveTec
         /// </summary>
         private void gridEXPozycje_SelectionChanged(object sender, EventArgs e)
         {
-            int num = 0;
             GridEXSelectedItemCollection selectedItems = this.gridEXPozycje.SelectedItems;
-            int count = num;
             this.StatusBarPozycje.Panels[2].Text = "Zaznaczonych wierszy: " + selectedItems.Count.ToString();
             double Suma = 0.0;
             foreach (GridEXSelectedItem gridExSelectedItem in selectedItems)
@@ -544,10 +532,8 @@ namespace TalveTec
         {
             this.StatusBarPaczki.Panels[1].Text = "Razem wierszy: " + this.gridEXPaczki.RowCount.ToString();
             this.cmd_SzczegolyPaczki.Enabled = this.gridEXPaczki.RowCount > 0;
-            int num1 = 0;
             GridEXSelectedItemCollection selectedItems = this.gridEXPaczki.SelectedItems;
-            int num2;
-            int count = num2 = selectedItems.Count;
+            int num2 = selectedItems.Count;
             this.StatusBarPaczki.Panels[2].Text = "Zaznaczonych wierszy: " + num2.ToString();
             double num3 = 0.0;
             foreach (GridEXSelectedItem gridExSelectedItem in selectedItems)
@@ -571,10 +557,8 @@ namespace TalveTec
         {
             this.StatusBarPaczkiPozycje.Panels[0].Text = "Razem wierszy: " + this.gridEXPaczkiPozycje.RowCount.ToString();
             this.cmd_SzczegolyPaczki.Enabled = this.gridEXPaczkiPozycje.RowCount > 0;
-            int num1 = 0;
             GridEXSelectedItemCollection selectedItems = this.gridEXPaczkiPozycje.SelectedItems;
-            int num2;
-            int count = num2 = selectedItems.Count;
+            int num2 = selectedItems.Count;
             this.StatusBarPaczkiPozycje.Panels[1].Text = "Zaznaczonych wierszy: " + num2.ToString();
             double num3 = 0.0;
             foreach (GridEXSelectedItem gridExSelectedItem in selectedItems)
@@ -590,9 +574,7 @@ namespace TalveTec
 
         private void gridEXPaczkiPozycje_SelectionChanged(object sender, EventArgs e)
         {
-            int num = 0;
             GridEXSelectedItemCollection selectedItems = this.gridEXPaczkiPozycje.SelectedItems;
-            int count = num;
             this.StatusBarPaczkiPozycje.Panels[1].Text = "Zaznaczonych wierszy: " + selectedItems.Count.ToString();
             double Suma = 0.0;
             foreach (GridEXSelectedItem gridExSelectedItem in selectedItems)

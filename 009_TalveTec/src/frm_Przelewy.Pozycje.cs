@@ -117,9 +117,7 @@ namespace TalveTec
 
             // An empty Termin (DBNull) falls back to the current date and time rather than failing
             // in Convert.ToDateTime.
-            Object itemValue = dr["Termin"];
-
-            if (itemValue.ToString() == "")
+            if (dr["Termin"].ToString() == "")
                 txt_TerminWykonaniaEdit.Value = DateTime.Now;
             else
                 txt_TerminWykonaniaEdit.Value = Convert.ToDateTime(dr["Termin"]);

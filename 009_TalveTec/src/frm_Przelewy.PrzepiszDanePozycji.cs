@@ -265,8 +265,7 @@ namespace TalveTec
 
                 //status pozycji
                 List<string> statusy = WelvaNex.DajStatusyPozycji(sID);
-                string status1 = string.Join(", ", statusy);
-                lbl_status.Text = status1;
+                lbl_status.Text = string.Join(", ", statusy);
 
                 // Records with the "tylko vat" status have the amount locked.
                 if (statusy.Contains("tylko vat"))

@@ -37,8 +37,7 @@ namespace TalveTec
             DataRow[] dr = Ds.Tables["Pozycje"].Select("Id = " + id);
             if (dr != null)
             {
-                DataRow r = dr[0];
-                r.Delete();
+                dr[0].Delete();
             }
             Int64 Retrurn = 0;
             ZapisPozycje(ref Retrurn);
@@ -171,9 +170,7 @@ namespace TalveTec
                 bool tylko_vat = false;
 
                 List<String> statusy = WelvaNex.DajStatusyPozycji(txt_IDPozycje.Text);
-                String statusy_distinct = string.Join(", ", statusy);
-
-                lbl_status.Text = statusy_distinct;
+                lbl_status.Text = string.Join(", ", statusy);
 
                 if (statusy.Contains("tylko vat"))
                 {

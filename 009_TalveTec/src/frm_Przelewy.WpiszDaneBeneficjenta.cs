@@ -103,8 +103,7 @@ namespace TalveTec
           if (d.Length != 0 & enable)
           {
             List<string> statusy = WelvaNex.DajStatusyPozycji(txt_IDPozycje.Text);
-            string statuslb = string.Join(", ", statusy);
-            lbl_status.Text = statuslb;
+            lbl_status.Text = string.Join(", ", statusy);
             // An item with the status "tylko vat" gets a locked amount field. The Tag is read
             // further down when the field is enabled.
             if (statusy.Contains("tylko vat"))

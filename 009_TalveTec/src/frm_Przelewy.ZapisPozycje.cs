@@ -127,8 +127,7 @@ namespace TalveTec
                     // as the Id of the row it just inserted, which holds only when the newest row
                     // in tbl_Pozycje is that insert.
                     SqlCommand command4 = new SqlCommand("select max(id) from tbl_Pozycje", selectConnection);
-                    object obj2 = command4.ExecuteScalar();
-                    i_MaxId = Convert.ToInt32(obj2);
+                    i_MaxId = Convert.ToInt32(command4.ExecuteScalar());
                     command4.Dispose();
                     command.Dispose();
                     command2.Dispose();
