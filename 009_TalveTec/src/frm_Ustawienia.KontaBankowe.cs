@@ -331,8 +331,7 @@ namespace TalveTec
                 // max(id) is used as the id of the row just inserted. ZapisKB(string) calls this
                 // right after adding one new row.
                 SqlCommand comm = new SqlCommand("select max(id) from tbl_MapowanieKont", MyCnn);
-                object x = comm.ExecuteScalar();
-                i_MaxId = Convert.ToInt32(x);
+                i_MaxId = Convert.ToInt32(comm.ExecuteScalar());
 
                 comm.Dispose();
                 insertCommand.Dispose();

@@ -665,9 +665,7 @@ namespace TalveTec
                 // matches the row just inserted only while no other session inserts between Update
                 // and this query.
                 SqlCommand myCommand = new SqlCommand("select max(id) from tbl_Operacje", cnn);
-                object obj = myCommand.ExecuteScalar();
-
-                i_MaxId = Convert.ToInt32(obj);
+                i_MaxId = Convert.ToInt32(myCommand.ExecuteScalar());
                 myCommand.Dispose();
 
                 cmdpg.Dispose();

@@ -328,10 +328,9 @@ namespace TalveTec
         /// </summary>
         private string TekstPomocy()
         {
-            string content = "Pola (Przychody, Rozchody, Konto) powinny zawierać konto Symfonii FK lub FKF z ewentualnym uwzględnieniem makr:\n K - Kontrahent, P - Pracownik, U - Urząd, B - konto bankowe, T - konto z transakcji, R - reguła konta firmy (np. 131-R), G - konto z tagu księgowania, SQL - parametr zwracany z procedury uzytkownika." +
+            return "Pola (Przychody, Rozchody, Konto) powinny zawierać konto Symfonii FK lub FKF z ewentualnym uwzględnieniem makr:\n K - Kontrahent, P - Pracownik, U - Urząd, B - konto bankowe, T - konto z transakcji, R - reguła konta firmy (np. 131-R), G - konto z tagu księgowania, SQL - parametr zwracany z procedury uzytkownika." +
             "\nUstawienie checkboxu 'Nowa transakcja' spowoduje, że o ile podane konto jest kontem rozrachunkowym to do zapisu będzie dodawana nowa transakcja." +
             "\nPole liczba dni służy do wyliczania terminu płatności dla tworzonej transakcji. Termin płatności zostanie wyliczony ze wzoru: DataDok + Liczba dni.";
-            return content;
         }
 
 

@@ -148,8 +148,7 @@ namespace TalveTec
                 {
                     SqlCommand cmd = new SqlCommand("Select * from tbl_MapowanieKont where symbol = @symbol", cnn);
                     cmd.Parameters.AddWithValue("@symbol", txt_SymbolKB.Text ?? "");
-                    object A = cmd.ExecuteScalar();
-                    if (A == null)
+                    if (cmd.ExecuteScalar() == null)
                     {
                         MessageBox.Show("Przed dodaniem uprawnień zapisz konto bankowe.", "Nie zapisane konto bankowe...", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;

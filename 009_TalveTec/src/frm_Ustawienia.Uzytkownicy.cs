@@ -274,8 +274,7 @@ namespace TalveTec
 				// callers as the Id of a newly added user. This assumes nothing else inserted a
 				// row in between.
 				SqlCommand sqlCmd = new SqlCommand("select max(id) from tbl_uzytkownicy", sqlCnn);
-				object o_IdMax = sqlCmd.ExecuteScalar();
-				i_MaxId = Convert.ToInt32(o_IdMax);
+				i_MaxId = Convert.ToInt32(sqlCmd.ExecuteScalar());
 				sqlCmd.Dispose();
 				
 				insertCmd.Dispose();
@@ -336,8 +335,7 @@ namespace TalveTec
 				
 				// WyliczUprawnienie reads the checkbox tree, not the grid, so the tree must
 				// already hold this user's permissions.
-				long l_Uprawnienie = WyliczUprawnienie();
-				dr1["Uprawnienia"] = l_Uprawnienie;
+				dr1["Uprawnienia"] = WyliczUprawnienie();
 				dr1["TypyDokumentow"] = txt_UprawnieniaTypyDokumentow.Text;
 			}
 
@@ -518,9 +516,7 @@ namespace TalveTec
 		{
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 			
-			string ConnStr = WelvaNex.CurrCnnStr;
-			
-			SqlConnection sqlConn = new SqlConnection(ConnStr);
+			SqlConnection sqlConn = new SqlConnection(WelvaNex.CurrCnnStr);
 			SqlCommand cmd = new SqlCommand();
 			cmd.Connection = sqlConn;
 			
@@ -607,9 +603,8 @@ namespace TalveTec
 
 		private void splitter1_SplitterMoving(object sender, System.Windows.Forms.SplitterEventArgs e)
 		{
-			int i_split = e.SplitX;
 			// Keeps the left pane at least 210 pixels wide.
-			if (i_split < 210)
+			if (e.SplitX < 210)
 				e.SplitX = 210;
 		}
 
