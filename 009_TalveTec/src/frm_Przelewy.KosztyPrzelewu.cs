@@ -452,12 +452,12 @@ namespace TalveTec
 			}
 			// Bit 0x200 marks a group split-payment order and bit 0x400 a VAT-only one. When both
 			// bits are set, the VAT-only icon and tooltip win because that check runs last.
-			if ((Convert.ToInt32(e.Row.Cells["Status"].Value) & 0x200) > 0)
+			if ((Convert.ToInt32(e.Row.Cells["Status"].Value) & (int)WelvaNex.E_FlagiStatusu.GrupowyMPP) > 0)
 			{
 				e.Row.Cells["kwota"].ImageIndex = 40;
 				e.Row.Cells["kwota"].ToolTipText = "Grupowy MPP";
 			}
-			if ((Convert.ToInt32(e.Row.Cells["Status"].Value) & 0x400) > 0)
+			if ((Convert.ToInt32(e.Row.Cells["Status"].Value) & (int)WelvaNex.E_FlagiStatusu.TylkoVAT) > 0)
 			{
 				e.Row.Cells["kwota"].ImageIndex = 41;
 				e.Row.Cells["kwota"].ToolTipText = "Tylko VAT";

@@ -116,7 +116,7 @@ namespace TalveTec
             }
                     // An item with status bit 256 stays read-only unless the user holds the
                     // approval right. The early return skips every Enabled assignment below.
-                    if ((Convert.ToInt32(d[0]["Status"]) & 256) > 0 && !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.ZatwierdzaniePrzelewow, DaneUsera.Uprawnienia, false ))
+                    if ((Convert.ToInt32(d[0]["Status"]) & (int)WelvaNex.E_FlagiStatusu.Zatwierdzony) > 0 && !WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.ZatwierdzaniePrzelewow, DaneUsera.Uprawnienia, false ))
                     {
                      d = null;
                     return;
