@@ -56,14 +56,14 @@ namespace TalveTec
 			{
 				// The account row's fourth cell is parsed as the account Id; a non-numeric cell
 				// throws here, so the type check below always sees Int32 and is never false.
-				object obj = Convert.ToInt32(((GridEX)multiColumnCmbKontoBankowe.DropDownList).GetRow(((GridEX)multiColumnCmbKontoBankowe.DropDownList).SelectedItems[0].Position).Cells[3].Text);
-				log.Log("multiColumnCmbKontoBankowe_ValueChanged typ:" + obj.GetType().ToString(), "", "", "multiColumnCmbKontoBankowe_ValueChanged", 3657);
-				if (obj.GetType().ToString() == "System.Int32")
+				object idKonta = Convert.ToInt32(((GridEX)multiColumnCmbKontoBankowe.DropDownList).GetRow(((GridEX)multiColumnCmbKontoBankowe.DropDownList).SelectedItems[0].Position).Cells[3].Text);
+				log.Log("multiColumnCmbKontoBankowe_ValueChanged typ:" + idKonta.GetType().ToString(), "", "", "multiColumnCmbKontoBankowe_ValueChanged", 3657);
+				if (idKonta.GetType().ToString() == "System.Int32")
 				{
-					log.Log(obj.ToString(), "", "", "multiColumnCmbKontoBankowe_ValueChanged", 3660);
+					log.Log(idKonta.ToString(), "", "", "multiColumnCmbKontoBankowe_ValueChanged", 3660);
 					// The flag forces a full reload of the cost options even when the banking
 					// system id stored in the combo's Tag is unchanged.
-					ZaczytajKosztyPrzelewu(Convert.ToInt32(obj), PominSprawdzanieZmianySB: true);
+					ZaczytajKosztyPrzelewu(Convert.ToInt32(idKonta), PominSprawdzanieZmianySB: true);
 				}
 			}
 		}
@@ -78,20 +78,20 @@ namespace TalveTec
 		public void ZaczytajKosztyPrzelewu(int IdKonta, bool PominSprawdzanieZmianySB)
 		{
 			((Control)cmd_ZapiszPozycje).Enabled = true;
-			string text = "";
-			string[] array = new string[1] { "" };
+			string domyslnyKoszt = "";
+			string[] dostepneKoszty = new string[1] { "" };
 			string selectCommandText = "";
 			SqlDataAdapter sqlDataAdapter = new SqlDataAdapter();
 			SqlConnection sqlConnection = new SqlConnection();
 			SqlCommand sqlCommand = new SqlCommand();
-			DataRow[] array2 = Ds.Tables["DostepneKontoBankoweFirmy"].Select("Id = " + IdKonta);
-			if (array2.Length != 0)
+			DataRow[] wierszeKonta = Ds.Tables["DostepneKontoBankoweFirmy"].Select("Id = " + IdKonta);
+			if (wierszeKonta.Length != 0)
 			{
-				DataRow dataRow = array2[0];
+				DataRow wierszKonta = wierszeKonta[0];
 				// Reloads only when the banking system differs from the one cached in the Tag,
 				// unless the caller skips the check. Either way the labels, IdSystemu and Skrot
 				// are refreshed below.
-				if (Convert.ToInt32(((Control)multiColumnCmbKontoBankowe).Tag) != Convert.ToInt32(dataRow["IdSystemu"]) || PominSprawdzanieZmianySB)
+				if (Convert.ToInt32(((Control)multiColumnCmbKontoBankowe).Tag) != Convert.ToInt32(wierszKonta["IdSystemu"]) || PominSprawdzanieZmianySB)
 				{
 					// This adapter gets an empty select text and is never filled; the Dispose
 					// calls on it are harmless repeats.
@@ -100,15 +100,15 @@ namespace TalveTec
 					{
 						try
 						{
-							array = WelvaNex.DostepneKosztyPrzelewu(Convert.ToInt32(dataRow["IdSystemu"]));
-							log.Log("IdSystemu:" + dataRow["IdSystemu"].ToString(), "", "", "ZaczytajKosztyPrzelewu", 3697);
-							text = WelvaNex.DomyslnyKosztPrzelewu(Convert.ToInt32(dataRow["IdSystemu"]));
+							dostepneKoszty = WelvaNex.DostepneKosztyPrzelewu(Convert.ToInt32(wierszKonta["IdSystemu"]));
+							log.Log("IdSystemu:" + wierszKonta["IdSystemu"].ToString(), "", "", "ZaczytajKosztyPrzelewu", 3697);
+							domyslnyKoszt = WelvaNex.DomyslnyKosztPrzelewu(Convert.ToInt32(wierszKonta["IdSystemu"]));
 							((CollectionBase)cmb_KosztPrzelewu.Items).Clear();
-							for (int i = 0; i < array.Length; i++)
+							for (int i = 0; i < dostepneKoszty.Length; i++)
 							{
-								cmb_KosztPrzelewu.Items.Add(array[i]);
+								cmb_KosztPrzelewu.Items.Add(dostepneKoszty[i]);
 							}
-							if (text == "" || text == null)
+							if (domyslnyKoszt == "" || domyslnyKoszt == null)
 							{
 								log.Log("Domyslne KosztyPrzelewu: PUSTE", "", "", "ZaczytajKosztyPrzelewu", 3707);
 								((Control)cmb_KosztPrzelewu).Visible = false;
@@ -116,29 +116,29 @@ namespace TalveTec
 							}
 							else
 							{
-								log.Log("Domyslne KosztyPrzelewu:" + text, "", "", "ZaczytajKosztyPrzelewu", 3713);
+								log.Log("Domyslne KosztyPrzelewu:" + domyslnyKoszt, "", "", "ZaczytajKosztyPrzelewu", 3713);
 								((Control)cmb_KosztPrzelewu).Visible = true;
 								label53.Visible = true;
 								// txt_IDPozycje.Text is spliced into the filter unquoted, so an
 								// empty or non-numeric value makes Select throw; the outer catch
 								// then reports the error.
-								DataRow[] array3 = Ds.Tables["Pozycje"].Select("Id = " + txt_IDPozycje.Text);
-								if (array3.Length != 0)
+								DataRow[] wierszePozycji = Ds.Tables["Pozycje"].Select("Id = " + txt_IDPozycje.Text);
+								if (wierszePozycji.Length != 0)
 								{
-									DataRow dataRow2 = array3[0];
+									DataRow wierszPozycji = wierszePozycji[0];
 									log.Log("koszty przelewu ustawione domyslnie dla systemu bankowego", "", "", "ZaczytajKosztyPrzelewu", 3722);
 									try
 									{
 										try
 										{
-											array = WelvaNex.DostepneKosztyPrzelewu(Convert.ToInt32(dataRow["IdSystemu"]));
-											text = WelvaNex.DomyslnyKosztPrzelewu(Convert.ToInt32(dataRow["IdSystemu"]));
+											dostepneKoszty = WelvaNex.DostepneKosztyPrzelewu(Convert.ToInt32(wierszKonta["IdSystemu"]));
+											domyslnyKoszt = WelvaNex.DomyslnyKosztPrzelewu(Convert.ToInt32(wierszKonta["IdSystemu"]));
 											((CollectionBase)cmb_KosztPrzelewu.Items).Clear();
-											for (int j = 0; j < array.Length; j++)
+											for (int j = 0; j < dostepneKoszty.Length; j++)
 											{
-												cmb_KosztPrzelewu.Items.Add(array[j]);
+												cmb_KosztPrzelewu.Items.Add(dostepneKoszty[j]);
 											}
-											if (text == "" || text == null)
+											if (domyslnyKoszt == "" || domyslnyKoszt == null)
 											{
 												((Control)cmb_KosztPrzelewu).Visible = false;
 												label53.Visible = false;
@@ -149,7 +149,7 @@ namespace TalveTec
 												((Control)cmb_KosztPrzelewu).Visible = true;
 											}
 											sqlConnection = new SqlConnection(WelvaNex.CurrCnnStr);
-											sqlCommand = new SqlCommand("select w.KosztPrzelewu from tbl_WybraneSystemy w where w.id =" + Convert.ToInt32(dataRow["IdSystemu"]), sqlConnection);
+											sqlCommand = new SqlCommand("select w.KosztPrzelewu from tbl_WybraneSystemy w where w.id =" + Convert.ToInt32(wierszKonta["IdSystemu"]), sqlConnection);
 											try
 											{
 												sqlConnection.Open();
@@ -202,17 +202,17 @@ namespace TalveTec
 													{
 														label53.Visible = true;
 														((Control)cmb_KosztPrzelewu).Visible = true;
-														for (int k = 0; k < array.Length; k++)
+														for (int k = 0; k < dostepneKoszty.Length; k++)
 														{
-															string text2 = sqlCommand.ExecuteScalar().ToString();
-															log.Log("KosztyPrzelewu:" + text2, "", "", "ZaczytajKosztyPrzelewu", 3799);
-															log.Log("KosztyPrzelewu z listy do wybory" + array[k].ToString(), "", "", "ZaczytajKosztyPrzelewu", 3800);
+															string kosztPozycji = sqlCommand.ExecuteScalar().ToString();
+															log.Log("KosztyPrzelewu:" + kosztPozycji, "", "", "ZaczytajKosztyPrzelewu", 3799);
+															log.Log("KosztyPrzelewu z listy do wybory" + dostepneKoszty[k].ToString(), "", "", "ZaczytajKosztyPrzelewu", 3800);
 															// The order's cost is selected only when it is one
 															// of the options offered for this system. An unknown
 															// saved value keeps the system-level selection.
-															if (array[k].ToString() == text2)
+															if (dostepneKoszty[k].ToString() == kosztPozycji)
 															{
-																log.Log("KosztyPrzelewu:" + text2, "", "", "ZaczytajKosztyPrzelewu", 3804);
+																log.Log("KosztyPrzelewu:" + kosztPozycji, "", "", "ZaczytajKosztyPrzelewu", 3804);
 																cmb_KosztPrzelewu.SelectedValue = Convert.ToString(sqlCommand.ExecuteScalar());
 															}
 														}
@@ -247,14 +247,14 @@ namespace TalveTec
 									{
 										try
 										{
-											array = WelvaNex.DostepneKosztyPrzelewu(Convert.ToInt32(dataRow["IdSystemu"]));
-											text = WelvaNex.DomyslnyKosztPrzelewu(Convert.ToInt32(dataRow["IdSystemu"]));
+											dostepneKoszty = WelvaNex.DostepneKosztyPrzelewu(Convert.ToInt32(wierszKonta["IdSystemu"]));
+											domyslnyKoszt = WelvaNex.DomyslnyKosztPrzelewu(Convert.ToInt32(wierszKonta["IdSystemu"]));
 											((CollectionBase)cmb_KosztPrzelewu.Items).Clear();
-											for (int l = 0; l < array.Length; l++)
+											for (int l = 0; l < dostepneKoszty.Length; l++)
 											{
-												cmb_KosztPrzelewu.Items.Add(array[l]);
+												cmb_KosztPrzelewu.Items.Add(dostepneKoszty[l]);
 											}
-											if (text == "" || text == null)
+											if (domyslnyKoszt == "" || domyslnyKoszt == null)
 											{
 												((Control)cmb_KosztPrzelewu).Visible = false;
 												label53.Visible = false;
@@ -311,18 +311,18 @@ namespace TalveTec
 					}
 					// These assignments are repeated just below outside the condition, so the
 					// labels are refreshed on every call; the Tag is updated only here.
-					Lab_BankEdit.Text = Convert.ToString(dataRow["Bank"]);
-					Lab_KontoEdit.Text = Convert.ToString(dataRow["Konto"]);
-					IdSystemu = Convert.ToInt32(dataRow["IdSystemu"]);
-					((Control)multiColumnCmbKontoBankowe).Tag = Convert.ToInt32(dataRow["IdSystemu"]);
-					Skrot = Convert.ToString(dataRow["Skrot"]);
+					Lab_BankEdit.Text = Convert.ToString(wierszKonta["Bank"]);
+					Lab_KontoEdit.Text = Convert.ToString(wierszKonta["Konto"]);
+					IdSystemu = Convert.ToInt32(wierszKonta["IdSystemu"]);
+					((Control)multiColumnCmbKontoBankowe).Tag = Convert.ToInt32(wierszKonta["IdSystemu"]);
+					Skrot = Convert.ToString(wierszKonta["Skrot"]);
 				}
-				Lab_BankEdit.Text = Convert.ToString(dataRow["Bank"]);
-				Lab_KontoEdit.Text = Convert.ToString(dataRow["Konto"]);
-				IdSystemu = Convert.ToInt32(dataRow["IdSystemu"]);
-				Skrot = Convert.ToString(dataRow["Skrot"]);
-				dataRow = null;
-				array2 = null;
+				Lab_BankEdit.Text = Convert.ToString(wierszKonta["Bank"]);
+				Lab_KontoEdit.Text = Convert.ToString(wierszKonta["Konto"]);
+				IdSystemu = Convert.ToInt32(wierszKonta["IdSystemu"]);
+				Skrot = Convert.ToString(wierszKonta["Skrot"]);
+				wierszKonta = null;
+				wierszeKonta = null;
 			}
 		}
 
@@ -611,24 +611,24 @@ namespace TalveTec
 			{
 				Ds.Tables["PaczkiPozycje"].DefaultView.RowFilter = "IdPaczki = " + gridEXPaczki.GetRow().Cells["Id"].Value;
 			}
-			int num = 0;
+			int iloscZaznaczonych = 0;
 			GridEXSelectedItemCollection selectedItems = gridEXPaczki.SelectedItems;
-			num = selectedItems.Count;
-			StatusBarPaczki.Panels[2].Text = "Zaznaczonych wierszy: " + num;
-			double num2 = 0.0;
+			iloscZaznaczonych = selectedItems.Count;
+			StatusBarPaczki.Panels[2].Text = "Zaznaczonych wierszy: " + iloscZaznaczonych;
+			double suma = 0.0;
 			// Rows whose Kwota can't be converted, such as DBNull, are skipped, so the total
 			// covers only the readable amounts.
 			foreach (GridEXSelectedItem item in selectedItems)
 			{
 				try
 				{
-					num2 += Convert.ToDouble(item.GetRow().Cells["Kwota"].Value);
+					suma += Convert.ToDouble(item.GetRow().Cells["Kwota"].Value);
 				}
 				catch
 				{
 				}
 			}
-			StatusBarPaczki.Panels[3].Text = "Suma zaznaczonych: " + num2.ToString("###,###,###,##0.00");
+			StatusBarPaczki.Panels[3].Text = "Suma zaznaczonych: " + suma.ToString("###,###,###,##0.00");
 		}
 	}
 }
