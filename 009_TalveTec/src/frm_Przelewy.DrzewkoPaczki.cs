@@ -47,8 +47,8 @@ namespace TalveTec
                 // versions test bit 8 instead. Keep the two trees' bit tests in step with the
                 // package queries. The id is always 0 because an account is identified only by its
                 // text.
-                string selectCommandText2 = "select distinct 0 as id, KontoFirma as nazwa from tbl_Pozycje inner join tbl_PaczkiPozycje on tbl_Pozycje.id = tbl_PaczkiPozycje.idPozycji where  tbl_Pozycje.akt = 1 and  (tbl_Pozycje.status & 2) = 0 and (tbl_Pozycje.status & 4) > 0 order by nazwa";
-                using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText2, WelvaNex.CurrCnnStr))
+                string selectCommandText = "select distinct 0 as id, KontoFirma as nazwa from tbl_Pozycje inner join tbl_PaczkiPozycje on tbl_Pozycje.id = tbl_PaczkiPozycje.idPozycji where  tbl_Pozycje.akt = 1 and  (tbl_Pozycje.status & 2) = 0 and (tbl_Pozycje.status & 4) > 0 order by nazwa";
+                using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText, WelvaNex.CurrCnnStr))
                 {
                     try
                     {
@@ -67,9 +67,9 @@ namespace TalveTec
                         MessageBox.Show("Podczas pobierania listy rachunków bankowych wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
-                DataTable gType = Ds.Tables["SlownikBankow"];
-                frm_Przelewy.FindPozycjeDelegate d = new FindPozycjeDelegate(FindPaczkiRachunek);
-                frm_WyszukiwanieZapytanieIDTekstRachunek form = new frm_WyszukiwanieZapytanieIDTekstRachunek(d, ref gType, "Proszę wybrać konto bankowe", true);
+                DataTable slownik = Ds.Tables["SlownikBankow"];
+                frm_Przelewy.FindPozycjeDelegate findPozycjeDelegate = new FindPozycjeDelegate(FindPaczkiRachunek);
+                frm_WyszukiwanieZapytanieIDTekstRachunek form = new frm_WyszukiwanieZapytanieIDTekstRachunek(findPozycjeDelegate, ref slownik, "Proszę wybrać konto bankowe", true);
                 // The wait cursor is dropped while the modal dialog is up so the user can pick
                 // normally. It is set again only for the panel reload after a confirmed choice.
                 kursorek2.ZerujKursor(this);
@@ -82,16 +82,16 @@ namespace TalveTec
                     kursorek2.ZerujKursor(this);
                 }
                 form.Dispose();
-                gType.Dispose();
+                slownik.Dispose();
                 kursorek2 = null;
-                d = null;
+                findPozycjeDelegate = null;
                 form = null;
             }
             if (eNode.Tag.ToString() == "WPC")
             {
                 Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
-                string selectCommandText2 = "select distinct 0 as id, Waluta as nazwa from tbl_Pozycje inner join tbl_PaczkiPozycje on tbl_Pozycje.id = tbl_PaczkiPozycje.idPozycji where tbl_Pozycje.akt = 1 and  (tbl_Pozycje.status & 2) = 0 and (tbl_Pozycje.status & 4) > 0 order by nazwa";
-                using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText2, WelvaNex.CurrCnnStr))
+                string selectCommandText = "select distinct 0 as id, Waluta as nazwa from tbl_Pozycje inner join tbl_PaczkiPozycje on tbl_Pozycje.id = tbl_PaczkiPozycje.idPozycji where tbl_Pozycje.akt = 1 and  (tbl_Pozycje.status & 2) = 0 and (tbl_Pozycje.status & 4) > 0 order by nazwa";
+                using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText, WelvaNex.CurrCnnStr))
                 {
                     try
                     {
@@ -106,9 +106,9 @@ namespace TalveTec
                         MessageBox.Show("Podczas pobierania listy walut wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
-                DataTable gType = Ds.Tables["SlownikWalut"];
+                DataTable slownik = Ds.Tables["SlownikWalut"];
                 frm_Przelewy.FindPozycjeDelegate findPozycjeDelegate = new FindPozycjeDelegate(FindPaczkiWaluty);
-                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst(findPozycjeDelegate, ref gType, "Proszę wybrać walutę", true);
+                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst(findPozycjeDelegate, ref slownik, "Proszę wybrać walutę", true);
                 kursorek2.ZerujKursor(this);
                 if (wyszukiwanieZapytanieIdTekst.ShowDialog() != DialogResult.Cancel)
                 {
@@ -117,7 +117,7 @@ namespace TalveTec
                     kursorek2.ZerujKursor(this);
                 }
                 wyszukiwanieZapytanieIdTekst.Dispose();
-                gType.Dispose();
+                slownik.Dispose();
                 kursorek2 = null;
                 findPozycjeDelegate = null;
                 wyszukiwanieZapytanieIdTekst = null;
@@ -144,8 +144,8 @@ namespace TalveTec
                 Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
                 // Only creators of positions that sit in a package are offered, and only active
                 // users, labelled "surname name(login)".
-                string selectCommandText2 = "select distinct u.id, u.nazwisko + ' ' + u.imie + '(' + u.Login + ')'  as nazwa from tbl_Uzytkownicy u inner join tbl_Pozycje p on u.id = p.Utworzyl inner join tbl_PaczkiPozycje on p.id = tbl_PaczkiPozycje.idPozycji  where u.akt = 1 and  (p.status & 2) = 0 and (p.status & 4) > 0 order by u.nazwisko + ' ' + u.imie + '(' + u.Login + ')'";
-                using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText2, WelvaNex.CurrCnnStr))
+                string selectCommandText = "select distinct u.id, u.nazwisko + ' ' + u.imie + '(' + u.Login + ')'  as nazwa from tbl_Uzytkownicy u inner join tbl_Pozycje p on u.id = p.Utworzyl inner join tbl_PaczkiPozycje on p.id = tbl_PaczkiPozycje.idPozycji  where u.akt = 1 and  (p.status & 2) = 0 and (p.status & 4) > 0 order by u.nazwisko + ' ' + u.imie + '(' + u.Login + ')'";
+                using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText, WelvaNex.CurrCnnStr))
                 {
                     try
                     {
@@ -160,9 +160,9 @@ namespace TalveTec
                         MessageBox.Show("Podczas pobierania listy użytkowników wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
-                DataTable gType = Ds.Tables["SlownikWprowadzajacy"];
+                DataTable slownik = Ds.Tables["SlownikWprowadzajacy"];
                 frm_Przelewy.FindPozycjeDelegate findPozycjeDelegate = new FindPozycjeDelegate(FindPaczkiSkladajacy);
-                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst(findPozycjeDelegate, ref gType, "Proszę wybrać użytkownika", true);
+                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst(findPozycjeDelegate, ref slownik, "Proszę wybrać użytkownika", true);
                 kursorek2.ZerujKursor(this);
                 if (wyszukiwanieZapytanieIdTekst.ShowDialog() != DialogResult.Cancel)
                 {
@@ -171,7 +171,7 @@ namespace TalveTec
                     kursorek2.ZerujKursor(this);
                 }
                 wyszukiwanieZapytanieIdTekst.Dispose();
-                gType.Dispose();
+                slownik.Dispose();
                 kursorek2 = null;
                 findPozycjeDelegate = null;
                 wyszukiwanieZapytanieIdTekst = null;
@@ -181,8 +181,8 @@ namespace TalveTec
                 Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
                 // Lists active systems plus any inactive system still referenced by an active
                 // position in a package, so packages tied to a retired system stay searchable.
-                string selectCommandText2 = "select distinct id, nazwa  from tbl_WybraneSystemy where akt = 1 or id in (select s.idsystem from tbl_mapowaniekont s inner join tbl_pozycje p on s.id = p.idsystembankowy inner join tbl_paczkipozycje a on p.id = a.idpozycji where p.akt = 1 ) order by nazwa";
-                using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText2, WelvaNex.CurrCnnStr))
+                string selectCommandText = "select distinct id, nazwa  from tbl_WybraneSystemy where akt = 1 or id in (select s.idsystem from tbl_mapowaniekont s inner join tbl_pozycje p on s.id = p.idsystembankowy inner join tbl_paczkipozycje a on p.id = a.idpozycji where p.akt = 1 ) order by nazwa";
+                using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText, WelvaNex.CurrCnnStr))
                 {
                     try
                     {
@@ -197,9 +197,9 @@ namespace TalveTec
                         MessageBox.Show("Podczas pobierania listy systemów bankowych wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
-                DataTable gType = Ds.Tables["SlownikSystemow"];
+                DataTable slownik = Ds.Tables["SlownikSystemow"];
                 frm_Przelewy.FindPozycjeDelegate findPozycjeDelegate = new FindPozycjeDelegate(FindPaczkiSystemBankowy);
-                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst(findPozycjeDelegate, ref gType, "Proszę wybrać system bankowy", true);
+                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst(findPozycjeDelegate, ref slownik, "Proszę wybrać system bankowy", true);
                 kursorek2.ZerujKursor(this);
                 if (wyszukiwanieZapytanieIdTekst.ShowDialog() != DialogResult.Cancel)
                 {
@@ -208,7 +208,7 @@ namespace TalveTec
                     kursorek2.ZerujKursor(this);
                 }
                 wyszukiwanieZapytanieIdTekst.Dispose();
-                gType.Dispose();
+                slownik.Dispose();
                 kursorek2 = null;
                 findPozycjeDelegate = null;
                 wyszukiwanieZapytanieIdTekst = null;
@@ -282,8 +282,8 @@ namespace TalveTec
             if (eNode.Tag.ToString() == "RHC")
             {
                 Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
-                string selectCommandText2 = "select distinct 0 as id, KontoFirma as nazwa from tbl_Pozycje inner join tbl_PaczkiPozycje on tbl_Pozycje.id = tbl_PaczkiPozycje.idPozycji where  tbl_Pozycje.akt = 1 and  (tbl_Pozycje.status & 2) = 0 and (tbl_Pozycje.status & 8) > 0 order by nazwa";
-                using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText2, WelvaNex.CurrCnnStr))
+                string selectCommandText = "select distinct 0 as id, KontoFirma as nazwa from tbl_Pozycje inner join tbl_PaczkiPozycje on tbl_Pozycje.id = tbl_PaczkiPozycje.idPozycji where  tbl_Pozycje.akt = 1 and  (tbl_Pozycje.status & 2) = 0 and (tbl_Pozycje.status & 8) > 0 order by nazwa";
+                using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText, WelvaNex.CurrCnnStr))
                 {
                     try
                     {
@@ -298,9 +298,9 @@ namespace TalveTec
                         MessageBox.Show("Podczas pobierania listy rachunków bankowych wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
-                DataTable gType = Ds.Tables["SlownikBankow"];
-                frm_Przelewy.FindPozycjeDelegate d = new FindPozycjeDelegate(FindArchiwumRachunek);
-                frm_WyszukiwanieZapytanieIDTekstRachunek form = new frm_WyszukiwanieZapytanieIDTekstRachunek(d, ref gType, "Proszę wybrać konto bankowe", true);
+                DataTable slownik = Ds.Tables["SlownikBankow"];
+                frm_Przelewy.FindPozycjeDelegate findPozycjeDelegate = new FindPozycjeDelegate(FindArchiwumRachunek);
+                frm_WyszukiwanieZapytanieIDTekstRachunek form = new frm_WyszukiwanieZapytanieIDTekstRachunek(findPozycjeDelegate, ref slownik, "Proszę wybrać konto bankowe", true);
                 kursorek2.ZerujKursor(this);
                 if (form.ShowDialog() != DialogResult.Cancel)
                 {
@@ -309,16 +309,16 @@ namespace TalveTec
                     kursorek2.ZerujKursor(this);
                 }
                 form.Dispose();
-                gType.Dispose();
+                slownik.Dispose();
                 kursorek2 = null;
-                d = null;
+                findPozycjeDelegate = null;
                 form = null;
             }
             if (eNode.Tag.ToString() == "WPC")
             {
                 Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
-                string selectCommandText2 = "select distinct 0 as id, Waluta as nazwa from tbl_Pozycje inner join tbl_PaczkiPozycje on tbl_Pozycje.id = tbl_PaczkiPozycje.idPozycji where tbl_Pozycje.akt = 1 and  (tbl_Pozycje.status & 2) = 0 and (tbl_Pozycje.status & 8) > 0 order by nazwa";
-                using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText2, WelvaNex.CurrCnnStr))
+                string selectCommandText = "select distinct 0 as id, Waluta as nazwa from tbl_Pozycje inner join tbl_PaczkiPozycje on tbl_Pozycje.id = tbl_PaczkiPozycje.idPozycji where tbl_Pozycje.akt = 1 and  (tbl_Pozycje.status & 2) = 0 and (tbl_Pozycje.status & 8) > 0 order by nazwa";
+                using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText, WelvaNex.CurrCnnStr))
                 {
                     try
                     {
@@ -333,9 +333,9 @@ namespace TalveTec
                         MessageBox.Show("Podczas pobierania listy walut wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
-                DataTable gType = Ds.Tables["SlownikWalut"];
+                DataTable slownik = Ds.Tables["SlownikWalut"];
                 frm_Przelewy.FindPozycjeDelegate findPozycjeDelegate = new FindPozycjeDelegate(FindArchiwumWaluty);
-                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst(findPozycjeDelegate, ref gType, "Proszę wybrać walutę", true);
+                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst(findPozycjeDelegate, ref slownik, "Proszę wybrać walutę", true);
                 kursorek2.ZerujKursor(this);
                 if (wyszukiwanieZapytanieIdTekst.ShowDialog() != DialogResult.Cancel)
                 {
@@ -344,7 +344,7 @@ namespace TalveTec
                     kursorek2.ZerujKursor(this);
                 }
                 wyszukiwanieZapytanieIdTekst.Dispose();
-                gType.Dispose();
+                slownik.Dispose();
                 kursorek2 = null;
                 findPozycjeDelegate = null;
                 wyszukiwanieZapytanieIdTekst = null;
@@ -369,8 +369,8 @@ namespace TalveTec
             if (eNode.Tag.ToString() == "KPC")
             {
                 Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
-                string selectCommandText2 = "select distinct u.id, u.nazwisko + ' ' + u.imie + '(' + u.Login + ')'  as nazwa from tbl_Uzytkownicy u inner join tbl_Pozycje p on u.id = p.Utworzyl inner join tbl_PaczkiPozycje on p.id = tbl_PaczkiPozycje.idPozycji  where u.akt = 1 and  (p.status & 2) = 0 and (p.status & 8) > 0 order by u.nazwisko + ' ' + u.imie + '(' + u.Login + ')'";
-                using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText2, WelvaNex.CurrCnnStr))
+                string selectCommandText = "select distinct u.id, u.nazwisko + ' ' + u.imie + '(' + u.Login + ')'  as nazwa from tbl_Uzytkownicy u inner join tbl_Pozycje p on u.id = p.Utworzyl inner join tbl_PaczkiPozycje on p.id = tbl_PaczkiPozycje.idPozycji  where u.akt = 1 and  (p.status & 2) = 0 and (p.status & 8) > 0 order by u.nazwisko + ' ' + u.imie + '(' + u.Login + ')'";
+                using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText, WelvaNex.CurrCnnStr))
                 {
                     try
                     {
@@ -385,9 +385,9 @@ namespace TalveTec
                         MessageBox.Show("Podczas pobierania listy użytkowników wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
-                DataTable gType = Ds.Tables["SlownikWprowadzajacy"];
+                DataTable slownik = Ds.Tables["SlownikWprowadzajacy"];
                 frm_Przelewy.FindPozycjeDelegate findPozycjeDelegate = new FindPozycjeDelegate(FindArchiwumSkladajacy);
-                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst(findPozycjeDelegate, ref gType, "Proszę wybrać użytkownika", true);
+                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst(findPozycjeDelegate, ref slownik, "Proszę wybrać użytkownika", true);
                 kursorek2.ZerujKursor(this);
                 if (wyszukiwanieZapytanieIdTekst.ShowDialog() != DialogResult.Cancel)
                 {
@@ -396,7 +396,7 @@ namespace TalveTec
                     kursorek2.ZerujKursor(this);
                 }
                 wyszukiwanieZapytanieIdTekst.Dispose();
-                gType.Dispose();
+                slownik.Dispose();
                 kursorek2 = null;
                 findPozycjeDelegate = null;
                 wyszukiwanieZapytanieIdTekst = null;
@@ -404,8 +404,8 @@ namespace TalveTec
             if (eNode.Tag.ToString() == "SPC")
             {
                 Kursorek2 kursorek2 = new Kursorek2(Kursorek2.E_Kursorki.IDC_WAIT, this);
-                string selectCommandText2 = "select distinct id, nazwa  from tbl_WybraneSystemy where akt = 1 or id in (select s.idsystem from tbl_mapowaniekont s inner join tbl_pozycje p on s.id = p.idsystembankowy inner join tbl_paczkipozycje a on p.id = a.idpozycji where p.akt = 1 ) order by nazwa";
-                using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText2, WelvaNex.CurrCnnStr))
+                string selectCommandText = "select distinct id, nazwa  from tbl_WybraneSystemy where akt = 1 or id in (select s.idsystem from tbl_mapowaniekont s inner join tbl_pozycje p on s.id = p.idsystembankowy inner join tbl_paczkipozycje a on p.id = a.idpozycji where p.akt = 1 ) order by nazwa";
+                using (SqlDataAdapter db = new SqlDataAdapter(selectCommandText, WelvaNex.CurrCnnStr))
                 {
                     try
                     {
@@ -420,9 +420,9 @@ namespace TalveTec
                         MessageBox.Show("Podczas pobierania listy systemów bankowych wystąpiły błędy.", "Wyszukiwanie przelewów...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
-                DataTable gType = Ds.Tables["SlownikSystemow"];
+                DataTable slownik = Ds.Tables["SlownikSystemow"];
                 frm_Przelewy.FindPozycjeDelegate findPozycjeDelegate = new FindPozycjeDelegate(FindArchiwumSystemBankowy);
-                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst(findPozycjeDelegate, ref gType, "Proszę wybrać system bankowy", true);
+                frm_WyszukiwanieZapytanieIDTekst wyszukiwanieZapytanieIdTekst = new frm_WyszukiwanieZapytanieIDTekst(findPozycjeDelegate, ref slownik, "Proszę wybrać system bankowy", true);
                 kursorek2.ZerujKursor(this);
                 if (wyszukiwanieZapytanieIdTekst.ShowDialog() != DialogResult.Cancel)
                 {
@@ -431,7 +431,7 @@ namespace TalveTec
                     kursorek2.ZerujKursor(this);
                 }
                 wyszukiwanieZapytanieIdTekst.Dispose();
-                gType.Dispose();
+                slownik.Dispose();
                 kursorek2 = null;
                 findPozycjeDelegate = null;
                 wyszukiwanieZapytanieIdTekst = null;
@@ -483,31 +483,31 @@ namespace TalveTec
             this.cmd_SzczegolyPozycje.Enabled = this.gridEXPozycje.RowCount > 0;
             this.cmd_Edytuj.Enabled = this.gridEXPozycje.RowCount > 0;
             GridEXSelectedItemCollection selectedItems = this.gridEXPozycje.SelectedItems;
-            int num2 = selectedItems.Count;
-            this.StatusBarPozycje.Panels[2].Text = "Zaznaczonych wierszy: " + num2.ToString();
-            double num3 = 0.0;
+            int iloscZaznaczonych = selectedItems.Count;
+            this.StatusBarPozycje.Panels[2].Text = "Zaznaczonych wierszy: " + iloscZaznaczonych.ToString();
+            double suma = 0.0;
             foreach (GridEXSelectedItem gridExSelectedItem in selectedItems)
             {
                 // Rows the grid cannot place (Position below 0) or cannot return are skipped so
                 // they add nothing to the total.
                 if (gridExSelectedItem.GetRow() != null && gridExSelectedItem.GetRow().Position >= 0)
                 {
-                    double num4 = 0.0;
+                    double kwota = 0.0;
                     try
                     {
                         // An amount that cannot be converted, such as an empty cell, counts as 0
                         // instead of stopping the refresh.
-                        num4 = Convert.ToDouble(gridExSelectedItem.GetRow().Cells["Kwota"].Value);
+                        kwota = Convert.ToDouble(gridExSelectedItem.GetRow().Cells["Kwota"].Value);
                     }
                     catch
                     {
                     }
-                    num3 += num4;
+                    suma += kwota;
                 }
             }
             // The format groups digits with the current culture's separator and always shows two
             // decimals. For example, 1234567.5 shows as 1,234,567.50 with a comma separator.
-            this.StatusBarPozycje.Panels[3].Text = "Suma zaznaczonych: " + num3.ToString("###,###,###,##0.00");
+            this.StatusBarPozycje.Panels[3].Text = "Suma zaznaczonych: " + suma.ToString("###,###,###,##0.00");
         }
 
         /// <summary>
@@ -533,20 +533,20 @@ namespace TalveTec
             this.StatusBarPaczki.Panels[1].Text = "Razem wierszy: " + this.gridEXPaczki.RowCount.ToString();
             this.cmd_SzczegolyPaczki.Enabled = this.gridEXPaczki.RowCount > 0;
             GridEXSelectedItemCollection selectedItems = this.gridEXPaczki.SelectedItems;
-            int num2 = selectedItems.Count;
-            this.StatusBarPaczki.Panels[2].Text = "Zaznaczonych wierszy: " + num2.ToString();
-            double num3 = 0.0;
+            int iloscZaznaczonych = selectedItems.Count;
+            this.StatusBarPaczki.Panels[2].Text = "Zaznaczonych wierszy: " + iloscZaznaczonych.ToString();
+            double suma = 0.0;
             foreach (GridEXSelectedItem gridExSelectedItem in selectedItems)
             {
                 try
                 {
-                    num3 += Convert.ToDouble(gridExSelectedItem.GetRow().Cells["Kwota"].Value);
+                    suma += Convert.ToDouble(gridExSelectedItem.GetRow().Cells["Kwota"].Value);
                 }
                 catch
                 {
                 }
             }
-            this.StatusBarPaczki.Panels[3].Text = "Suma zaznaczonych: " + num3.ToString("###,###,###,##0.00");
+            this.StatusBarPaczki.Panels[3].Text = "Suma zaznaczonych: " + suma.ToString("###,###,###,##0.00");
         }
 
         /// <summary>
@@ -558,18 +558,18 @@ namespace TalveTec
             this.StatusBarPaczkiPozycje.Panels[0].Text = "Razem wierszy: " + this.gridEXPaczkiPozycje.RowCount.ToString();
             this.cmd_SzczegolyPaczki.Enabled = this.gridEXPaczkiPozycje.RowCount > 0;
             GridEXSelectedItemCollection selectedItems = this.gridEXPaczkiPozycje.SelectedItems;
-            int num2 = selectedItems.Count;
-            this.StatusBarPaczkiPozycje.Panels[1].Text = "Zaznaczonych wierszy: " + num2.ToString();
-            double num3 = 0.0;
+            int iloscZaznaczonych = selectedItems.Count;
+            this.StatusBarPaczkiPozycje.Panels[1].Text = "Zaznaczonych wierszy: " + iloscZaznaczonych.ToString();
+            double suma = 0.0;
             foreach (GridEXSelectedItem gridExSelectedItem in selectedItems)
             {
                 object obj = gridExSelectedItem.GetRow().Cells[3].Value;
                 // A row adds its amount only when cell 3 has a value; rows with nothing there are
                 // left out of the sum.
                 if (obj != null)
-                    num3 += gridExSelectedItem.GetRow().Cells["Kwota"].Value is DBNull ? 0.0 : Convert.ToDouble(gridExSelectedItem.GetRow().Cells["Kwota"].Value);
+                    suma += gridExSelectedItem.GetRow().Cells["Kwota"].Value is DBNull ? 0.0 : Convert.ToDouble(gridExSelectedItem.GetRow().Cells["Kwota"].Value);
             }
-            this.StatusBarPaczkiPozycje.Panels[2].Text = "Suma zaznaczonych: " + num3.ToString("###,###,###,##0.00");
+            this.StatusBarPaczkiPozycje.Panels[2].Text = "Suma zaznaczonych: " + suma.ToString("###,###,###,##0.00");
         }
 
         private void gridEXPaczkiPozycje_SelectionChanged(object sender, EventArgs e)
