@@ -480,12 +480,12 @@ namespace TalveTec
 				// The procedure fills "Paczki" in the local Ds. That table is the input for
 				// ZapiszPrzelewy, not the form's grid table.
 				string sqlParam = "sp_ListaParametrowDoZapisu";
-				System.Data.SqlClient.SqlCommand cnn2 = new System.Data.SqlClient.SqlCommand(sqlParam, cnn);
-				cnn2.CommandType = CommandType.StoredProcedure;
-				System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(cnn2);
+				System.Data.SqlClient.SqlCommand cmdParametry = new System.Data.SqlClient.SqlCommand(sqlParam, cnn);
+				cmdParametry.CommandType = CommandType.StoredProcedure;
+				System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(cmdParametry);
 				da.Fill(Ds, "Paczki");
 				da.Dispose();
-				cnn2.Dispose();
+				cmdParametry.Dispose();
 			}
 			catch
 			{
@@ -513,9 +513,9 @@ namespace TalveTec
 		{
 			// Keeps the typed currency, defaulting to PLN, and puts it back after rebinding resets
 			// the combo text.
-			string sKursor;
-			sKursor = "PLN";
-			if(cmb_WalutaPozycje.Text != "") sKursor = cmb_WalutaPozycje.Text;
+			string sWaluta;
+			sWaluta = "PLN";
+			if(cmb_WalutaPozycje.Text != "") sWaluta = cmb_WalutaPozycje.Text;
 			string Sql = "";
 			Sql = "Select * from tbl_waluty order by waluta";
 			System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(Sql, WelvaNex.CurrCnnStr);
@@ -530,7 +530,7 @@ namespace TalveTec
 				cmb_WalutaPozycje.ValueMember = "Waluta";
 				cmb_WalutaPozycje.DisplayMember = "Waluta";
 				cmb_WalutaPozycje.Refresh();
-				cmb_WalutaPozycje.Text = sKursor;
+				cmb_WalutaPozycje.Text = sWaluta;
 			}
 			catch(System.Exception ex)
 			{

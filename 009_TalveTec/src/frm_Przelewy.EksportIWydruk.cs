@@ -27,7 +27,7 @@ namespace TalveTec
                 adapter.SelectCommand.Parameters.AddWithValue("@id", id);
                 DataSet ds = new DataSet();
                 adapter.Fill(ds);
-                string tableName = "";
+                string sIdSystemu = "";
                 if(ds.Tables[0].Rows.Count == 0)
                 {
                     MessageBox.Show("Wybrane konto nie jest kontem On-Line");
@@ -38,10 +38,10 @@ namespace TalveTec
                 // If several rows come back, the idSystem of the last one is the one used.
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
-                    tableName = Convert.ToString(row["idSystem"]);
+                    sIdSystemu = Convert.ToString(row["idSystem"]);
                 }
                     
-                var objekt = WelvaNex.GetOnLineBankingObjectByIdSystemu(Convert.ToInt32(tableName));
+                var objekt = WelvaNex.GetOnLineBankingObjectByIdSystemu(Convert.ToInt32(sIdSystemu));
                 var result = objekt.GetPaymentStatusReport(IdWeryfikacji);
                 // Status codes are compared as text. A code not listed below shows no message at
                 // all.
@@ -159,15 +159,15 @@ namespace TalveTec
         {
             try
             {
-                SaveFileDialog openFileDialog1 = new SaveFileDialog();
-                openFileDialog1.Title = "Zapis do pliku MSExcel....";
-                openFileDialog1.CheckFileExists = false;
-                openFileDialog1.AddExtension = true;
-                openFileDialog1.DefaultExt = "xls";
-                openFileDialog1.Filter = "Pliki MSExcel (*.xls)|*.xls|All files (*.*)|*.*";
-                if (openFileDialog1.ShowDialog() == DialogResult.Cancel) 
+                SaveFileDialog saveFileDialog1 = new SaveFileDialog();
+                saveFileDialog1.Title = "Zapis do pliku MSExcel....";
+                saveFileDialog1.CheckFileExists = false;
+                saveFileDialog1.AddExtension = true;
+                saveFileDialog1.DefaultExt = "xls";
+                saveFileDialog1.Filter = "Pliki MSExcel (*.xls)|*.xls|All files (*.*)|*.*";
+                if (saveFileDialog1.ShowDialog() == DialogResult.Cancel) 
                     return;
-                string FileName = openFileDialog1.FileName;
+                string FileName = saveFileDialog1.FileName;
                 int[] Size = new int[] { 300, 300, 80, 80, 180, 180, 50, 70, 70, 100, 150 };
                 string[] Type = new string[] { "String", "String", "String", "String", "String", "String", "String", "String", "String", "String", "String", "String", "String", "String" };
                 string[] napisy = new string[] { "Kontrahent", "Szczegóły", "Kwota", "Waluta", "KontoFirma", "Konto Kontrahent", "Split Payment", "VAT ", "NrFaktury", "NIP", "Biala Lista", "Data", "Termin platnosci" };

@@ -638,8 +638,8 @@ namespace TalveTec
 				e.Row.Cells["Znacznik"].ImageIndex = -1;
 			}
 
-			bool Fslu = (e.Row.Cells["czysp"].Value).ToString() == "True";
-			if (Fslu)
+			bool FlagaSP = (e.Row.Cells["czysp"].Value).ToString() == "True";
+			if (FlagaSP)
 			{
 				e.Row.Cells["czysp"].ImageIndex = 39;
 
@@ -686,8 +686,8 @@ namespace TalveTec
 
 			// A row marked for deletion gets red strikeout text. The deletion reason is kept red
 			// but not struck out, so it stays readable.
-			bool Flaga2048 = (Convert.ToInt32(e.Row.Cells["Status"].Value) & (int)WelvaNex.E_FlagiStatusu.OznaczonoDoUsuniecia) > 0;
-			if (Flaga2048)
+			bool FlagaDoUsuniecia = (Convert.ToInt32(e.Row.Cells["Status"].Value) & (int)WelvaNex.E_FlagiStatusu.OznaczonoDoUsuniecia) > 0;
+			if (FlagaDoUsuniecia)
 			{
 				e.Row.RowStyle = new GridEXFormatStyle();
 				e.Row.RowStyle.FontStrikeout = TriState.True;

@@ -49,7 +49,7 @@ namespace TalveTec
                 sm.ExecuteNonQuery();
 
                 object r = null;
-                string czypaczkazawieraPozycjeWalutowe = "";
+                string czypaczkazawieraPozycjeKontrahentow = "";
                 string czypaczkazawieraPozycjePracowników = "";
                 foreach (GridEXSelectedItem item in zaznaczonopaczek)
                 {
@@ -61,14 +61,14 @@ namespace TalveTec
 
                     if (r.ToString() == "M")
                     {
-                        czypaczkazawieraPozycjeWalutowe = "K";
+                        czypaczkazawieraPozycjeKontrahentow = "K";
                         czypaczkazawieraPozycjePracowników = "P";
                     }
                     else
                     {
                         if (r.ToString() == "K")
                         {
-                            czypaczkazawieraPozycjeWalutowe = "K";
+                            czypaczkazawieraPozycjeKontrahentow = "K";
                         }
 
                         if (r.ToString() == "P")
@@ -79,7 +79,7 @@ namespace TalveTec
                 }
 
                 sm.Dispose();
-                if (czypaczkazawieraPozycjeWalutowe == "K")
+                if (czypaczkazawieraPozycjeKontrahentow == "K")
                 {
                     if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.RozrachunkiZKontrahentami,
                         DaneUsera.Uprawnienia, false))
@@ -134,10 +134,10 @@ namespace TalveTec
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            BankOperator PrzelewyDoSankow = new BankOperator();
+            BankOperator PrzelewyDoBankow = new BankOperator();
             DataTable dt = ds.Tables["Paczki"];
-            PrzelewyDoSankow.ZapiszPrzelewy(ref dt, ref conn,true);
-            PrzelewyDoSankow = null;
+            PrzelewyDoBankow.ZapiszPrzelewy(ref dt, ref conn,true);
+            PrzelewyDoBankow = null;
             ds.Dispose();
             conn.Close();
             conn.Dispose();
@@ -182,7 +182,7 @@ namespace TalveTec
                 System.Data.SqlClient.SqlCommand sm = new SqlCommand(sqlsm, conn);
                 sm.ExecuteNonQuery();
                 object r = null;
-                string czypaczkazawieraPozycjeWalutowe = "";
+                string czypaczkazawieraPozycjeKontrahentow = "";
                 string czypaczkazawieraPozycjePracowników = "";
 
                 foreach (GridEXSelectedItem item in zaznaczonopaczek)
@@ -195,14 +195,14 @@ namespace TalveTec
 
                     if (r.ToString() == "M")
                     {
-                        czypaczkazawieraPozycjeWalutowe = "K";
+                        czypaczkazawieraPozycjeKontrahentow = "K";
                         czypaczkazawieraPozycjePracowników = "P";
                     }
                     else
                     {
                         if (r.ToString() == "K")
                         {
-                            czypaczkazawieraPozycjeWalutowe = "K";
+                            czypaczkazawieraPozycjeKontrahentow = "K";
                         }
 
                         if (r.ToString() == "P")
@@ -213,7 +213,7 @@ namespace TalveTec
                 }
 
                 sm.Dispose();
-                if (czypaczkazawieraPozycjeWalutowe == "K")
+                if (czypaczkazawieraPozycjeKontrahentow == "K")
                 {
                     if (!WelvaNex.ZwrocUprawnienie(WelvaNex.E_Uprawnienia.RozrachunkiZKontrahentami,
                         DaneUsera.Uprawnienia, false))
@@ -266,10 +266,10 @@ namespace TalveTec
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            BankOperator PrzelewyDoSankow = new BankOperator();
+            BankOperator PrzelewyDoBankow = new BankOperator();
             DataTable dt = ds.Tables["Paczki"];
-            PrzelewyDoSankow.ZapiszPrzelewy(ref dt, ref conn,true);
-            PrzelewyDoSankow = null;
+            PrzelewyDoBankow.ZapiszPrzelewy(ref dt, ref conn,true);
+            PrzelewyDoBankow = null;
             ds.Dispose();
             conn.Close();
             conn.Dispose();
@@ -369,7 +369,7 @@ namespace TalveTec
                 foreach (GridEXRow dr in gridEXRows)
                 {
                     var idpaczki = WelvaNex.DajWartosc("select IdPaczki from tbl_PaczkiPozycje where IdPozycji = " + dr.Cells["id"].Text);
-                    var tabelaPalkinajbiala =
+                    var tabelaBialejListy =
                         WelvaNex.DajTabele("select top 1 * from tbl_BialaListaPodatnikow where idpozycji = " +
                                            dr.Cells["id"].Text + " order by datasprawdzenia desc", "tbl_bialalista");
 
@@ -377,13 +377,13 @@ namespace TalveTec
                         0, licznik_wspolrzedna_y + 65);
                     gph.DrawString(dr.Cells["kwota"].Text + " " + dr.Cells["waluta"].Text,
                         drukFont, drukBrush, 100, licznik_wspolrzedna_y + 65);
-                    if (tabelaPalkinajbiala.Rows.Count > 0)
+                    if (tabelaBialejListy.Rows.Count > 0)
                     {
-                        gph.DrawString(tabelaPalkinajbiala.Rows[0]["Response"].ToString(), drukFont, drukBrush, 180,
+                        gph.DrawString(tabelaBialejListy.Rows[0]["Response"].ToString(), drukFont, drukBrush, 180,
                             licznik_wspolrzedna_y + 65);
-                        gph.DrawString(tabelaPalkinajbiala.Rows[0]["DataSprawdzenia"].ToString(), drukFont, drukBrush,
+                        gph.DrawString(tabelaBialejListy.Rows[0]["DataSprawdzenia"].ToString(), drukFont, drukBrush,
                             280, licznik_wspolrzedna_y + 65);
-                        gph.DrawString(tabelaPalkinajbiala.Rows[0]["KluczApi"].ToString(), drukFont, drukBrush,
+                        gph.DrawString(tabelaBialejListy.Rows[0]["KluczApi"].ToString(), drukFont, drukBrush,
                             400, licznik_wspolrzedna_y + 65);
                     }
 

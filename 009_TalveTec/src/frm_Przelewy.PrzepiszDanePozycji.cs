@@ -131,11 +131,11 @@ namespace TalveTec
             }
             Sql = "Select id, nazwa, domyslny  from tbl_Operacje where akt = 1 order by Nazwa ";
 
-            SqlDataAdapter DaSystemyBankowe = new SqlDataAdapter(Sql, WelvaNex.CurrCnnStr);
+            SqlDataAdapter DaOperacje = new SqlDataAdapter(Sql, WelvaNex.CurrCnnStr);
             try
             {
                 if (Ds.Tables["Operacje"] != null) { Ds.Tables["Operacje"].Rows.Clear(); }
-                DaSystemyBankowe.Fill(Ds, "Operacje");
+                DaOperacje.Fill(Ds, "Operacje");
 
                 cmb_OperacjePozycje.DataSource = Ds.Tables["Operacje"].DefaultView;
                 cmb_OperacjePozycje.DisplayMember = "nazwa";
@@ -148,7 +148,7 @@ namespace TalveTec
                 }
                 // The adapter is disposed here and again in finally; the second call changes
                 // nothing.
-                DaSystemyBankowe.Dispose();
+                DaOperacje.Dispose();
             }
             catch
             {
@@ -156,7 +156,7 @@ namespace TalveTec
             }
             finally
             {
-                DaSystemyBankowe.Dispose();
+                DaOperacje.Dispose();
             }
         }
 
@@ -255,7 +255,7 @@ namespace TalveTec
             if (sID == "") sID = "0";
 
             txt_IDPozycje.Text = sID;
-            string sWal, sNr;
+            string sSql, sIle;
             // The filter is built by concatenation; an empty id is mapped to "0" above so the
             // expression stays valid, and a new record (id 0) falls into the else branch.
             DataRow[] ddr = Ds.Tables["Pozycje"].Select("Id = " + sID);
@@ -582,12 +582,12 @@ namespace TalveTec
             long.TryParse(txt_IDPozycje.Text, out idPozycji);
             // Counts the grouping rows for the current id and shows the count in the button
             // caption, e.g. "Pozycje (3)"; with zero only "Pozycje".
-            sWal = "select count(*) as ile from tbl_pozycjeGrupowanie where idPozycji =" + idPozycji.ToString();
-            sNr = WelvaNex.DajWartosc(sWal);
-            if (sNr == "0")
+            sSql = "select count(*) as ile from tbl_pozycjeGrupowanie where idPozycji =" + idPozycji.ToString();
+            sIle = WelvaNex.DajWartosc(sSql);
+            if (sIle == "0")
                 cmd_Pozycje.Text = "Pozycje";
             else
-                cmd_Pozycje.Text = "Pozycje (" + sNr + ")";
+                cmd_Pozycje.Text = "Pozycje (" + sIle + ")";
         }
     }
 }

@@ -39,8 +39,8 @@ namespace TalveTec
             {
                 dr[0].Delete();
             }
-            Int64 Retrurn = 0;
-            ZapisPozycje(ref Retrurn);
+            Int64 maxId = 0;
+            ZapisPozycje(ref maxId);
         }
 
 

@@ -307,20 +307,20 @@ namespace TalveTec
                   {
                     // dla Forte pobieramy konta kontrahenta z FK
                     DataSet ds = new DataSet();
-                    string v = "";
+                    string sSql = "";
                     if(Integracja.ItgWersja > 600)
                     {
                       bool przepiszKonto = Convert.ToBoolean(WelvaNex.DajWartosc("select PrzepiszKontoZTransakcji from Tbl_FirmaKonfig"));
                       // When a transaction is set and the configuration asks for it, only the
                       // account of that transaction is offered. Accounts whose name starts with
                       // '#' or that have an empty number are always skipped.
-                      if (lab_idTRFK.Text != "" && przepiszKonto) v = "select a.Id, a.BankName as Symbol, a.AccountNo as Numer ,a.Swift_BIC as SWIFT from SSCommon.staccounts a inner join SSCommon.STContractors c on a.BankingInfosGuid=c.BankingInfoGuid "+
+                      if (lab_idTRFK.Text != "" && przepiszKonto) sSql = "select a.Id, a.BankName as Symbol, a.AccountNo as Numer ,a.Swift_BIC as SWIFT from SSCommon.staccounts a inner join SSCommon.STContractors c on a.BankingInfosGuid=c.BankingInfoGuid "+
                           "\tinner join "+schemat+"fk_kontrahenci_tmp k on k.Id=c.Id where substring(a.AccountName,1,1) <> '#' and a.accountno <> '' and k.Pozycja=@id and a.id = (select top 1 rachunekId from fk.fk_transakcje where id = @idTR) order by a.id";
-                      else v = "select a.Id, a.BankName as Symbol, a.AccountNo as Numer ,a.Swift_BIC as SWIFT from SSCommon.staccounts a inner join SSCommon.STContractors c on a.BankingInfosGuid=c.BankingInfoGuid "+
+                      else sSql = "select a.Id, a.BankName as Symbol, a.AccountNo as Numer ,a.Swift_BIC as SWIFT from SSCommon.staccounts a inner join SSCommon.STContractors c on a.BankingInfosGuid=c.BankingInfoGuid "+
                           "\tinner join "+schemat+"fk_kontrahenci_tmp k on k.Id=c.Id where substring(a.AccountName,1,1) <> '#' and a.accountno <> '' and k.Pozycja=@id order by a.id";
                     }
-                    else v = "select r.symbol as Symbol, r.numer as Numer , '' as SWIFT from dbo.fk_rachunkiKontrahentow r inner join dbo.fk_kontrahenci k on r.kontrahentid = k.id where r.aktywny = 1 and k.id=@id order by r.symbol";
-                    SqlDataAdapter da = new SqlDataAdapter(v, WelvaNex.BazaFKCnnStr);
+                    else sSql = "select r.symbol as Symbol, r.numer as Numer , '' as SWIFT from dbo.fk_rachunkiKontrahentow r inner join dbo.fk_kontrahenci k on r.kontrahentid = k.id where r.aktywny = 1 and k.id=@id order by r.symbol";
+                    SqlDataAdapter da = new SqlDataAdapter(sSql, WelvaNex.BazaFKCnnStr);
                     da.SelectCommand.Parameters.AddWithValue("@id", dr["Id"]);
                     da.SelectCommand.Parameters.AddWithValue("@idTR", lab_idTRFK.Text);
                     try

@@ -19,7 +19,7 @@ namespace TalveTec
         /// </summary>
         private bool ZapisPozycje(ref long i_MaxId)
         {
-            bool flag = false;
+            bool wynik = false;
             try
             {
                 try
@@ -135,7 +135,7 @@ namespace TalveTec
                     selectConnection.Close();
                     selectConnection.Dispose();
                     adapter.Dispose();
-                    flag = true;
+                    wynik = true;
                 }
                 catch (Exception ex)
                 {
@@ -146,7 +146,7 @@ namespace TalveTec
             {
                 Cursor.Current = Cursors.Default;
             }
-            return flag;
+            return wynik;
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace TalveTec
                 {
                     if ((sID == "") || (sID == "0"))
                     {
-                        long num = 0L;
+                        long noweId = 0L;
                         DataRow row = Ds.Tables["Pozycje"].NewRow();
                         row["VAT"] = txt_Vat.Text;
                         row["czySP"] = cb_splitPayment.Checked;
@@ -257,11 +257,11 @@ namespace TalveTec
                         row["Termin"] = txt_TerminWykonaniaEdit.Text;
                         Ds.Tables["Pozycje"].Rows.Add(row);
                         row = null;
-                        if (ZapisPozycje(ref num))
+                        if (ZapisPozycje(ref noweId))
                         {
-                            sID = num.ToString();
-                            WelvaNex.sp_PrivateUserModyficationsPaymentAdded(num.ToString());
-                            txt_IDPozycje.Text = num.ToString();
+                            sID = noweId.ToString();
+                            WelvaNex.sp_PrivateUserModyficationsPaymentAdded(noweId.ToString());
+                            txt_IDPozycje.Text = noweId.ToString();
                             // After a successful save, the placeholder row takes the Id returned
                             // from the database and gets display-only creator fields.
                             // AcceptChanges then marks it unchanged so a later Update does not
@@ -269,13 +269,13 @@ namespace TalveTec
                             DataRow[] rowArray = Ds.Tables["Pozycje"].Select("id = -1");
                             if (rowArray.Length != 0)
                             {
-                                rowArray[0]["id"] = num;
+                                rowArray[0]["id"] = noweId;
                                 rowArray[0]["sUtworzyl"] = DaneUsera.Nazwisko + " " + DaneUsera.Imie + " (" + DaneUsera.Login + ")";
                                 rowArray[0]["sDataUtworzenia"] = DateTime.Now.ToString();
                                 Lab_WprowadzilDniaEdit.Visible = true;
                                 Lab_WprowadzilEdit.Visible = true;
                                 rowArray[0].AcceptChanges();
-                                ZaznaczPozycje(num);
+                                ZaznaczPozycje(noweId);
                             }
                             rowArray = null;
                         }
@@ -368,9 +368,9 @@ namespace TalveTec
                             row2 = null;
                         }
                         rowArray2 = null;
-                        long num2 = 0L;
+                        long maxId = 0L;
                         // The payment-updated log call runs whether the save succeeds or fails.
-                        if (!ZapisPozycje(ref num2))
+                        if (!ZapisPozycje(ref maxId))
                         {
                             WelvaNex.sp_PrivateUserModyficationsPaymentUpdated(sID);
                             Cursor.Current = Cursors.Default;
