@@ -543,8 +543,8 @@ public partial class frm_Ustawienia : Form
             multiColumnCmbKontoBankowe.Value = rows[0]["idKontaVat"].ToString();
             chk_czySP.Checked = Convert.ToBoolean(rows[0]["SplitPayment"].ToString());
             var selectedRow = (DataRowView)multiColumnCmbKontoBankowe.SelectedItem;
-            var swiftSelectedValue = selectedRow?["ID"]?.ToString() ?? "0";
-            ZaladujKontaVAT(swiftSelectedValue);
+            var idKonta = selectedRow?["ID"]?.ToString() ?? "0";
+            ZaladujKontaVAT(idKonta);
             // With more than one part the flag is read; the day count is read when a third part
             // exists, otherwise it defaults to 14.
             if (fk_tokens.Length > 1)

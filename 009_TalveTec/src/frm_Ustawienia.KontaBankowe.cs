@@ -108,8 +108,8 @@ namespace TalveTec
                         dr["Ulica"] = this.txt_UlicaKB.Text;
                         dr["SWIFT"] = this.txt_SwiftKB.Text;
                         dr["SplitPayment"] = this.chk_czySP.Checked;
-                        DataRowView tekst = (DataRowView)this.multiColumnCmbKontoBankowe.SelectedItem;
-                        dr["IdKontaVAT"] = tekst?.Row?["ID"] ?? DBNull.Value;
+                        DataRowView kontoVat = (DataRowView)this.multiColumnCmbKontoBankowe.SelectedItem;
+                        dr["IdKontaVAT"] = kontoVat?.Row?["ID"] ?? DBNull.Value;
                         dr["OdpowiednikTekstowy"] = this.txt_NazwaKontaKB.Text;
                         if (this.cmb_DokumentyKB.Text.IndexOf("-") > 0)
                         {
@@ -152,10 +152,10 @@ namespace TalveTec
                         {
                             DataRow drx = dr[0];
                             drx["SplitPayment"] = this.chk_czySP.Checked;
-                            DataRowView tekst = (DataRowView)this.multiColumnCmbKontoBankowe.SelectedItem;
+                            DataRowView kontoVat = (DataRowView)this.multiColumnCmbKontoBankowe.SelectedItem;
                             // With no VAT account selected, SelectedItem is null and the column
                             // gets DBNull instead of throwing.
-                            drx["IdKontaVAT"] = tekst?.Row?["ID"] ?? DBNull.Value;
+                            drx["IdKontaVAT"] = kontoVat?.Row?["ID"] ?? DBNull.Value;
                             drx["IDSystem"] = Convert.ToString(cmb_SystemBankowyKB.SelectedValue);
                             drx["Symbol"] = this.txt_SymbolKB.Text;
                             drx["Konto"] = this.txt_KontoBankoweKB.Text;
@@ -225,9 +225,9 @@ namespace TalveTec
                         }
 
                     }
-                    catch (Exception czyMapowaniaDobre)
+                    catch (Exception ex)
                     {
-                        MessageBox.Show(czyMapowaniaDobre.ToString());
+                        MessageBox.Show(ex.ToString());
                     }
 
                     if (systemSkrot == "BO" && txt_SwiftKB.Text == "")

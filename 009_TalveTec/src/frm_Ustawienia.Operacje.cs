@@ -379,12 +379,12 @@ namespace TalveTec
         /// so the panel is set up for adding. Filling the fields fires their change handlers, which
         /// is why saving is disabled only at the end.
         /// </summary>
-        private void WpiszDaneOperacje(string s_IdSystem)
+        private void WpiszDaneOperacje(string s_IdOperacje)
         {
-            if (s_IdSystem == "") s_IdSystem = "0";
+            if (s_IdOperacje == "") s_IdOperacje = "0";
 
             // The Id is concatenated into the filter expression, so it must be a numeric string.
-            DataRow[] r = Ds.Tables["Operacje"].Select("Id = " + s_IdSystem);
+            DataRow[] r = Ds.Tables["Operacje"].Select("Id = " + s_IdOperacje);
             if (r.Length != 0)
             {
                 Lab_InfoOperacje.Text = r[0]["Nazwa"].ToString();
@@ -392,7 +392,7 @@ namespace TalveTec
                 chk_DomyslnyOperacje.Checked = Convert.ToBoolean(r[0]["Domyslny"]);
                 cmb_SchematOperacje.SelectedValue = r[0]["SchematKsiegowania"].ToString();
 
-                Lab_IdOperacje.Text = s_IdSystem;
+                Lab_IdOperacje.Text = s_IdOperacje;
             }
             else
             {
@@ -508,13 +508,13 @@ namespace TalveTec
         /// existing row is changed in memory. Either way the whole table is then saved. Returns
         /// false only when the table save returns false.
         /// </summary>
-        private bool ZapisOperacje(string s_IdSB)
+        private bool ZapisOperacje(string s_IdOperacje)
         {
             Cursor.Current = Cursors.WaitCursor;
 
             try
             {
-                if (s_IdSB == "")
+                if (s_IdOperacje == "")
                 {
                     DataRow newrow = Ds.Tables["Operacje"].NewRow();
                     newrow["Nazwa"] = txt_NazwaOperacje.Text;
@@ -546,7 +546,7 @@ namespace TalveTec
                 }
                 else
                 {
-                    DataRow[] r = Ds.Tables["Operacje"].Select("Id = " + s_IdSB);
+                    DataRow[] r = Ds.Tables["Operacje"].Select("Id = " + s_IdOperacje);
                     if (r.Length != 0)
                     {
                         DataRow row = r[0];

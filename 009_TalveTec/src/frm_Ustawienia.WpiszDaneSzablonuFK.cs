@@ -8,15 +8,15 @@ namespace TalveTec
 {
     public partial class frm_Ustawienia
     {
-        private void WpiszDaneSzablonuFK(string s_IdSystem)
+        private void WpiszDaneSzablonuFK(string s_IdSzablonFK)
         {
             // An empty id becomes 0 so the Select filter stays well formed ("Id = 0" rather than
             // "Id = "). Id 0 finds no row, so the form is cleared for a new template.
-            if (s_IdSystem == "") s_IdSystem = "0";
+            if (s_IdSzablonFK == "") s_IdSzablonFK = "0";
             string[] row_wart;
             // The id is put into the filter text as it is, so it has to be numeric.
             // Lab_IdSzablonFK and the grid's Id column are the only callers' sources.
-            DataRow[] row = Ds.Tables["SzablonyFK"].Select("Id = " + s_IdSystem);
+            DataRow[] row = Ds.Tables["SzablonyFK"].Select("Id = " + s_IdSzablonFK);
             if (row.Length != 0)
             {
                 Lab_IdSzablonFK.Text = row[0]["Id"].ToString();
