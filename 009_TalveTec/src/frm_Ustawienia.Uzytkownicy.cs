@@ -232,7 +232,7 @@ namespace TalveTec
 				dA.UpdateCommand = updCmd;
 
 				// Deleting a row in the grid never removes the database record: it sets akt = 0
-				// and stamps UserMod with the logged-in user. The reload query on 175 then leaves
+				// and stamps UserMod with the logged-in user. The reload query above then leaves
 				// it out because it filters on akt = 1.
 				SqlCommand delCmd = new SqlCommand("update tbl_Uzytkownicy set UserMod = " + DaneUsera.Id.ToString() + ", akt = 0 WHERE Id = @Original_Id;", sqlCnn);
                 // Bound to the Original version of Id because a deleted DataRow has no Current
