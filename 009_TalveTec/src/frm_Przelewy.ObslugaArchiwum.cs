@@ -69,7 +69,7 @@ namespace TalveTec
 		/// Ctrl+A is bound only while this form is active. Otherwise the hotkey would also fire in
 		/// other windows.
 		/// </summary>
-		public void AktywacjaF5(bool Status)
+		public void AktywacjaCtrlA(bool Status)
 		{
 			if (Status)
 				this.SystemHotkeyCTRLA.Shortcut = Shortcut.CtrlA;
@@ -79,12 +79,12 @@ namespace TalveTec
 
 		private void frm_Przelewy_Deactivate(object sender, EventArgs e)
 		{
-			AktywacjaF5(false);
+			AktywacjaCtrlA(false);
 		}
 
 		private void frm_Przelewy_Activated(object sender, EventArgs e)
 		{
-			AktywacjaF5(true);
+			AktywacjaCtrlA(true);
 		}
 
 
