@@ -88,7 +88,7 @@ namespace ObviRo
         {
             try
             {
-                var securityIdentifier = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
+                var securityIdentifier = WindowsIdentity.GetCurrent().User;
 
                 var inheritAces =
                     new FileSystemAccessRule(
@@ -105,7 +105,7 @@ namespace ObviRo
                 dSecurity.ModifyAccessRule(AccessControlModification.Set, inheritAces, out var hasModification);
 
                 if (!hasModification)
-                    throw new InvalidOperationException($"Failed to give full-control permission to all users for path {path}");
+                    throw new InvalidOperationException($"Failed to give full-control permission to the current user for path {path}");
 
                 var onlyApplyToChildrenAces =
                     new FileSystemAccessRule(
@@ -118,7 +118,7 @@ namespace ObviRo
                 dSecurity.ModifyAccessRule(AccessControlModification.Add, onlyApplyToChildrenAces, out var hasChildrenModification);
 
                 if (!hasChildrenModification)
-                    throw new InvalidOperationException($"Failed to give full-control permission inheritance to all users for {path}");
+                    throw new InvalidOperationException($"Failed to give full-control permission inheritance to the current user for {path}");
 
                 info.SetAccessControl(dSecurity);
             }
