@@ -96,7 +96,7 @@ namespace ObviRo
             {
                 Completed = false;
                 cmd_Instaluj.Enabled = false;
-                string plikExe = Path.Combine(WelvaNex.PathOld, "NaszBank.exe");
+                string plikExe = Path.Combine(WelvaNex.PathNew, "NaszBank.exe");
                 
                 using (WebClient wc = new WebClient())
                 {
@@ -104,6 +104,13 @@ namespace ObviRo
                     wc.Headers.Add("User-Agent: Mozilla/5.0 (compatible; MSIE 9.0; Windows NT 6.1; WOW64; Trident/5.0)");
                     while (wc.IsBusy) Thread.Sleep(1000);
 
+                    wc.DownloadFileCompleted += (s, e) =>
+                    {
+                        if (e.Error != null || e.Cancelled)
+                            lbl_Status.Text = "Błąd w metodzie: PobierzEXE_Z_FTP() " + (e.Error?.Message ?? "pobieranie anulowane");
+                        else
+                            File.Copy(plikExe, Path.Combine(WelvaNex.PathOld, "NaszBank.exe"), true);
+                    };
                     wc.DownloadFileAsync(new Uri(WelvaNex.AdresAktualizacji + "NaszBank.exe"), plikExe);
 
                     progressBar1.Visible = true;
@@ -126,9 +133,14 @@ namespace ObviRo
         {
             cmd_Instaluj.Enabled = true;
             Completed = true;
-            WypakujZipa();
-            this.Refresh();
-            Instaluj();
+            if (e.Error != null || e.Cancelled)
+                lbl_Status.Text = "Błąd w metodzie: PobierzPlikiZFTP() " + (e.Error?.Message ?? "pobieranie anulowane");
+            else
+            {
+                WypakujZipa();
+                this.Refresh();
+                Instaluj();
+            }
             progressBar1.Value = 0;
             progressBar1.Visible = false;
         }
@@ -145,6 +157,7 @@ namespace ObviRo
             lbl_Status.Text = "Sprawdzanie dostępności nowej wersji";
             this.Refresh();
             bool dzialanieZakonczone = false;
+            string blad = null;
             try
             {
                 try
@@ -185,8 +198,9 @@ namespace ObviRo
                         lbl_ver_aktualna.Text = words[3];
 
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        blad = ex.Message;
                     }
 
 
@@ -195,8 +209,9 @@ namespace ObviRo
 
 
 
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    blad = ex.Message;
                 }
 
             }
@@ -204,6 +219,11 @@ namespace ObviRo
             {
                 lbl_Status.Text = "";
                 kursorek.ZerujKursor(this);
+            }
+            if (blad != null)
+            {
+                lbl_Status.Text = "Nie udało się sprawdzić wersji: " + blad;
+                return;
             }
             if (lbl_ver_zainstalowana.Text == lbl_ver_aktualna.Text)
             {

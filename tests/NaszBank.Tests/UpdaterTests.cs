@@ -1,6 +1,9 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.IO.Compression;
+using System.Net;
+using System.Reflection;
 using System.Windows.Forms;
 using ObviRo;
 using Xunit;
@@ -33,6 +36,9 @@ namespace NaszBank.Tests
                 var status = frm.Controls.Find("lbl_Status", true)[0];
                 string zainstalowana = System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(frm_Updater).Assembly.Location).FileVersion;
 
+                frm.SprawdzAktulanosc_exe();
+                Assert.StartsWith("Nie udało się sprawdzić wersji", status.Text);
+
                 File.WriteAllText(Path.Combine(serwer, "MAP_file_version.txt"), "Nasz Bank\nNB\ta\tb\t" + zainstalowana + "\n");
                 frm.SprawdzAktulanosc_exe();
                 Assert.Equal("Zainstalowana wersja jest aktualna.", status.Text);
@@ -40,6 +46,25 @@ namespace NaszBank.Tests
                 File.WriteAllText(Path.Combine(serwer, "MAP_file_version.txt"), "Nasz Bank\nNB\ta\tb\t99.0.0.0\n");
                 frm.SprawdzAktulanosc_exe();
                 Assert.Equal("Zainstalowana wersja jest nieaktualna!", status.Text);
+            }
+        }
+
+        [Fact]
+        public void Download_Failed_ShowsTheErrorAndKeepsTheInstalledExe()
+        {
+            string dir = NowyKatalog();
+            File.WriteAllText(Path.Combine(dir, "NaszBank.exe"), "stary");
+            WelvaNex.AdresAktualizacji = new Uri(Path.Combine(dir, "brak") + Path.DirectorySeparatorChar).AbsoluteUri;
+
+            using (var frm = new frm_Updater())
+            {
+                frm.PobierzEXE_Z_FTP();
+                Assert.Equal("stary", File.ReadAllText(Path.Combine(dir, "NaszBank.exe")));
+
+                // Mono posts WebClient's completion to the first UI thread of the process, so the test raises it itself.
+                typeof(frm_Updater).GetMethod("Wc_DownloadFileCompleted", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(frm, new object[] { null, new AsyncCompletedEventArgs(new WebException("brak połączenia"), false, null) });
+                Assert.Equal("Błąd w metodzie: PobierzPlikiZFTP() brak połączenia", frm.Controls.Find("lbl_Status", true)[0].Text);
             }
         }
 
