@@ -338,12 +338,12 @@ namespace TalveTec
                             xw.WriteStartElement("FinInstnId", Nspace);
 
                             xw.WriteStartElement("BIC", Nspace);
-                            xw.WriteValue(row["SWIFTFirma"].ToString());
+                            xw.WriteValue(row["SWIFTKontrahent"].ToString());
                             xw.WriteEndElement();
 
                             xw.WriteStartElement("PstlAdr", Nspace);
                             xw.WriteStartElement("Ctry", Nspace);
-                            xw.WriteValue(SWIFT);
+                            xw.WriteValue(BankOperator.PobierzKrajePoSwift(row["SWIFTKontrahent"].ToString()).KrajBanku);
                             xw.WriteEndElement();
                             xw.WriteEndElement();
                             xw.WriteEndElement();
@@ -357,7 +357,7 @@ namespace TalveTec
                             xw.WriteEndElement();
 
                             xw.WriteStartElement("PstlAdr", Nspace);
-                            string SWIFT_Kontrahent = BankOperator.PobierzKrajePoSwift(row["SwiftFirma"].ToString()).KrajBanku;
+                            string SWIFT_Kontrahent = BankOperator.PobierzKrajePoSwift(row["SWIFTKontrahent"].ToString()).KrajBanku;
                             string KontoKH = row["KontoKontrahent"].ToString().Replace(" ", "");
                             // This only warns and does not stop. Leading letters on the
                             // counterparty account override the looked-up country below.
