@@ -253,13 +253,13 @@ namespace TalveTec
                             writer.WriteStartElement("CdtrAgt", xmlnsValue);
                             writer.WriteStartElement("FinInstnId", xmlnsValue);
                             writer.WriteStartElement("BIC", xmlnsValue);
-                            // The creditor agent BIC is taken from the company's SWIFT column, the
-                            // same value as the debtor agent.
-                            writer.WriteValue(wiersz["SWIFTFirma"].ToString());
+                            // The creditor agent BIC is taken from the counterparty's SWIFT column,
+                            // and its country is looked up by that code.
+                            writer.WriteValue(wiersz["SWIFTKontrahent"].ToString());
                             writer.WriteEndElement();
                             writer.WriteStartElement("PstlAdr", xmlnsValue);
                             writer.WriteStartElement("Ctry", xmlnsValue);
-                            writer.WriteValue(krajBanku);
+                            writer.WriteValue(BankOperator.PobierzKrajePoSwift(wiersz["SWIFTKontrahent"].ToString()).KrajBanku);
                             writer.WriteEndElement();
                             writer.WriteEndElement();
                             writer.WriteEndElement();
@@ -270,10 +270,10 @@ namespace TalveTec
                             writer.WriteEndElement();
                             writer.WriteStartElement("PstlAdr", xmlnsValue);
 
-                            // The creditor's country is also looked up by the company's SWIFT
+                            // The creditor's country is looked up by the counterparty's SWIFT
                             // code. It is replaced only when the counterparty account starts with
                             // letters.
-                            string krajBankuK = BankOperator.PobierzKrajePoSwift(wiersz["SWIFTFirma"].ToString()).KrajBanku;
+                            string krajBankuK = BankOperator.PobierzKrajePoSwift(wiersz["SWIFTKontrahent"].ToString()).KrajBanku;
                             string numerK = wiersz["KontoKontrahent"].ToString().Replace(" ", "");
                             if (krajBankuK == "" && (Int32.TryParse(numerK.Substring(0, 2), out _)))
                             {
