@@ -276,14 +276,18 @@ namespace TalveTec
                           Kontrahent_SWIFT_BIC);
 
               // A missing reference gives "", and after stripping non-digits an empty string is
-              // stored. That value passes the send filter above, so such a row would be sent again
-              // on the next run.
+              // left. A transfer the bank accepted (no errors, and an empty or "Wprowadzone"
+              // description, as in the package check below) is then stored as "1", so the send
+              // filter above does not send it again on the next run.
               string dosia = Odpowiedz?.PrtryRef?.ToString()??"";
               log.Log("update tbl_Pozycje set IdReferencjiOnline", "", "", "WyslijDaneWAL", 26969);
               cmdReferencja.Parameters.Clear();
               cmdReferencja.CommandText = "update tbl_Pozycje set IdReferencjiOnline = @IdReferencji where Id = @Id";
               // Only the digits of the bank reference are stored.
-              cmdReferencja.Parameters.AddWithValue("@IdReferencji", System.Text.RegularExpressions.Regex.Replace(dosia, "[^0-9]", ""));
+              string sReferencja = System.Text.RegularExpressions.Regex.Replace(dosia, "[^0-9]", "");
+              if (sReferencja == "" && Odpowiedz?.BLEDY.Count == 0 && (string.IsNullOrEmpty(Odpowiedz.Description) || Odpowiedz.Description.Contains("Wprowadzone")))
+                sReferencja = "1";
+              cmdReferencja.Parameters.AddWithValue("@IdReferencji", sReferencja);
               cmdReferencja.Parameters.AddWithValue("@Id", Prom["Id"]);
               cmdReferencja.ExecuteNonQuery();
               log.Log("update tbl_Pozycje set IdWeryfikacjiPrzelewu ", "", "", "WyslijDaneWAL", 26972);
