@@ -148,10 +148,14 @@ namespace TalveTec
 							log.Log("update tbl_Pozycje set IdReferencjiOnline");
 							sqlCommand.Parameters.Clear();
 							sqlCommand.CommandText = "update tbl_Pozycje set IdReferencjiOnline = @IdReferencji where Id = @Id";
-							// Only the digits of the bank's reference are stored, and the result
-							// may be empty if the reference has none. An empty value still counts
-							// as unsent on the next run.
-							sqlCommand.Parameters.AddWithValue("@IdReferencji", Regex.Replace(referencjaBanku, "[^0-9]", ""));
+							// Only the digits of the bank's reference are stored. When the bank
+							// accepted the transfer (no errors, as in the package check below) but
+							// the reference has no digits, "1" is stored, so the next run does not
+							// take the item as unsent.
+							string idReferencji = Regex.Replace(referencjaBanku, "[^0-9]", "");
+							if (idReferencji == "" && getPaymentStatusReportResponse?.BLEDY.Count == 0)
+								idReferencji = "1";
+							sqlCommand.Parameters.AddWithValue("@IdReferencji", idReferencji);
 							sqlCommand.Parameters.AddWithValue("@Id", Convert.ToString(dataRow2["Id"]));
 							sqlCommand.ExecuteNonQuery();
 							log.Log("update tbl_Pozycje set IdWeryfikacjiPrzelewu ");
