@@ -297,11 +297,9 @@ namespace TalveTec
                         {
                             if (bKwotaMnoznik)
                             {
-                                // Bit 4 writes the amount in hundredths, so 12.34 becomes 1234.
-                                // The current culture may print a decimal comma, and it is
-                                // replaced with a dot so the value has the same form on every
-                                // machine.
-                                sPlik += (Convert.ToDouble(kwotation[@"Kwota"]) * 100).ToString().Replace(",", ".") +
+                                // Bit 4 writes the amount rounded to whole hundredths, so 12.34
+                                // becomes 1234, with no decimal separator on any machine.
+                                sPlik += Math.Round(Convert.ToDouble(kwotation[@"Kwota"]) * 100).ToString().Replace(",", ".") +
                                          sSeparator;
                             }
                             else
@@ -895,11 +893,10 @@ namespace TalveTec
                         {
                             if (bKwotaMnoznik)
                             {
-                                // The amount is multiplied by 100 as in the domestic export, but
-                                // it is printed using the current culture with no comma
-                                // replacement. As a result, a decimal separator on a machine using
-                                // comma decimals stays a comma.
-                                sPlik += (Convert.ToDouble(kwotation[@"Kwota"]) * 100).ToString() +
+                                // The amount is multiplied by 100 and rounded to whole
+                                // hundredths as in the domestic export, so no decimal separator
+                                // of the current culture is printed.
+                                sPlik += Math.Round(Convert.ToDouble(kwotation[@"Kwota"]) * 100).ToString() +
                                          sSeparator;
                             }
                             else
