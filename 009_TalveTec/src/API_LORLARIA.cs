@@ -27,8 +27,12 @@ namespace TalveTec
             try
             {
                 Autoryzacja = new Auth();
-                Autoryzacja.login = "admin";
-                Autoryzacja.pass = "pass";
+                // The log-in comes from the settings file ([Podstawowe] UzytkownikLORLARIA and
+                // HasloLORLARIA); a key that is not set keeps the built-in admin / pass.
+                string sUzytkownik = WelvaNex.CzytajINI("UzytkownikLORLARIA");
+                string sHaslo = WelvaNex.CzytajINI("HasloLORLARIA");
+                Autoryzacja.login = sUzytkownik != "" ? sUzytkownik : "admin";
+                Autoryzacja.pass = sHaslo != "" ? sHaslo : "pass";
 
                 Autoryzacja.firmGuid = new Guid(GuidFirmy);
 
