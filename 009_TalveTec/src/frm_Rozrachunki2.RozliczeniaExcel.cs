@@ -55,7 +55,7 @@ namespace TalveTec
             }
 
             var da = new SqlDataAdapter("SELECT * FROM (Select 'NB' as Pochodzenie,ISNULL(G.kwota,P.KWOTA) as Kwota, '' as NrEwid,'' as NrDokum, P.Termin as Data, ISNULL(G.IdTransakcjiFK,p.IDTransakcji) as IdT from  tbl_Pozycje P LEFT OUTER JOIN tbl_PozycjeGrupowanie G ON P.ID = G.IdPozycji where  (status & 18) = 0   ) T WHERE IDT in ( " + sSel + ")", WelvaNex.CurrCnnStr);
-            var da2 = new SqlDataAdapter("select 'FK' as Pochodzenie,transakcja as idt,data,case strona when strona then kwota * (-1) else kwota end as kwota, dSkrot+' '+convert(varchar(10),dNumer) as NrEwid, dSymbol as NrDokum from fk.fk_rozliczenia where transakcja in(" + sSel + ")", WelvaNex.BazaFKCnnStr);
+            var da2 = new SqlDataAdapter("select 'FK' as Pochodzenie,transakcja as idt,data,case strona when (select t.strona from fk.fk_transakcje t where t.id = r.transakcja) then kwota * (-1) else kwota end as kwota, dSkrot+' '+convert(varchar(10),dNumer) as NrEwid, dSymbol as NrDokum from fk.fk_rozliczenia r where transakcja in(" + sSel + ")", WelvaNex.BazaFKCnnStr);
             var da3 = new SqlDataAdapter(" select 'LORLARIA' as Pochodzenie,e.id as idt,data, r.kwotaRozl as kwota ,  NrEwid, NrDokum from\r\n tbl_LORLARIA_rozliczenia r left join tbl_Lorlaria_Przelewy e on r.guidDokLorlaria = e.IdReferencjiLORLARIA\r\n where r.guidDokLorlaria in (select IdReferencjiLORLARIA from tbl_Lorlaria_Przelewy where id in ( " + sSel + "))", WelvaNex.CurrCnnStr);
             // Each adapter gets its own parameters because one SqlParameter cannot belong to two
             // commands. AddWithValue creates new ones on every call.
