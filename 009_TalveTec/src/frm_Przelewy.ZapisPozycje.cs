@@ -78,7 +78,9 @@ namespace TalveTec
                     // dbo.fn_ZatwierdzeniePrzelewu. For example, Status 35 (32+2+1) becomes
                     // 35-1+1-32-0 = 3, plus the function's value. The row is matched by its
                     // original Id, so a changed Id in the DataRow does not redirect the update.
-                    command2.CommandText = "UPDATE tbl_Pozycje set CzySp = @CzySp,VAT = @VAT, NIP = @NIP ,Znacznik = @Znacznik, KontoFK = @KontoFK, Firma1 = @Firma1,Firma2 = @Firma2,Firma3 = @Firma3,Firma4 = @firma4, BankFirma = @BankFirma,KontoFirma = @KontoFirma,SWIFTFirma = @SWIFTFirma,IDSystemBankowy = @IDSystemBankowy,Kontrahent1 = @Kontrahent1,Kontrahent2 = @Kontrahent2,Kontrahent3 = @Kontrahent3,Kontrahent4 = @Kontrahent4,BankKontrahent = @BankKontrahent,KontoKontrahent = @KontoKontrahent,SWIFTKontrahent = @SWIFTKontrahent,IDFKKontrahent = @IDFKKontrahent,IdOperacji = @IdOperacji,kwota = @kwota,waluta = @waluta,Szczegol1 = @Szczegol1,Szczegol2 = @Szczegol2,Szczegol3 = @Szczegol3,Szczegol4 = @Szczegol4,Modyfikowal = " + DaneUsera.Id.ToString() + ",DataModyfikacji = getdate(),Status = (Status - (Status & 1) + 1)  - (Status & 32)  - (status & 256) + dbo.fn_ZatwierdzeniePrzelewu(" + DaneUsera.Id.ToString() + ",@IDSystemBankowy),Notatki = @Notatki,Slownik = @Slownik,Termin = @Termin,KosztPrzelewu = @KosztPrzelewu  WHERE Id = @Original_Id;";
+                    command2.CommandText = "UPDATE tbl_Pozycje set ProporcjaVat = @ProporcjaVat,MaxVat = @MaxVat,CzySp = @CzySp,VAT = @VAT, NIP = @NIP ,Znacznik = @Znacznik, KontoFK = @KontoFK, Firma1 = @Firma1,Firma2 = @Firma2,Firma3 = @Firma3,Firma4 = @firma4, BankFirma = @BankFirma,KontoFirma = @KontoFirma,SWIFTFirma = @SWIFTFirma,IDSystemBankowy = @IDSystemBankowy,Kontrahent1 = @Kontrahent1,Kontrahent2 = @Kontrahent2,Kontrahent3 = @Kontrahent3,Kontrahent4 = @Kontrahent4,BankKontrahent = @BankKontrahent,KontoKontrahent = @KontoKontrahent,SWIFTKontrahent = @SWIFTKontrahent,IDFKKontrahent = @IDFKKontrahent,IdOperacji = @IdOperacji,kwota = @kwota,waluta = @waluta,Szczegol1 = @Szczegol1,Szczegol2 = @Szczegol2,Szczegol3 = @Szczegol3,Szczegol4 = @Szczegol4,Modyfikowal = " + DaneUsera.Id.ToString() + ",DataModyfikacji = getdate(),Status = (Status - (Status & 1) + 1)  - (Status & 32)  - (status & 256) + dbo.fn_ZatwierdzeniePrzelewu(" + DaneUsera.Id.ToString() + ",@IDSystemBankowy),Notatki = @Notatki,Slownik = @Slownik,Termin = @Termin,KosztPrzelewu = @KosztPrzelewu  WHERE Id = @Original_Id;";
+                    command2.Parameters.Add(new SqlParameter("@ProporcjaVat", SqlDbType.VarChar, 200, "ProporcjaVat"));
+                    command2.Parameters.Add(new SqlParameter("@MaxVat", SqlDbType.Money, 100, "MaxVat"));
                     command2.Parameters.Add(new SqlParameter("@CzySP", SqlDbType.VarChar, 100, "CzySP"));
                     command2.Parameters.Add(new SqlParameter("@VAT", SqlDbType.Money, 100, "VAT"));
                     command2.Parameters.Add(new SqlParameter("@NIP", SqlDbType.VarChar, 100, "NIP"));
@@ -156,6 +158,7 @@ namespace TalveTec
         /// </summary>
         private bool ZapisPozycje(string sID)
         {
+            bool wynik = true;
             Cursor.Current = Cursors.WaitCursor;
             try
             {
@@ -391,6 +394,7 @@ namespace TalveTec
                 catch (Exception exception)
                 {
                     MessageBox.Show(exception.Message);
+                    wynik = false;
                 }
             }
             finally
@@ -403,7 +407,7 @@ namespace TalveTec
             {
                 cmd_ListaPozycje_Click(cmd_ListaPozycje, null);
             }
-            return true;
+            return wynik;
         }
 
         /// <summary>
