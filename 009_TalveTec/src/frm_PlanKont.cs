@@ -1183,7 +1183,7 @@ namespace TalveTec
             {
                 SlownikDelegate d = new SlownikDelegate(WpiszSlownik);
                 WelvaNex.ParametrArray = new object[5] { true, 0, d, "", true };
-                frm_Pracownicy frm = new frm_Pracownicy(WelvaNex.ParametrArray);
+                frm_Urzedy frm = new frm_Urzedy(WelvaNex.ParametrArray);
                 DialogResult dlg = frm.ShowDialog();
                 WelvaNex.UsunOkno(WelvaNex.E_Okna.Urzedy);
                 if (dlg == System.Windows.Forms.DialogResult.OK)

@@ -132,6 +132,34 @@ namespace NaszBank.Tests
         }
 
         [Fact]
+        public void TaxOfficeLevelOfAnAccountTakesTheChosenTaxOffice()
+        {
+            // Account 222-x whose analytic level is the tax-office dictionary (type 1000004). The pickers reuse the
+            // tax offices and employees read at an earlier opening; the user takes the one row shown.
+            var plan = new DataTable();
+            plan.Columns.Add("Id", typeof(int));
+            plan.Columns.Add("syntet", typeof(string));
+            for (int i = 1; i <= 5; i++) { plan.Columns.Add("typ" + i, typeof(int)); plan.Columns.Add("wart" + i, typeof(string)); }
+            DataRow konto = plan.Rows.Add(1, "222", 1000004, "0", 0, "", 0, "", 0, "", 0, "");
+            var slowniki = new DataSet();
+            slowniki.Tables.Add("Urzedy").Columns.Add("Id", typeof(int)).Table.Rows.Add(31);
+            slowniki.Tables.Add("Pracownicy").Columns.Add("Id", typeof(int)).Table.Rows.Add(17);
+            WelvaNex.DsUz = WelvaNex.DsPr = slowniki;
+            string numer = null;
+            Przebieg p = Uruchom(() =>
+            {
+                WelvaNex.ParametrArray = new object[] { false, 0, null };
+                WelvaNex.WywolajOkno(E.PlanKont);
+                numer = (string)typeof(frm_PlanKont).GetMethod("DrToKonto", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(DataRow) }, null)
+                    .Invoke(WelvaNex.DajOkno(E.PlanKont), new object[] { konto });
+            }, f => { if (f.Modal) Kontrolka<Button>(f, "cmd_Uzyj").PerformClick(); });
+            WelvaNex.DsUz = WelvaNex.DsPr = null;
+
+            Assert.Empty(p.Bledy.Concat(p.Wyjatki.Select(w => w.ToString())));
+            Assert.Equal("222-31", numer);
+        }
+
+        [Fact]
         public void SwiftDefinitionsOpenBesideTheExceptionsWindow()
         {
             Form swift = null;
