@@ -142,10 +142,10 @@ namespace TalveTec
 
             foreach (DataRow dr in drs)
             {
-                // The row is updated in memory first, then saved; a failed save is swallowed, so
-                // the grid can show a value the database does not hold.
+                // The row is updated in memory only once it is saved; the first failed save ends
+                // the loop, so the grid shows only what the database holds.
+                if (!OdpiszZaznaczenie(bZaznacz, Convert.ToInt32(dr["Id"]))) break;
                 dr["x"] = bZaznacz;
-                OdpiszZaznaczenie(bZaznacz, Convert.ToInt32(dr["Id"]));
             }
             // AcceptChanges marks the edited rows as unchanged, since each was already saved one
             // by one above.
@@ -161,27 +161,30 @@ namespace TalveTec
 
         }
 
-        private void OdpiszZaznaczenie(bool bZaznacz, int iIdAlertu)
+        private bool OdpiszZaznaczenie(bool bZaznacz, int iIdAlertu)
         {
             // Each save opens its own connection, so ticking all rows runs one update and one
             // connection per row.
-            SqlConnection Cnn = new SqlConnection(WelvaNex.CurrCnnStr); Cnn.Open();
+            SqlConnection Cnn = new SqlConnection(WelvaNex.CurrCnnStr);
             SqlCommand Cmd = new SqlCommand("Update tbl_WindykacjaDzialania set CzyPrzypomnienia = @CzyPrzypomnienia where Id = @Id", Cnn);
             Cmd.Parameters.Add("@CzyPrzypomnienia", SqlDbType.Bit).Value = bZaznacz;
             Cmd.Parameters.Add("@Id", SqlDbType.Int).Value = iIdAlertu;
 
             try
             {
+                Cnn.Open();
                 Cmd.ExecuteNonQuery();
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
             finally
             {
                 Cnn.Close(); Cnn.Dispose(); Cmd.Dispose();
             }
+            return true;
         }
 
         private void gridEXAlerty_CellValueChanged(object sender, ColumnActionEventArgs e)
@@ -200,7 +203,8 @@ namespace TalveTec
                     int iIdAlertu = (int)grw.Cells["Id"].Value;
                     bool bOdznacz = (bool)grw.Cells["x"].Value;
 
-                    OdpiszZaznaczenie(bOdznacz, iIdAlertu);
+                    // A tick that was not saved is taken back.
+                    if (!OdpiszZaznaczenie(bOdznacz, iIdAlertu)) ((DataRowView)grw.DataRow)["x"] = !bOdznacz;
                 }
 
                 return;
@@ -224,7 +228,7 @@ namespace TalveTec
 
         private void OdpiszNowyTermin(DateTime bx, int iIdAlertu)
         {
-            SqlConnection Cnn = new SqlConnection(WelvaNex.CurrCnnStr); Cnn.Open();
+            SqlConnection Cnn = new SqlConnection(WelvaNex.CurrCnnStr);
 
             SqlCommand Cmd = new SqlCommand("set dateformat ymd Update tbl_WindykacjaDzialania set termin = @Termin where Id = @Id", Cnn);
             // Only the date part is stored, so any time of day the grid cell holds is dropped.
@@ -233,9 +237,13 @@ namespace TalveTec
 
             try
             {
+                Cnn.Open();
                 Cmd.ExecuteNonQuery();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 Cnn.Close(); Cnn.Dispose(); Cmd.Dispose();

@@ -160,6 +160,28 @@ namespace NaszBank.Tests
         }
 
         [Fact]
+        public void AlertsKeepTheirTickWhenItCannotBeSaved()
+        {
+            // A ticked alert as sp_MAP_ALERTY would list it. The tick-all button's first click unticks every row, which
+            // can't be saved with no SQL Server, so the row stays ticked.
+            var alerty = new DataTable("Alerty");
+            alerty.Columns.Add("Id", typeof(int));
+            alerty.Columns.Add("x", typeof(bool));
+            alerty.Rows.Add(4, true);
+            Przebieg p = Uruchom(() =>
+            {
+                WelvaNex.ParametrArray = new object[] { "A" };
+                WelvaNex.WywolajOkno(E.Alerty);
+                Form f = WelvaNex.DajOkno(E.Alerty);
+                ((DataSet)typeof(frm_Alerty).GetField("Ds", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Tables.Add(alerty);
+                typeof(frm_Alerty).GetMethod("cmd_x_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+            }, null);
+
+            Assert.True((bool)alerty.Rows[0]["x"]);
+            Assert.Empty(p.Bledy.Concat(p.Wyjatki.Select(w => w.ToString())));
+        }
+
+        [Fact]
         public void SwiftDefinitionsOpenBesideTheExceptionsWindow()
         {
             Form swift = null;
