@@ -20,11 +20,9 @@ namespace NaszBankConnectorALIOR
     public class CDC_Alior : CDCInterface
     {
         /// <summary>
-        /// The client is static, so every instance shares the one most recently constructed.
-        /// Creating a second connector redirects calls made through the first one to the new
-        /// endpoint and certificate.
+        /// Each connector has its own client, with the endpoint and certificate it was built with.
         /// </summary>
-        public static servicesClient CALREBEX_Client;
+        public servicesClient CALREBEX_Client;
 
         /// <summary>
         /// This sets up a SOAP client over HTTPS with a client certificate loaded from a file. The

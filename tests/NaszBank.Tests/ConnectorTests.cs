@@ -186,7 +186,9 @@ namespace NaszBank.Tests
         public void Alior_DomesticTransfer_SendsThePain001DocumentAsTheBody()
         {
             var alior = new NaszBankConnectorALIOR.CDC_Alior(NoBank, "test", Pfx, "", "Alior Bank");
-            var capture = CaptureOn(NaszBankConnectorALIOR.CDC_Alior.CALREBEX_Client);
+            var capture = CaptureOn(Field(alior, "CALREBEX_Client"));
+            // A second connector, for another endpoint, leaves the first one's client as it was.
+            new NaszBankConnectorALIOR.CDC_Alior("https://127.0.0.1:10/cdc", "test", Pfx, "", "Alior Bank");
 
             Assert.Throws<OperationCanceledException>(() => Domestic(alior));
 
@@ -204,7 +206,7 @@ namespace NaszBank.Tests
         public void Alior_ForeignTransfer_NamesTheCompanysBankAsDebtorAgentAndTheRequestedCharges()
         {
             var alior = new NaszBankConnectorALIOR.CDC_Alior(NoBank, "test", Pfx, "", "Alior Bank");
-            var capture = CaptureOn(NaszBankConnectorALIOR.CDC_Alior.CALREBEX_Client);
+            var capture = CaptureOn(Field(alior, "CALREBEX_Client"));
 
             alior.ForeignTransfer(PaymentMethod3Code.TRF, new DateTime(2024, 5, 6), "INIT", "INITID", "Firma", "PL", FirmaAdres, "61109010140000071219812874",
                 "ALBPPLPW", "", "E2E-1", 100m, "Kontrahent", "DE", KhAdres, "DE", "DE89370400440532013000", "Zaplata", Priority2Code1.NORM,
