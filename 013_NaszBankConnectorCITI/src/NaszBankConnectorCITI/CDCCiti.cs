@@ -193,7 +193,7 @@ namespace NaszBankConnectorCITI
 				            newXmlDoc.Save(xml_Path + "B64");
 				
 				            XmlDocument newXmlDoc3 = Pomocnicze.SignXMLDoc(xml_Path + "B64",
-				            new X509Certificate2(SIGN_CERT), new X509Certificate2(CERT_PASSWORD));
+				            new X509Certificate2(SIGN_CERT, CERT_PASSWORD), new X509Certificate2(SIGN_CERT, CERT_PASSWORD));
 				            newXmlDoc3.Save(xml_Path + "signed");
 				
 				
