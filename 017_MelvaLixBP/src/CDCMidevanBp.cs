@@ -83,7 +83,8 @@ namespace MelvaLixBP
                 MessageBox.Show("Bląd::" + ex?.InnerException?.Message);
                 log.Log("Bląd::" + ex?.InnerException?.Message, "", "", cnnNB.ConnectionString, "PKOBP");
                 dynamic fault = ex;
-                MessageBox.Show("Błąd w metodzie CDCPKOBP():\n" + fault.Detail.code + "\n" + fault.Detail.message);
+                if (ex.GetType().GetProperty("Detail") != null)
+                    MessageBox.Show("Błąd w metodzie CDCPKOBP():\n" + fault.Detail.code + "\n" + fault.Detail.message);
             }
             log.Log("CDCMidevanBp()-end", "", "", cnnNB.ConnectionString, "PKOBP");
         }
@@ -122,7 +123,8 @@ namespace MelvaLixBP
                 log.Log(ex.Message, "", "", cnnNB.ConnectionString, "PKOBP");
                 log.Log(ex.InnerException?.Message, "", "", cnnNB.ConnectionString, "PKOBP");
                 dynamic fault = ex;
-                MessageBox.Show("Błąd w metodzie GetAccountBalance():\n" + fault.Detail.code + "\n" + fault.Detail.message);
+                if (ex.GetType().GetProperty("Detail") != null)
+                    MessageBox.Show("Błąd w metodzie GetAccountBalance():\n" + fault.Detail.code + "\n" + fault.Detail.message);
 
             }
             return s;
@@ -259,7 +261,7 @@ namespace MelvaLixBP
             string kodPrzelewu = SplitPayment ? "53" : "51";
 
             // Przelew w formacie ELIXIR-CSV
-            string przelew = "110," + MadeDate.ToShortDateString().Replace("-", "") + "," + (Amount * 100).ToString("########") + ",00000000,0,"
+            string przelew = "110," + MadeDate.ToString("yyyyMMdd") + "," + (Amount * 100).ToString("########") + ",00000000,0,"
                 + q + ZleceniodawcaRachunekIBAN + q + ","
                 + q + KontrahentNrRachunku + q + ","
                 + q + MT940.MySubstring(ZleceniodawcaNazwa, 0, 35) + "|" + MT940.MySubstring(ZleceniodawcaAdres[0], 0, 35) + "|" + MT940.MySubstring(ZleceniodawcaAdres[1], 0, 35) + q + ","

@@ -235,6 +235,34 @@ namespace NaszBank.Tests
         }
 
         [Fact]
+        public void MidevanBp_DomesticTransfer_WritesTheElixirDateAsYyyyMMddUnderAPolishCulture()
+        {
+            // The constructor logs in with the bank's card, which can't be had here: the connector gets its client directly.
+            var bp = (MelvaLixBP.CDCMidevanBp)FormatterServices.GetUninitializedObject(typeof(MelvaLixBP.CDCMidevanBp));
+            var client = new WebServices.MidevanBp.Common.B2BService_v1_0PortTypeClient(new BasicHttpBinding(), new EndpointAddress("http://127.0.0.1:9/"));
+            typeof(MelvaLixBP.CDCMidevanBp).GetField("O_client", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bp, client);
+            var capture = CaptureOn(client);
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pl-PL");
+            try { Assert.Throws<OperationCanceledException>(() => Domestic(bp)); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+
+            string csv = Encoding.GetEncoding(28592).GetString(Convert.FromBase64String(At(capture.Request, "Body/paymentSend/data").Value));
+            Assert.StartsWith("110,20240506,123450,", csv);
+        }
+
+        [Fact]
+        public void MidevanBp_FailedLogInAndBalance_ShowTheErrorAndReturn()
+        {
+            // No card library here, so the log-in fails with an ordinary error; the PIN box and error boxes are closed as a user would.
+            using (new System.Threading.Timer(_ => { try { foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToArray()) f.BeginInvoke(new Action(f.Close)); } catch { } }, null, 300, 300))
+            {
+                var bp = new MelvaLixBP.CDCMidevanBp(NoBank, "test", Pfx, "user1", "ctx1", "", "PKOBP", new SqlConnection());
+                Assert.Null(bp.GetAccountBalance(ItemChoiceType.IBAN, "PL27114020040000300201355387").AccountNo);
+            }
+        }
+
+        [Fact]
         public void Mill_DomesticTransfer_SendsPlnStandardTransferFromThePlAccount()
         {
             // The constructor logs to SQL Server, which can't be had here: the connector gets its client directly.
