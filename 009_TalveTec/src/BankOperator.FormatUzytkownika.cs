@@ -266,10 +266,11 @@ namespace TalveTec
                                 // A date field is named "Termin" followed by a bracketed format.
                                 // The format is taken from character 8 up to, but not including,
                                 // the final character. For example, "Termin (dd.MM.yyyy)" yields
-                                // "dd.MM.yyyy". A backslash in the format becomes the quoted
-                                // literal '\\', so it is printed as a backslash rather than read
-                                // as an escape.
-                                var s = dataRow[@"NazwaPola"].ToString().Substring(8,
+                                // "dd.MM.yyyy". A name too short to hold a bracket, such as plain
+                                // "Termin", gives an empty format. A backslash in the format
+                                // becomes the quoted literal '\\', so it is printed as a backslash
+                                // rather than read as an escape.
+                                var s = dataRow[@"NazwaPola"].ToString().Length <= 8 ? @"" : dataRow[@"NazwaPola"].ToString().Substring(8,
                                     dataRow[@"NazwaPola"].ToString().Length - 9).Replace("\\", "'\\\\'");
 
                                 // An empty format, or a Termin value that does not parse, falls
@@ -288,6 +289,9 @@ namespace TalveTec
                             }
                             catch
                             {
+                                // A format the date cannot be written with leaves the column
+                                // empty, so the fields after it keep their places.
+                                sPlik += sSeparator;
                                 System.Windows.Forms.MessageBox.Show(
                                     "Ustaw poprawny format daty w ustawieniach formatu użytkownika.");
                             }
