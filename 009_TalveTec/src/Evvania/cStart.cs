@@ -1361,6 +1361,7 @@ namespace Evvania
                         // branches below try fixed layouts one after another until one sets bwyk.
                         string sAkt = MySubstring(sSplit[i], 14, 2).Replace("N", MySubstring(sSplit[i], 14, 1));
                         sTyp = "";
+                        sKIDKnt = "";
                         sOpis = sSplit[i + 1];
                         iCount = 0;
                         bKwLocked = true;                        
@@ -2523,6 +2524,7 @@ namespace Evvania
 
                         string sAkt = MySubstring(sSplit[i], 14, 2).Replace("N", MySubstring(sSplit[i], 14, 1));
                         sTyp = "";
+                        sKIDKnt = "";
                         sOpis = sSplit[i + 1];
                         iCount = 0;
                         bKwLocked = true;
@@ -3534,6 +3536,7 @@ namespace Evvania
 
                         string sAkt = MySubstring(sSplit[i], 14, 2).Replace("N", MySubstring(sSplit[i], 14, 1));
                         sTyp = "";
+                        sKIDKnt = "";
                         sOpis = sSplit[i + 1];
                         iCount = 0;
                         bKwLocked = true;
@@ -4080,9 +4083,7 @@ namespace Evvania
                         }
 
                         iPosRob = sTekst.ToUpper().IndexOf("~38");
-                        // This condition is always true. When there is no "~38", iPosRob is -1, so
-                        // the start is 2 and sKIDKnt takes text from the start of the description.
-                        if (iPosRob >= -1)
+                        if (iPosRob >= 0)
                         {
                             int iPosCR = sTekst.ToUpper().IndexOf("~60");
                             if (iPosCR == -1) iPosCR = sTekst.ToUpper().IndexOf("~63");
