@@ -416,14 +416,13 @@ namespace TalveTec
                                 }
 
                                 #region
-                                GridEXRow gr = gridEX1.GetRow();
-
-                                // For a top-level grid row, the split-payment flag is read from
-                                // the transaction row as "True"/"False". For a child row, it is
-                                // read from the settlement row, compared case-insensitively. In
-                                // both cases VAT is 0 and the fixed marker value is used unless
-                                // the flag is true.
-                                if (gr.Table.ParentTable == null)
+                                // The saved row's own table decides, not the grid's selection. For
+                                // a top-level row, the split-payment flag is read from the
+                                // transaction row as "True"/"False". For a settlement row (a child
+                                // of its transaction), it is read from the settlement row itself,
+                                // compared case-insensitively. In both cases VAT is 0 and the fixed
+                                // marker value is used unless the flag is true.
+                                if (DR.Table.ParentRelations.Count == 0)
                                 {
                                     sqlInsert.Parameters["@guidSP"].Value = "F9870E8E-1228-4D7E-96F4-81A918527EF7";
                                     sqlInsert.Parameters["@nip"].Value = TRow[0]["nip"];
