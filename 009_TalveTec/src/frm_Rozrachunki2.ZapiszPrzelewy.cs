@@ -402,9 +402,6 @@ namespace TalveTec
                         {
                             myCommand.Parameters["@Waluta"].Value = dd[0]["Waluta"];
                         }
-                        // Reads the grid's current row once for each settlement. It is not tied to
-                        // dw1, so every row in this loop follows the same branch below.
-                        var Grid = gridEX1.GetRow();
                         double proporcja = 0;   double maxvat = 0;
                         // ProporcjaVAT is converted into the gross-based share: p / (1 + p). For
                         // example, 0.08 gives 0.08 / 1.08 ≈ 0.0741. A value that cannot be parsed,
@@ -429,11 +426,12 @@ namespace TalveTec
                         }
                         myCommand.Parameters["@ProporcjaVAT"].Value = proporcja;
                         myCommand.Parameters["@MaxVat"].Value = maxvat;
-                        // For a top-level grid row, the split-payment decision follows the
-                        // transaction's czySP. For a child row, it follows the settlement's own
-                        // czysp. VAT is non-zero only in the true case and is rounded to 2 places
-                        // there.
-                        if (Grid.Table.ParentTable == null)
+                        // The saved row's own table decides, not the grid's selection. For a
+                        // top-level row, the split-payment decision follows the transaction's
+                        // czySP. For a settlement row (a child of its transaction), it follows the
+                        // settlement's own czysp. VAT is non-zero only in the true case and is
+                        // rounded to 2 places there.
+                        if (dw1.Table.ParentRelations.Count == 0)
                         {
                                 myCommand.Parameters["@guidSP"].Value = "F9870E8E-1228-4D7E-96F4-81A918527EF7";
                                 myCommand.Parameters["@nip"].Value = dd[0]["nip"];
