@@ -430,7 +430,8 @@ namespace TalveTec
                 }
                 else
                 {
-                    filtr = " 1 = 1 ";
+                    // Only transactions without a marker (stored as 0), as in the second filter.
+                    filtr = " isnull(t.znacznik, '0') = '0'";
                 }
                 WpiszRozliczeniaHBank(ref Ds);
                 gridEX1.DataSource = null;
