@@ -284,7 +284,10 @@ namespace TalveTec
                         }
                         else
                         {
-                            // On failure, the new row stays in Ds as Added with Id -1.
+                            // On failure, the new row is taken out of Ds again; the edit fields
+                            // keep what the user entered, and the next save adds it anew from
+                            // them, so it is not inserted twice.
+                            foreach (DataRow nowy in Ds.Tables["Pozycje"].Select("id = -1", "", DataViewRowState.Added)) nowy.RejectChanges();
                             Cursor.Current = Cursors.Default;
                             return false;
                         }
