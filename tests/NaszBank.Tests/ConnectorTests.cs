@@ -299,5 +299,15 @@ namespace NaszBank.Tests
             Assert.Equal(new[] { cleaned.Substring(0, 35), cleaned.Substring(35, 35), cleaned.Substring(70) },
                 At(doc, "RmtInf").Elements().Select(e => e.Value));
         }
+
+        [Fact]
+        public void Citi_DomesticXml_ThrowsWhenTheFileCannotBeWritten()
+        {
+            // A one-line address fails the writing; the error boxes are closed as a user would.
+            using (new System.Threading.Timer(_ => { try { foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToArray()) f.BeginInvoke(new Action(f.Close)); } catch { } }, null, 300, 300))
+                Assert.Throws<IndexOutOfRangeException>(() => NaszBankConnectorCITI.Przelewy_XML.GenerujXML_Krajowy(PaymentMethod3Code.TRF, new DateTime(2024, 5, 6),
+                    "ZLEC-1", "INITID", "Firma", "PL", new[] { "ul. Prosta 1" }, "61109010140000071219812874", "CITIPLPX", "10301508", "info", "REF-1", 1m,
+                    "PKOPPLPW", "10201026", "Kontrahent", "PL", KhAdres, "PL", "27114020040000300201355387", "Zaplata", "PLN", false, "", "", ""));
+        }
     }
 }

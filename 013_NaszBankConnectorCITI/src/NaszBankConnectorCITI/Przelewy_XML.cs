@@ -45,9 +45,9 @@ namespace NaszBankConnectorCITI
         }
         /// <summary>
         /// Writes a single domestic transfer as a pain.001.001.03 file in the temp folder and
-        /// returns its path. The path is returned even when writing failed, so the file may be
-        /// missing, partial or left over from an earlier call. FIRMA_Adres and KH_Adres need at
-        /// least two entries. Otherwise the index error ends up in the error dialog.
+        /// returns its path. When writing fails, the error is shown in a dialog and thrown, so no
+        /// missing, partial or earlier file is handed on. FIRMA_Adres and KH_Adres need at least
+        /// two entries. Otherwise the index error is shown and thrown.
         /// </summary>
         public static String GenerujXML_Krajowy(PaymentMethod3Code MetodaPlatnosci, DateTime Data_Przelewu, String ID_Zlecenia, String InicajtorId,
             String FIRMA_Nazwa, string FIRMA_Kraj, String[] FIRMA_Adres, string FIRMA_RachunekIBAN, string FIRMA_Swift, string FIRMA_KOD_2_8_ZKONTA,
@@ -317,8 +317,8 @@ namespace NaszBankConnectorCITI
             }
             catch (Exception ex)
             {
-                // Errors are shown to the user instead of being thrown. The caller only receives
-                // the path.
+                // Errors are shown to the user and then thrown, so the caller gets no path to a
+                // missing or partial file.
                 DialogResult dResult = MessageBox.Show("Podczas tworzenia pliku xml wystąpiły błędy: \n\n" + ex.Message + "\n\nWyświetlić szczegóły", "Tworzenie xml", MessageBoxButtons.YesNo, MessageBoxIcon.Error);
                 if (dResult == DialogResult.No)
                 {
@@ -327,6 +327,7 @@ namespace NaszBankConnectorCITI
                 {
                     MessageBox.Show(ex.StackTrace, "Wystąpił błąd przy tworzeniu xml", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
+                throw;
             }
 
             return plik;
@@ -334,7 +335,7 @@ namespace NaszBankConnectorCITI
 
         /// <summary>
         /// Writes a single domestic VAT split transfer, with the same layout and preconditions as
-        /// GenerujXML_Krajowy, plus a Tax block. It returns the path even when writing failed.
+        /// GenerujXML_Krajowy, plus a Tax block. When writing fails, the error is shown and thrown.
         /// </summary>
         public static String GenerujXML_Krajowy_SPLIT_PAYMENT(PaymentMethod3Code MetodaPlatnosci, DateTime Data_Przelewu, String ID_Zlecenia,
             String InicajtorId, String FIRMA_Nazwa, string FIRMA_Kraj, String[] FIRMA_Adres, string FIRMA_RachunekIBAN, string FIRMA_Swift, string FIRMA_KOD_2_8_ZKONTA,
@@ -581,6 +582,7 @@ namespace NaszBankConnectorCITI
                 {
                     MessageBox.Show(ex.StackTrace, "Wystąpił błąd przy tworzeniu xml", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
+                throw;
             }
 
             return plik;
@@ -592,8 +594,8 @@ namespace NaszBankConnectorCITI
         /// <summary>
         /// Writes a single foreign transfer. The creditor bank block adds a name and an address,
         /// and the charges are set to DEBT. Priority, RozliczenieOplat and KodTypuPlatnosci are
-        /// accepted, but the written values are fixed. The path is returned even when writing
-        /// failed.
+        /// accepted, but the written values are fixed. When writing fails, the error is shown and
+        /// thrown.
         /// </summary>
         public static String GenerujXML_Zagraniczny(PaymentMethod3Code MetodaPlatnosci, DateTime Data_Przelewu, String ID_Zlecenia, String InicajtorId,
             String FIRMA_Nazwa, string FIRMA_Kraj, String[] FIRMA_Adres, string FIRMA_RachunekIBAN, string FIRMA_Swift, string InformacjaDodatkowa, string Referencja,
@@ -898,6 +900,7 @@ namespace NaszBankConnectorCITI
                 {
                     MessageBox.Show(ex.StackTrace, "Wystąpił błąd przy tworzeniu xml", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
+                throw;
             }
 
             return plik;
@@ -907,8 +910,8 @@ namespace NaszBankConnectorCITI
 
         /// <summary>
         /// Writes a single SEPA transfer. The creditor bank block holds only the country, and the
-        /// remittance text is split the same way as in the other files. The path is returned even
-        /// when writing failed.
+        /// remittance text is split the same way as in the other files. When writing fails, the
+        /// error is shown and thrown.
         /// </summary>
         public static String GenerujXML_SEPA(PaymentMethod3Code MetodaPlatnosci, DateTime Data_Przelewu, String ID_Zlecenia, String InicajtorId,
             String FIRMA_Nazwa, string FIRMA_Kraj, String[] FIRMA_Adres, string FIRMA_RachunekIBAN, string FIRMA_Swift, string InformacjaDodatkowa, string Referencja,
@@ -1185,6 +1188,7 @@ namespace NaszBankConnectorCITI
                 {
                     MessageBox.Show(ex.StackTrace, "Wystąpił błąd przy tworzeniu xml", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
+                throw;
             }
 
             return plik;
