@@ -309,5 +309,48 @@ namespace NaszBank.Tests
                     "ZLEC-1", "INITID", "Firma", "PL", new[] { "ul. Prosta 1" }, "61109010140000071219812874", "CITIPLPX", "10301508", "info", "REF-1", 1m,
                     "PKOPPLPW", "10201026", "Kontrahent", "PL", KhAdres, "PL", "27114020040000300201355387", "Zaplata", "PLN", false, "", "", ""));
         }
+
+        [Fact]
+        public async Task Citi_GetAccountBalance_TakesATokenFromTheGivenServerAndSendsIt()
+        {
+            int port;
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start(); port = ((IPEndPoint)probe.LocalEndpoint).Port; probe.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+            listener.Start();
+            // The request files and the bank's certificates are fixed files of the connector: the test puts its own in their place.
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName, cer = Path.Combine(dir, "bank.cer");
+            File.WriteAllText(Path.Combine(dir, "request.xml"), "<Request/>");
+            File.WriteAllBytes(cer, new System.Security.Cryptography.X509Certificates.X509Certificate2(Pfx, "test").Export(System.Security.Cryptography.X509Certificates.X509ContentType.Cert));
+            foreach (var name in new[] { "FILE_PATH", "BalanceInquiry_FILE_PATH", "ENCRYPTION_CERT", "SIGN_VERIFY_CERT" })
+                typeof(NaszBankConnectorCITI.CDCCiti).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Path.Combine(dir, name.EndsWith("CERT") ? "bank.cer" : "request.xml"));
+            var stdin = Console.In;
+            Console.SetIn(new StringReader(""));
+            try
+            {
+                // Both answers: a signed document with the token, encrypted for the client, with the xenc: prefix DecryptXml3Des looks for.
+                var served = Task.Run(() => Enumerable.Range(0, 2).Select(_ =>
+                {
+                    var ctx = listener.GetContext();
+                    var reply = new System.Xml.XmlDocument();
+                    reply.LoadXml("<token><access_token>TOKEN-1</access_token></token>");
+                    NaszBankConnectorCITI.Pomocnicze.EncryptXmlTripleDes(NaszBankConnectorCITI.Pomocnicze.SignXmlDocument(reply, Pfx, "test"), cer);
+                    foreach (System.Xml.XmlElement e in reply.SelectNodes("//*")) if (e.NamespaceURI == "http://www.w3.org/2001/04/xmlenc#") e.Prefix = "xenc";
+                    var body = Encoding.UTF8.GetBytes(reply.OuterXml);
+                    ctx.Response.OutputStream.Write(body, 0, body.Length);
+                    ctx.Response.Close();
+                    return ctx.Request.Url.PathAndQuery + " " + ctx.Request.Headers["Authorization"];
+                }).ToArray());
+                var bank = new NaszBankConnectorCITI.CDCCiti($"http://127.0.0.1:{port}/api/", "test", Pfx, "", "CLIENT-1", "SECRET-1", "", "CITI");
+
+                Assert.Equal("PL27114020040000300201355387", bank.GetAccountBalance(ItemChoiceType.IBAN, "PL27114020040000300201355387").AccountNo);
+
+                Assert.Same(served, await Task.WhenAny(served, Task.Delay(10000)));
+                Assert.Equal(new[] { "/api/authenticationservices/v1/oauth/token Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("CLIENT-1:SECRET-1")),
+                    "/api/accountstatementservices/v1/balance/inquiry?client_id=CLIENT-1 Bearer TOKEN-1" }, await served);
+            }
+            finally { listener.Close(); Console.SetIn(stdin); Directory.Delete(dir, true); }
+        }
     }
 }

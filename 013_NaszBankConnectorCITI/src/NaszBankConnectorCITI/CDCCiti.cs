@@ -26,16 +26,16 @@ namespace NaszBankConnectorCITI
 {
     public class CDCCiti : CDCInterface
     {
-        static private string END_POINT_URL = "https://tts.sit.apib2b.citi.com/citiconnect/uat1/authenticationservices/v1/oauth/token";
-        static private string BalanceInquiry_END_POINT_URL = "https://tts.sit.apib2b.citi.com/citiconnect/uat1/accountstatementservices/v1/balance/inquiry?client_id=<CLIENT_ID>";
-        static private string CLIENT_ID = "<CLIENT_ID>";
-        static private string SECRET_ID = "<CLIENT_SECRET>";
-        static private string SSL_CERT = @"..\..\..\..\Certificate\ccapi1.test.ssl.p12";
-        static private string SIGN_CERT = @"..\..\..\..\Certificate\test_client_sign.p12";
+        private string END_POINT_URL = "https://tts.sit.apib2b.citi.com/citiconnect/uat1/authenticationservices/v1/oauth/token";
+        private string BalanceInquiry_END_POINT_URL = "https://tts.sit.apib2b.citi.com/citiconnect/uat1/accountstatementservices/v1/balance/inquiry?client_id=<CLIENT_ID>";
+        private string CLIENT_ID = "<CLIENT_ID>";
+        private string SECRET_ID = "<CLIENT_SECRET>";
+        private string SSL_CERT = @"..\..\..\..\Certificate\ccapi1.test.ssl.p12";
+        private string SIGN_CERT = @"..\..\..\..\Certificate\test_client_sign.p12";
         static private string ENCRYPTION_CERT = @"..\..\..\..\Certificate\apim_dedicated_encrypt_cert.cer";
-        static private string DECRYPTION_CERT = @"..\..\..\..\Certificate\test_client_decrypt.p12";
+        private string DECRYPTION_CERT = @"..\..\..\..\Certificate\test_client_decrypt.p12";
         static private string SIGN_VERIFY_CERT = @"..\..\..\..\Certificate\apim_dedicated_signverify_cert.cer";
-        static private string CERT_PASSWORD = "<CERT_PASSWORD>";
+        private string CERT_PASSWORD = "<CERT_PASSWORD>";
 
         static private string FILE_PATH = @"..\..\..\..\Xmls\Authentication\AuthorizationRequest_V2_Plain.xml";
         static private string BalanceInquiry_FILE_PATH = @"..\..\..\..\xmls\BalanceInquiry\BalanceInquiryRequest_Plain.xml";
@@ -43,8 +43,42 @@ namespace NaszBankConnectorCITI
         static private string s_strAccessToken = "";      
 
 
+        // endpointAddress is the bank API's address before the service paths; certFile, with certPassword, is the
+        // client's key for TLS, signing and decryption; headerPartnerId and headerPassId are the client id and secret.
         public CDCCiti(string endpointAddress, string certPassword, string certFile, string headerFinInstId, string headerPartnerId, string headerPassId, string sSciezka, string sBank) : base()
         {
+            CLIENT_ID = headerPartnerId;
+            SECRET_ID = headerPassId;
+            END_POINT_URL = endpointAddress.TrimEnd('/') + "/authenticationservices/v1/oauth/token";
+            BalanceInquiry_END_POINT_URL = endpointAddress.TrimEnd('/') + "/accountstatementservices/v1/balance/inquiry?client_id=" + CLIENT_ID;
+            SSL_CERT = SIGN_CERT = DECRYPTION_CERT = certFile;
+            CERT_PASSWORD = certPassword;
+        }
+
+        // Gets the access token from the authentication service with the client id and secret. The
+        // request and the answer are signed, encrypted and decrypted as the balance inquiry's are.
+        private string PobierzToken()
+        {
+            XmlDocument xmldoc = new XmlDocument();
+            xmldoc.Load(FILE_PATH);
+            XmlDocument signedXml = Pomocnicze.SignXmlDocument(xmldoc, SIGN_CERT, CERT_PASSWORD);
+            Pomocnicze.EncryptXmlTripleDes(signedXml, ENCRYPTION_CERT);
+            byte[] byteArray = Encoding.UTF8.GetBytes(signedXml.InnerXml);
+
+            HttpWebRequest wr = (HttpWebRequest)WebRequest.Create(new Uri(END_POINT_URL));
+            wr.ClientCertificates.Add(new X509Certificate2(SSL_CERT, CERT_PASSWORD, X509KeyStorageFlags.Exportable));
+            wr.Proxy = WebProxy.GetDefaultProxy();
+            wr.Proxy.Credentials = CredentialCache.DefaultCredentials;
+            wr.Headers.Add(HttpRequestHeader.Authorization, "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(CLIENT_ID + ":" + SECRET_ID)));
+            wr.ContentType = "application/xml";
+            wr.Method = "POST";
+            using (Stream stream = wr.GetRequestStream())
+                stream.Write(byteArray, 0, byteArray.Length);
+
+            XmlDocument doc = new XmlDocument();
+            using (HttpWebResponse httpWebResponse = (HttpWebResponse)wr.GetResponse())
+                doc.Load(httpWebResponse.GetResponseStream());
+            return Pomocnicze.DecryptXml3Des(doc, DECRYPTION_CERT, CERT_PASSWORD).GetElementsByTagName("access_token")[0].InnerText;
         }
 
         #region Synchornous methods for Electronic Baning System (Operacje Przelewow)
@@ -70,6 +104,7 @@ namespace NaszBankConnectorCITI
                 byte[] byteArray = Encoding.UTF8.GetBytes(decryptCoupooledXml.InnerXml);
 
 
+                s_strAccessToken = PobierzToken();
                 string token = "Bearer " + s_strAccessToken;
 
                 ServicePointManager.ServerCertificateValidationCallback = (sender, cert, chain, sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None;
