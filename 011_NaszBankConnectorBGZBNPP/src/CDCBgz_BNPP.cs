@@ -408,9 +408,9 @@ namespace NaszBankConnectorBGZ_BNPP
             }
             else
                 transfer.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].CdtrAcct.Id.Item = new GenericAccountIdentification13() { Id = KontrahentNrRachunku };
-            // This fixed contact text replaces the InformacjaDodatkowa value the base builder put
-            // in InstrForDbtrAgt.
-            transfer.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].InstrForDbtrAgt = "CONTACT_TELECOM=\"Imie\";\"kontakt@firma.example\";";
+            // The caller's contact person and e-mail replace the InformacjaDodatkowa value the
+            // base builder put in InstrForDbtrAgt.
+            transfer.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].InstrForDbtrAgt = "CONTACT_TELECOM=\"" + OsobaDoKontaktu + "\";\"" + OsobaDoKontaktuEmail + "\";";
 
             try
             {

@@ -65,6 +65,12 @@ namespace NaszBank.Tests
                 "61109010140000071219812874", "CLR1", "MMB1", "info", "E2E-1", 1234.5m, "CLR2", "MMB2", "Kontrahent", "PL", KhAdres, "PL",
                 "27114020040000300201355387", "Zaplata za FV/1", waluta, split, "23.45", "1234567890", "FV/2024/1", false);
 
+        static GetPaymentStatusReportResponse Foreign(LanteDex.CDCInterface connector, Priority2Code1 priority = Priority2Code1.NORM, ChargeBearerType1Code2 charges = ChargeBearerType1Code2.SHAR) =>
+            connector.ForeignTransfer(PaymentMethod3Code.TRF, new DateTime(2024, 5, 6), "INIT", "INITID",
+                "Firma", "PL", FirmaAdres, "PL61109010140000071219812874", "BPKOPLPW", "info", "E2E-1", 100m, "Kontrahent", "DE", KhAdres, "DE",
+                "DE89370400440532013000", "Zaplata", priority, charges, "Commerzbank", "DE", new[] { "Frankfurt" },
+                "SDVA", "EUR", "Osoba", "osoba@firma.pl", "Straight", "COBADEFF");
+
         [Fact]
         public void Ing_DomesticTransfer_SendsPain001WithTheCcsHeader()
         {
@@ -96,10 +102,7 @@ namespace NaszBank.Tests
             {
                 var capture = CaptureOn(Field(bank, "CALREBEXClient"));
 
-                Assert.Throws<OperationCanceledException>(() => bank.ForeignTransfer(PaymentMethod3Code.TRF, new DateTime(2024, 5, 6), "INIT", "INITID",
-                    "Firma", "PL", FirmaAdres, "PL61109010140000071219812874", "BPKOPLPW", "info", "E2E-1", 100m, "Kontrahent", "DE", KhAdres, "DE",
-                    "DE89370400440532013000", "Zaplata", Priority2Code1.NORM, ChargeBearerType1Code2.SHAR, "Commerzbank", "DE", new[] { "Frankfurt" },
-                    "SDVA", "EUR", "Osoba", "osoba@firma.pl", "Straight", "COBADEFF"));
+                Assert.Throws<OperationCanceledException>(() => Foreign(bank));
 
                 Assert.Equal("BPKOPLPW", At(capture.Request, "PmtInf/DbtrAgt/FinInstnId/BIC").Value);
                 Assert.Equal("COBADEFF", At(capture.Request, "CdtTrfTxInf/CdtrAgt/FinInstnId/BIC").Value);
@@ -180,6 +183,15 @@ namespace NaszBank.Tests
                 Assert.Equal("Brak srodkow", status.Description);
             }
             finally { listener.Close(); }
+        }
+
+        [Fact]
+        public void ForeignTransfer_SendsTheCallersContact()
+        {
+            var bgz = new NaszBankConnectorBGZ_BNPP.CDCBgz_BNPP(NoBank, "test", Pfx, "", "BGZ BNP Paribas", new SqlConnection());
+            var capture = CaptureOn(Field(bgz, "CALREBEXClient"));
+            Assert.Throws<OperationCanceledException>(() => Foreign(bgz));
+            Assert.Equal("CONTACT_TELECOM=\"Osoba\";\"osoba@firma.pl\";", At(capture.Request, "CdtTrfTxInf/InstrForDbtrAgt").Value);
         }
 
         [Fact]
