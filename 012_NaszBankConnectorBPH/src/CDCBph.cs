@@ -429,12 +429,22 @@ namespace NaszBankConnectorBPH
             string KontrahentNazwa, string KontrahentKraj, string[] KontrahentAdres, string KontrahentKraj_OfRes, string KontrahentNrRachunku, string TytulPrzelewu,
             string Waluta, bool SplitPayment, string VAT, string NIP, string NrFaktury, bool Podpis)
         {
-            // Only the standard fields are forwarded. The split-payment, VAT, NIP, invoice and
-            // signature parameters are not written to the request.
+            // The signature parameter is not used. A split payment gets category purpose SPLI and
+            // the title "/VAT/<VAT>/IDC/<NIP>/INV/<invoice>/TXT/<title>", invoice and title cut to
+            // 33 characters, as in the other connectors.
             var request = PrepareBasicDomesticTrasfer(DataStructures.TransferType.Standard, paymentMethod, MadeDate, InicajtorZlecenia, InicajtorId, ZleceniodawcaNazwa, ZleceniodawcaKraj, ZleceniodawcaAdres, ZleceniodawcaRachunekIBAN, ZleceniodawcaRachunekClrSysId, ZleceniodawcaSWIFT,
                 InformacjaDodatkowa, EndToEndId, Amount,
                 ClearingSystemIdentification, KH_SWIFT,
                 KontrahentNazwa, KontrahentKraj, KontrahentAdres, KontrahentKraj_OfRes, KontrahentNrRachunku, TytulPrzelewu, Waluta);
+            if (SplitPayment)
+            {
+                request.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].PmtTpInf = new CALREBEXBankConnector.PaymentTypeInformation19();
+                request.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].PmtTpInf.CtgyPurp = new CALREBEXBankConnector.CategoryPurpose1Choice1();
+                request.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].PmtTpInf.CtgyPurp.ItemElementName = CALREBEXBankConnector.ItemChoiceType52.Cd;
+                request.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].PmtTpInf.CtgyPurp.Item = "SPLI";
+                request.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].RmtInf.Ustrd = new string[] { ("/VAT/" + VAT.Replace(".", ",") + "/IDC/" + NIP +
+                    "/INV/" + new string((NrFaktury ?? "").Take(33).ToArray()) + "/TXT/" + new string((TytulPrzelewu ?? "").Take(33).ToArray())).Replace("|", "") };
+            }
 
             try
             {

@@ -231,7 +231,7 @@ namespace NaszBank.Tests
         }
 
         [Fact]
-        public void Bph_DomesticTransfer_WrapsThePain001Document()
+        public void Bph_DomesticTransfer_WrapsThePain001DocumentAndCarriesSplitPayment()
         {
             var bph = new NaszBankConnectorBPH.CDCBph(NoBank, "test", Pfx, "", "BPH");
             var capture = CaptureOn(Field(bph, "CALREBEXClient"));
@@ -244,6 +244,11 @@ namespace NaszBank.Tests
             Assert.Equal("MMB1", At(doc, "DbtrAgt/FinInstnId/ClrSysMmbId/MmbId").Value);
             Assert.Equal(KhAdres, At(doc, "CdtTrfTxInf/Cdtr/PstlAdr").Elements().Where(e => e.Name.LocalName == "AdrLine").Select(e => e.Value));
             Assert.Equal("Zaplata za FV/1", At(doc, "CdtTrfTxInf/RmtInf/Ustrd").Value);
+
+            Assert.Throws<OperationCanceledException>(() => Domestic(bph, split: true));
+            var tx = At(capture.Request, "CdtTrfTxInf");
+            Assert.Equal("SPLI", At(tx, "PmtTpInf/CtgyPurp/Cd").Value);
+            Assert.Equal("/VAT/23,45/IDC/1234567890/INV/FV/2024/1/TXT/Zaplata za FV/1", At(tx, "RmtInf/Ustrd").Value);
         }
 
         [Fact]
