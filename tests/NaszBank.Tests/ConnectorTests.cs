@@ -71,6 +71,43 @@ namespace NaszBank.Tests
                 "DE89370400440532013000", "Zaplata", priority, charges, "Commerzbank", "DE", new[] { "Frankfurt" },
                 "SDVA", "EUR", "Osoba", "osoba@firma.pl", "Straight", "COBADEFF");
 
+        // Runs call with the address of a listener on 127.0.0.1 that answers one request with reply; gives back that request.
+        static string Serve(string reply, Action<string> call)
+        {
+            int port;
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start(); port = ((IPEndPoint)probe.LocalEndpoint).Port; probe.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+            listener.Start();
+            try
+            {
+                var served = Task.Run(() =>
+                {
+                    var ctx = listener.GetContext();
+                    string request = new StreamReader(ctx.Request.InputStream).ReadToEnd();
+                    var body = Encoding.UTF8.GetBytes(reply);
+                    ctx.Response.ContentType = "text/xml; charset=utf-8";
+                    ctx.Response.OutputStream.Write(body, 0, body.Length);
+                    ctx.Response.Close();
+                    return request;
+                });
+                call($"http://127.0.0.1:{port}/");
+                return served.Result;
+            }
+            finally { listener.Close(); }
+        }
+
+        // The constructor logs to SQL Server, which can't be had here: the connector gets its client directly.
+        static MelvaLixSA.CDCMidevanSa MelvaLixAt(string address)
+        {
+            var bank = (MelvaLixSA.CDCMidevanSa)FormatterServices.GetUninitializedObject(typeof(MelvaLixSA.CDCMidevanSa));
+            bank.cnnNB = new SqlConnection();
+            typeof(MelvaLixSA.CDCMidevanSa).GetField("CALREBEXClient", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bank,
+                new MelvaLix.CALREBEXBankConnector.cdcws00101PortClient(new BasicHttpBinding(), new EndpointAddress(address)));
+            return bank;
+        }
+
         [Fact]
         public void Ing_DomesticTransfer_SendsPain001WithTheCcsHeader()
         {
@@ -150,48 +187,30 @@ namespace NaszBank.Tests
 <OrgnlPmtInfAndSts><OrgnlPmtInfId>PI-1</OrgnlPmtInfId><TxInfAndSts><OrgnlInstrId>INSTR-1</OrgnlInstrId><OrgnlEndToEndId>E2E-1</OrgnlEndToEndId>
 <TxSts>RJCT</TxSts><StsRsnInf><AddtlInf>Brak srodkow</AddtlInf></StsRsnInf></TxInfAndSts></OrgnlPmtInfAndSts>
 </CstmrPmtStsRpt></Document></GetPaymentStatusReportResponse></s:Body></s:Envelope>";
-            int port;
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start(); port = ((IPEndPoint)probe.LocalEndpoint).Port; probe.Stop();
-            var listener = new HttpListener();
-            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
-            listener.Start();
-            try
-            {
-                var served = Task.Run(() =>
-                {
-                    var ctx = listener.GetContext();
-                    string request = new StreamReader(ctx.Request.InputStream).ReadToEnd();
-                    var body = Encoding.UTF8.GetBytes(reply);
-                    ctx.Response.ContentType = "text/xml; charset=utf-8";
-                    ctx.Response.OutputStream.Write(body, 0, body.Length);
-                    ctx.Response.Close();
-                    return request;
-                });
-                // The constructor logs to SQL Server, which can't be had here: the connector gets its client directly.
-                var bank = (MelvaLixSA.CDCMidevanSa)FormatterServices.GetUninitializedObject(typeof(MelvaLixSA.CDCMidevanSa));
-                typeof(MelvaLixSA.CDCMidevanSa).GetField("CALREBEXClient", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bank,
-                    new MelvaLix.CALREBEXBankConnector.cdcws00101PortClient(new BasicHttpBinding(), new EndpointAddress($"http://127.0.0.1:{port}/")));
+            GetPaymentStatusReportResponse status = null;
+            string request = Serve(reply, address => status = MelvaLixAt(address).GetPaymentStatusReport("ORG-1"));
 
-                var status = bank.GetPaymentStatusReport("ORG-1");
-
-                Assert.Equal("ORG-1", At(XDocument.Parse(served.Result), "GetPayStsRpt/OrgnlGrpInfAndSts/OrgnlMsgId").Value);
-                Assert.Equal(TransactionIndividualStatus3Code.RJCT, status.Status);
-                Assert.Equal("PI-1", status.OrgMessageId);
-                Assert.Equal("INSTR-1", status.PrtryRef);
-                Assert.Equal("E2E-1", status.ClientRef);
-                Assert.Equal("Brak srodkow", status.Description);
-            }
-            finally { listener.Close(); }
+            Assert.Equal("ORG-1", At(XDocument.Parse(request), "GetPayStsRpt/OrgnlGrpInfAndSts/OrgnlMsgId").Value);
+            Assert.Equal(TransactionIndividualStatus3Code.RJCT, status.Status);
+            Assert.Equal("PI-1", status.OrgMessageId);
+            Assert.Equal("INSTR-1", status.PrtryRef);
+            Assert.Equal("E2E-1", status.ClientRef);
+            Assert.Equal("Brak srodkow", status.Description);
         }
 
         [Fact]
-        public void ForeignTransfer_SendsTheCallersContact()
+        public void ForeignTransfer_SendsTheCallersContactAndReportsAnAnswerWithoutStatus()
         {
             var bgz = new NaszBankConnectorBGZ_BNPP.CDCBgz_BNPP(NoBank, "test", Pfx, "", "BGZ BNP Paribas", new SqlConnection());
             var capture = CaptureOn(Field(bgz, "CALREBEXClient"));
             Assert.Throws<OperationCanceledException>(() => Foreign(bgz));
             Assert.Equal("CONTACT_TELECOM=\"Osoba\";\"osoba@firma.pl\";", At(capture.Request, "CdtTrfTxInf/InstrForDbtrAgt").Value);
+
+            GetPaymentStatusReportResponse result = null;
+            string request = Serve("<s:Envelope xmlns:s='http://schemas.xmlsoap.org/soap/envelope/'><s:Body><ForeignTransferResponse xmlns='urn:ca:std:cdc:tech:xsd:cdc.001.01'/></s:Body></s:Envelope>",
+                address => result = Foreign(MelvaLixAt(address)));
+            Assert.Equal("CONTACT_TELECOM=\"Osoba\";\"osoba@firma.pl\"", At(XDocument.Parse(request), "CdtTrfTxInf/InstrForDbtrAgt").Value);
+            Assert.NotEmpty(result.BLEDY);
         }
 
         [Fact]

@@ -498,9 +498,9 @@ namespace MelvaLixSA
             request2.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].PmtTpInf.SvcLvl = new ServiceLevel8Choice1();
             request2.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].PmtTpInf.SvcLvl.ItemElementName = MelvaLix.CALREBEXBankConnector.ItemChoiceType50.Cd;
             request2.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].PmtTpInf.SvcLvl.Item = KodTypuPlatnosci;
-            // This overwrites the InformacjaDodatkowa text that the shared builder placed in
-            // InstrForDbtrAgt.
-            request2.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].InstrForDbtrAgt = "CONTACT_TELECOM=\"\";\"\"";
+            // The caller's contact person and e-mail overwrite the InformacjaDodatkowa text that
+            // the shared builder placed in InstrForDbtrAgt.
+            request2.Document.CstmrCdtTrfInitn.PmtInf[0].CdtTrfTxInf[0].InstrForDbtrAgt = "CONTACT_TELECOM=\"" + OsobaDoKontaktu + "\";\"" + OsobaDoKontaktuEmail + "\"";
 
             try
             {
@@ -609,9 +609,9 @@ namespace MelvaLixSA
         }
 
         /// <summary>
-        /// Any failure while reading the reply is logged and swallowed. The caller then receives a
-        /// response holding whatever was filled before the failure. Status is read first, so a
-        /// reply without a transaction status yields a response with only default values.
+        /// Any failure while reading the reply is logged and put in BLEDY. The caller then receives
+        /// a response holding whatever was filled before the failure. Status is read first, so a
+        /// reply without a transaction status yields default values and the error in BLEDY.
         /// </summary>
         private GetPaymentStatusReportResponse ParsePaymentStatusReportResponse(Document13 Document)
         {
@@ -629,14 +629,14 @@ namespace MelvaLixSA
                 response.PrtryRef = Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].OrgnlInstrId;
                 response.ClientRef = Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].OrgnlEndToEndId;
                 // Only the first reason and its first additional-information line become the
-                // description. A reply without reasons ends the parsing here, after the references
-                // are already set.
-                response.Description = Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].StsRsnInf[0].AddtlInf[0];
+                // description. A reply without reasons gives no description.
+                response.Description = Document.CstmrPmtStsRpt.OrgnlPmtInfAndSts[0].TxInfAndSts[0].StsRsnInf?[0]?.AddtlInf?[0];
                 return response;
             }
-            catch(Exception)
+            catch(Exception ex)
             {
                 log.Log("Błąd pobierania statusu: ", "", "", cnnNB.ConnectionString, "PKOSA", "ParsePaymentStatusReportResponse", 794);
+                response.BLEDY.Add("Błąd pobierania statusu: " + ex.Message);
                 return response;
             }
 
