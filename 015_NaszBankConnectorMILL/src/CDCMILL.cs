@@ -414,7 +414,7 @@ namespace NaszBankConnectorMILL
 
         /// <summary>
         /// Sends one foreign transfer. The numbered log entries record how far the request was
-        /// built before a failure. Any exception is logged and gives null.
+        /// built before a failure. Any exception is logged and put in BLEDY of the response.
         /// </summary>
         public GetPaymentStatusReportResponse ForeignTransfer(PaymentMethod3Code paymentMethod, DateTime MadeDate,
             string InicajtorZlecenia, string InicajtorId,
@@ -517,12 +517,7 @@ namespace NaszBankConnectorMILL
                 PmtInf.CdtTrfTxInf[0].CdtrAgt.FinInstnId.Nm = BankKontrahentNazwa;
                 PmtInf.CdtTrfTxInf[0].CdtrAgt.FinInstnId.PstlAdr = new Payments.PostalAddress6();
                 PmtInf.CdtTrfTxInf[0].CdtrAgt.FinInstnId.PstlAdr.Ctry = BankKontrahentKraj;
-                // The creditor bank address is always three fixed placeholder lines, whatever
-                // BankKontrahentAdres holds.
-                PmtInf.CdtTrfTxInf[0].CdtrAgt.FinInstnId.PstlAdr.AdrLine = new string[3];
-                PmtInf.CdtTrfTxInf[0].CdtrAgt.FinInstnId.PstlAdr.AdrLine[0] = "adres";
-                PmtInf.CdtTrfTxInf[0].CdtrAgt.FinInstnId.PstlAdr.AdrLine[1] = "adres";
-                PmtInf.CdtTrfTxInf[0].CdtrAgt.FinInstnId.PstlAdr.AdrLine[2] = "adres";
+                PmtInf.CdtTrfTxInf[0].CdtrAgt.FinInstnId.PstlAdr.AdrLine = BankKontrahentAdres;
                 log.Log(
                  "7",
                  "", "", cnnNB.ConnectionString, "Millenium", "ForeignTransfer", 503);
@@ -554,11 +549,11 @@ namespace NaszBankConnectorMILL
                 PmtInf.CdtTrfTxInf[0].PmtTpInf = new Payments.PaymentTypeInformation19();
                 PmtInf.CdtTrfTxInf[0].PmtTpInf.SvcLvl = new Payments.ServiceLevel8Choice();
                 PmtInf.CdtTrfTxInf[0].PmtTpInf.SvcLvl.ItemElementName = Payments.ItemChoiceType4.Cd;
-                // Service level and priority NORM are fixed values in this request; the charge
-                // bearer is mapped from RozliczenieOplat by member name.
+                // The service level is a fixed value in this request; the priority and the charge
+                // bearer are mapped from Priority and RozliczenieOplat by member name.
                 PmtInf.CdtTrfTxInf[0].PmtTpInf.SvcLvl.Item = "SDVA";
                 PmtInf.CdtTrfTxInf[0].PmtTpInf.InstrPrtySpecified = true;
-                PmtInf.CdtTrfTxInf[0].PmtTpInf.InstrPrty = Payments.Priority2Code.NORM;
+                PmtInf.CdtTrfTxInf[0].PmtTpInf.InstrPrty = (Payments.Priority2Code)Enum.Parse(typeof(Payments.Priority2Code), Priority.ToString());
                 PmtInf.CdtTrfTxInf[0].ChrgBr = (Payments.ChargeBearerType1Code)Enum.Parse(typeof(Payments.ChargeBearerType1Code), RozliczenieOplat.ToString());
                 PmtInf.CdtTrfTxInf[0].ChrgBrSpecified = true;
                 if (tt != TransferType.Hidden)
@@ -612,7 +607,9 @@ namespace NaszBankConnectorMILL
             {
                 { log.Log("2:", "", "", cnnNB.ConnectionString, "Millenium", "ForeignTransfer", 570); }
                 ; { log.Log("3:" + ex.Message + ex?.InnerException?.Message, "", "", cnnNB.ConnectionString, "Millenium", "ForeignTransfer", 571); };
-                return null;
+                GetPaymentStatusReportResponse failed = new GetPaymentStatusReportResponse();
+                failed.BLEDY.Add(ex.Message);
+                return failed;
             }
         }
 

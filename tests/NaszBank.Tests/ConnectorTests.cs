@@ -298,16 +298,21 @@ namespace NaszBank.Tests
             }
         }
 
+        // The constructor logs to SQL Server, which can't be had here: the connector gets its client directly.
+        static NaszBankConnectorMILL.CDCMILL Mill(out Capture capture)
+        {
+            var mill = (NaszBankConnectorMILL.CDCMILL)FormatterServices.GetUninitializedObject(typeof(NaszBankConnectorMILL.CDCMILL));
+            mill.cnnNB = new SqlConnection();
+            var client = new NaszBankConnectorMILL.Payments.PaymentsClient(new BasicHttpBinding(), new EndpointAddress("http://127.0.0.1:9/"));
+            typeof(NaszBankConnectorMILL.CDCMILL).GetField("paymentsClient", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mill, client);
+            capture = CaptureOn(client);
+            return mill;
+        }
+
         [Fact]
         public void Mill_DomesticTransfer_SendsPlnStandardTransferFromThePlAccount()
         {
-            // The constructor logs to SQL Server, which can't be had here: the connector gets its client directly.
-            var mill = (NaszBankConnectorMILL.CDCMILL)FormatterServices.GetUninitializedObject(typeof(NaszBankConnectorMILL.CDCMILL));
-            var client = new NaszBankConnectorMILL.Payments.PaymentsClient(new BasicHttpBinding(), new EndpointAddress("http://127.0.0.1:9/"));
-            typeof(NaszBankConnectorMILL.CDCMILL).GetField("paymentsClient", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mill, client);
-            var capture = CaptureOn(client);
-
-            var result = Domestic(mill, waluta: "EUR");
+            var result = Domestic(Mill(out var capture), waluta: "EUR");
 
             Assert.NotEmpty(result.BLEDY);
             var t = At(capture.Request, "Body/CstmrCdtTrfInitn");
@@ -316,6 +321,17 @@ namespace NaszBank.Tests
             Assert.Equal("STAN", At(t, "CdtTrfTxInf/PmtTpInf/SvcLvl/Cd").Value);
             Assert.Equal("PLN", At(t, "CdtTrfTxInf/Amt/InstdAmt").Attribute("Ccy").Value);
             Assert.Equal("PLKR", At(t, "CdtTrfTxInf/Purp/Prtry").Value);
+        }
+
+        [Fact]
+        public void Mill_ForeignTransfer_SendsTheRequestedPriorityChargesAndBankAddress()
+        {
+            Assert.NotEmpty(Foreign(Mill(out var capture), Priority2Code1.HIGH, ChargeBearerType1Code2.DEBT).BLEDY);
+
+            var tx = At(capture.Request, "CdtTrfTxInf");
+            Assert.Equal("HIGH", At(tx, "PmtTpInf/InstrPrty").Value);
+            Assert.Equal("DEBT", At(tx, "ChrgBr").Value);
+            Assert.Equal("Frankfurt", At(tx, "CdtrAgt/FinInstnId/PstlAdr/AdrLine").Value);
         }
 
         [Fact]
