@@ -154,15 +154,29 @@ namespace MelvaLixBP
                     accounts[0].Value = RachunekIBAN.Replace("PL", "").Trim();
                     log.Log("getAccountHistory() start :", "", "", cnnNB.ConnectionString, "PKOBP");
                     // History is requested one day at a time, as a single-day range. Each day
-                    // waits 30 seconds and checks once, so a 7-day range takes at least 3.5
-                    // minutes.
+                    // waits 30 seconds and checks; a report not yet there is checked again every
+                    // 10 seconds, up to 10 times, until it comes or the task has finished. So a
+                    // 7-day range takes at least 3.5 minutes.
                     string reportTaskId = this.O_client.getAccountHistory(this.context, day, day, "ACCOUNT_HISTORY", "XML", accounts, false);
                     log.Log("getAccountHistory() end", "", "", cnnNB.ConnectionString, "PKOBP");
                     Thread.Sleep(TimeSpan.FromSeconds(30.0));
                     ReportTaskResult reportTaskResult1 = this.O_client.checkGetAccountHistoryResult(this.context, reportTaskId);
+                    for (int a = 0; a < 10 && (reportTaskResult1?.reports?.Length ?? 0) == 0 && reportTaskResult1?.finished != true; a++)
+                    {
+                        Thread.Sleep(TimeSpan.FromSeconds(10));
+                        reportTaskResult1 = this.O_client.checkGetAccountHistoryResult(this.context, reportTaskId);
+                    }
                     // Only the first report of the task result is read.
                     byte[] content = reportTaskResult1?.reports[0]?.content;
-                    System.IO.File.WriteAllBytes("C:\\test.txt", content);
+                    // The saved copy is optional. A failure to write it is only logged.
+                    try
+                    {
+                        System.IO.File.WriteAllBytes("C:\\test.txt", content);
+                    }
+                    catch (Exception ex)
+                    {
+                        log.Log("Nie zapisano do pliku (opcjonalne): " + ex.Message, "", "", cnnNB.ConnectionString, "PKOBP");
+                    }
                     // History XML is decoded as ISO-8859-2, code page 28592.
                     string historyRaport = Encoding.GetEncoding(28592).GetString(content);
                     XmlDocument document = new XmlDocument();
@@ -295,15 +309,16 @@ namespace MelvaLixBP
 
             GetPaymentStatusReportResponse wynik = new GetPaymentStatusReportResponse();
             // Errors are collected only when the result code equals "ws0", ignoring case. Each
-            // payment item contributes the message of its first problem. An empty BLEDY list is
-            // returned in every other case.
+            // payment item that has problems contributes the message of its first problem. An
+            // empty BLEDY list is returned in every other case.
             if (wynikWysylki.operationResultCode?.ToLower() == "ws0")
             {
                 if (wynikWysylki != null && wynikWysylki.paymentResults?.Count() > 0)
                 {
                     foreach (PaymentItemResult pozycja in wynikWysylki.paymentResults)
                     {
-                        wynik.BLEDY.Add(pozycja?.problems[0]?.message);
+                        if (pozycja?.problems?.Length > 0)
+                            wynik.BLEDY.Add(pozycja.problems[0]?.message);
                     }
                 }
             }
@@ -487,8 +502,8 @@ namespace MelvaLixBP
                     log.Log("Nie zapisano  do pliku (opcjonalne): " + ex.Message, "", "", cnnNB.ConnectionString, "PKOBP");
                 }
 
-                // A null return means there is no statement for that day. GetStatementByPeriod
-                // relies on this to skip the day.
+                // A null return means there is no statement for that day, or an error that the
+                // catch below has shown. GetStatementByPeriod relies on this to skip the day.
                 if ((reportTaskResult1 == null) || (reportTaskResult1.reports == null) || (reportTaskResult1.reports.Length == 0))
                 {
                     log.Log("Brak Wyciągu", "", "", cnnNB.ConnectionString, "PKOBP");
@@ -516,8 +531,8 @@ namespace MelvaLixBP
                     // Zamieniamy string na obiekt
                     MT940 m = new MT940();
                     log.Log("s5", "", "", cnnNB.ConnectionString, "PKOBP");
-                    // All exceptions, including parse errors, end in the catch below and return
-                    // null, which is the same result as a day with no statement.
+                    // All exceptions, including parse errors, end in the catch below, which shows
+                    // the error and returns null, so the period method goes on with the next day.
                     return m.MT940_To_Object(MT940string, cnnNB);
                 }
             }
@@ -525,6 +540,7 @@ namespace MelvaLixBP
             {
                 log.Log("Błąd w Metodzie GetStatement" + err.Message, "", "", cnnNB.ConnectionString, "PKOBP");
                 log.Log("Błąd w Metodzie GetStatement" + err?.StackTrace?.ToString(), "", "", cnnNB.ConnectionString, "PKOBP");
+                MessageBox.Show("Błąd w metodzie GetStatement():" + err.Message);
                 return null;
             }
         }

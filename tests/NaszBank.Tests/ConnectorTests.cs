@@ -287,14 +287,22 @@ namespace NaszBank.Tests
             Assert.StartsWith("110,20240506,123450,", csv);
         }
 
+        // Closes the program's boxes as a user would, every 300 ms, and keeps each one it closed in shown.
+        static System.Threading.Timer ClosingBoxes(System.Collections.Generic.HashSet<System.Windows.Forms.Form> shown) =>
+            new System.Threading.Timer(_ => { try { foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToArray()) { lock (shown) shown.Add(f); f.BeginInvoke(new Action(f.Close)); } } catch { } }, null, 300, 300);
+
         [Fact]
-        public void MidevanBp_FailedLogInAndBalance_ShowTheErrorAndReturn()
+        public void MidevanBp_FailedLogInBalanceAndStatement_ShowTheErrorAndReturn()
         {
-            // No card library here, so the log-in fails with an ordinary error; the PIN box and error boxes are closed as a user would.
-            using (new System.Threading.Timer(_ => { try { foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToArray()) f.BeginInvoke(new Action(f.Close)); } catch { } }, null, 300, 300))
+            // No card library here, so the log-in fails with an ordinary error.
+            var shown = new System.Collections.Generic.HashSet<System.Windows.Forms.Form>();
+            using (ClosingBoxes(shown))
             {
                 var bp = new MelvaLixBP.CDCMidevanBp(NoBank, "test", Pfx, "user1", "ctx1", "", "PKOBP", new SqlConnection());
                 Assert.Null(bp.GetAccountBalance(ItemChoiceType.IBAN, "PL27114020040000300201355387").AccountNo);
+                int boxes = shown.Count;
+                Assert.Null(bp.GetStatement("PL27114020040000300201355387", new DateTime(2024, 5, 6)));
+                Assert.True(shown.Count > boxes, "the failed statement must be shown, not taken for a day without one");
             }
         }
 
@@ -307,6 +315,67 @@ namespace NaszBank.Tests
             typeof(NaszBankConnectorMILL.CDCMILL).GetField("paymentsClient", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mill, client);
             capture = CaptureOn(client);
             return mill;
+        }
+
+        // A connector whose client talks to a stand-in of the B2B service on 127.0.0.1, which answers each request's text with answer's body.
+        static void OnFakeB2B(Func<string, string> answer, Action<MelvaLixBP.CDCMidevanBp> test)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start(); int port = ((IPEndPoint)probe.LocalEndpoint).Port; probe.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+            listener.Start();
+            Task.Run(() =>
+            {
+                while (listener.IsListening)
+                {
+                    var ctx = listener.GetContext();
+                    var body = Encoding.UTF8.GetBytes("<s:Envelope xmlns:s='http://schemas.xmlsoap.org/soap/envelope/'><s:Body>" + answer(new StreamReader(ctx.Request.InputStream).ReadToEnd()) + "</s:Body></s:Envelope>");
+                    ctx.Response.ContentType = "text/xml; charset=utf-8";
+                    ctx.Response.OutputStream.Write(body, 0, body.Length);
+                    ctx.Response.Close();
+                }
+            });
+            try
+            {
+                var bp = (MelvaLixBP.CDCMidevanBp)FormatterServices.GetUninitializedObject(typeof(MelvaLixBP.CDCMidevanBp));
+                bp.cnnNB = new SqlConnection();
+                typeof(MelvaLixBP.CDCMidevanBp).GetField("O_client", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bp,
+                    new WebServices.MidevanBp.Common.B2BService_v1_0PortTypeClient(new BasicHttpBinding(), new EndpointAddress($"http://127.0.0.1:{port}/")));
+                using (ClosingBoxes(new System.Collections.Generic.HashSet<System.Windows.Forms.Form>()))
+                    test(bp);
+            }
+            finally { listener.Close(); }
+        }
+
+        [Fact]
+        public void MidevanBp_DomesticTransfer_ReportsOnlyTheProblemsOfItemsThatHaveThem()
+        {
+            OnFakeB2B(request => request.Contains("<checkPaymentSendResult") ? @"<checkPaymentSendResultResponse xmlns='http://b2b.pkobp.pl'><out>
+<finished xmlns='http://auxiliary.b2b.pkobp.pl'>true</finished><operationResultCode xmlns='http://auxiliary.b2b.pkobp.pl'>WS0</operationResultCode>
+<paymentResults xmlns='http://order.b2b.pkobp.pl'><PaymentItemResult><id>1</id></PaymentItemResult><PaymentItemResult><id>2</id>
+<problems><B2BWSServiceProblem xmlns='http://auxiliary.b2b.pkobp.pl'><message>Bledny rachunek</message></B2BWSServiceProblem></problems></PaymentItemResult></paymentResults>
+</out></checkPaymentSendResultResponse>" : "<paymentSendResponse xmlns='http://b2b.pkobp.pl'><out>T1</out></paymentSendResponse>",
+                bp => Assert.Equal(new[] { "Bledny rachunek" }, Domestic(bp).BLEDY));
+        }
+
+        [Fact]
+        public void MidevanBp_GetAccountReport_WaitsForAHistoryReportNotReadyAtTheFirstCheck()
+        {
+            // The connector's own waits (30 s, then 10 s) make this case take 40 s.
+            string history = "<account-history><operations><operation><exec-date>2024-05-06</exec-date><order-date>2024-05-06</order-date><type>Przelew</type>"
+                + "<description>Tytuł: FV/1</description><amount curr='PLN'>+12.34</amount></operation></operations></account-history>";
+            int checks = 0;
+            OnFakeB2B(request => !request.Contains("<checkGetAccountHistoryResult") ? "<getAccountHistoryResponse xmlns='http://b2b.pkobp.pl'><out>T1</out></getAccountHistoryResponse>"
+                : "<checkGetAccountHistoryResultResponse xmlns='http://b2b.pkobp.pl'><out>" + (++checks == 1 ? "<finished xmlns='http://auxiliary.b2b.pkobp.pl'>false</finished>"
+                    : "<finished xmlns='http://auxiliary.b2b.pkobp.pl'>true</finished><reports xmlns='http://report.b2b.pkobp.pl'><report><content>"
+                    + Convert.ToBase64String(Encoding.GetEncoding(28592).GetBytes(history)) + "</content></report></reports>") + "</out></checkGetAccountHistoryResultResponse>",
+                bp =>
+                {
+                    var pos = Assert.Single(bp.GetAccountReport("PL27114020040000300201355387", new DateTime(2024, 5, 6), new DateTime(2024, 5, 6)).ReportPositions);
+                    Assert.Equal(12.34m, pos.Amount);
+                    Assert.Equal(new[] { "FV/1" }, pos.TransferTitle);
+                });
         }
 
         [Fact]
