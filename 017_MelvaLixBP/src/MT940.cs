@@ -230,9 +230,8 @@ namespace MelvaLixBP
                             }
                         }
                         // This is true only when the previous :61: line had no :86: line after it.
-                        // That earlier entry is written to #sm with the values still held from it,
-                        // before this line overwrites them. Such an entry goes to the table only
-                        // and is not added to wynik.ReportPositions.
+                        // That earlier entry is written to #sm and added to wynik.ReportPositions
+                        // with the values still held from it, before this line overwrites them.
                         if (bNazwaWolna)
                         {
                             sSQL = "set nocount on set dateformat ymd insert into #sm (IdSystemu, Kwota,Kontrahent,Szczegol,Waluta,KontoKontrahenta,IdPozycji,DataWyc,NrWyc,KontoFirmy,Dodatkowe,PoleWlasne1,PoleWlasne2,PoleWlasne3) values (999999,@Kwota,@Kontrahent,@Szczegol,@Waluta,@KontoKontrahenta,@IdPozycji,@DataWyc,@NrWyc,@KontoFirmy,@Dodatkowe,'','','')";
@@ -242,7 +241,14 @@ namespace MelvaLixBP
                             if (!bWolnaPusta)
                             {
                                 if (Kwota != "")
+                                {
                                     cmd.ExecuteNonQuery();
+                                    wynik.ReportPositions.Add(new LanteDex.DataStructures.GetStatementResponsePos { DataICzasUtworzenia = DateTime.Now,
+                                        DataKsiegowania = String.IsNullOrEmpty(DataWyc) ? new DateTime() : Convert.ToDateTime(DataWyc), DataOperacji = String.IsNullOrEmpty(DataWyc) ? new DateTime() : Convert.ToDateTime(DataWyc),
+                                        Kwota = Convert.ToDecimal(Kwota, CultureInfo.InvariantCulture), Typ = Kierunek == "0" ? "CRDT" : Kierunek == "1" ? "DBIT" : null, Waluta = Waluta,
+                                        KontoKontrahenta = KontoKontrahenta, Kontrahent = Kontrahent, NumerWyciagu = NrWyc, KontoFirmy = KontoFirmy, Szczegol = Dodatkowe,
+                                        IdPozycji = NrPoz.ToString(), Dodatkowe = Referencja, ReferenceNumber = Referencja, Kraj = "PL" });
+                                }
                             }
                             if (Waluta == "PLN")
                                 NrPoz_PLN += 1;
