@@ -71,15 +71,21 @@ namespace NaszBank.Tests
                 "DE89370400440532013000", "Zaplata", priority, charges, "Commerzbank", "DE", new[] { "Frankfurt" },
                 "SDVA", "EUR", "Osoba", "osoba@firma.pl", "Straight", "COBADEFF");
 
+        // A listener started on a free port of 127.0.0.1; address is its root.
+        static HttpListener Listen(out string address)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start(); int port = ((IPEndPoint)probe.LocalEndpoint).Port; probe.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add(address = $"http://127.0.0.1:{port}/");
+            listener.Start();
+            return listener;
+        }
+
         // Runs call with the address of a listener on 127.0.0.1 that answers one request with reply; gives back that request.
         static string Serve(string reply, Action<string> call)
         {
-            int port;
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start(); port = ((IPEndPoint)probe.LocalEndpoint).Port; probe.Stop();
-            var listener = new HttpListener();
-            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
-            listener.Start();
+            var listener = Listen(out string address);
             try
             {
                 var served = Task.Run(() =>
@@ -92,7 +98,7 @@ namespace NaszBank.Tests
                     ctx.Response.Close();
                     return request;
                 });
-                call($"http://127.0.0.1:{port}/");
+                call(address);
                 return served.Result;
             }
             finally { listener.Close(); }
@@ -320,11 +326,7 @@ namespace NaszBank.Tests
         // A connector whose client talks to a stand-in of the B2B service on 127.0.0.1, which answers each request's text with answer's body.
         static void OnFakeB2B(Func<string, string> answer, Action<MelvaLixBP.CDCMidevanBp> test)
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start(); int port = ((IPEndPoint)probe.LocalEndpoint).Port; probe.Stop();
-            var listener = new HttpListener();
-            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
-            listener.Start();
+            var listener = Listen(out string address);
             Task.Run(() =>
             {
                 while (listener.IsListening)
@@ -341,7 +343,7 @@ namespace NaszBank.Tests
                 var bp = (MelvaLixBP.CDCMidevanBp)FormatterServices.GetUninitializedObject(typeof(MelvaLixBP.CDCMidevanBp));
                 bp.cnnNB = new SqlConnection();
                 typeof(MelvaLixBP.CDCMidevanBp).GetField("O_client", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bp,
-                    new WebServices.MidevanBp.Common.B2BService_v1_0PortTypeClient(new BasicHttpBinding(), new EndpointAddress($"http://127.0.0.1:{port}/")));
+                    new WebServices.MidevanBp.Common.B2BService_v1_0PortTypeClient(new BasicHttpBinding(), new EndpointAddress(address)));
                 using (ClosingBoxes(new System.Collections.Generic.HashSet<System.Windows.Forms.Form>()))
                     test(bp);
             }
@@ -434,12 +436,7 @@ namespace NaszBank.Tests
         [Fact]
         public async Task Citi_GetAccountBalance_TakesATokenFromTheGivenServerAndSendsIt()
         {
-            int port;
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start(); port = ((IPEndPoint)probe.LocalEndpoint).Port; probe.Stop();
-            var listener = new HttpListener();
-            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
-            listener.Start();
+            var listener = Listen(out string address);
             // The request files and the bank's certificates are fixed files of the connector: the test puts its own in their place.
             string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName, cer = Path.Combine(dir, "bank.cer");
             File.WriteAllText(Path.Combine(dir, "request.xml"), "<Request/>");
@@ -463,7 +460,7 @@ namespace NaszBank.Tests
                     ctx.Response.Close();
                     return ctx.Request.Url.PathAndQuery + " " + ctx.Request.Headers["Authorization"];
                 }).ToArray());
-                var bank = new NaszBankConnectorCITI.CDCCiti($"http://127.0.0.1:{port}/api/", "test", Pfx, "", "CLIENT-1", "SECRET-1", "", "CITI");
+                var bank = new NaszBankConnectorCITI.CDCCiti(address + "api/", "test", Pfx, "", "CLIENT-1", "SECRET-1", "", "CITI");
 
                 Assert.Equal("PL27114020040000300201355387", bank.GetAccountBalance(ItemChoiceType.IBAN, "PL27114020040000300201355387").AccountNo);
 
